@@ -1,0 +1,16 @@
+public partial class Admin_alvedor_Member_MemberArea
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+    protected global::System.Web.UI.WebControls.HiddenField HidPSPC;
+
+    protected global::System.Web.UI.WebControls.HiddenField hidOtherContrl;
+
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton3;
+
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton4;
+
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using DALTELIX.BLL;
+using System.Collections.Generic;
+using DALTELIX.CreateTemplate;
+using DALTELIX.Models;
+using DALTELIX.WEB;
+
+public class Pattern_1_Class_CxActivity : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+{
+    protected System.Web.Profile.DefaultProfile Profile
+    {
+        get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
+    }
+
+    protected System.Web.HttpApplication ApplicationInstance
+    {
+        get { return this.Context.ApplicationInstance; }
+    }
+    /// <summary>
+    /// Output is built only on the first request; a postback writes nothing from this handler.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack)
+        {
+            SSF_TempleteParamter par = new SSF_TempleteParamter();
+            par.Scf = SSF_ConfigManager.GetSSF_ConfigById(1);
+            if (par.Scf.IsClose == 1)
+            {
+                // Response.Redirect with one argument ends the response, so a closed site never
+                // reaches the template rendering below.
+                Response.Redirect("/Close.aspx");
+            }
+            par.FG = par.Scf.Model.ToString();
+            List<string> lstContent;
+            // The template is looked up from the configured model, trimmed, with 9 as the page
+            // selector; lstContent receives the content list used by the velocity context.
+            string pageName = PublicMethodClass.GetModelBorder(par.Scf.Model.ToString().Trim(), 9, out lstContent);
+            Response.Write(NVolecityEncapsulation.writerThisPage(pageName, MakePageRoot.GetCxActivityVelocityContext(par, lstContent)) + CopyrightUpdate.PageASK);
+        }
+    }
+
+}

@@ -1,0 +1,14 @@
+namespace DALTELIX.Models
+{
+    public class DESCryptoServiceProvider_Key
+    {
+        private string key = "CHANGEME";
+
+        public DESCryptoServiceProvider_Key() { }
+
+        public string Key
+        {
+            get { return key; }
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DALTELIX.Models;
+using DALTELIX.DAL;
+namespace DALTELIX.BLL.ReportFormsBLL
+{
+    /// <summary>
+    /// 产品销售查询
+    /// </summary>
+    public static class SellReportFormsManager
+    {
+        /// <summary>
+        /// 对商品的操作<购物车>
+        /// </summary>
+        /// <returns></returns>
+        public static IList<SSF_ShopCart> GetSSF_ShopCartByProNum(string num)
+        {
+            return SSF_ShopCartService.GetSSF_ShopCartByProNum(num);
+        }
+
+        /// <summary>
+        /// 商品的销售量
+        /// </summary>
+        public static int GetSellCount(string pronum,string bt,string et)
+        {
+            List<SSF_ShopCart> cart = GetSSF_ShopCartByProNum(pronum) as List<SSF_ShopCart>;
+            List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            foreach (SSF_ShopCart temp in cart)
+            {
+                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
+                if (from != null)
+                {
+                    if (from.State == 5 && bt == "" && et == "")
+                    {
+                        form.Add(from);
+                    }
+                    if (from.State == 5 && bt != "" && et != "")
+                    {
+                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        {
+                            form.Add(from);
+                        }
+                    }
+                }
+            }
+            return form.Count;
+        }
+
+        /// <summary>
+        /// 某个商品的销售额
+        /// </summary>
+        /// <returns></returns>
+        public static decimal GetSellPrice(string pronum,string bt,string et)
+        {
+            decimal price = 0.00m;
+
+            List<SSF_ShopCart> cart = GetSSF_ShopCartByProNum(pronum) as List<SSF_ShopCart>;
+            List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            foreach (SSF_ShopCart temp in cart)
+            {
+                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
+                if (from != null)
+                {
+                    if (from.State == 5 && bt == "" && et == "")
+                    {
+                        form.Add(from);
+                    }
+                    if (from.State == 5 && bt != "" && et != "")
+                    {
+                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        {
+                            form.Add(from);
+                        }
+                    }
+                }
+            }
+            if (form.Count != 0)
+            {
+                foreach (SSF_OrderForm of in form)
+                {
+                    price += of.Price;
+                }
+            }
+            return price;
+        }
+        /// <summary>
+        /// 总的销售额
+        /// </summary>
+        public static decimal GetSellAllPrices(int classid,string bt,string et)
+        {
+            decimal price = 0.00m;
+            List<SSF_ShopCart> cart = new List<SSF_ShopCart>();
+            if (classid != 0)
+            {
+                string classlist = SSF_ProductManager.GetClassList(classid, classid.ToString());
+                //根据classid取出此类下的所有商品的编码  
+                List<SSF_Product> pro = SSF_ProductService.GetSSF_ProductsByClassId(classid) as List<SSF_Product>;
+                foreach(SSF_Product p in pro)
+                {
+                    List<SSF_ShopCart> shopcart_temp = GetSSF_ShopCartByProNum(p.Number) as List<SSF_ShopCart>;
+                    foreach (SSF_ShopCart c1 in shopcart_temp)
+                    {
+                        SSF_ShopCart c = c1;
+                        if (c != null)
+                        {
+                            cart.Add(c);
+                        }
+                    }
+                }
+            }
+            else 
+            {
+                cart = SSF_ShopCartService.GetAllSSF_ShopCart() as List<SSF_ShopCart>;
+            }
+            //取出全部商品的订单
+            List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            foreach (SSF_ShopCart c in cart)
+            {
+                SSF_ShopCart s=c as SSF_ShopCart;
+                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(s.OderFormId);
+                if (from != null)
+                {
+                    if (from.State == 5 && bt == "" && et == "")
+                    {
+                        form.Add(from);
+                    }
+                    if (from.State == 5 && bt != "" && et != "")
+                    {
+                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        {
+                            form.Add(from);
+                        }
+                    }
+                }
+            }
+            if (form.Count != 0)
+            {
+                foreach (SSF_OrderForm of in form)
+                {
+                    price += of.Price;
+                }
+            }
+            return price;
+        }
+    }
+}

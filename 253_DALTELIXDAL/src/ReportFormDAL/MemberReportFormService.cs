@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using DALTELIX.Models;
+using DALTELIX.DAL;
+
+namespace DALTELIX.DAL.ReportFormDAL
+{
+    /// <summary>
+    /// 会员 数据层
+    /// </summary>
+    public static class MemberReportFormService
+    {
+
+        /// <summary>
+        /// 根据省份取得用户
+        /// </summary>
+        /// <param name="province">省份编号</param>
+        /// <returns></returns>
+        public static IList<SSF_Member> GetMembersByProvince(int province)
+        {
+            // The province number is formatted straight into the SQL. Only an int reaches this
+            // text, so the WHERE clause always holds a number.
+            string safeSql = string.Format("select * from SSF_Member where Province={0}",province);
+            return GetSSF_MembersBySql(safeSql);
+        }
+                
+        /// <summary>
+        /// Maps SSF_Member rows. Each cast requires the column's SQL type to match exactly, for
+        /// example JF must be bigint to unbox as long.
+        /// </summary>
+        private static IList<SSF_Member> GetSSF_MembersBySql(string safeSql)
+        {
+            List<SSF_Member> list = new List<SSF_Member>();
+            try
+            {
+                DataTable myDataSet = DBHelper.GetDataSet(safeSql);
+                SSF_Member plist;
+                foreach (DataRow row in myDataSet.Rows)
+                {
+                    plist = new SSF_Member();
+
+                        // Most columns are skipped only when NULL. An empty string is still
+                        // assigned.
+                        if (row["Id"] != DBNull.Value)
+                            plist.Id = (int)row["Id"];
+
+                        if (row["UserId"] != DBNull.Value)
+                            plist.UserId = (string)row["UserId"];
+
+                        if (row["PassWord"] != DBNull.Value)
+                            plist.PassWord = (string)row["PassWord"];
+
+                        if (row["Email"] != DBNull.Value)
+                            plist.Email = (string)row["Email"];
+
+
+                        if (row["JF"] != DBNull.Value)
+                            plist.JF = (long)row["JF"];
+
+                        if (row["RegDate"] != DBNull.Value)
+                            plist.RegDate = (DateTime)row["RegDate"];
+
+
+                        if (row["RegIp"] != DBNull.Value)
+                            plist.RegIp = (string)row["RegIp"];
+
+                        if (row["TrueName"] != DBNull.Value)
+                            plist.TrueName = (string)row["TrueName"];
+
+                        if (row["Phone"] != DBNull.Value)
+                            plist.Phone = (string)row["Phone"];
+
+                        if (row["Mobile"] != DBNull.Value)
+                            plist.Mobile = (string)row["Mobile"];
+
+                        // Province, City and Area also skip empty strings, so a blank value keeps
+                        // the model's default instead of "".
+                        if (row["Province"] != DBNull.Value && row["Province"].ToString() != "")
+                            plist.Province = (string)row["Province"];
+
+                        if (row["City"] != DBNull.Value && row["City"].ToString() != "")
+                            plist.City = (string)row["City"];
+
+                        if ( row["Area"] != DBNull.Value && row["Area"].ToString() != "")
+                            plist.Area = (string)row["Area"];
+
+                        if (row["Code"] != DBNull.Value)
+                            plist.Code = (string)row["Code"];
+
+                        if (row["Address"] != DBNull.Value)
+                            plist.Address = (string)row["Address"];
+
+                        if (row["Pass"] != DBNull.Value)
+                            plist.Pass = (int)row["Pass"];
+
+                    // Every row is added, including rows whose columns are all NULL, so the list
+                    // count always equals the row count.
+                    list.Add(plist);
+                }
+
+
+
+                return list;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+                throw e;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,30 @@
+using System.Data.SqlClient;
+using DALTELIX.DAL;
+using DALTELIX.Models;
+using DALTELIX.BLL;
+
+namespace DALTELIX.PageClass
+{
+    public class ProCOutStocksPublic:System.Web.UI.Page
+    {
+        #region 获得库存
+        /// <summary>
+        /// 获得库存
+        /// </summary>
+        /// <param name="ProNumber">商品货号</param>
+        /// <returns></returns>
+        public string GetProStocks(string ProNumber)
+        {
+            LANNETRA_Product model = new LANNETRA_Product();
+            model = LANNETRA_ProductManager.GetLANNETRA_ProductByNumber(ProNumber);
+            // A missing product shows "0", the same as zero stock.
+            if (model != null)
+            {
+                return model.Stocks.ToString();
+            }
+            else
+                return "0";
+        }
+        #endregion
+    }
+}
