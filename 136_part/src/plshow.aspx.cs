@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using LANNETRA_ProReview = DALTELIX.Models.SSF_ProReview;
 
 
 public partial class Admin_alvedor_Content_PlShow : System.Web.UI.Page

@@ -5,23 +5,23 @@ using DALTELIX.DAL;
 namespace DALTELIX.BLL
 {
     /// <summary>
-    /// Pass-through to SSF_ProKindService, apart from the private order helper.
+    /// Pass-through to LANNETRA_ProKindService, apart from the private order helper.
     /// </summary>
     public static class SSF_ProKindManager
     {
         public static SSF_ProKind AddSSF_ProKind(SSF_ProKind sSF_ProKind)
         {
-            return SSF_ProKindService.AddSSF_ProKind(sSF_ProKind);
+            return LANNETRA_ProKindService.AddLANNETRA_ProKind(sSF_ProKind);
         }
 
         public static void DeleteSSF_ProKind(SSF_ProKind sSF_ProKind)
         {
-            SSF_ProKindService.DeleteSSF_ProKind(sSF_ProKind);
+            LANNETRA_ProKindService.DeleteLANNETRA_ProKind(sSF_ProKind);
         }
 
         public static int DeleteSSF_ProKindById(int id)
         {
-            return SSF_ProKindService.DeleteSSF_ProKindById(id);
+            return LANNETRA_ProKindService.DeleteLANNETRA_ProKindById(id);
         }
 
         /// <summary>
@@ -33,32 +33,32 @@ namespace DALTELIX.BLL
             // The kind must exist, because the result is dereferenced without a null check.
             SSF_ProKind Kind = GetSSF_ProKindById(id);
             // Collects every kind that shares this kind's OrderId and passes each Id to
-            // UpdateSSF_ProKindById. The row must still be present for its OrderId to be read.
-            List<SSF_ProKind> Kinds = SSF_ProKindService.GetSSF_ProKindByOrderId(Kind.OrderId) as List<SSF_ProKind>;
+            // UpdateLANNETRA_ProKindById. The row must still be present for its OrderId to be read.
+            List<SSF_ProKind> Kinds = LANNETRA_ProKindService.GetLANNETRA_ProKindByOrderId(Kind.OrderId) as List<SSF_ProKind>;
             foreach (SSF_ProKind t in Kinds)
             {
-                SSF_ProKindService.UpdateSSF_ProKindById(t.Id);
+                LANNETRA_ProKindService.UpdateLANNETRA_ProKindById(t.Id);
             }
         }
 
         public static void ModifySSF_ProKind(SSF_ProKind sSF_ProKind)
         {
-            SSF_ProKindService.ModifySSF_ProKind(sSF_ProKind);
+            LANNETRA_ProKindService.ModifyLANNETRA_ProKind(sSF_ProKind);
         }
 
         public static IList<SSF_ProKind> GetAllSSF_ProKinds()
         {
-            return SSF_ProKindService.GetAllSSF_ProKinds();
+            return LANNETRA_ProKindService.GetAllLANNETRA_ProKinds();
         }
 
         public static SSF_ProKind GetSSF_ProKindById(int id)
         {
-            return SSF_ProKindService.GetSSF_ProKindById(id);
+            return LANNETRA_ProKindService.GetLANNETRA_ProKindById(id);
         }
 
         public static SSF_ProKind GetSSF_ProKindByName(string name)
         {
-            return SSF_ProKindService.GetSSF_ProKindByName(name);
+            return LANNETRA_ProKindService.GetLANNETRA_ProKindByName(name);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace DALTELIX.BLL
         public static SSF_ProKind GetMaxOrderInSSF_ProKind()
         {
             // Returns the whole kind that holds the highest order value, not the number itself.
-            return SSF_ProKindService.GetMaxOrderInSSF_ProKind();
+            return LANNETRA_ProKindService.GetMaxOrderInLANNETRA_ProKind();
         }
 
     }

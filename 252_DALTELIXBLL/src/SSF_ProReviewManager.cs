@@ -8,7 +8,7 @@ namespace DALTELIX.BLL
 {
     /// <summary>
     /// Static business-layer entry point for product reviews; most members pass straight through to
-    /// SSF_ProReviewService, which does the storage work.
+    /// LANNETRA_ProReviewService, which does the storage work.
     /// </summary>
     public static class SSF_ProReviewManager
     {
@@ -16,12 +16,12 @@ namespace DALTELIX.BLL
 
         public static SSF_ProReview AddSSF_ProReview(SSF_ProReview sSF_ProReview)
         {
-            return SSF_ProReviewService.AddSSF_ProReview(sSF_ProReview);
+            return LANNETRA_ProReviewService.AddLANNETRA_ProReview(sSF_ProReview);
         }
 
         public static void DeleteSSF_ProReview(SSF_ProReview sSF_ProReview)
         {
-            SSF_ProReviewService.DeleteSSF_ProReview(sSF_ProReview);
+            LANNETRA_ProReviewService.DeleteLANNETRA_ProReview(sSF_ProReview);
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace DALTELIX.BLL
         /// </summary>
         public static void DeleteSSF_ProReviewById(long id)
         {
-            SSF_ProReviewService.DeleteSSF_ProReviewById(id);
+            LANNETRA_ProReviewService.DeleteLANNETRA_ProReviewById(id);
             // Replies are looked up by review id after the review row is gone, so this step
             // depends only on the id and not on the deleted review record.
             GetReplay(id);
@@ -56,22 +56,22 @@ namespace DALTELIX.BLL
 
         public static void ModifySSF_ProReview(SSF_ProReview sSF_ProReview)
         {
-            SSF_ProReviewService.ModifySSF_ProReview(sSF_ProReview);
+            LANNETRA_ProReviewService.ModifyLANNETRA_ProReview(sSF_ProReview);
         }
 
         public static IList<SSF_ProReview> GetAllSSF_ProReviews()
         {
-            return SSF_ProReviewService.GetAllSSF_ProReviews();
+            return LANNETRA_ProReviewService.GetAllLANNETRA_ProReviews();
         }
 
         public static IList<SSF_ProReview> GetSSF_ProReviewsByProNumber(string ProNumber)
         {
-            return SSF_ProReviewService.GetSSF_ProReviewsByProNumber(ProNumber);
+            return LANNETRA_ProReviewService.GetLANNETRA_ProReviewsByProNumber(ProNumber);
         }
 
         public static SSF_ProReview GetSSF_ProReviewById(long id)
         {
-            return SSF_ProReviewService.GetSSF_ProReviewById(id);
+            return LANNETRA_ProReviewService.GetLANNETRA_ProReviewById(id);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DALTELIX.BLL
 
         public static IList<SSF_ProReview> GetAllSSF_ProReviewByProNumber(string ProNumber)
         {
-            return SSF_ProReviewService.GetAllSSF_ProReviewByProNumber(ProNumber);
+            return LANNETRA_ProReviewService.GetAllLANNETRA_ProReviewByProNumber(ProNumber);
         }
 
         /// <summary>
@@ -130,12 +130,12 @@ namespace DALTELIX.BLL
 
         public static IList<SSF_ProReview> GetProReviewListByPage(int currentpage, int state)
         {
-            return SSF_ProReviewService.GetProReviewListByPage(currentpage, state);
+            return LANNETRA_ProReviewService.GetProReviewListByPage(currentpage, state);
         }
 
         public static int GetPageCount(int state)
         {
-            return SSF_ProReviewService.GetPageCount(state);
+            return LANNETRA_ProReviewService.GetPageCount(state);
         }
         /// <summary>
         /// 获取会员对该商品的评价数，0，无评价记录
@@ -145,7 +145,7 @@ namespace DALTELIX.BLL
         /// <returns></returns>
         public static int GetProReview(string userid, string pronum)
         {
-            return SSF_ProReviewService.GetProReview(userid, pronum);
+            return LANNETRA_ProReviewService.GetProReview(userid, pronum);
         }
         #endregion
     }

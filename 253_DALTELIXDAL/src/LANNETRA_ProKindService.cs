@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using DALTELIX.Models;
+using LANNETRA_ProKind = DALTELIX.Models.SSF_ProKind;
 
 namespace DALTELIX.DAL
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using DALTELIX.Models;
+using LANNETRA_ProReview = DALTELIX.Models.SSF_ProReview;
 
 namespace DALTELIX.DAL
 {

@@ -125,25 +125,25 @@ namespace DALTELIX.Models
 			get{return cycle;}
 		}
 		/// <summary>
-		/// The default 0 is neither "no cycle" (1) nor "has a cycle" (2).
+		/// The default null is neither "no cycle" (1) nor "has a cycle" (2).
 		/// </summary>
-		private int cycleType;
+		private int? cycleType;
 		/// <summary>
 		///是否有周期1不循环2有周期
 		/// </summary>
-		public int CycleType
+		public int? CycleType
 		{
 			set{ cycleType=value;}
 			get{return cycleType;}
 		}
 		/// <summary>
-		/// IsRepeat is a plain int with no code list here, and reads 0 until set.
+		/// IsRepeat is a nullable int with no code list here, and reads null until set.
 		/// </summary>
-		private int isRepeat;
+		private int? isRepeat;
 		/// <summary>
 		///开团后一个用户可否重复购买
 		/// </summary>
-		public int IsRepeat
+		public int? IsRepeat
 		{
 			set{ isRepeat=value;}
 			get{return isRepeat;}

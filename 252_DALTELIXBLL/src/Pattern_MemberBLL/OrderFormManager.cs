@@ -3,7 +3,7 @@ using DALTELIX.DAL.Pattern_MemberDAL;
 using DALTELIX.Models;
 using System.Collections;
 
-namespace DALTELIX.BLL.Pattern_MemberBLL
+namespace DALTELIX.BLL.Pattern_Member
 {
     /// <summary>
     /// Order counts for the member site.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using DALTELIX.Models;
 using DALTELIX.DAL.Pattern_MemberDAL;
 
-namespace DALTELIX.BLL.Pattern_MemberBLL
+namespace DALTELIX.BLL.Pattern_Member
 {
     /// <summary>
     /// Member-site product lists; each method passes straight to its own service query.

@@ -1,0 +1,53 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace Shop.Tests
+{
+    /// <summary>
+    /// Starts the shop as run.sh does, on a fresh database in a folder of its own, and stops it after the tests.
+    /// </summary>
+    public sealed class Stack : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        readonly Process process;
+        public readonly string Data = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
+
+        public Stack()
+        {
+            var info = new ProcessStartInfo("bash", "run.sh")
+            {
+                WorkingDirectory = Root, UseShellExecute = false,
+                RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            info.EnvironmentVariables["SHOP_DATA"] = Data;
+            process = Process.Start(info);
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginErrorReadLine();
+            var ready = new ManualResetEventSlim();
+            process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("database:")) ready.Set(); };
+            process.BeginOutputReadLine();
+            if (!ready.Wait(TimeSpan.FromMinutes(3)) || process.HasExited)
+                throw new InvalidOperationException("run.sh did not start the site");
+        }
+
+        static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "run.sh"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", "-TERM " + process.Id).WaitForExit();
+            process.WaitForExit(20000);
+            try { Directory.Delete(Data, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("stack")]
+    public class StackCollection : ICollectionFixture<Stack> { }
+}
