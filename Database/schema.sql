@@ -497,6 +497,14 @@ CREATE TABLE [dbo].[SSF_ProClass] (
     [PCount] int NOT NULL DEFAULT (0)
 )
 GO
+-- Price band boundaries of a class (SSF_ProClass.Id): the class page lists "below the first", each band between
+-- two boundaries, and "above the last", in ascending PriceBand order.
+CREATE TABLE [dbo].[SSF_PriceBand] (
+    [Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [ClassId] int NOT NULL DEFAULT (0),
+    [PriceBand] int NOT NULL DEFAULT (0)
+)
+GO
 -- Stocks is read as long. OtherClassId/Oc hold extra class ids as text; DPNumber/DPPrice the bundle (搭配) numbers and prices.
 -- HT_Long holds the product type (LANNETRA_ProKind.Id). SellNumF/SeeNumF are the shown (adjustable) sell and view counts.
 -- MemberPriceOrDiscount: 0 member level discount, 1 per-product discount, else per-product member price (SSF_ProPriceForMemberLevel).
@@ -1094,7 +1102,8 @@ CREATE TABLE [dbo].[SSF_ConUs] (
     [OrderId] int NOT NULL DEFAULT (0),
     [Type] int NOT NULL DEFAULT (0),
     [IsUse] int NOT NULL DEFAULT (1),
-    [Modle] int NOT NULL DEFAULT (0)
+    [Modle] int NOT NULL DEFAULT (0),
+    [ShowProZz] int NOT NULL DEFAULT (0)
 )
 GO
 

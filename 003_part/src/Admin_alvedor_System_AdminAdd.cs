@@ -9,6 +9,10 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using LANNETRA_Admin = DALTELIX.Models.SSF_Admin;
+using LANNETRA_Menu = DALTELIX.Models.SSF_Menu;
+using LANNETRA_AdminManager = DALTELIX.BLL.SSF_AdminManager;
+using LANNETRA_MenuManager = DALTELIX.BLL.SSF_MenuManager;
 using System.Collections.Generic;
 
 public partial class Admin_alvedor_System_AdminAdd : System.Web.UI.Page

@@ -9,6 +9,8 @@ using System.Web.UI.WebControls.WebParts;
 
 using DALTELIX.PageClass;
 using DALTELIX.BLL;
+using LANNETRA_MemberManager = DALTELIX.BLL.SSF_MemberManager;
+using LANNETRA_MemberDJManager = DALTELIX.BLL.SSF_MemberDJManager;
 using DALTELIX.Model;
 
 public partial class Admin_alvedor_Member_MemberList : MemberPublic
@@ -75,7 +77,7 @@ public partial class Admin_alvedor_Member_MemberList : MemberPublic
     protected void InitList(string userId, int page, string bt, string et, string email, string grade)
     {
         // The total shown is the count of all members, not of the filtered result.
-        string tot = DALTELIX.BLL.LANNETRA_MemberManager.GetAllLANNETRA_Members().Count.ToString();
+        string tot = LANNETRA_MemberManager.GetAllLANNETRA_Members().Count.ToString();
         count.Text = tot;
         rptMemberList.DataSource = LANNETRA_MemberManager.GetMembersBy(userId, page, bt, et, email, grade);
         rptMemberList.DataBind();

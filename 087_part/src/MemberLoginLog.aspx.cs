@@ -9,6 +9,7 @@ using System.Data.SqlClient;
 
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using LANNETRA_LoginLogManager = DALTELIX.BLL.SSF_LoginLogManager;
 
 public class Admin_alvedor_Member_MemberLoginLog : System.Web.UI.Page
 {

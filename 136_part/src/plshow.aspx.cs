@@ -6,8 +6,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DALTELIX.BLL;
+using LANNETRA_ProductManager = DALTELIX.BLL.SSF_ProductManager;
+using LANNETRA_Product = DALTELIX.Models.SSF_Product;
 using DALTELIX.Models;
 using LANNETRA_ProReview = DALTELIX.Models.SSF_ProReview;
+using LANNETRA_ProReviewReplay = DALTELIX.Models.SSF_ProReviewReplay;
+using LANNETRA_ProReviewManager = DALTELIX.BLL.SSF_ProReviewManager;
+using LANNETRA_ProReviewReplayManager = DALTELIX.BLL.SSF_ProReviewReplayManager;
 
 
 public partial class Admin_alvedor_Content_PlShow : System.Web.UI.Page

@@ -65,6 +65,14 @@ namespace DALTELIX.BLL
         }
 
         /// <summary>
+        /// 通过ID查询卡券记录(LANNETRA_CouponManager 调用的名字)
+        /// </summary>
+        public static SSF_CoupQ GetLANNETRA_CouponById(int id)
+        {
+            return SSF_CouponService.GetSSF_CouponById(id);
+        }
+
+        /// <summary>
         /// 组发卷数列表
         /// </summary>
         /// <returns></returns>

@@ -60,6 +60,11 @@ namespace DALTELIX.BLL
             return SSF_MemberDJService.GetSSF_MemberDJById(id);
         }
 
+        public static SSF_MemberDJ GetLANNETRA_MemberDJById(int id)
+        {
+            return SSF_MemberDJService.GetSSF_MemberDJById(id);
+        }
+
         /// <summary>
         /// 查询列表页
         /// </summary>

@@ -47,6 +47,11 @@ namespace DALTELIX.BLL
             return SSF_MemberService.GetAllSSF_Members();
         }
 
+        public static IList<SSF_Member> GetAllLANNETRA_Members()
+        {
+            return SSF_MemberService.GetAllSSF_Members();
+        }
+
         public static SSF_Member GetSSF_MemberById(int id)
         {
             return SSF_MemberService.GetSSF_MemberById(id);

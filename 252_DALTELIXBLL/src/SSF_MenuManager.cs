@@ -32,6 +32,11 @@ namespace DALTELIX.BLL
         {
             return SSF_MenuService.GetAllSSF_Menus();
         }
+
+        public static IList<SSF_Menu> GetAllLANNETRA_Menus()
+        {
+            return SSF_MenuService.GetAllSSF_Menus();
+        }
         
         public static SSF_Menu GetSSF_MenuById(int id)
         {

@@ -147,6 +147,17 @@ namespace DALTELIX.BLL
         {
             return LANNETRA_ProReviewService.GetProReview(userid, pronum);
         }
+
+        // LANNETRA_ProReview 名称 (Admin/alvedor/Content/PlShow 使用)
+        public static SSF_ProReview GetLANNETRA_ProReviewById(long id)
+        {
+            return LANNETRA_ProReviewService.GetLANNETRA_ProReviewById(id);
+        }
+
+        public static void ModifyLANNETRA_ProReview(SSF_ProReview sSF_ProReview)
+        {
+            LANNETRA_ProReviewService.ModifyLANNETRA_ProReview(sSF_ProReview);
+        }
         #endregion
     }
 }

@@ -96,6 +96,22 @@ namespace DALTELIX.BLL
             return SSF_ProductService.GetSSF_ProductById(id);
         }
 
+        /// <summary>
+        /// 根据商品编码查询产品(LANNETRA_ProductManager 调用的名字)
+        /// </summary>
+        public static SSF_Product GetLANNETRA_ProductByNumber(string Number)
+        {
+            return SSF_ProductService.GetSSF_ProductByNumber(Number);
+        }
+
+        /// <summary>
+        /// 根据id查询产品(LANNETRA_ProductManager 调用的名字)
+        /// </summary>
+        public static SSF_Product GetLANNETRA_ProductById(int id)
+        {
+            return SSF_ProductService.GetSSF_ProductById(id);
+        }
+
         private static string classlist = string.Empty;
 
         public static string GetClassList(int classid, string classidlist)

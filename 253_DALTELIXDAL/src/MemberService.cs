@@ -6,7 +6,7 @@ using DALTELIX.Models;
 
 namespace DALTELIX.DAL
 {
-    public static class MemberService
+    public static partial class SSF_MemberService
     {
         
         /// <summary>
@@ -68,6 +68,13 @@ namespace DALTELIX.DAL
                         if (row["Pass"] != DBNull.Value && row["Pass"].ToString() != "") dbObject.Pass = (int)row["Pass"];
                         if (row["MyCount"] != DBNull.Value && row["MyCount"].ToString() != "") dbObject.MyCount = (decimal)row["MyCount"];
                         if (row["IsActivation"] != DBNull.Value && row["IsActivation"].ToString() != "") dbObject.IsActivation = (string)row["IsActivation"];
+                        if (row["DJ"] != DBNull.Value) dbObject.DJ = (int)row["DJ"];
+                        if (row["Sex"] != DBNull.Value) dbObject.Sex = (int)row["Sex"];
+                        if (row["IDCard"] != DBNull.Value) dbObject.IDCard = (string)row["IDCard"];
+                        if (row["BirthDate"] != DBNull.Value) dbObject.BirthDate = (DateTime)row["BirthDate"];
+                        if (row["LogonType"] != DBNull.Value) dbObject.LogonType = (int)row["LogonType"];
+                        if (row["PayCount"] != DBNull.Value) dbObject.PayCount = (int)row["PayCount"];
+                        if (row["QQFigureUrl"] != DBNull.Value) dbObject.QQFigureUrl = (string)row["QQFigureUrl"];
                     }
                     return dbObject;
                 }

@@ -470,6 +470,17 @@ namespace DALTELIX.DAL
         }
 
         /// <summary>
+        /// 取该优惠券下一张还没有发给会员(兑换或赠送记录中没有)的未使用优惠卡的Id,没有时为0
+        /// </summary>
+        /// <param name="couid"></param>
+        /// <returns></returns>
+        public static int GetOneCouponListItemByCouId(int couid)
+        {
+            const string sql = "SELECT TOP 1 Id FROM SSF_CouponList WHERE CouponId = @CouponId AND IsUse = 0 AND Id NOT IN (SELECT ChangeId FROM SSF_MemberChange WHERE ChangeType IN (1, 4)) ORDER BY Id";
+            return DBHelper.GetScalar(sql, new SqlParameter("@CouponId", couid));
+        }
+
+        /// <summary>
         /// 删除CouponId
         /// </summary>
         /// <param name="couid"></param>

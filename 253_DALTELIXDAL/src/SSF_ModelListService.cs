@@ -64,6 +64,24 @@ namespace DALTELIX.DAL
         }
 
         /// <summary>
+        /// Deletes every module of one template type (Begl).
+        /// </summary>
+        public static void DeleteSSF_ModelListByBegl(int begl)
+        {
+            string safeSql = @"DELETE SSF_ModelList WHERE Begl = @Begl";
+            try
+            {
+                SqlParameter[] parameters = { new SqlParameter("@Begl", begl) };
+                DBHelper.ExecuteCommand(safeSql, parameters);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+                throw;
+            }
+        }
+
+        /// <summary>
         /// Returns the number of rows updated: 0 when the Id does not exist. Every column is
         /// overwritten from the object.
         /// </summary>

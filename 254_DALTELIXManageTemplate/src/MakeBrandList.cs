@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using System.Linq;
 using System;
 namespace DALTELIX.ManageTemplate

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.DAL;
 
 namespace DALTELIX.ManageTemplate

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.DAL;
 
 namespace DALTELIX.ManageTemplate
@@ -352,7 +353,7 @@ namespace DALTELIX.ManageTemplate
         {
             StringBuilder CBuilder = new StringBuilder();
             List<SSF_Bulletin> List = new List<SSF_Bulletin>();
-            List = BLL.SSF_BulletinManager.GetAllSSF_BulletinByDefault().ToList();
+            List = BLL.SSF_BulletinManager.GetAllSSF_BulletinByDefault("").ToList();
             // Every bulletin is emitted, numbered from 1 through $GgNum$.
             if (List.Count > 0)
             {
@@ -1207,7 +1208,7 @@ namespace DALTELIX.ManageTemplate
         {
             StringBuilder CBuilder = new StringBuilder();
             List<SSF_Product> List = new List<SSF_Product>();
-            List = MakeDefaultService.GetCLassHotSell(ClassId.ToString()).ToList();
+            List = MakeDefaultService.GetCLassHotSell(ClassId.ToString(), 10).ToList();
             if (List != null)
             {
                 for (int i = 0; i < List.Count; i++)
@@ -1720,7 +1721,7 @@ namespace DALTELIX.ManageTemplate
             StringBuilder CBuilder = new StringBuilder();
             List<SSF_Product> List = new List<SSF_Product>();
             // This fetches 12 items and also caps output at 12. $num$ counts from 1.
-            List = MakeDefaultService.GetNewListbyNumAndType(12, "ToNew").ToList();
+            List = MakeDefaultService.GetToDifProList(12, "ToNew").ToList();
             if (List != null)
             {
                 for (int i = 0; i < List.Count; i++)
@@ -1860,7 +1861,7 @@ namespace DALTELIX.ManageTemplate
         {
             StringBuilder CBuilder = new StringBuilder();
             List<SSF_Product> List = new List<SSF_Product>();
-            List = MakeDefaultService.GetCLassHotSell(ClassId.ToString()).ToList();
+            List = MakeDefaultService.GetCLassHotSell(ClassId.ToString(), 6).ToList();
             if (List != null)
             {
                 for (int i = 0; i < List.Count; i++)

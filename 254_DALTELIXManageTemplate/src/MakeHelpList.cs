@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 
 namespace DALTELIX.ManageTemplate
 {

@@ -1,5 +1,6 @@
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.BLL;
 using System.Text;
 
@@ -234,7 +235,7 @@ namespace DALTELIX.ManageTemplate
             // are missing; in that case the page is returned unchanged.
             if (strBulletinList != "-10-1")
             {
-                List<SSF_Bulletin> bulletins = SSF_BulletinManager.GetAllSSF_BulletinByDefault() as List<SSF_Bulletin>;
+                List<SSF_Bulletin> bulletins = SSF_BulletinManager.GetAllSSF_BulletinByDefault("") as List<SSF_Bulletin>;
                 // At most 15 notices are shown, and the loop stops early when there are fewer.
                 for (int i = 0; i < 15; i++)
                 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using DALTELIX.ManageTemplate;
 using DALTELIX.BLL;
+using DALTELIX.CreateTemplate;
 using DALTELIX.DAL;
 namespace DALTELIX.ManageTemplate
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 
 namespace DALTELIX.ManageTemplate
 {
@@ -1214,7 +1215,7 @@ namespace DALTELIX.ManageTemplate
             sb2.Append(descRequirement ?? "");
             List<SSF_Product> uslist = new List<SSF_Product>();
             List<SSF_Product> olist = new List<SSF_Product>();
-            foreach (SSF_Product usml in DALTELIX.BLL.SSF_ProductManager.GetSSF_ProductsListBySqljs1(sb2.ToString()))
+            foreach (SSF_Product usml in DALTELIX.BLL.SSF_ProductManager.GetSSF_ProductsListBySqljs(sb2.ToString()))
             {
                 // Exact check after the SQL query: LIKE '%3%' on Oc also matches 13 or 31, so each
                 // product is kept only when one comma token of Oc, or its ClassId, equals one of

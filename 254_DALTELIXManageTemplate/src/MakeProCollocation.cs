@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 
 namespace DALTELIX.ManageTemplate
 {

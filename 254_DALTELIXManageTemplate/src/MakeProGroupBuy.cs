@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.BLL;
 namespace DALTELIX.ManageTemplate
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.BLL;
 using DALTELIX.DAL;
 

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 using DALTELIX.BLL;
 
 namespace DALTELIX.ManageTemplate
@@ -311,7 +312,7 @@ namespace DALTELIX.ManageTemplate
                     string _StandardValue = MakePublic.GetStr(_Standard, _StandardValue_Star, _StandardValue_End);
                     StringBuilder _Standardvaluehtml = new StringBuilder();
 
-                    List<SSF_StandardValue> standardValueList = SSF_StandardValueManager.GetAllSSF_StandardValuesByProIdAndStandardId(product.Id, s.Id, standarValueIDStr);
+                    List<SSF_StandardValue> standardValueList = SSF_StandardValueManager.GetStandarValueList(s.Id, SSF_StandardValueManager.GetAllSSF_StandardValuesByProIdAndStandardId(standarValueIDStr));
                     if (standardValueList.Count > 0)
                     {
                         foreach (SSF_StandardValue sv in standardValueList)
@@ -373,7 +374,7 @@ namespace DALTELIX.ManageTemplate
             {
                 for (int i = 0; i < ProList.Count; i++)
                 {
-                    SSF_AttributeValue AttValue = SSF_AttributeValueManager.GetSSF_AttributeValueById(ProList[i].AttributeValueId);
+                    SSF_AttributeValue AttValue = SSF_AttributeValueManager.GetSSF_AttributeMoreValueById(ProList[i].AttributeValueId);
                     SSF_Attribute AttName = SSF_AttributeManager.GetSSF_AttributeById(AttValue.AttributeId);
                     if (AttValue.Id != 0 && AttName.Id != 0)
                     {
@@ -1629,7 +1630,7 @@ namespace DALTELIX.ManageTemplate
             string _TClass = MakePublic.GetStr(htmlPageStr, _TClass_Star, _TClass_End);
             StringBuilder _html = new StringBuilder();
             int cnt = 0;
-            List<SSF_Product> list = SSF_ProductManager.GetSSF_ProductsByClassId(classId) as List<SSF_Product>;
+            List<SSF_Product> list = MakeProductManager.GetSSF_ProductsByClassId(classId) as List<SSF_Product>;
             if (list.Count > 0)
             {
                 foreach (SSF_Product p in list)
@@ -1666,7 +1667,7 @@ namespace DALTELIX.ManageTemplate
             string _TClass = MakePublic.GetStr(htmlPageStr, _TClass_Star, _TClass_End);
             StringBuilder _html = new StringBuilder();
             int cnt = 0;
-            List<SSF_Product> list = SSF_ProductManager.GetSSF_ProductsByClassId(classId) as List<SSF_Product>;
+            List<SSF_Product> list = MakeProductManager.GetSSF_ProductsByClassId(classId) as List<SSF_Product>;
             if (list.Count > 0)
             {
                 if (cnt < 5)

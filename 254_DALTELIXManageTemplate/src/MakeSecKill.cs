@@ -4,6 +4,7 @@ using System.Text;
 using System.Linq;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 
 namespace DALTELIX.ManageTemplate
 {

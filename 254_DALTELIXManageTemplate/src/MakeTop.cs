@@ -7,6 +7,7 @@ using System.Web;
 using System.Linq;
 using DALTELIX.BLL;
 using DALTELIX.Models;
+using DALTELIX.CreateTemplate;
 
 namespace DALTELIX.ManageTemplate
 {

@@ -3,6 +3,10 @@ using System.Data.SqlClient;
 using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using LANNETRA_CouponManager = DALTELIX.BLL.SSF_CouponManager;
+using LANNETRA_CoupQ = DALTELIX.Models.SSF_CoupQ;
+using LANNETRA_MemberDJ = DALTELIX.Models.SSF_MemberDJ;
+using LANNETRA_MemberDJManager = DALTELIX.BLL.SSF_MemberDJManager;
 using System.Web;
 
 namespace DALTELIX.PageClass

@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using LANNETRA_OrderFormManager = DALTELIX.BLL.SSF_OrderFormManager;
 using System.Web;
 
 namespace DALTELIX.PageClass

@@ -3,6 +3,8 @@ using System.Data.SqlClient;
 using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using LANNETRA_NewsType = DALTELIX.Models.SSF_NewsType;
+using LANNETRA_NewsTypeManager = DALTELIX.BLL.SSF_NewsTypeManager;
 
 namespace DALTELIX.PageClass
 {

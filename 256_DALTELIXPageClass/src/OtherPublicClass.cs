@@ -146,6 +146,29 @@ namespace DALTELIX.PageClass
         }
         #endregion
 
+        #region 数据库备份上传功能
+        /// <summary>
+        /// 数据库备份上传功能：把请求中上传的文件存入备份文件夹，以时间命名为 .bak
+        /// </summary>
+        /// <returns></returns>
+        private static string getuploadStringValue()
+        {
+            string vl = "";
+            string fname = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
+            try
+            {
+                HttpPostedFile file = HttpContext.Current.Request.Files[0];
+                file.SaveAs(HttpContext.Current.Server.MapPath("../../DataBaseBackUp/" + fname + ".bak"));
+                vl = "上传成功。";
+            }
+            catch
+            {
+                vl = "上传失败。";
+            }
+            return vl;
+        }
+        #endregion
+
         #region 数据库清理日志功能
         /// <summary>
         /// 数据库清理日志功能

@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using LANNETRA_ProductManager = DALTELIX.BLL.SSF_ProductManager;
 
 namespace DALTELIX.PageClass
 {

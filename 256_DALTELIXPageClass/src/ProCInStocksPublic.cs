@@ -2,6 +2,8 @@ using System.Data.SqlClient;
 using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using LANNETRA_ProductManager = DALTELIX.BLL.SSF_ProductManager;
+using LANNETRA_Product = DALTELIX.Models.SSF_Product;
 
 namespace DALTELIX.PageClass
 {

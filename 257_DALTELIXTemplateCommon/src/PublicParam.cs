@@ -81,9 +81,9 @@ namespace DALTELIX.TemplateCommon
                     string strOtherProClassValue = PublicParam.GetStringParaFristContent(pageParam, 1, Request, "otherproClass");
                     string strPriceValue = PublicParam.GetStringParaFristContent(pageParam, 2, Request, "priceBand");
                     int desc = PublicParam.GetParaFristContent(pageParam, 3, Request, "desc");
-                    // Slot 5 is passed through raw; slots 0 to 3 may come from the URL when left
+                    // Slot 5 is passed through raw; slots 0 to 4 may come from the URL when left
                     // empty in the tag.
-                    templeteGeValue = ClassPage.GetSearchPrompt(trueClassId, strOtherProClassValue, strPriceValue, desc, pageParam.Split(';')[1].Split(':')[5]);
+                    templeteGeValue = ClassPage.GetSearchPrompt(trueClassId, strOtherProClassValue, strPriceValue, PublicParam.GetParaFristContent(pageParam, 4, Request, "brandId"), desc, pageParam.Split(';')[1].Split(':')[5]);
                     break;
                 case "11":
                     int myClass = PublicParam.CheckMed(pageParam, 0, Request, "ClassId", 1, "分类参数不合法或该分类已被删除！请重新选择分类", backUrlName);
