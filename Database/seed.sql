@@ -520,9 +520,10 @@ INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [Order
 SET IDENTITY_INSERT [dbo].[SSF_NavigateBar] OFF;
 GO
 
--- Shop settings, row 1: no activation mail required (IsUseEmail 0), no points for log-in or register.
+-- Shop settings, row 1: no activation mail required (IsUseEmail 0), no points for log-in or register;
+-- the online service panel (OnLineQQ/modleOne.aspx) on in layout 1 (IsUseQQ 1, QQModle 1).
 SET IDENTITY_INSERT [dbo].[SSF_Set] ON;
-INSERT INTO [dbo].[SSF_Set] ([Id], [PStocks], [PMinStocks], [PProKg], [PSellNum], [PSeeNum], [PToHotX], [PToGood], [PToNew], [PToHotP], [PJFType], [PJFNum], [SWidth], [SHeight], [BWidth], [BHeight], [TWidth], [THeight], [IsRegStocks], [RegStocks], [IsLogStocks], [LogStocks], [IsOrderStocks], [Proportion], [FriendLinkShowType], [DefaultStock], [IsUseQQ], [QQModle], [RegAgreement], [IsUserBuy], [InvoiceImpost], [IsUseEmail], [IsTrustLogon], [IsWightType], [IsInvoice], [IsTrueSN], [IsTrueSl], [Contrast]) VALUES (1, 100, 10, 0, 0, 0, 0, 0, 1, 0, 1, 0, 160, 160, 400, 400, 60, 60, 0, 0, 0, 0, 0, 1, 0, 100, 0, 1, N'<p>欢迎注册示例商城会员。注册即表示您同意遵守本商城的各项规定。</p>', 1, 0, 0, 0, N'千克', 0, 0, 0, 1);
+INSERT INTO [dbo].[SSF_Set] ([Id], [PStocks], [PMinStocks], [PProKg], [PSellNum], [PSeeNum], [PToHotX], [PToGood], [PToNew], [PToHotP], [PJFType], [PJFNum], [SWidth], [SHeight], [BWidth], [BHeight], [TWidth], [THeight], [IsRegStocks], [RegStocks], [IsLogStocks], [LogStocks], [IsOrderStocks], [Proportion], [FriendLinkShowType], [DefaultStock], [IsUseQQ], [QQModle], [RegAgreement], [IsUserBuy], [InvoiceImpost], [IsUseEmail], [IsTrustLogon], [IsWightType], [IsInvoice], [IsTrueSN], [IsTrueSl], [Contrast]) VALUES (1, 100, 10, 0, 0, 0, 0, 0, 1, 0, 1, 0, 160, 160, 400, 400, 60, 60, 0, 0, 0, 0, 0, 1, 0, 100, 1, 1, N'<p>欢迎注册示例商城会员。注册即表示您同意遵守本商城的各项规定。</p>', 1, 0, 0, 0, N'千克', 0, 0, 0, 1);
 SET IDENTITY_INSERT [dbo].[SSF_Set] OFF;
 GO
 
@@ -542,6 +543,30 @@ INSERT INTO [dbo].[SSF_ShortMessage] ([Id], [Reg], [Login], [PasswordReturn], [P
 SET IDENTITY_INSERT [dbo].[SSF_ShortMessage] OFF;
 GO
 
+-- On/off switch of each text-message kind: row Id n is kind n (1 注册 ... 11 订单作废), StarOrder 1 = on; all off.
+SET IDENTITY_INSERT [dbo].[SSF_StarState] ON;
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (1, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (2, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (3, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (4, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (5, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (6, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (7, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (8, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (9, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (10, 0);
+INSERT INTO [dbo].[SSF_StarState] ([Id], [StarOrder]) VALUES (11, 0);
+SET IDENTITY_INSERT [dbo].[SSF_StarState] OFF;
+GO
+
+-- Currency kinds the back office offers when a currency is added (SSF_CrrcyManage.CrrcyId).
+SET IDENTITY_INSERT [dbo].[SSF_Crrcy] ON;
+INSERT INTO [dbo].[SSF_Crrcy] ([Id], [CrrcyName], [CrrcyNum]) VALUES (1, N'人民币', N'CNY');
+INSERT INTO [dbo].[SSF_Crrcy] ([Id], [CrrcyName], [CrrcyNum]) VALUES (2, N'美元', N'USD');
+INSERT INTO [dbo].[SSF_Crrcy] ([Id], [CrrcyName], [CrrcyNum]) VALUES (3, N'欧元', N'EUR');
+SET IDENTITY_INSERT [dbo].[SSF_Crrcy] OFF;
+GO
+
 -- Shop mailbox, row 1: Email.Send sends as shop@localhost through host smtp.localhost (port 25).
 SET IDENTITY_INSERT [dbo].[SSF_MailBox] ON;
 INSERT INTO [dbo].[SSF_MailBox] ([Id], [Email], [Password], [FromTitle], [FromContent], [PwdTitle], [PwdContent], [RegTitle], [RegContent], [RegJHTitle], [RegJHContent]) VALUES (1, N'shop@localhost', N'shop', N'订单通知', N'<p>$UserName$，您的订单$OrderId$已提交。</p>', N'找回密码', N'<p>$UserName$（$UserId$），您的新密码是：$PassWord$</p>', N'注册成功', N'<p>$UserName$，欢迎注册。</p>', N'激活账号', N'<p>$UserName$，请点击链接激活您的账号。</p>');
@@ -558,4 +583,16 @@ INSERT INTO [dbo].[SSF_TrustLogon] ([Id], [TLName], [IsUse], [OnLineId], [OnLine
 INSERT INTO [dbo].[SSF_TrustLogon] ([Id], [TLName], [IsUse], [OnLineId], [OnLineKey], [UserId], [OnLineSecret]) VALUES (6, N'百度', 0, N'', N'', N'', N'');
 INSERT INTO [dbo].[SSF_TrustLogon] ([Id], [TLName], [IsUse], [OnLineId], [OnLineKey], [UserId], [OnLineSecret]) VALUES (7, N'MSN', 0, N'', N'', N'', N'');
 SET IDENTITY_INSERT [dbo].[SSF_TrustLogon] OFF;
+GO
+
+-- The online service panel's contact (Type 1: QQ).
+SET IDENTITY_INSERT [dbo].[SSF_ConUs] ON;
+INSERT INTO [dbo].[SSF_ConUs] ([Id], [PhoneNum], [Name], [OrderId], [Type], [IsUse], [Modle], [ShowProZz]) VALUES (1, N'10001', N'在线客服', 1, 1, 1, 0, 0);
+SET IDENTITY_INSERT [dbo].[SSF_ConUs] OFF;
+GO
+
+-- A sale record of product 1, shown on its sale records page (HTMLModel/Fresh/SellRecord.aspx?Id=1).
+SET IDENTITY_INSERT [dbo].[SSF_BuyRecord] ON;
+INSERT INTO [dbo].[SSF_BuyRecord] ([Id], [UserId], [ProId], [ProPrice], [BuyCount], [AddDate]) VALUES (1, N'member1', 1, 99.00, 2, '2026-01-10 10:00:00');
+SET IDENTITY_INSERT [dbo].[SSF_BuyRecord] OFF;
 GO

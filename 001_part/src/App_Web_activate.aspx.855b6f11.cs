@@ -52,7 +52,7 @@ public class Pattern_1_Member_activate
 
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "", "<script>alert('" + info + "！')</script>");
 
-            Response.Redirect("../Default.aspx");
+            Response.Redirect("/Default.aspx");
         }
     }
 }

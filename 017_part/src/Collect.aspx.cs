@@ -164,9 +164,7 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
     {
         HttpCookie HC = Request.Cookies["login"];
         string userid = HC.Values["UserId"].ToString();
-        SSF_Collect m = new SSF_Collect();
-        m = SSF_CollectManager.GetSSF_CollectByProNumber(pronumber);
-        if (m == null)
+        if (!SSF_CollectManager.GetAllSSF_CollectsByUserIdProNumber(userid, pronumber))
         {
             SSF_Collect mm = new SSF_Collect();
             mm.UserId = userid;

@@ -10,7 +10,7 @@ using DALTELIX.Models;
 using DALTELIX.BLL;
 
 
-public partial class Pattern_1_Product_Product : System.Web.UI.Page
+public partial class Pattern_1_Product_Compare : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

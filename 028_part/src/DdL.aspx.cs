@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using DALTELIX.Models;
 using DALTELIX.BLL;
+using DALTELIX.BLL.Pattern_Member;
 using DALTELIX.WEB;
 
 
@@ -124,7 +125,7 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
         DALTELIX.Models.SSF_Member member = DALTELIX.BLL.SSF_MemberManager.GetSSF_MemberByUserId(id);
         
         //显示消息
-        List<OrderForm> orderList = OrderFormManager.GetOrderFormByUserId(id);
+        List<SSF_OrderForm> orderList = OrderFormManager.GetOrderFormByUserId(id);
         if (orderList.Count > 0)
         {
 

@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using Baidu.Api;
 using Baidu.OAuth;
 
-public class TrustLogon_Ren_Default : System.Web.UI.Page
+public class TrustLogon_baidu_Default : System.Web.UI.Page
 {
     protected HtmlHead Head1;
     protected Label tt;

@@ -85,6 +85,7 @@ public class Admin_alvedor_System_DepartmentManagementAdd : System.Web.UI.Page, 
         if (UrlManager.IsGetUrl())
         {
             Response.Write("<script language=javascript>alert('你没有权限管理此项！');location='javascript:history. go(-1)'</script>");
+            Response.End();
         }
         if (!this.Page.IsPostBack)
         {

@@ -131,7 +131,7 @@ public partial class Admin_alvedor_Promotion_GroupBuyAdd : System.Web.UI.Page
         }
         // The end time is derived only after BegDate, Cycle and CycleType are all set, since it is
         // computed from those three values.
-        groupBuy.EndDate = SSF_TimeToBuyManager.GetEndTime(groupBuy.BegDate, groupBuy.Cycle, groupBuy.CycleType);
+        groupBuy.EndDate = SSF_TimeToBuyManager.GetEndTime(groupBuy.BegDate, groupBuy.Cycle, groupBuy.CycleType.GetValueOrDefault());
         SSF_GroupBuy added = SSF_GroupBuyManager.AddSSF_GroupBuy(groupBuy);
         // The save counts as successful only when a record comes back with a non-zero Id.
         if (added != null && added.Id != 0)

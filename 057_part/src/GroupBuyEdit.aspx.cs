@@ -224,7 +224,7 @@ public class Admin_alvedor_Promotion_GroupBuyEdit : System.Web.UI.Page
         {
             model.IsRepeat = 0;
         }
-        model.EndDate = SSF_TimeToBuyManager.GetEndTime(model.BegDate, model.Cycle, model.CycleType);
+        model.EndDate = SSF_TimeToBuyManager.GetEndTime(model.BegDate, model.Cycle, model.CycleType.GetValueOrDefault());
         int i = SSF_GroupBuyManager.ModifySSF_GroupBuy(model);
         if (i > 0)
         {

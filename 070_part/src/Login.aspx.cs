@@ -276,7 +276,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     protected void btnrenren_Click(object sender, EventArgs e)
     {
         DALTELIX.Models.SSF_TrustLogon model = DALTELIX.BLL.SSF_TrustLogonManager.GetSSF_TrustLogonById(4);
-        if (model.OnLineKey == null || model.OnLineSecret == null)
+        if (string.IsNullOrEmpty(model.OnLineKey) || string.IsNullOrEmpty(model.OnLineSecret))
         {
             Response.Write("<script language=javascript>alert('请先在后台设置API Key和Secret Key！');</script>");
             return;

@@ -88,7 +88,7 @@ public partial class Admin_alvedor_Member_MemberAdd : System.Web.UI.Page
 		if (Email.Text != "")
 		{
             SSF_Member addmode = SSF_MemberManager.GetSSF_MemberByEmail(Email.Text);
-            if (addmode.Id != 0)
+            if (addmode != null && addmode.Id != 0)
             {
                 Response.Write("<script language=javascript>alert('该邮箱已存在！');location='javascript:history. go(-1)'</script>");
                 return;

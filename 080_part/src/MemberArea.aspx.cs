@@ -17,11 +17,11 @@ public partial class Admin_alvedor_Member_MemberArea : System.Web.UI.Page
                 Response.Redirect("../default.aspx");
             }
 
-            if (Request["pageIndex"] == null)
+            if (Request["pageIndex"] == null && Request["page"] == null)
             {
-                // Runs only when no pageIndex is in the query: the page size is sent to client
-                // script, and hidOtherContrl is set to "p" so a later render of this block passes
-                // an empty message.
+                // Runs only when neither pageIndex nor page (the sort and pager links) is in the
+                // query: the page size is sent to client script, and hidOtherContrl is set to "p"
+                // so a later render of this block passes an empty message.
                 this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "testalert", "<script type=text/javascript >reSizeThisDiv('" + (hidOtherContrl.Value == "" ? BLLAjaxLogic.GetAdminMessage("会员分布统计") : "") + "','MemberArea');</script>");
                 hidOtherContrl.Value = "p";
             }

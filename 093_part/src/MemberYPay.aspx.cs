@@ -6,12 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using DALTELIX.Credit;
-using DALTELIX.Data;
 using DALTELIX.Model;
 using DALTELIX.BLL;
-using DALTELIX.Shop.BLL;
-using DALTELIX.Shop.Model;
 
 public partial class Admin_alvedor_Member_MemberYPay : DALTELIX.PageClass.MemberYPayPublic
 {

@@ -41,7 +41,7 @@ public partial class Admin_alvedor_Order_OrderComTempleteEdit : System.Web.UI.Pa
             userSM = binaryFormatter.Deserialize(stream2) as SSF_Part;
             stream2.Close();
             HiddenField2.Value = userSM.Html;
-            HiddenField3.Value = "url(\"" + ".." + userSM.Bg + "\")";
+            HiddenField3.Value = userSM.Bg == "" ? "" : "url(\"" + ".." + userSM.Bg + "\")";
             HiddenField1.Value = ".." + userSM.Bg;
             this.TextBox1.Text = Config.CompernyName;
             System.Drawing.Image image = System.Drawing.Image.FromFile(Server.MapPath(".." + userSM.Bg.Replace(")", "")));

@@ -105,11 +105,11 @@ public class Admin_alvedor_Order_OrderEdit : System.Web.UI.Page
             {
                 return;
             }
-            // The stored DeliveryCom is a LinkMan key, so it is converted back to the company's
-            // Name for display.
+            // The stored DeliveryCom is the company's LinkMan, the list's value field, so it selects
+            // that company.
             if (orderForm.DeliveryCom != "")
             {
-                LogisticsCompany.Text = SSF_LogisticsCompanyManager.GetSSF_LogisticsCompanyByLinkMan(orderForm.DeliveryCom).Name;
+                LogisticsCompany.SelectedValue = orderForm.DeliveryCom;
             }
             UsIntroductions.Text = orderForm.UsIntroduction;
             Price.Text = orderForm.Price.ToString();

@@ -66,8 +66,7 @@ public class Admin_alvedor_Order_OrderStatistics : OrderPublic
             {
                 // Throws FormatException if pageIndex is not a whole number.
                 int curPage = Convert.ToInt32(Request["pageIndex"]);
-                GetMember(curPage);
-                getFooter(curPage, "", "", "", "", "");
+                PageMethod(curPage);
             }
         }
     }

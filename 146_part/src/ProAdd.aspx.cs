@@ -160,7 +160,7 @@ public partial class Aadmin_Index_Content_ProAdd : System.Web.UI.Page
         li.Value = "0";
         li.Attributes.Add("info", "0");
         this.ddlProKind.Items.Add(li);
-        List<SSF_ProKind> lists = SSF_ProKindManager.GetAllSSF_ProKinds();
+        List<SSF_ProKind> lists = SSF_ProKindManager.GetAllSSF_ProKinds().ToList();
         foreach (var item in lists)
         {
             li = new ListItem();

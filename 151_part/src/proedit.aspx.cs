@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 
-public class Aadmin_Index_Content_ProAdd : System.Web.UI.Page
+public class Admin_alvedor_Product_ProEdit : System.Web.UI.Page
 {
     protected DropDownList ddlClass;
     protected DropDownList ddlProKind;

@@ -106,9 +106,82 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
         CodeImg.ImageUrl = "Code.aspx";
     }
 
+    /// <summary>
+    /// 提交注册:按注册设置(SSF_RegSet,顺序同 GetRegSet)检查必填项、两次密码、验证码,用户名已有则拒绝;
+    /// 启用邮件验证(SSF_Set.IsUseEmail)时新会员未激活,激活链接(activate.aspx)发到其邮箱,否则直接登录
+    /// </summary>
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
-
+        List<SSF_RegSet> model = SSF_RegSetManager.GetAllSSF_RegSets() as List<SSF_RegSet>;
+        TextBox[] fields = { UserId, PassWord, PwdTwo, Email, AuthCode, TrueName, null, IDCard, Phone, Mobile, null, Address, ZipCode, BirthDate };
+        for (int i = 0; i < fields.Length; i++)
+        {
+            // 用户名、密码总是必填;其余项在显示且必填(IsShow、IsBT)时必填
+            if (fields[i] != null && (i < 2 || (model[i].IsShow == 1 && model[i].IsBT == 1)) && fields[i].Text.Trim() == "")
+            {
+                Response.Write("<script>alert('" + model[i].NoNull + "');</script>");
+                return;
+            }
+        }
+        if (model[2].IsShow == 1 && PwdTwo.Text.Trim() != PassWord.Text.Trim())
+        {
+            Response.Write("<script>alert('" + model[2].Format + "');</script>");
+            return;
+        }
+        if (model[4].IsShow == 1 && (Request.Cookies["CheckCode"] == null || Request.Cookies["CheckCode"].Value != AuthCode.Text.Trim()))
+        {
+            Response.Write("<script>alert('" + model[4].IsExist + "');</script>");
+            return;
+        }
+        string userId = UserId.Text.Trim();
+        if (SSF_MemberManager.GetSSF_MemberByUserId(userId) != null)
+        {
+            Response.Write("<script>alert('" + model[0].IsExist + "');</script>");
+            return;
+        }
+        SSF_Set set = SSF_SetManager.GetSSF_SetById(1);
+        SSF_Member member = new SSF_Member();
+        member.UserId = userId;
+        member.PassWord = FormsAuthentication.HashPasswordForStoringInConfigFile(PassWord.Text.Trim(), "MD5");
+        member.Email = Email.Text.Trim();
+        member.TrueName = TrueName.Text.Trim();
+        member.Sex = Convert.ToInt32(Sex.SelectedValue);
+        member.IDCard = IDCard.Text.Trim();
+        member.Phone = Phone.Text.Trim();
+        member.Mobile = Mobile.Text.Trim();
+        member.Province = Province.SelectedValue;
+        member.City = City.SelectedValue;
+        member.Area = Area.SelectedValue;
+        member.Address = Address.Text.Trim();
+        member.Code = ZipCode.Text.Trim();
+        if (BirthDate.Text.Trim() != "")
+        {
+            member.BirthDate = Convert.ToDateTime(BirthDate.Text.Trim());
+        }
+        member.RegIp = GetRealIP.GetIP();
+        member.Pass = 1;
+        member.JF = set.IsRegStocks == 1 ? set.RegStocks : 0;
+        member.IsActivation = set.IsUseEmail == 1 ? "0" : "1";
+        SSF_MemberManager.AddSSF_Member(member);
+        if (set.IsUseEmail == 1)
+        {
+            SSF_MailBox mailBox = SSF_MailBoxManager.GetSSF_MailBoxById(1);
+            string link = "http://" + Request.Url.Authority + "/Pattern_1/Member/activate.aspx?ActivationId=" + Encryption_Url.Encode(userId);
+            new Email().Send(member.Email, mailBox.RegJHTitle, mailBox.RegJHContent.Replace("$UserName$", userId) + "<p><a href=\"" + link + "\">" + link + "</a></p>");
+            Response.Write("<script>alert('注册成功！请查收邮件激活您的账号！');location='Login.aspx';</script>");
+            return;
+        }
+        // 直接登录:与登录页一样记下登录日志(会员中心显示本次登录IP)
+        SSF_LoginLog loginlog = new SSF_LoginLog();
+        loginlog.UserId = userId;
+        loginlog.LiginIp = member.RegIp;
+        loginlog.LoginTime = DateTime.Now;
+        loginlog.Type = 1;
+        SSF_LoginLogManager.AddSSF_LoginLog(loginlog);
+        HttpCookie cookie = new HttpCookie("Login");
+        cookie.Values.Add("UserId", userId);
+        Response.AppendCookie(cookie);
+        Response.Redirect("UserCenter.aspx");
     }
 
     protected void GetRegSet()

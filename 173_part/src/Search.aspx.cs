@@ -319,11 +319,11 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         List<SSF_Product> ProList = new List<SSF_Product>();
         if (searchkeyid == 0)
         {
-            ProList = SSF_ProductManager.GetProductByOrder(desc, search);
+            ProList = SSF_ProductManager.GetProductByOrder(desc, search) as List<SSF_Product>;
         }
         else
         {
-            ProList = SSF_ProductManager.GetProductByOrder(desc, searchkeyid, search);
+            ProList = SSF_ProductManager.GetProductByOrder(desc, searchkeyid, search) as List<SSF_Product>;
         }
         return ProList;
     }

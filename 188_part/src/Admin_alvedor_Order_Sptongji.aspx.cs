@@ -88,7 +88,7 @@ public partial class Admin_alvedor_Order_Sptongji : System.Web.UI.Page
     {
         DataTable dt = GetAllPrice();
 
-        dg.Type = AnalyticsType3.Bar;
+        dg.Type = AnalyticsType4.Bar;
         dg.Title = "";
         dg.XAxisTitle = "";
         dg.YAxisTitle = "";
@@ -170,7 +170,7 @@ public partial class Admin_alvedor_Order_Sptongji : System.Web.UI.Page
     /// </summary>
     private void DrawPie()
     {
-        dg.Type = AnalyticsType3.Pie;
+        dg.Type = AnalyticsType4.Pie;
         dg.Title = "用户访问饼图";
 
         Random ran = new Random();
@@ -191,7 +191,7 @@ public partial class Admin_alvedor_Order_Sptongji : System.Web.UI.Page
     /// </summary>
     private void DrawLine()
     {
-        dg.Type = AnalyticsType3.Line;
+        dg.Type = AnalyticsType4.Line;
         dg.Title = "用户访问曲线图";
         dg.XAxisTitle = "月份";
         dg.YAxisTitle = "用户访问数量";

@@ -13,12 +13,12 @@ public class Admin_alvedor_Promotion_BuyRecordList : DALTELIX.PageClass.PLListPu
     protected System.Web.UI.HtmlControls.HtmlForm form1;
     protected System.Web.Profile.DefaultProfile Profile {
         get {
-            return (System.Web.Profile.DefaultProfile)(object)((System.Web.UI.Control)this).Context.Profile;
+            return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile;
         }
     }
     protected System.Web.HttpApplication ApplicationInstance {
         get {
-            return ((System.Web.UI.Control)this).Context.ApplicationInstance;
+            return this.Context.ApplicationInstance;
         }
     }
     protected void Page_Load(object sender, System.EventArgs e) {

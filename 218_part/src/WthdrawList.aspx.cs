@@ -57,7 +57,7 @@ public partial class Admin_alvedor_Member_WthdrawList : MemberPublic
         {
             userid = Request["pageCondition"].ToString();
         }
-        int pc = DALTELIX.BLL.SSF_IntegralManager.GetPageCount(userid);
+        int pc = DALTELIX.BLL.SSF_WthdrawManager.GetPageCount(userid);
         if (pc == 0)
         {
             // With no records there is still one page, so the list and labels always have at least

@@ -78,7 +78,7 @@ public partial class Admin_alvedor_Member_kutongji : System.Web.UI.Page
     private void DrawBar()
     {
         DataTable dt = GetAllPrice();
-        this.dg.Type = AnalyticsType1.Column;
+        this.dg.Type = AnalyticsType1.Bar;
         this.dg.Title = "";
         this.dg.XAxisTitle = "";
         this.dg.YAxisTitle = "";
@@ -102,7 +102,7 @@ public partial class Admin_alvedor_Member_kutongji : System.Web.UI.Page
     private void DrawBar1()
     {
         DataTable dt = GetYearAllPrice();
-        this.dg1.Type = AnalyticsType1.Column;
+        this.dg1.Type = AnalyticsType1.Bar;
         this.dg1.Title = "";
         this.dg1.XAxisTitle = "";
         this.dg1.YAxisTitle = "";
@@ -125,7 +125,7 @@ public partial class Admin_alvedor_Member_kutongji : System.Web.UI.Page
     private void DrawBar2()
     {
         DataTable dt = GetYPrice();
-        this.dg2.Type = AnalyticsType1.Column;
+        this.dg2.Type = AnalyticsType1.Bar;
         this.dg2.Title = "";
         this.dg2.XAxisTitle = "";
         this.dg2.YAxisTitle = "";

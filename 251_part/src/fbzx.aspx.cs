@@ -128,8 +128,8 @@ public class Pattern_1_Product_fbzx : System.Web.UI.Page
             }
         }
 
-        HyperLink2.NavigateUrl = "../Aspx/fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + ((proCounsePageIndex + 1));
-        HyperLink3.NavigateUrl = "../Aspx/fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + ((proCounsePageIndex - 1));
+        HyperLink2.NavigateUrl = "fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + ((proCounsePageIndex + 1));
+        HyperLink3.NavigateUrl = "fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + ((proCounsePageIndex - 1));
         for (int i = 0; i < Totalpage; i++)
         {
             if (proCounsePageIndex != i)
@@ -224,6 +224,6 @@ public class Pattern_1_Product_fbzx : System.Web.UI.Page
             page = page.Remove(0, page.IndexOf(">") + 1);
             page = page.Remove(page.IndexOf("<"));
         }
-        ((HyperLink)e.Item.FindControl("HyperLink4")).NavigateUrl = "../Aspx/fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + (int.Parse(page) - 1).ToString();      
+        ((HyperLink)e.Item.FindControl("HyperLink4")).NavigateUrl = "fbzx.aspx?proId=" + proid + "&proCounsePageIndex=" + (int.Parse(page) - 1).ToString();      
     }
 }

@@ -96,6 +96,22 @@ namespace DALTELIX.BLL
         }
 
         /// <summary>
+        /// 获取全部对象（LANNETRA_ 名，同 GetAllSSF_DepartmentManagement）
+        /// </summary>
+        public static IList<DepartmentManagement> GetAllLANNETRA_DepartmentManagement()
+        {
+            return DepartmentManagementService.GetAllSSF_DepartmentManagement();
+        }
+
+        /// <summary>
+        /// 根据ID获取单个对象（LANNETRA_ 名，同 GetSSF_DepartmentManagementId）
+        /// </summary>
+        public static DepartmentManagement GetLANNETRA_DepartmentManagementId(int id)
+        {
+            return DepartmentManagementService.GetSSF_DepartmentManagementId(id);
+        }
+
+        /// <summary>
         /// 根据ID获取全部对象
         /// </summary>
         public static IList<DepartmentManagement> GetAllSSF_DepartmentId(int id)

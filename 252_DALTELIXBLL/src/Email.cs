@@ -44,7 +44,11 @@ public class Email
             client.DeliveryMethod = SmtpDeliveryMethod.Network;
             try
             {
-                client.Host = "smtp." + msg.From.Host;
+                // 配置(Web.config 的 system.net/mailSettings/smtp)指定了服务器时用它,否则用发件邮箱域名的 smtp 服务器
+                if (string.IsNullOrEmpty(client.Host))
+                {
+                    client.Host = "smtp." + msg.From.Host;
+                }
                 //发送邮件
                 client.Send(msg);
                 return true;

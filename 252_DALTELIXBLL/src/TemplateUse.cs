@@ -239,6 +239,17 @@ namespace DALTELIX.BLL
 
             otherClasList = "";
             pricebandRequirement = string.Empty;
+            // 价格区段:"100-200" 为 100 至 200 元,"500-以上" 为 500 元以上
+            string[] pbList = priceBand.Split('-');
+            decimal minPrice, maxPrice;
+            if (pbList.Length > 1 && decimal.TryParse(pbList[0], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out minPrice))
+            {
+                pricebandRequirement = " and MainPrice>=" + minPrice.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                if (decimal.TryParse(pbList[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out maxPrice))
+                {
+                    pricebandRequirement += " and MainPrice<=" + maxPrice.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                }
+            }
             descRequirement = string.Empty;
             //排序检索
             switch (desc)
@@ -491,13 +502,13 @@ namespace DALTELIX.BLL
                 ") ";
             standSql = descRequirement;
             // On any edition other than "2000", row_number() paging is used. For example,
-            // pageIndex 2 with PCount 10 asks for rows between 20 and 30. The "2000" path instead
+            // pageIndex 2 with 10 a page asks for rows between 21 and 30. The "2000" path instead
             // skips the first pageIndex*PCount ids with TOP and NOT IN.
             if (DBHelper.sqledition != "2000")
             {
                 resultSql =
                     "SELECT Id,ProName,Number,MainPrice,MartPrice,SmallPic,SellNum,SeeNum,AddDate,OrderId,Oc,ClassId,Ocl,ProSContent,SellNumF FROM (select *,row_number() over(" +
-                    standSql + ") as row_number " + resultSql + " ) as d  where  row_number between " + (pageIndex * proClass.PCount) + " and  " + ((pageIndex + 1) * proClass.PCount) + descRequirement;
+                    standSql + ") as row_number " + resultSql + " ) as d  where  row_number between " + (pageIndex * showCnt + 1) + " and  " + ((pageIndex + 1) * showCnt) + descRequirement;
 
             }
             else
@@ -877,7 +888,7 @@ namespace DALTELIX.BLL
         #region 论坛品牌热销
         /// <summary>
         /// pageIndex is 1-based here, unlike GetAllSSF_Products. For example, page 3 with PCount 10
-        /// asks for row_number between 20 and 30. toolNum is passed back from config.Pic. Page size
+        /// asks for row_number between 21 and 30. toolNum is passed back from config.Pic. Page size
         /// and toolNum come from config record 1.
         /// </summary>
         public static List<SSF_Product> GetProBrandListBySql(int desc, int brandId, int pageIndex, out int toolNum)
@@ -913,7 +924,7 @@ namespace DALTELIX.BLL
             {
                 sql = "SELECT Id,ProName,Number,MainPrice,MartPrice,SmallPic,CxPrice,CxBegDate,CxEndDate,CxDes,OnRack FROM (" +
                   "select *,row_number() over(" + orderRequirement.Trim() + ") as row_number from ProductView where BrandId=" +
-                  brandId + ") as d  where  row_number between " + (pageIndex - 1) * config.PCount + " and  " + pageIndex * config.PCount
+                  brandId + ") as d  where  row_number between " + ((pageIndex - 1) * config.PCount + 1) + " and  " + pageIndex * config.PCount
                               + orderRequirement;
             }
             else

@@ -81,7 +81,7 @@ namespace DALTELIX.BLL
         {
             if (menu.LastIndexOf("aspx") > 0)
             {
-                string newmenu = menu.Substring(0, menu.Length - menu.LastIndexOf(".aspx") + 5);
+                string newmenu = menu.Substring(0, menu.LastIndexOf(".aspx") + 5).TrimStart('.');
                 return newmenu;
             }
             return "";

@@ -2391,43 +2391,47 @@ namespace DALTELIX.DAL
              //一页显示的数量
              int pageLength = 10 * (currentpage - 1);
 
+             // The search conditions go into the numbered (or skipped) rows, so a page holds the
+             // matching completed orders, not the matches among all orders on that page.
+             string tiaojian = " and ZFState=1 and FHState=1 and EndState=1 and State=0";
+             List<SqlParameter> values = new List<SqlParameter>();
+             if (member != "")
+             {
+                 tiaojian += " and UserId=@UserId";
+                 values.Add(new SqlParameter("@UserId", member ?? ""));
+             }
+             if (consignee != "")
+             {
+                 tiaojian += " and GatherName=@GatherName";
+                 values.Add(new SqlParameter("@GatherName", consignee ?? ""));
+             }
+             if (orderNum != "")
+             {
+                 tiaojian += " and FormId=@FormId";
+                 values.Add(new SqlParameter("@FormId", orderNum ?? ""));
+             }
+             if (bt != ""&&et!="")
+             {
+                 tiaojian += " and AddDate between @BTime and @ETime";
+                 values.Add(new SqlParameter("@BTime", bt ?? ""));
+                 values.Add(new SqlParameter("@ETime", et ?? ""));
+             }
+
              string safeSql = null;
              if (DBHelper.sqledition != "" && DBHelper.sqledition == "2005")
              {
                  int startpage = 10 * (currentpage);
                  pageLength++;
 
-                 safeSql = string.Format("select * from(select *,row_number() over(order by AddDate desc) as row_number from SSF_OrderForm where 1=1) as d where row_number between {0} and {1} and ZFState=1 and FHState=1 and EndState=1 and State=0", pageLength, startpage);
+                 safeSql = string.Format("select * from(select *,row_number() over(order by AddDate desc) as row_number from SSF_OrderForm where 1=1" + tiaojian + ") as d where row_number between {0} and {1}", pageLength, startpage);
              }
              else
              {
                  if (currentpage == 1)
-                   safeSql = "select top 10 * from SSF_OrderForm where 1=1 and ZFState=1 and FHState=1 and EndState=1 and State=0";
+                   safeSql = "select top 10 * from SSF_OrderForm where 1=1" + tiaojian;
                  else
                    safeSql = string.Format("select top 10 * from SSF_OrderForm where " +
-                         "(Id<(select Min(Id) from (select top {0} Id from SSF_OrderForm where 1=1 and ZFState=1 and FHState=1 and EndState=1 and State=0 order by Id desc) as A)) and ZFState=1 and FHState=1 and EndState=1 and State=0 ", pageLength);
-             }
-             List<SqlParameter> values = new List<SqlParameter>();
-             if (member != "")
-             {
-                 safeSql += " and UserId=@UserId";
-                 values.Add(new SqlParameter("@UserId", member ?? ""));
-             }
-             if (consignee != "")
-             {
-                 safeSql += " and GatherName=@GatherName";
-                 values.Add(new SqlParameter("@GatherName", consignee ?? ""));
-             }
-             if (orderNum != "")
-             {
-                 safeSql += " and FormId=@FormId";
-                 values.Add(new SqlParameter("@FormId", orderNum ?? ""));
-             }
-             if (bt != ""&&et!="")
-             {
-                 safeSql += " and AddDate between @BTime and @ETime";
-                 values.Add(new SqlParameter("@BTime", bt ?? ""));
-                 values.Add(new SqlParameter("@ETime", et ?? ""));
+                         "(Id<(select Min(Id) from (select top {0} Id from SSF_OrderForm where 1=1" + tiaojian + " order by Id desc) as A))" + tiaojian, pageLength);
              }
              safeSql += " order by Id desc";
              return GetSSF_OrderFormsBySql(safeSql, values.ToArray());
@@ -2458,7 +2462,7 @@ namespace DALTELIX.DAL
              }
              if (bt != "" && et != "")
              {
-                 safeSql += " and PostTime between @BTime and @ETime";
+                 safeSql += " and AddDate between @BTime and @ETime";
                  values.Add(new SqlParameter("@BTime", bt ?? ""));
                  values.Add(new SqlParameter("@ETime", et ?? ""));
              }

@@ -19,7 +19,7 @@ namespace DALTELIX.DAL
         /// <summary>
         /// SSF_Product中由对象写入的列（Id为自增列）
         /// </summary>
-        private const string Columns = "ProName,Number,OrderId,MainPrice,MartPrice,ProContent,ProSContent,ProKg,ProDW,Stocks,MinStocks,OnRack,SellNum,SeeNum,AddDate,ClassId,ClassKeyword,OtherClassId,SmallPic,BigPic,BrandId,BrandKeyword,ToHotX,ToGood,ToNew,ToHotP,JFOK,JFNum,Trait,Keyword,Description,FY_Big,FY_Small,HT_Long,TagId,QC,ZT,DPNumber,DPPrice,Oc,Ocl,MutualityPro,IsSetStocks,IsCx,CxBegDate,CxEndDate,CxPrice,CxDes,MemberPriceOrDiscount,SearchKey,SellNumF,SeeNumF";
+        private const string Columns = "ProName,Number,OrderId,MainPrice,MartPrice,ProContent,ProSContent,ProKg,ProDW,Stocks,MinStocks,OnRack,SellNum,SeeNum,AddDate,ClassId,ClassKeyword,OtherClassId,SmallPic,BigPic,BrandId,BrandKeyword,ToHotX,ToGood,ToNew,ToHotP,JFOK,JFNum,Trait,Keyword,Description,FY_Big,FY_Small,HT_Long,TagId,QC,ZT,DPNumber,DPPrice,Oc,Ocl,MutualityPro,IsSetStocks,MemberPriceOrDiscount,SearchKey,SellNumF,SeeNumF";
 
         /// <summary>
         /// 后台列表每页条数

@@ -94,7 +94,7 @@ namespace DALTELIX.TemplateCommon
                     // Slot 6 must be a number here; unlike the other slots it has no request
                     // fallback, and an empty value throws FormatException.
                     int htmlValue = Convert.ToInt32(pageParam.Split(';')[1].Split(':')[6]);
-                    templeteGeValue = ClassPage.GetClassProductList(myClass,otherProClassValue, priceValue, strdesc, brandId, GetParaFristContent(pageParam, 5, Request, "pageIndex"), htmlValue);
+                    templeteGeValue = ClassPage.GetClassProductList(myClass, priceValue, otherProClassValue, strdesc, brandId, GetParaFristContent(pageParam, 5, Request, "pageIndex"), htmlValue);
                     break;
                 case "12":
                     int tClassId = PublicParam.CheckMed(pageParam, 0, Request, "ClassId", 1, "分类参数不合法或该分类已被删除！请重新选择分类", backUrlName);
@@ -106,7 +106,7 @@ namespace DALTELIX.TemplateCommon
                     // else reads ProId. The same slot is then read as both the switch and the
                     // fallback value, so when it holds a digit string that value itself is used.
                     int IsHtmlValue = Convert.ToInt32(pageParam.Split(';')[1].Split(':')[5]) == 1 ? PublicParam.GetParaFristContent(pageParam, 5, Request, "ClassId") : PublicParam.GetParaFristContent(pageParam, 5, Request, "ProId");
-                    templeteGeValue = ClassPage.GetPageDisplayAlert(tClassId, OtherProClassValue, PriceValue, Desc, BrandId, IsHtmlValue, PublicParam.GetParaFristContent(pageParam, 6, Request, "pageIndex"));
+                    templeteGeValue = ClassPage.GetPageDisplayAlert(tClassId, OtherProClassValue, PriceValue, BrandId, Desc, IsHtmlValue, PublicParam.GetParaFristContent(pageParam, 6, Request, "pageIndex"));
                     break;
                 case "13":
                     //根据分类Id返回父节点下面的子节点的分类对象

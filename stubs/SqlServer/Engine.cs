@@ -212,9 +212,15 @@ namespace SqlServerStub
                     var c = new ColInfo { Name = (string)r[1], Decl = r[2] as string, BaseTable = t.IsView ? null : t.Name };
                     t.Cols.Add(c);
                     if (!t.IsView && Convert.ToInt64(r[5]) == 1 && n.Item3.IndexOf("AUTOINCREMENT", StringComparison.OrdinalIgnoreCase) >= 0) t.IdentityCol = c.Name;
+                    if (t.IdentityCol == c.Name && n.Item3.Contains("/*bigint*/")) c.Decl = "bigint";  // a bigint identity is stored as INTEGER (the rowid)
                 }
                 if (t.IsView)
                 {
+                    // computed view columns have no declared type: take the one their expression gives
+                    int a = n.Item3.IndexOf(" AS ", StringComparison.OrdinalIgnoreCase);
+                    var hints = a < 0 ? null : Translator.Translate(Translator.Lex(n.Item3.Substring(a + 4)), s, p => null).Hints;
+                    foreach (var c in t.Cols)
+                        if (string.IsNullOrEmpty(c.Decl) && hints != null && hints.TryGetValue(c.Name, out var hint)) c.Decl = hint;
                     sqlite3_stmt st;
                     if (raw.sqlite3_prepare_v2(db, "SELECT * FROM \"" + n.Item1.Replace("\"", "\"\"") + "\"", out st) == raw.SQLITE_OK)
                     {
@@ -377,7 +383,7 @@ namespace SqlServerStub
                     if (rc != raw.SQLITE_DONE) { var m = raw.sqlite3_errmsg(db).utf8_to_string(); Log(st, m); throw Error(m); }
                     if (n > 0)
                     {
-                        res.Cols = Meta(h, n, rows, st);
+                        res.Cols = Meta(h, n, rows, st, GetSchema());
                         res.Rows = rows; res.Count = rows.Count; res.HasCount = true;
                     }
                     else if (st.Verb == "INSERT" || st.Verb == "UPDATE" || st.Verb == "DELETE")
@@ -417,15 +423,19 @@ namespace SqlServerStub
         }
 
         // ------------------------------------------------------------ result column types
-        static List<ColMeta> Meta(sqlite3_stmt h, int n, List<object[]> rows, Stmt st)
+        static List<ColMeta> Meta(sqlite3_stmt h, int n, List<object[]> rows, Stmt st, Schema schema)
         {
             var cols = new List<ColMeta>();
+            // Columns of derived tables have no declared type in SQLite: take it from the tables the statement names.
+            var named = schema.Tables.Keys.Where(k => System.Text.RegularExpressions.Regex.IsMatch(st.Original ?? "", @"\b" + System.Text.RegularExpressions.Regex.Escape(k) + @"\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase)).ToList();
             for (int i = 0; i < n; i++)
             {
                 string name = raw.sqlite3_column_name(h, i).utf8_to_string() ?? "";
                 string decl = raw.sqlite3_column_decltype(h, i).utf8_to_string();
                 string hint;
                 if (decl == null && st.Hints.TryGetValue(name, out hint)) decl = hint;
+                if (decl == "INTEGER") decl = schema.Get(raw.sqlite3_column_table_name(h, i).utf8_to_string())?.Col(raw.sqlite3_column_origin_name(h, i).utf8_to_string() ?? "")?.Decl ?? decl;
+                if (decl == null) decl = schema.FindColumn(name, named)?.Decl;
                 if (name.StartsWith("__e")) name = "";
                 var m = FromDecl(decl) ?? FromValues(rows, i);
                 m.Name = name;

@@ -346,7 +346,7 @@ namespace SqlServerStub
                 if (t.Is("primary") && isIdentity) { i++; continue; }  // re-added below
                 rest.Add(t);
             }
-            if (isIdentity) { o.Add(new Tok(TK.Word, "INTEGER")); o.Add(new Tok(TK.Word, "PRIMARY")); o.Add(new Tok(TK.Word, "KEY")); o.Add(new Tok(TK.Word, "AUTOINCREMENT")); }
+            if (isIdentity) { o.Add(new Tok(TK.Word, "INTEGER")); if (typeToks.Count > 0 && typeToks[0].T == "bigint") o.Add(new Tok(TK.Word, "/*bigint*/")); o.Add(new Tok(TK.Word, "PRIMARY")); o.Add(new Tok(TK.Word, "KEY")); o.Add(new Tok(TK.Word, "AUTOINCREMENT")); }
             else o.AddRange(typeToks);
             // defaults: getdate()/newid() become SQLite built-ins
             for (int k = 0; k < rest.Count; k++)
@@ -639,6 +639,19 @@ namespace SqlServerStub
         {
             if (e.Count == 0) return null;
             if (e.Count == 1 && e[0].K == TK.Param && st.Hints.TryGetValue(e[0].T, out var h)) return h;
+            // CASE: the type of its first THEN branch
+            if (e[0].Is("case"))
+            {
+                int th = e.FindIndex(t => t.Is("then")), en = th + 1;
+                while (th > 0 && en < e.Count && !e[en].Is("when") && !e[en].Is("else") && !e[en].Is("end")) en++;
+                return th > 0 ? Infer(e.GetRange(th + 1, en - th - 1), schema, tables, st) : null;
+            }
+            // a scalar sub-query: the type of its one selected expression
+            if (e.Count > 3 && e[0].IsOp("(") && e[1].Is("select") && Match(e, 0) == e.Count - 1)
+            {
+                int fr = 2; while (fr < e.Count - 1 && !(e[fr].Is("from") && DepthAt(e, fr) == 1)) fr++;
+                return Infer(e.GetRange(2, fr - 2), schema, tables, st);
+            }
             if (e[0].K != TK.Word || e.Count < 3 || !e[1].IsOp("(")) return null;
             string f = e[0].T.ToLowerInvariant();
             if (f == "count") return "int";

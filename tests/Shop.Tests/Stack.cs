@@ -17,6 +17,10 @@ namespace Shop.Tests
 
         public Stack()
         {
+            // Read the "conn" setting before System.Web's configuration loads: under Mono, AppSettings reads null after that.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DALTELIX.DAL.DBHelper).TypeHandle);
+            // SHOP_RUNNING=1: use the site that run.sh already serves (while developing) instead of starting one.
+            if (Environment.GetEnvironmentVariable("SHOP_RUNNING") != null) return;
             var info = new ProcessStartInfo("bash", "run.sh")
             {
                 WorkingDirectory = Root, UseShellExecute = false,
@@ -27,7 +31,7 @@ namespace Shop.Tests
             process.ErrorDataReceived += (s, e) => { };
             process.BeginErrorReadLine();
             var ready = new ManualResetEventSlim();
-            process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("database:")) ready.Set(); };
+            process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("site:")) ready.Set(); };
             process.BeginOutputReadLine();
             if (!ready.Wait(TimeSpan.FromMinutes(3)) || process.HasExited)
                 throw new InvalidOperationException("run.sh did not start the site");
@@ -42,6 +46,7 @@ namespace Shop.Tests
 
         public void Dispose()
         {
+            if (process == null) return;
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();
             process.WaitForExit(20000);
             try { Directory.Delete(Data, true); } catch (IOException) { }

@@ -40,5 +40,29 @@ namespace DALTELIX.BLL.Pattern_Member
         {
             return OrderFormService.GetOrderFormByGatherNameOrFormId(formId);
         }
+
+        /// <summary>
+        /// 会员的全部订单(新的在前)
+        /// </summary>
+        public static List<SSF_OrderForm> GetOrderFormByUserId(string userid)
+        {
+            return DALTELIX.DAL.OrderFormService.GetOrderFormByUserId(userid) as List<SSF_OrderForm>;
+        }
+
+        /// <summary>
+        /// 会员的订单中商户已处理的(State 2)
+        /// </summary>
+        public static List<SSF_OrderForm> GetOrderFormStateT(string userid)
+        {
+            return GetOrderFormByUserId(userid).FindAll(o => o.State == 2);
+        }
+
+        /// <summary>
+        /// 会员的订单中商户已发货的(State 3)
+        /// </summary>
+        public static List<SSF_OrderForm> GetOrderFormStateS(string userid)
+        {
+            return GetOrderFormByUserId(userid).FindAll(o => o.State == 3);
+        }
     }
 }

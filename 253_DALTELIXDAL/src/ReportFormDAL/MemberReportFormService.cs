@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using DALTELIX.Models;
 using DALTELIX.DAL;
 
@@ -110,5 +111,35 @@ namespace DALTELIX.DAL.ReportFormDAL
             }
         }
 
+        /// <summary>
+        /// 会员的订单数（bt、et 都不为空时只算下单时间在其间的）
+        /// </summary>
+        public static int GetOrderCount(string userid, string bt, string et)
+        {
+            List<SqlParameter> values = new List<SqlParameter>();
+            return DBHelper.GetScalar("select count(Id) from SSF_OrderForm where UserId=@UserId" + DateWhere(bt, et, values, userid), values.ToArray());
+        }
+
+        /// <summary>
+        /// 会员的订单金额合计（bt、et 都不为空时只算下单时间在其间的）
+        /// </summary>
+        public static decimal GetMoney(string userid, string bt, string et)
+        {
+            List<SqlParameter> values = new List<SqlParameter>();
+            DataTable dt = DBHelper.GetDataSet("select isnull(sum(Price), 0) from SSF_OrderForm where UserId=@UserId" + DateWhere(bt, et, values, userid), values.ToArray());
+            return Convert.ToDecimal(dt.Rows[0][0]);
+        }
+
+        private static string DateWhere(string bt, string et, List<SqlParameter> values, string userid)
+        {
+            values.Add(new SqlParameter("@UserId", userid));
+            if (bt == "" || et == "")
+            {
+                return "";
+            }
+            values.Add(new SqlParameter("@BeginDate", Convert.ToDateTime(bt)));
+            values.Add(new SqlParameter("@EndDate", Convert.ToDateTime(et)));
+            return " and AddDate between @BeginDate and @EndDate";
+        }
     }
 }

@@ -1,0 +1,19 @@
+public partial class Admin_alvedor_Order_OrderRetrieve
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    protected global::System.Web.UI.WebControls.HiddenField hidOtherContrl;
+    protected global::System.Web.UI.WebControls.LinkButton DCA;
+    protected global::System.Web.UI.WebControls.LinkButton DCF;
+    protected global::System.Web.UI.WebControls.LinkButton DCN;
+    protected global::System.Web.UI.WebControls.LinkButton lbDel;
+    protected global::System.Web.UI.WebControls.Repeater rptOrderList;
+    protected global::System.Web.UI.WebControls.Label lblallcount;
+    protected global::System.Web.UI.WebControls.Label lblp;
+    protected global::System.Web.UI.WebControls.Label lblpc;
+    protected global::System.Web.UI.WebControls.LinkButton hlfir;
+    protected global::System.Web.UI.WebControls.LinkButton hlp;
+    protected global::System.Web.UI.WebControls.LinkButton hln;
+    protected global::System.Web.UI.WebControls.LinkButton hlla;
+    protected global::System.Web.UI.WebControls.DropDownList ddlp;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,15 @@
+public partial class Admin_alvedor_Promotion_GroupBuy
+{
+    protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    protected global::System.Web.UI.WebControls.HiddenField HidPSPC;
+    protected global::System.Web.UI.WebControls.HiddenField hidOtherContrl;
+    protected global::System.Web.UI.WebControls.Repeater rptGroupBuy;
+    protected global::System.Web.UI.WebControls.Label lblp;
+    protected global::System.Web.UI.WebControls.Label lblpc;
+    protected global::System.Web.UI.WebControls.LinkButton hlfir;
+    protected global::System.Web.UI.WebControls.LinkButton hlp;
+    protected global::System.Web.UI.WebControls.LinkButton hln;
+    protected global::System.Web.UI.WebControls.LinkButton hlla;
+    protected global::System.Web.UI.WebControls.DropDownList ddlp;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="HelpType.aspx.cs" Inherits="Aadmin_Content_Content_HelpType" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>帮助分类</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:HiddenField ID="hidOtherContrl" runat="server" />
+        <table>
+            <tr><th>编号</th><th>分类名称</th><th>排序</th></tr>
+            <asp:Repeater ID="rptHelpType" runat="server">
+                <ItemTemplate>
+                    <tr><td><%# Eval("Id") %></td><td><%# Eval("TypeName") %></td><td><%# Eval("OrderId") %></td></tr>
+                </ItemTemplate>
+            </asp:Repeater>
+        </table>
+    </form>
+</body>
+</html>

@@ -1,0 +1,40 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MemberLoginLog.aspx.cs" Inherits="Admin_alvedor_Member_MemberLoginLog" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>会员登录日志</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:HiddenField ID="HidPSPC" runat="server" />
+        <asp:HiddenField ID="hidOtherContrl" runat="server" />
+        <div>
+            会员账号：<asp:TextBox ID="UserId" runat="server"></asp:TextBox>
+            登录时间：<asp:TextBox ID="SearchTimeP" runat="server"></asp:TextBox> 至 <asp:TextBox ID="SearchTimeN" runat="server"></asp:TextBox>
+            <asp:Button ID="ImageButton1" runat="server" Text="搜索" OnClick="ImageButton1_Click" />
+        </div>
+        <table>
+            <tr><th>编号</th><th>会员账号</th><th>登录时间</th><th>登录IP</th></tr>
+            <asp:Repeater ID="rptLoginLog" runat="server">
+                <ItemTemplate>
+                    <tr>
+                        <td><%# Eval("Id") %></td>
+                        <td class="userid"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserId"))) %></td>
+                        <td><%# Eval("LoginTime") %></td>
+                        <td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("LiginIp"))) %></td>
+                    </tr>
+                </ItemTemplate>
+            </asp:Repeater>
+        </table>
+        <div>
+            第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
+            <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>
+            <asp:LinkButton ID="hlp" runat="server" OnClick="hlp_Click">上一页</asp:LinkButton>
+            <asp:LinkButton ID="hln" runat="server" OnClick="hln_Click">下一页</asp:LinkButton>
+            <asp:LinkButton ID="hlla" runat="server" OnClick="hlla_Click">尾页</asp:LinkButton>
+            <asp:DropDownList ID="ddlp" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlp_SelectedIndexChanged"></asp:DropDownList>
+        </div>
+    </form>
+</body>
+</html>

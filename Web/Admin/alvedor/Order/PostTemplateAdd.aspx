@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PostTemplateAdd.aspx.cs" Inherits="Admin_alvedor_Order_PostTemplateAdd" EnableEventValidation="false" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>添加运费模板</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <table class="form">
+            <tr><td>模板名称：</td><td><asp:TextBox ID="PostName" runat="server"></asp:TextBox></td></tr>
+            <tr><td>默认运费：</td><td>
+                首重<asp:TextBox ID="qibuzhongliang" runat="server"></asp:TextBox>kg，首重费用<asp:TextBox ID="defaultqibu" runat="server"></asp:TextBox>元；
+                续重<asp:TextBox ID="jiajiazhongliang" runat="server"></asp:TextBox>kg，续重费用<asp:TextBox ID="dafaultjia" runat="server"></asp:TextBox>元</td></tr>
+            <tr><td>地区运费：</td><td>
+                <asp:ListBox ID="Province" runat="server" SelectionMode="Multiple"></asp:ListBox>
+                <asp:ListBox ID="City" runat="server" SelectionMode="Multiple"></asp:ListBox>
+                <asp:ListBox ID="Area" runat="server" SelectionMode="Multiple"></asp:ListBox>
+                <asp:HiddenField ID="hidValues" runat="server" /></td></tr>
+            <tr><td></td><td><asp:ImageButton ID="imgAdd" runat="server" ImageUrl="../images/save.gif" AlternateText="保存" OnClick="imgAdd_Click" /></td></tr>
+        </table>
+        <asp:HiddenField ID="hfMessage" runat="server" />
+    </form>
+</body>
+</html>

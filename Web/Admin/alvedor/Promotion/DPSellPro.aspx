@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DPSellPro.aspx.cs" Inherits="Admin_alvedor_Promotion_DPSellPro" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>搭配销售</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:HiddenField ID="HidPSPC" runat="server" />
+        <asp:HiddenField ID="hidOtherContrl" runat="server" />
+        <table>
+            <tr><th>商品</th><th>编号</th><th>搭配商品编号</th><th>搭配价格</th><th>操作</th></tr>
+            <asp:Repeater ID="rptDPSellPro" runat="server">
+                <ItemTemplate>
+                    <tr><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("ProName"))) %></td><td><%# Eval("Number") %></td><td><%# Eval("DPNumber") %></td><td><%# Eval("DPPrice") %></td><td><a href='DPSellProEdit.aspx?Id=<%# Eval("Id") %>'>编辑</a></td></tr>
+                </ItemTemplate>
+            </asp:Repeater>
+        </table>
+        <div>
+            第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
+            <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>
+            <asp:LinkButton ID="hlp" runat="server" OnClick="hlp_Click">上一页</asp:LinkButton>
+            <asp:LinkButton ID="hln" runat="server" OnClick="hln_Click">下一页</asp:LinkButton>
+            <asp:LinkButton ID="hlla" runat="server" OnClick="hlla_Click">尾页</asp:LinkButton>
+            <asp:DropDownList ID="ddlp" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlp_SelectedIndexChanged"></asp:DropDownList>
+        </div>
+    </form>
+</body>
+</html>

@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GroupBuy.aspx.cs" Inherits="Admin_alvedor_Promotion_GroupBuy" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>团购管理</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:HiddenField ID="HidPSPC" runat="server" />
+        <asp:HiddenField ID="hidOtherContrl" runat="server" />
+        <table>
+            <tr><th>标题</th><th>商品</th><th>开始时间</th><th>持续时间</th><th>周期内重复</th><th>状态</th><th>操作</th></tr>
+            <asp:Repeater ID="rptGroupBuy" runat="server">
+                <ItemTemplate>
+                    <tr><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("GBTitle"))) %></td><td><%# GetProduct(Eval("ProId").ToString()) %></td><td><%# Eval("BegDate") %></td><td><%# Eval("Cycle") %><%# CycleType(Convert.ToInt32(Eval("CycleType"))) %></td><td><%# GetIsRepeat(Convert.ToString(Eval("IsRepeat"))) %></td><td><%# ts(Convert.ToInt32(Eval("Id"))) %></td><td><a href='GroupBuyEdit.aspx?id=<%# Eval("Id") %>'>编辑</a></td></tr>
+                </ItemTemplate>
+            </asp:Repeater>
+        </table>
+        <div>
+            第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
+            <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>
+            <asp:LinkButton ID="hlp" runat="server" OnClick="hlp_Click">上一页</asp:LinkButton>
+            <asp:LinkButton ID="hln" runat="server" OnClick="hln_Click">下一页</asp:LinkButton>
+            <asp:LinkButton ID="hlla" runat="server" OnClick="hlla_Click">尾页</asp:LinkButton>
+            <asp:DropDownList ID="ddlp" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlp_SelectedIndexChanged"></asp:DropDownList>
+        </div>
+    </form>
+</body>
+</html>

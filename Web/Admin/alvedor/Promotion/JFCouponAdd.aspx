@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="JFCouponAdd.aspx.cs" Inherits="Admin_alvedor_Promotion_JFCouponAdd" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>添加积分换券</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <table>
+            <tr><td>卡券：</td><td><asp:DropDownList ID="ddlCoupon" runat="server"></asp:DropDownList></td></tr>
+            <tr><td>所需积分：</td><td><asp:TextBox ID="Jf" runat="server"></asp:TextBox></td></tr>
+            <tr><td>兑换时间：</td><td><asp:TextBox ID="SearchTimeP" runat="server"></asp:TextBox> 至 <asp:TextBox ID="SearchTimeN" runat="server"></asp:TextBox></td></tr>
+            <tr><td></td><td><asp:ImageButton ID="imgAdd" runat="server" ImageUrl="../images/save.gif" AlternateText="保存" OnClick="imgAdd_Click" /></td></tr>
+        </table>
+        <asp:HiddenField ID="hfMessage" runat="server" />
+    </form>
+</body>
+</html>

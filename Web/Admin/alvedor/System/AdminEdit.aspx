@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AdminEdit.aspx.cs" Inherits="Admin_alvedor_System_AdminEdit" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta charset="utf-8" />
+    <title>修改管理员</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <table>
+            <tr><td>管理员帐号：</td><td><asp:TextBox ID="AdminId" runat="server" /></td></tr>
+            <tr><td>密码：</td><td><asp:TextBox ID="Password" runat="server" TextMode="Password" /></td></tr>
+            <tr><td>确认密码：</td><td><asp:TextBox ID="Pwd" runat="server" TextMode="Password" /></td></tr>
+            <tr><td>真实姓名：</td><td><asp:TextBox ID="TrueName" runat="server" /></td></tr>
+            <tr><td>级别：</td><td>
+                <asp:RadioButtonList ID="JiBie" runat="server" RepeatDirection="Horizontal">
+                    <asp:ListItem Value="1">超级管理员</asp:ListItem>
+                    <asp:ListItem Value="0">部门管理员</asp:ListItem>
+                </asp:RadioButtonList></td></tr>
+            <tr><td>部门：</td><td><asp:Panel ID="disName" runat="server"><asp:DropDownList ID="DepartmentManagements" runat="server" /></asp:Panel></td></tr>
+        </table>
+        <asp:ImageButton ID="imgAdd" runat="server" ImageUrl="../images/save.gif" OnClick="ImageButton1_Click" />
+        <asp:HiddenField ID="hfMessage" runat="server" />
+    </form>
+</body>
+</html>

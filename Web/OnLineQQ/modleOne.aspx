@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="modleOne.aspx.cs" Inherits="OnLineQQ_ModleOne" %>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="default.aspx.cs" Inherits="TrustLogon_Ren_Default" %>
+<!DOCTYPE html>
+<html>
+<head>
+<meta charset="utf-8" />
+<title>人人网登录</title>
+</head>
+<body>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="kuaidi100.aspx.cs" Inherits="kuaidi100" %>
