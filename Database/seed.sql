@@ -26,14 +26,15 @@ SET IDENTITY_INSERT [dbo].[SSF_Brand] OFF;
 GO
 
 -- Six products on the rack. Product 1 has the colour standard with stock per colour, product 2 the group buy,
--- product 3 the seckill, product 4 a member price (MemberPriceOrDiscount 2, see SSF_ProPriceForMemberLevel).
+-- product 3 the seckill, product 4 a member price (MemberPriceOrDiscount 2, see SSF_ProPriceForMemberLevel),
+-- product 6 a collocation (product P0004 with it at 49).
 SET IDENTITY_INSERT [dbo].[SSF_Product] ON;
 INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (1, N'纯棉T恤', N'P0001', 1, 99.00, 129.00, N'<p>纯棉T恤，品质保证。</p>', N'纯棉T恤', 0.30, N'件', 100, 5, 1, 0, 0, 10, 50, '2026-12-01 10:00:00', 4, N'', N'', N'/UploadFile/pro1.jpg', N'/UploadFile/pro1_big.jpg', 1, N'', 1, 1, 1, 1, 1, 10, N'纯棉T恤', N'纯棉T恤', N'', N'0', N'0', N'1', N'', N'', N'', N'', N'', N'', N'', N'', N'', 0, 0, N'纯棉T恤');
 INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (2, N'直筒牛仔裤', N'P0002', 2, 199.00, 259.00, N'<p>直筒牛仔裤，品质保证。</p>', N'直筒牛仔裤', 0.60, N'条', 50, 5, 1, 0, 0, 20, 100, '2026-12-02 10:00:00', 1, N'', N'', N'/UploadFile/pro2.jpg', N'/UploadFile/pro2_big.jpg', 1, N'', 1, 0, 1, 0, 1, 10, N'直筒牛仔裤', N'直筒牛仔裤', N'', N'0', N'0', N'1', N'', N'', N'', N'', N'', N'', N'', N'', N'', 0, 0, N'直筒牛仔裤');
 INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (3, N'轻便运动鞋', N'P0003', 3, 299.00, 399.00, N'<p>轻便运动鞋，品质保证。</p>', N'轻便运动鞋', 0.80, N'双', 30, 5, 1, 0, 0, 30, 150, '2026-12-03 10:00:00', 1, N'', N'', N'/UploadFile/pro3.jpg', N'/UploadFile/pro3_big.jpg', 1, N'', 0, 1, 0, 1, 1, 10, N'轻便运动鞋', N'轻便运动鞋', N'', N'0', N'0', N'1', N'', N'', N'', N'', N'', N'', N'', N'', N'', 0, 0, N'轻便运动鞋');
 INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (4, N'不锈钢保温杯', N'P0004', 4, 59.00, 79.00, N'<p>不锈钢保温杯，品质保证。</p>', N'不锈钢保温杯', 0.40, N'个', 80, 5, 1, 0, 0, 40, 200, '2026-12-04 10:00:00', 2, N'', N'', N'/UploadFile/pro4.jpg', N'/UploadFile/pro4_big.jpg', 2, N'', 1, 1, 0, 0, 1, 10, N'不锈钢保温杯', N'不锈钢保温杯', N'', N'0', N'0', N'0', N'', N'', N'', N'', N'', N'', N'', N'', N'', 2, 0, N'不锈钢保温杯');
 INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (5, N'蓝牙耳机', N'P0005', 5, 149.00, 199.00, N'<p>蓝牙耳机，品质保证。</p>', N'蓝牙耳机', 0.20, N'副', 60, 5, 1, 0, 0, 50, 250, '2026-12-05 10:00:00', 3, N'', N'', N'/UploadFile/pro5.jpg', N'/UploadFile/pro5_big.jpg', 2, N'', 0, 0, 1, 1, 1, 10, N'蓝牙耳机', N'蓝牙耳机', N'', N'0', N'0', N'0', N'', N'', N'', N'', N'', N'', N'', N'', N'', 0, 0, N'蓝牙耳机');
-INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (6, N'双肩背包', N'P0006', 6, 129.00, 169.00, N'<p>双肩背包，品质保证。</p>', N'双肩背包', 0.90, N'个', 40, 5, 1, 0, 0, 60, 300, '2026-12-06 10:00:00', 2, N'', N'', N'/UploadFile/pro6.jpg', N'/UploadFile/pro6_big.jpg', 2, N'', 1, 0, 0, 0, 1, 10, N'双肩背包', N'双肩背包', N'', N'0', N'0', N'0', N'', N'', N'', N'', N'', N'', N'', N'', N'', 0, 0, N'双肩背包');
+INSERT INTO [dbo].[SSF_Product] ([Id], [ProName], [Number], [OrderId], [MainPrice], [MartPrice], [ProContent], [ProSContent], [ProKg], [ProDW], [Stocks], [MinStocks], [OnRack], [SellNum], [SeeNum], [SellNumF], [SeeNumF], [AddDate], [ClassId], [ClassKeyword], [OtherClassId], [SmallPic], [BigPic], [BrandId], [BrandKeyword], [ToHotX], [ToGood], [ToNew], [ToHotP], [JFOK], [JFNum], [Keyword], [Description], [Trait], [FY_Big], [FY_Small], [HT_Long], [TagId], [QC], [ZT], [ProStandardValue], [DPNumber], [DPPrice], [Oc], [Ocl], [MutualityPro], [MemberPriceOrDiscount], [IsSetStocks], [SearchKey]) VALUES (6, N'双肩背包', N'P0006', 6, 129.00, 169.00, N'<p>双肩背包，品质保证。</p>', N'双肩背包', 0.90, N'个', 40, 5, 1, 0, 0, 60, 300, '2026-12-06 10:00:00', 2, N'', N'', N'/UploadFile/pro6.jpg', N'/UploadFile/pro6_big.jpg', 2, N'', 1, 0, 0, 0, 1, 10, N'双肩背包', N'双肩背包', N'', N'0', N'0', N'0', N'', N'', N'', N'', N'P0004', N'49', N'', N'', N'', 0, 0, N'双肩背包');
 SET IDENTITY_INSERT [dbo].[SSF_Product] OFF;
 GO
 
@@ -162,11 +163,20 @@ INSERT INTO [dbo].[SSF_Gift] ([Id], [GiftName], [GiftPic], [MartPrice], [NeedJf]
 SET IDENTITY_INSERT [dbo].[SSF_Gift] OFF;
 GO
 
--- Pay types. Row 1 is the Alipay gateway (IfType 4 sends to /PayOnline/Alipay/Gateway/alipayto.aspx; OrderOk reads
--- the type of row 1 for Alipay); 货到付款 is looked up by that exact name.
+-- Pay types, at the ids the code reads: 1 Alipay (PayEdit panel 1; OrderOk/OrderFormShow read the IfType of row 1:
+-- 4 sends to /PayOnline/Alipay/Gateway/alipayto.aspx), 2 Tenpay (PayEdit panel 2; the Tenpay pages look it up by
+-- name), 3 99Bill, 4 cash on delivery (OrderList/OrderPublic treat PayType 4 so), 5 bank transfer (PayEdit's bank
+-- list), 6 ChinaBank (PayEdit panel 6 and the ChinaBank return page's key; OrderOk reads its IfType for Tenpay:
+-- 0 = direct, 1 = tenpay_med), 7 prepayment (MakeSure/OrderFormShow treat PayType 7 so). 99Bill and ChinaBank
+-- have no sending page here, so they are not offered (Show 0). The pages match 货到付款/预存款支付 by exact name.
 SET IDENTITY_INSERT [dbo].[SSF_PayType] ON;
 INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (1, N'支付宝在线支付', 1, 1, N'', N'', N'支付宝在线支付', 1, N'', 4);
-INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (2, N'货到付款', 2, 0, N'', N'', N'送货上门后付款', 1, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (2, N'财付通在线支付', 2, 1, N'', N'', N'财付通在线支付', 1, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (3, N'快钱在线支付', 3, 1, N'', N'', N'快钱在线支付', 0, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (4, N'货到付款', 4, 0, N'', N'', N'送货上门后付款', 1, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (5, N'银行汇款', 5, 0, N'', N'', N'汇款到本店银行账户', 1, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (6, N'网银在线支付', 6, 1, N'', N'', N'网银在线支付', 0, N'', 0);
+INSERT INTO [dbo].[SSF_PayType] ([Id], [PayTypeName], [OrderId], [IsOnline], [OnLineId], [OnLineKey], [ShuoMing], [Show], [UserId], [IfType]) VALUES (7, N'预存款支付', 7, 0, N'', N'', N'使用账户余额支付', 1, N'', 0);
 SET IDENTITY_INSERT [dbo].[SSF_PayType] OFF;
 GO
 
@@ -241,9 +251,10 @@ GO
 -- register form fields, storefront navigation, a news item, a help page, a notice, a friend link and
 -- the singleton setting rows (Id 1) the pages read.
 
--- Site settings, row 1: site open (IsClose 0), dynamic pages (IsHtml 0), template set SSF_ModelType 1.
+-- Site settings, row 1: site open (IsClose 0), dynamic pages (IsHtml 0), template set SSF_ModelType 1,
+-- 20 products a page in the storefront's lists (PCount).
 SET IDENTITY_INSERT [dbo].[SSF_Config] ON;
-INSERT INTO [dbo].[SSF_Config] ([Id], [AllTitle], [Domain], [LOGO], [Trait], [Keyword], [Describe], [MainPhone], [MainEmail], [BqBa], [IsHtml], [Pic], [Model], [SyWz], [SyWzSize], [SyWzColor], [SyWzFamily], [SyPic], [SyAddress], [Sy], [SyMo], [IsClose], [NewMemJF], [NewMemJFCount], [ShortName], [Flowmeter], [UpdatePro], [JiaThis], [PCount], [CloseContent], [KdKey]) VALUES (1, N'示例商城', N'localhost', N'', N'示例商城', N'示例商城,网上购物', N'示例商城网上购物', N'0755-00000000', N'shop@localhost', N'Copyright 示例商城', 0, 0, 1, N'', 12, N'#000000', N'宋体', N'', 0, 0, 0, 0, 0, 0, N'示例商城', N'', N'', N'', 0, N'网站维护中，请稍后访问。', N'');
+INSERT INTO [dbo].[SSF_Config] ([Id], [AllTitle], [Domain], [LOGO], [Trait], [Keyword], [Describe], [MainPhone], [MainEmail], [BqBa], [IsHtml], [Pic], [Model], [SyWz], [SyWzSize], [SyWzColor], [SyWzFamily], [SyPic], [SyAddress], [Sy], [SyMo], [IsClose], [NewMemJF], [NewMemJFCount], [ShortName], [Flowmeter], [UpdatePro], [JiaThis], [PCount], [CloseContent], [KdKey]) VALUES (1, N'示例商城', N'localhost', N'', N'示例商城', N'示例商城,网上购物', N'示例商城网上购物', N'0755-00000000', N'shop@localhost', N'Copyright 示例商城', 0, 0, 1, N'', 12, N'#000000', N'宋体', N'', 0, 0, 0, 0, 0, 0, N'示例商城', N'', N'', N'', 20, N'网站维护中，请稍后访问。', N'');
 SET IDENTITY_INSERT [dbo].[SSF_Config] OFF;
 GO
 
@@ -500,11 +511,13 @@ SET IDENTITY_INSERT [dbo].[SSF_FriendLink] OFF;
 GO
 
 -- The fixed navigation entries the code reads by Id (1-16), IsEdit 0.
+-- Rows 1-4 are the sorted lists ProRecommend.aspx?To= 4 (new), 5 (hot), 3 (good), 2 (hot sellers): the ones
+-- PublicParam.GetNavUrl and GetNavClassMapPath pair with them.
 SET IDENTITY_INSERT [dbo].[SSF_NavigateBar] ON;
-INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (1, N'热卖商品', N'/Pattern_1/Class/ProRecommend.aspx?To=2', 1, 1, 0);
-INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (2, N'精品推荐', N'/Pattern_1/Class/ProRecommend.aspx?To=3', 2, 1, 0);
-INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (3, N'热门商品', N'/Pattern_1/Class/ProRecommend.aspx?To=5', 3, 1, 0);
-INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (4, N'新品上架', N'/Pattern_1/Class/ProRecommend.aspx?To=4', 4, 1, 0);
+INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (1, N'新品上架', N'/Pattern_1/Class/ProRecommend.aspx?To=4', 1, 1, 0);
+INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (2, N'热门商品', N'/Pattern_1/Class/ProRecommend.aspx?To=5', 2, 1, 0);
+INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (3, N'精品推荐', N'/Pattern_1/Class/ProRecommend.aspx?To=3', 3, 1, 0);
+INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (4, N'热卖商品', N'/Pattern_1/Class/ProRecommend.aspx?To=2', 4, 1, 0);
 INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (5, N'搭配销售', N'/Pattern_1/Class/ProCollocation.aspx', 5, 1, 0);
 INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (6, N'积分换券', N'/Pattern_1/Class/IntegralToCoupon.aspx', 6, 1, 0);
 INSERT INTO [dbo].[SSF_NavigateBar] ([Id], [NavigateName], [NavigateUrl], [OrderId], [IsShow], [IsEdit]) VALUES (7, N'积分换礼', N'/Pattern_1/Class/IntegralToGift.aspx', 7, 1, 0);

@@ -16,7 +16,7 @@ public class PayOnline_tenpayApp_tenpay_med_Default : Page, IRequiresSessionStat
         string chnkey = paytype.OnLineKey;
         string session_id = DateTime.Now.ToString("HHmmss") + tenpaymed.TenpayUtil.BuildRandomStr(4);
         
-        string sp_billno = session_id;
+        string sp_billno = Request["orderForm"];
         DALTELIX.Models.SSF_Config m = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
 
         string transaction_id = "http://" + m.Domain + "/PayOnline/tenpayApp/tenpay_med/return_url.aspx";

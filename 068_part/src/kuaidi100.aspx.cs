@@ -33,6 +33,7 @@ public partial class kuaidi100 : System.Web.UI.Page
         Encoding encode = Encoding.GetEncoding("UTF-8");
         StreamReader sReader = new StreamReader(s, encode);
         string content = sReader.ReadToEnd();
+        response1.Close();
         // The service's reply is passed through unchanged; plain text plus nosniff stops the
         // browser from rendering it as HTML.
         Response.ContentType = "text/plain";

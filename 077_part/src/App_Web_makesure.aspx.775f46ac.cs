@@ -542,6 +542,7 @@ using DALTELIX.CreateTemplate;
             {
                 SetPostType(ra.ProvinceCode, 1);
             }
+            ComputeAllPrice();
             this.UpdatePanel2.Visible = false;
             System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>getTable();</script>", false);
         }
@@ -766,9 +767,9 @@ using DALTELIX.CreateTemplate;
                         }
                     }
                 }
-                SSF_PostArea pa = SSF_PostAreaManager.GetPostAreaByCodeandType(province, 1);
-                SSF_PostArea pa2 = SSF_PostAreaManager.GetPostAreaByCodeandType(city, 2);
-                SSF_PostArea pa3 = SSF_PostAreaManager.GetPostAreaByCodeandType(area, 3);
+                SSF_PostArea pa = GetPostArea(province, 1, ptmodel.Id);
+                SSF_PostArea pa2 = GetPostArea(city, 2, ptmodel.Id);
+                SSF_PostArea pa3 = GetPostArea(area, 3, ptmodel.Id);
                 if ((pa == null || pa.Id == 0) && (pa2 == null || pa2.Id == 0) && (pa3 == null || pa3.Id == 0))
                 {
                     price = GPostPrice(ptmodel.SmallerThan, ptmodel.STMoney, ptmodel.GreaterThan, Kg, ptmodel.GreaterMoney);
@@ -801,6 +802,20 @@ using DALTELIX.CreateTemplate;
             }
             return price;
 
+        }
+        /// <summary>
+        /// 地区在该运费模板的区域运费中的地区行（同一地区可在每个模板各有运费）；没有时Id为0
+        /// </summary>
+        protected SSF_PostArea GetPostArea(string code, int type, int templateId)
+        {
+            foreach (SSF_PostArea pa in SSF_PostAreaManager.GetPostAreaListByCodeandType(code, type))
+            {
+                if (SSF_PostAreaMoneyManager.GetSSF_PostAreaMoneyById(pa.AreaMoneyId).PostTempId == templateId)
+                {
+                    return pa;
+                }
+            }
+            return new SSF_PostArea();
         }
         /// <summary>
         /// 通过公式获得总物流费用

@@ -39,6 +39,7 @@ public partial class Pattern_1_News_News : System.Web.UI.Page
                     if (!Check.IsInteger(Request.QueryString["Id"].ToString()))
                     {
                         Check.returnBeforePage(ViewState["BackUrl"].ToString(), "分类参数不合法或该分类已被删除！请重新选择分类");
+                        return;
                     }
                     else
                     {
@@ -48,6 +49,7 @@ public partial class Pattern_1_News_News : System.Web.UI.Page
                 else
                 {
                     Check.returnBeforePage(ViewState["BackUrl"].ToString(), "该条件参数不合法为非法参数！请重新进行选择");
+                    return;
                 }
                 
             }

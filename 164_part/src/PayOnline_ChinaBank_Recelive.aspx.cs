@@ -26,7 +26,7 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        SSF_PayType paytype = SSF_PayTypeManager.GetSSF_PayTypeById(2);
+        SSF_PayType paytype = SSF_PayTypeManager.GetSSF_PayTypeById(6);
         SSF_Config sconfig = SSF_ConfigManager.GetSSF_ConfigById(1);
         string ChinaBank_Key = paytype.OnLineKey;//交易密钥
         v_oid = Request["v_oid"];

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace tenpay_share
 {
-    public partial class return_url : System.Web.UI.Page
+    public partial class TrustLogon_TenpayLib_return_url : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -12,7 +12,7 @@ using DALTELIX.BLL;
 
 
 
-public partial class return_url : System.Web.UI.Page
+public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -1,4 +1,4 @@
-public partial class return_url
+public partial class PayOnline_Alipay_Dualfun_return_url
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 

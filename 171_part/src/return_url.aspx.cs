@@ -9,7 +9,7 @@ using TrustLogon;
 using System.Collections.Generic;
 using DALTELIX.Models;
 using DALTELIX.BLL;
-public partial class return_url : System.Web.UI.Page
+public partial class TrustLogon_return_url : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

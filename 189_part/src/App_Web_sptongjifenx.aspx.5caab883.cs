@@ -131,10 +131,10 @@ public class Admin_alvedor_Order_Sptongjifenx : global::System.Web.UI.Page, Syst
     /// GetAllDuS method.
     /// </summary>
     public static string GetAllDuS(decimal num, int count) {
-        // The quotient is not multiplied by 100 before "%" is appended, so 3 and 4 give "0.75%". A
-        // zero count gives "0.00%".
+        // The quotient is shown as a percentage, so 3 and 4 give "75.00%". A zero count gives
+        // "0.00%".
         if (count != 0) {
-            return (num / count).ToString("0.00") + "%";
+            return (num * 100 / count).ToString("0.00") + "%";
         }
         return "0.00%";
     }
@@ -154,7 +154,7 @@ public class Admin_alvedor_Order_Sptongjifenx : global::System.Web.UI.Page, Syst
     /// </summary>
     public static string GetAMen(decimal num, int count) {
         if (count != 0) {
-            return (num / count).ToString("0.00") + "%";
+            return (num * 100 / count).ToString("0.00") + "%";
         }
         return "0.00%";
     }

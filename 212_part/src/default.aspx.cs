@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using Alipay.Class;
 
 
-public partial class _Default : System.Web.UI.Page 
+public partial class PayOnline_Alipay_Default : System.Web.UI.Page 
 {
     protected void Page_Load(object sender, EventArgs e)
     {

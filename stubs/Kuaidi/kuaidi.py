@@ -1,7 +1,7 @@
 # Stand-in for the kuaidi100 parcel-tracking API (http://api.kuaidi100.com/api), which can't be had here.
 # A small HTTP server that the FastCGI server reaches as its HTTP proxy (run.sh sets http_proxy for it):
 # it answers GET http://api.kuaidi100.com/api?id=&com=&nu=&show=0&muti=&order= with the JSON reply of
-# that API, looking the parcel up by company code (com) and number (nu) in its own records, parcels.json.
+# that API, looking the parcel up by company code (com) and number (nu) in its own records, parcels.txt.
 # Any other host is not served (502). Usage: python3 kuaidi.py PORT
 import json
 import os
@@ -9,15 +9,21 @@ import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs
 
-PARCELS = os.path.join(os.path.dirname(os.path.abspath(__file__)), "parcels.json")
+PARCELS = os.path.join(os.path.dirname(os.path.abspath(__file__)), "parcels.txt")
 
 
 def track(query):
     com = query.get("com", [""])[0].strip().lower()
     nu = query.get("nu", [""])[0].strip().upper()
+    parcel = None
     with open(PARCELS, encoding="utf-8") as f:
-        parcels = json.load(f)
-    parcel = next((p for p in parcels if p["com"] == com and p["nu"].upper() == nu), None)
+        for line in f:
+            if line.startswith("#") or not line.strip():
+                continue
+            c, n, state, time, context = line.rstrip("\n").split("\t")
+            if c == com and n.upper() == nu:
+                parcel = parcel or {"nu": n, "state": state, "data": []}
+                parcel["data"].append({"time": time, "context": context})
     if parcel is None:
         # status 0: no result for this number
         return {"message": "快递公司参数异常：单号不存在或者已经过期", "nu": nu, "com": com, "status": "0", "state": "0", "data": []}

@@ -592,9 +592,9 @@ namespace Shop.Tests
                 Assert.Equal("支付宝即时到账", row["ShuoMing"]);
 
                 // Another type opens its own panel; its save keeps the fields that panel does not show.
-                b.Get(Dir + "PayEdit.aspx?Id=2");
+                b.Get(Dir + "PayEdit.aspx?Id=4");
                 Assert.Equal("货到付款", Label(b.Html, "PayTypeName"));
-                Assert.Contains("id=\"Panel2\"", b.Html);
+                Assert.Contains("id=\"Panel4\"", b.Html);
                 Assert.DoesNotContain("id=\"Panel1\"", b.Html);
             }
             finally

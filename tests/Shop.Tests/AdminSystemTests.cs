@@ -210,6 +210,7 @@ namespace Shop.Tests
         {
             string notice = Unique("暂停营业");
             DataRow before = Row("select * from SSF_Set where Id = 1");
+            DataRow beforeConfig = Row("select * from SSF_Config where Id = 1");
             var b = Admin();
             try
             {
@@ -237,8 +238,8 @@ namespace Shop.Tests
             }
             finally
             {
-                DBHelper.ExecuteCommand("update SSF_Config set IsClose = 0 where Id = 1");
-                RestoreStockSettings(before);
+                RestoreRow("SSF_Config", beforeConfig);
+                RestoreRow("SSF_Set", before);
             }
         }
 
@@ -246,6 +247,7 @@ namespace Shop.Tests
         public void NonNumberStockSettingsFallBackToTheirDefaults()
         {
             DataRow before = Row("select * from SSF_Set where Id = 1");
+            DataRow beforeConfig = Row("select * from SSF_Config where Id = 1");
             var b = Admin();
             try
             {
@@ -259,14 +261,17 @@ namespace Shop.Tests
             }
             finally
             {
-                RestoreStockSettings(before);
+                RestoreRow("SSF_Config", beforeConfig);
+                RestoreRow("SSF_Set", before);
             }
         }
 
-        static void RestoreStockSettings(DataRow before)
+        /// <summary>Puts settings row 1 of the table back as it was: the settings page's save writes most fields of SSF_Set and SSF_Config.</summary>
+        static void RestoreRow(string table, DataRow before)
         {
-            DBHelper.ExecuteCommand("update SSF_Set set PStocks = @p, PMinStocks = @m, SWidth = @w where Id = 1",
-                P("@p", before["PStocks"]), P("@m", before["PMinStocks"]), P("@w", before["SWidth"]));
+            DataColumn[] columns = before.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "Id").ToArray();
+            DBHelper.ExecuteCommand("update " + table + " set " + string.Join(", ", columns.Select(c => "[" + c.ColumnName + "] = @" + c.ColumnName)) + " where Id = 1",
+                columns.Select(c => P("@" + c.ColumnName, before[c])).ToArray());
         }
 
         // ---- 3. Templates ----
@@ -334,7 +339,7 @@ namespace Shop.Tests
             Click(b, "imgupdate", "TextBox2", "/elsewhere.aspx", "orderId", "1");
             Assert.Equal("images/success.gif,NavigateBar.aspx", Hidden(b.Html, "hfMessage"));
             DataRow row = Row("select * from SSF_NavigateBar where Id = 1");
-            Assert.Equal("/Pattern_1/Class/ProRecommend.aspx?To=2", row["NavigateUrl"]);
+            Assert.Equal("/Pattern_1/Class/ProRecommend.aspx?To=4", row["NavigateUrl"]);
             Assert.Equal(name, row["NavigateName"]);
         }
 
@@ -388,6 +393,7 @@ namespace Shop.Tests
         public void PriceDisplayAndShareButtonsAreSaved()
         {
             DataRow before = Row("select * from SSF_ShowPriceType where Id = 1");
+            DataRow beforeConfig = Row("select * from SSF_Config where Id = 1");
             var b = Admin();
             try
             {
@@ -414,7 +420,7 @@ namespace Shop.Tests
             {
                 DBHelper.ExecuteCommand("update SSF_ShowPriceType set IsShowMarketPriceOfList = @a, IsShowMainPriceOfList = @b, IsShowMembersPriceOfDetail = @c where Id = 1",
                     P("@a", before["IsShowMarketPriceOfList"]), P("@b", before["IsShowMainPriceOfList"]), P("@c", before["IsShowMembersPriceOfDetail"]));
-                DBHelper.ExecuteCommand("update SSF_Config set JiaThis = '' where Id = 1");
+                RestoreRow("SSF_Config", beforeConfig);   // the share buttons' save writes JiaThis and KdKey
             }
         }
 
@@ -435,6 +441,7 @@ namespace Shop.Tests
         [Fact]
         public void OnlineServiceSwitchIsStored()
         {
+            object before = Row("select IsUseQQ from SSF_Set where Id = 1")["IsUseQQ"];
             var b = Admin();
             try
             {
@@ -444,7 +451,7 @@ namespace Shop.Tests
             }
             finally
             {
-                DBHelper.ExecuteCommand("update SSF_Set set IsUseQQ = 0 where Id = 1");
+                DBHelper.ExecuteCommand("update SSF_Set set IsUseQQ = @q where Id = 1", P("@q", before));
             }
         }
 

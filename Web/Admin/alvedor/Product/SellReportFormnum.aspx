@@ -16,6 +16,7 @@
     <script language="javascript" type="text/javascript" src="SalesManage/Script/YM/My97DatePicker/WdatePicker.js"></script>
     <script src="../../JS/Cookie.js" type="text/javascript"></script>
     <script src="../../JavaScript/Js.js" language="javascript" type="text/javascript"></script>  
+    <script type="text/javascript" src="/Admin/js/list.js"></script>  
 </head>
 <body>
     <form id="form1" runat="server">

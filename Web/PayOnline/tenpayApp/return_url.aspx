@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="return_url.aspx.cs" Inherits="PayOnline_tenpayApp_return_url" %>
