@@ -3,11 +3,11 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -21,74 +21,6 @@ namespace Shop.Tests
     public class AdminCatalogueTests
     {
         const string Dir = "/Admin/alvedor/Product/";
-
-        // DBHelper reads its connection string once, from the test's App.config; under Mono that read comes back
-        // empty once System.Web's configuration has been loaded (HttpUtility in Browser), so it is read first.
-        static AdminCatalogueTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        // A 1x1 GIF.
-        static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        static string Click(Browser b, string imageButton, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { imageButton + ".x", "3", imageButton + ".y", "4" }).ToArray());
-        }
-
-        static string Hidden(string html, string id)
-        {
-            return WebUtility.HtmlDecode(Regex.Match(html, "id=\"" + id + "\" name=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value);
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
-        }
-
-        /// <summary>Posts the current page's form as multipart/form-data with one file, as a browser sends an upload.</summary>
-        static string Upload(Browser b, string fileField, string fileName, byte[] content, params string[] nameValues)
-        {
-            var fields = Browser.FormFields(b.Html);
-            for (int i = 0; i < nameValues.Length; i += 2) fields[nameValues[i]] = nameValues[i + 1];
-            string boundary = "----catalogue" + Guid.NewGuid().ToString("N");
-            var body = new MemoryStream();
-            Action<string> write = s => { var bytes = Encoding.UTF8.GetBytes(s); body.Write(bytes, 0, bytes.Length); };
-            foreach (var f in fields)
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(content, 0, content.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            var request = (HttpWebRequest)WebRequest.Create(b.Url);
-            request.Method = "POST";
-            request.CookieContainer = b.Cookies;
-            request.Referer = b.Referer;
-            request.ContentType = "multipart/form-data; boundary=" + boundary;
-            using (var s = request.GetRequestStream()) body.WriteTo(s);
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-            using (response)
-            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-            {
-                b.Status = (int)response.StatusCode;
-                b.Html = reader.ReadToEnd();
-            }
-            return b.Html;
-        }
 
         /// <summary>Uploads a picture through the file upload page as the product form's frame does; gives the paths it hands back.</summary>
         static string[] UploadPicture(string type)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -20,43 +21,9 @@ namespace Shop.Tests
         const string Content = "/Admin/alvedor/Content/";
         const string Sys = "/Admin/alvedor/System/";
 
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        /// <summary>Posts the form back through an image button (a browser sends its click point).</summary>
-        static string Click(Browser b, string imageButton, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { imageButton + ".x", "3", imageButton + ".y", "4" }).ToArray());
-        }
-
-        /// <summary>Posts the form back through a link button (__doPostBack sets __EVENTTARGET).</summary>
-        static string Link(Browser b, string target, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { "__EVENTTARGET", target }).ToArray());
-        }
-
-        static string Hidden(string html, string id)
-        {
-            return Regex.Match(html, "id=\"" + id + "\" name=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
         static string Span(string html, string id)
         {
             return Regex.Match(html, "<span id=\"" + id + "\">([^<]*)</span>").Groups[1].Value;
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
         }
 
         static int Id(string sql, params SqlParameter[] values)

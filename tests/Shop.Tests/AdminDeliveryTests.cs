@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -18,48 +19,6 @@ namespace Shop.Tests
     public class AdminDeliveryTests
     {
         const string Dir = "/Admin/alvedor/Order/";
-
-        // DBHelper reads its connection string once, from the test's App.config; under Mono that read
-        // comes back empty once System.Web's configuration has been loaded (HttpUtility in Browser),
-        // so it is read before any page is fetched.
-        static AdminDeliveryTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        /// <summary>Posts the form back through an image button (a browser sends its click point).</summary>
-        static string Click(Browser b, string imageButton, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { imageButton + ".x", "3", imageButton + ".y", "4" }).ToArray());
-        }
-
-        static string Hidden(string html, string id)
-        {
-            return Regex.Match(html, "id=\"" + id + "\" name=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
-        }
-
-        /// <summary>The link the list gives for the row that shows the given text.</summary>
-        static string LinkInRow(string html, string text, string page)
-        {
-            return Regex.Match(html, Regex.Escape(text) + ".*?'(" + page + "[^']*)'", RegexOptions.Singleline).Groups[1].Value;
-        }
 
         /// <summary>The name of a control in the repeater row that shows the given text.</summary>
         static string ControlInRow(string html, string text, string id)

@@ -3,13 +3,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -25,33 +24,6 @@ namespace Shop.Tests
     {
         const string Dir = "/Admin/alvedor/Order/";
         static int seq = new Random().Next(1000);
-
-        // A 1x1 GIF.
-        static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
-
-        // DBHelper reads its connection string once, from the test's App.config; under Mono that read comes back
-        // empty once System.Web's configuration has been loaded (HttpUtility in Browser), so it is read first.
-        static AdminOrdersTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
-        }
 
         static DataRow OrderRow(string formId)
         {
@@ -531,36 +503,6 @@ namespace Shop.Tests
             Assert.Contains("<option value=\"订单-订单号\">" + formId + "</option>", b.Html);
             Assert.Contains("<option value=\"发货人-姓名\">李四</option>", b.Html);
             Assert.Contains("<option value=\"订单-详情\">纯棉T恤*2;</option>", b.Html);
-        }
-
-        /// <summary>Posts the current page's form as multipart/form-data with one file, as a browser sends an upload.</summary>
-        static void Upload(Browser b, string fileField, string fileName, byte[] content, params string[] nameValues)
-        {
-            var fields = Browser.FormFields(b.Html);
-            for (int i = 0; i < nameValues.Length; i += 2) fields[nameValues[i]] = nameValues[i + 1];
-            string boundary = "----orders" + Guid.NewGuid().ToString("N");
-            var body = new MemoryStream();
-            Action<string> write = s => { var bytes = Encoding.UTF8.GetBytes(s); body.Write(bytes, 0, bytes.Length); };
-            foreach (var f in fields)
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: image/gif\r\n\r\n");
-            body.Write(content, 0, content.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            var request = (HttpWebRequest)WebRequest.Create(b.Url);
-            request.Method = "POST";
-            request.CookieContainer = b.Cookies;
-            request.Referer = b.Referer;
-            request.ContentType = "multipart/form-data; boundary=" + boundary;
-            using (var s = request.GetRequestStream()) body.WriteTo(s);
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-            using (response)
-            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-            {
-                b.Status = (int)response.StatusCode;
-                b.Html = reader.ReadToEnd();
-            }
         }
 
         // ---- 4. Editing a payment type ----

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -17,24 +18,6 @@ namespace Shop.Tests
     public class AdminPromotionsTests
     {
         const string Dir = "/Admin/alvedor/Promotion/";
-
-        // DBHelper reads its connection string once; under Mono that read comes back empty once System.Web's
-        // configuration has been loaded, so it is read before any page is fetched.
-        static AdminPromotionsTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
 
         /// <summary>
         /// Posts the page's form back as a browser does, with the given fields changed; a null value leaves the
@@ -65,11 +48,6 @@ namespace Shop.Tests
             return Send(b, new[] { "__EVENTTARGET", list, list, value }.Concat(nameValues).ToArray());
         }
 
-        static string Hidden(string html, string id)
-        {
-            return Regex.Match(html, "id=\"" + id + "\" name=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
         static string Field(Browser b, string name)
         {
             string value;
@@ -79,12 +57,6 @@ namespace Shop.Tests
         static string Text(string html)
         {
             return Regex.Replace(Regex.Replace(Regex.Replace(html, "<script.*?</script>", "", RegexOptions.Singleline), "<[^>]*>", " "), "\\s+", " ");
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
         }
 
         static int Insert(string sql, params SqlParameter[] values)
@@ -104,11 +76,6 @@ namespace Shop.Tests
         {
             return Insert("INSERT SSF_Product (ProName, Number, MainPrice, ClassId, SmallPic, OnRack, AddDate) VALUES (@n, @n, @p, 3, '/UploadFile/pro9.jpg', 0, '2026-01-01')",
                 new SqlParameter("@n", number), new SqlParameter("@p", price));
-        }
-
-        static string LinkInRow(string html, string text, string page)
-        {
-            return Regex.Match(html, Regex.Escape(text) + ".*?'(" + page + "[^']*)'", RegexOptions.Singleline).Groups[1].Value;
         }
 
         // ---- 1. Activities ----

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -20,40 +21,6 @@ namespace Shop.Tests
     {
         const string Sys = "/Admin/alvedor/System/";
         const string Refused = "你没有权限管理此项";
-
-        static Browser Admin(string adminId = "admin")
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=" + adminId);
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        /// <summary>Posts the form back through an image button (a browser sends its click point).</summary>
-        static string Click(Browser b, string imageButton, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { imageButton + ".x", "3", imageButton + ".y", "4" }).ToArray());
-        }
-
-        /// <summary>Posts the form back through a link button (__doPostBack sets __EVENTTARGET).</summary>
-        static string Link(Browser b, string target, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { "__EVENTTARGET", target }).ToArray());
-        }
-
-        static string Hidden(string html, string id)
-        {
-            return Regex.Match(html, "id=\"" + id + "\" name=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
-        static DataRow Row(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
-        }
 
         static SqlParameter P(string name, object value)
         {

@@ -8,6 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -28,24 +29,6 @@ namespace Shop.Tests
             mailLog = Path.Combine(Environment.GetEnvironmentVariable("SHOP_RUNNING") != null ? Path.Combine(Stack.Root, "data") : stack.Data, "smtp.log");
         }
 
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        static object Scalar(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0][0];
-        }
-
-        static void Execute(string sql, params object[] nameValues)
-        {
-            var values = new List<SqlParameter>();
-            for (int i = 0; i < nameValues.Length; i += 2) values.Add(new SqlParameter((string)nameValues[i], nameValues[i + 1]));
-            DBHelper.ExecuteCommand(sql, values.ToArray());
-        }
-
         /// <summary>A member with the password 123456, approved and activated.</summary>
         static string AddMember(decimal myCount = 0, long jf = 0)
         {
@@ -54,18 +37,6 @@ namespace Shop.Tests
                     "values (@u, @p, @e, N'测试会员', '', '', '0', '0', '0', '', N'测试路1号', '', '1', @m, @j, getdate(), '127.0.0.1', '')",
                     "@u", userId, "@p", Md5Of123456, "@e", userId + "@localhost", "@m", myCount, "@j", jf);
             return userId;
-        }
-
-        /// <summary>A browser signed in as the member (the cookie Login.aspx sets).</summary>
-        static Browser Member(string userId)
-        {
-            return new Browser().SetCookie("Login", "UserId=" + userId);
-        }
-
-        /// <summary>Posts the form back through an image button (a browser sends its click point).</summary>
-        static string Click(Browser b, string imageButton, params string[] nameValues)
-        {
-            return b.PostBack(null, nameValues.Concat(new[] { imageButton + ".x", "3", imageButton + ".y", "4" }).ToArray());
         }
 
         /// <summary>The postback of a LinkButton in a repeater row (its __doPostBack target).</summary>

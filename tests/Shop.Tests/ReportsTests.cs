@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -19,28 +20,6 @@ namespace Shop.Tests
     public class ReportsTests
     {
         static int seq = new Random().Next(1000);
-
-        static ReportsTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        static Browser Admin()
-        {
-            var b = new Browser { Referer = Browser.Site + "/Admin/Default.aspx" };
-            return b.SetCookie("Admin", "AdminId=admin");
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        static object Scalar(string sql, params SqlParameter[] values)
-        {
-            DataTable t = DBHelper.GetDataSet(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0][0];
-        }
 
         /// <summary>Places an order of 2 x P0001 as the checkout writes it, at the given time and payment state.</summary>
         static string Order(string user, DateTime addDate, int zf = 0, decimal price = 208.00m)

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -23,30 +24,6 @@ namespace Shop.Tests
     [Collection("stack")]
     public class ShopTests
     {
-        // DBHelper reads its connection string once, from the test's App.config; under Mono that read comes back
-        // empty once System.Web's configuration has been loaded (HttpUtility in Browser), so it is read first.
-        static ShopTests()
-        {
-            DBHelper.sqledition.ToString();
-        }
-
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        static void Execute(string sql, params object[] nameValues)
-        {
-            DBHelper.ExecuteCommand(sql, Parameters(nameValues));
-        }
-
-        static SqlParameter[] Parameters(object[] nameValues)
-        {
-            var values = new List<SqlParameter>();
-            for (int i = 0; i < nameValues.Length; i += 2) values.Add(new SqlParameter((string)nameValues[i], nameValues[i + 1]));
-            return values.ToArray();
-        }
-
         static DataTable Rows(string sql, params object[] nameValues)
         {
             return DBHelper.GetDataSet(sql, Parameters(nameValues));
@@ -100,11 +77,6 @@ namespace Shop.Tests
             Execute("insert into SSF_ReceiveAddress (UserId, ReceiveName, Address, Phone, ZipCode, Email, ReDate, ProvinceCode, CityCode, AreaCode) " +
                     "values (@u, N'王五', N'深圳市南山区海岸路8号', N'13900000000', N'518000', N'', getdate(), N'440000', N'440300', N'440305')", "@u", userId);
             return Convert.ToInt32(Row("select max(Id) as Id from SSF_ReceiveAddress where UserId = @u", "@u", userId)["Id"]);
-        }
-
-        static Browser Member(string userId)
-        {
-            return new Browser().SetCookie("Login", "UserId=" + userId);
         }
 
         /// <summary>The visitor id the cart pages keep in the NoLogin cookie.</summary>

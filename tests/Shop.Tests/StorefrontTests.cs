@@ -7,6 +7,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -17,27 +18,10 @@ namespace Shop.Tests
     [Collection("stack")]
     public class StorefrontTests
     {
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         static object Scalar(string sql, params object[] nameValues)
         {
             DataTable t = DBHelper.GetDataSet(sql, Parameters(nameValues));
             return t.Rows.Count == 0 ? null : t.Rows[0][0];
-        }
-
-        static void Execute(string sql, params object[] nameValues)
-        {
-            DBHelper.ExecuteCommand(sql, Parameters(nameValues));
-        }
-
-        static SqlParameter[] Parameters(object[] nameValues)
-        {
-            var values = new List<SqlParameter>();
-            for (int i = 0; i < nameValues.Length; i += 2) values.Add(new SqlParameter((string)nameValues[i], nameValues[i + 1]));
-            return values.ToArray();
         }
 
         /// <summary>A top-level category like the seeded 服装 (Id 1), showing pCount products a page.</summary>
@@ -68,11 +52,6 @@ namespace Shop.Tests
         static string Alert(string html)
         {
             return Regex.Match(html, "alert\\('([^']*)'\\)").Groups[1].Value;
-        }
-
-        static Browser Member(string userId)
-        {
-            return new Browser().SetCookie("Login", "UserId=" + userId);
         }
 
         // ---- 1. A category: its products, paging, brand, price band and sort filters; all categories ----
