@@ -508,7 +508,26 @@ namespace SqlServerStub
             for (int i = 0; i < ts.Count; i++)
                 if (ts[i].K == TK.Word && SqliteReserved.Contains(ts[i].T) && !(i + 1 < ts.Count && ts[i + 1].IsOp("(")) && !ts[i].T.Equals("LIMIT", StringComparison.Ordinal))
                     ts[i] = new Tok(TK.QName, ts[i].T);
+            Snapshot(ts, st);
             return ts;
+        }
+
+        /// <summary>SQL Server works out an UPDATE from the rows as they were before it, while SQLite's subqueries
+        /// see the rows the UPDATE has already changed: subqueries on the updated table read a copy taken first.</summary>
+        static void Snapshot(List<Tok> ts, Stmt st)
+        {
+            if (st.Verb != "UPDATE" || st.Target == null) return;
+            bool copy = false;
+            for (int i = 0, depth = 0; i + 1 < ts.Count; i++)
+            {
+                if (ts[i].IsOp("(")) depth++;
+                else if (ts[i].IsOp(")")) depth--;
+                else if (depth > 0 && ts[i].Is("from") && ts[i + 1].IsName && ts[i + 1].T.Equals(st.Target, StringComparison.OrdinalIgnoreCase))
+                { ts[i + 1] = new Tok(TK.QName, "tsql_before"); copy = true; }
+            }
+            if (copy) ts.InsertRange(0, new List<Tok> { new Tok(TK.Word, "WITH"), new Tok(TK.QName, "tsql_before"), new Tok(TK.Word, "AS"),
+                new Tok(TK.Word, "MATERIALIZED"), new Tok(TK.Op, "("), new Tok(TK.Word, "SELECT"), new Tok(TK.Op, "*"), new Tok(TK.Word, "FROM"),
+                new Tok(TK.QName, st.Target), new Tok(TK.Op, ")") });
         }
 
         /// <summary>INSERT/UPDATE/DELETE on a view go to its base table; INSERT with no column list names them.</summary>
