@@ -290,10 +290,10 @@ namespace Shop.Tests
             string html = b.Get(Dir + "ProList.aspx?pageIndex=1&pageCondition=" + Uri.EscapeDataString("pageIndex,,,,,," + tag + ",,,,0"));
             Assert.Contains("id=\"ProAllNum\">31<", html);
             Assert.Contains("id=\"lblpc\">2<", html);
-            Assert.Equal(30, Regex.Matches(html, "<td>" + Regex.Escape(tag)).Count);
+            Assert.Equal(30, Regex.Matches(html, "双击修改\">" + Regex.Escape(tag)).Count);
             html = b.Get(Dir + "ProList.aspx?pageIndex=2&pageCondition=" + Uri.EscapeDataString("pageIndex,,,,,,,,,," + classId));
             Assert.Contains("id=\"lblp\">2<", html);
-            Assert.Equal(1, Regex.Matches(html, "<td>" + Regex.Escape(tag)).Count);
+            Assert.Equal(1, Regex.Matches(html, "双击修改\">" + Regex.Escape(tag)).Count);
             html = b.Get(Dir + "ProList.aspx?pageIndex=1&pageCondition=" + Uri.EscapeDataString("pageIndex,0,,,,," + tag + ",,,,0"));
             Assert.Contains("id=\"ProAllNum\">0<", html);
         }
@@ -305,7 +305,7 @@ namespace Shop.Tests
             var b = Admin();
             string html = b.Get(Dir + "ProList.aspx?pageIndex=1&pageCondition=" + Uri.EscapeDataString("pageIndex,,,,,,轻便运动鞋,,,,0"));
             Assert.Equal(200, b.Status);
-            Assert.Contains("<td>轻便运动鞋</td>", html);
+            Assert.Contains("双击修改\">轻便运动鞋</div>", html);
         }
 
         [Fact]
@@ -361,8 +361,8 @@ namespace Shop.Tests
             html = Admin().Get(Dir + "ProTag.aspx?pageIndex=1");
             Assert.Contains(tag, html);
             // Built-in tags 1 to 4 can't be deleted; a tag of one's own can.
-            Assert.Contains("edlt='" + id + "'", html);
-            Assert.DoesNotContain("edlt='1'", html);
+            Assert.Contains("del='" + id + "'", html);
+            Assert.DoesNotContain("del='1'", html);
         }
 
         [Fact]

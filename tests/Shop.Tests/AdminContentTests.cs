@@ -89,8 +89,8 @@ namespace Shop.Tests
             string type = Unique("分类");
             DBHelper.ExecuteCommand("insert into SSF_NewsType (TypeName, OrderId) values (@n, 9)", new SqlParameter("@n", type));
             b.Get(Content + "NewsType.aspx?pageIndex=1");
-            Assert.Contains("<td>" + type + "</td>", b.Html);
-            Assert.Contains("<td>商城新闻</td>", b.Html);
+            Assert.Contains(">" + type + "&nbsp;</div>", b.Html);
+            Assert.Contains(">商城新闻&nbsp;</div>", b.Html);
         }
 
         // ---- 2. Help: add, edit, list, help types ----
@@ -121,9 +121,9 @@ namespace Shop.Tests
             Assert.Equal(1, row["TypeId"]);
 
             b.Get(Content + "HelpList.aspx?pageIndex=1");
-            Assert.Matches("<td>" + id + "</td><td>新手上路</td><td>77</td><td>" + title + "改</td>", b.Html);
+            Assert.Matches(">" + id + "</div><div[^>]*>77</div><div[^>]*>新手上路</div><div[^>]*>" + title + "改</div>", b.Html);
             b.Get(Content + "HelpType.aspx?pageIndex=1");
-            Assert.Contains("<td>新手上路</td>", b.Html);
+            Assert.Contains(">新手上路</div>", b.Html);
         }
 
         [Fact]
@@ -137,7 +137,7 @@ namespace Shop.Tests
             Click(b, "ljsc1", "HelpType", "0");
             Assert.Equal(0, Row("select TypeId from SSF_Help where Id = @id", new SqlParameter("@id", id))[0]);
             b.Get(Content + "HelpList.aspx?pageIndex=1");
-            Assert.Contains("<td>" + id + "</td><td>未选择</td>", b.Html);
+            Assert.Matches(">" + id + "</div><div[^>]*>\\d+</div><div[^>]*>未选择</div>", b.Html);
         }
 
         // ---- 3. Notices: add, edit (site notices and the template's ads), ads list ----
@@ -198,8 +198,8 @@ namespace Shop.Tests
             int id = AddMessage(subject, DateTime.Now);
             var b = Admin();
             b.Get(Content + "MessageList.aspx?pageIndex=1");
-            Assert.Contains("<td>" + id + "</td><td>" + subject + "</td>", b.Html);
-            Assert.Contains("MessageShow.aspx?Id=" + id, b.Html);
+            Assert.Matches("value=\"" + id + "\" /></div><div[^>]*>" + subject + "</div>", b.Html);
+            Assert.Contains("MessageShow.aspx?id=" + id, b.Html);
 
             b.Get(Content + "MessageShow.aspx?Id=" + id);
             Assert.Equal(subject, Span(b.Html, "Subject"));
@@ -239,7 +239,7 @@ namespace Shop.Tests
                 new SqlParameter("@r", id));
             var b = Admin();
             b.Get(Content + "PlList.aspx?pageIndex=1");
-            Assert.Contains("<td>" + id + "</td><td>" + subject + "</td><td>P0001</td>", b.Html);
+            Assert.Matches("value=\"" + id + "\" /></div><div[^>]*>P0001</div>.*>" + subject + "&nbsp;</div>", b.Html);
 
             b.Get(Content + "PlShow.aspx?Id=" + id);
             Assert.Equal("纯棉T恤", Span(b.Html, "ProName"));
@@ -348,7 +348,7 @@ namespace Shop.Tests
             int count = Convert.ToInt32(Row("select count(*) from SSF_SearchKey")[0]);
             var b = Admin();
             b.Get(Sys + "SearchKey.aspx?pageIndex=1");
-            Assert.Contains("<td>" + key + "</td><td>3</td><td>12</td>", b.Html);
+            Assert.Matches(key + "&nbsp;</div>.*info=\"3\".*>12&nbsp;</div>", b.Html);
             Assert.Equal(count.ToString(), Span(b.Html, "Count"));
         }
 

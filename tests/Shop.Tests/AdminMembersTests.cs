@@ -96,15 +96,15 @@ namespace Shop.Tests
             for (int i = 0; i < 15; i++) AddMemberRow(prefix + "_" + i.ToString("00"), 0);
             var b = Admin();
             b.Get(Dir + "MemberList.aspx?pageIndex=1");
-            Assert.Contains("class=\"userid\">", b.Html);
+            Assert.Contains("双击修改\">", b.Html);
 
             b.PostBack("ImageButton1", "UserId", prefix);
-            Assert.Equal(14, Regex.Matches(b.Html, "class=\"userid\">" + prefix).Count);
+            Assert.Equal(14, Regex.Matches(b.Html, "双击修改\">" + prefix).Count);
             Assert.DoesNotContain(">member1<", b.Html);
             Assert.Contains("<span id=\"lblpc\">2</span>", b.Html);
 
             b.PostBack(null, "__EVENTTARGET", "hln");
-            Assert.Equal(1, Regex.Matches(b.Html, "class=\"userid\">" + prefix).Count);
+            Assert.Equal(1, Regex.Matches(b.Html, "双击修改\">" + prefix).Count);
             Assert.Contains("<span id=\"lblp\">2</span>", b.Html);
         }
 
@@ -250,11 +250,11 @@ namespace Shop.Tests
             b.Get(Dir + "MemberLoginLog.aspx?pageIndex=1");
             Assert.Equal(200, b.Status);
             b.PostBack("ImageButton1", "UserId", user);
-            Assert.Equal(2, Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
+            Assert.Equal(2, Regex.Matches(b.Html, ">" + user + "</div>").Count);
             Assert.Contains("10.0.0.1", b.Html);
 
             b.PostBack("ImageButton1", "UserId", user, "SearchTimeP", "2025-05-01", "SearchTimeN", "2025-07-01");
-            Assert.Equal(1, Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
+            Assert.Equal(1, Regex.Matches(b.Html, ">" + user + "</div>").Count);
             Assert.Contains("10.0.0.2", b.Html);
             Assert.DoesNotContain("10.0.0.1", b.Html);
         }
@@ -490,8 +490,8 @@ namespace Shop.Tests
             int id = AddWithdrawal(user, 40, 1);
             var b = Admin();
             b.Get(Dir + "WthdrawList.aspx?pageIndex=1&pageCondition=" + user);
-            Assert.Equal(1, Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
-            Assert.Contains("WthdrawShow.aspx?Id=" + id, b.Html);
+            Assert.Equal(1, Regex.Matches(b.Html, ">" + user + "</div>").Count);
+            Assert.Contains("WthdrawShow.aspx?id=" + id, b.Html);
 
             b.Get(Dir + "WthdrawShow.aspx?Id=" + id);
             Assert.Contains("<span id=\"Balance\">100.00</span>", b.Html);
@@ -532,12 +532,12 @@ namespace Shop.Tests
             for (int i = 0; i < 15; i++) AddWithdrawal(user, 1 + i, 2);
             var b = Admin();
             b.Get(Dir + "WthdrawList.aspx?pageIndex=1&pageCondition=" + user);
-            int perPage = Regex.Matches(b.Html, "class=\"userid\">" + user).Count;
+            int perPage = Regex.Matches(b.Html, ">" + user + "</div>").Count;
             Assert.True(perPage > 0 && perPage < 15);
             int pages = (15 + perPage - 1) / perPage;
             Assert.Contains("<span id=\"lblpc\">" + pages + "</span>", b.Html);
             b.Get(Dir + "WthdrawList.aspx?pageIndex=" + pages + "&pageCondition=" + user);
-            Assert.Equal(15 - perPage * (pages - 1), Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
+            Assert.Equal(15 - perPage * (pages - 1), Regex.Matches(b.Html, ">" + user + "</div>").Count);
         }
     }
 }

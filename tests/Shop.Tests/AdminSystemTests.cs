@@ -398,7 +398,7 @@ namespace Shop.Tests
             DBHelper.ExecuteCommand("insert into SSF_ConUs (PhoneNum, Name, OrderId, Type, IsUse, Modle) values ('10001', @n, 1, 1, 1, 1)", P("@n", name));
             var b = Admin();
             b.Get(Sys + "CToUs.aspx?pageIndex=1");
-            Assert.Matches(name + "</div>\\s*<div class=\"down3\">10001</div>\\s*<div class=\"down4\">QQ</div>", b.Html);
+            Assert.Matches("QQ&nbsp;</div><div[^>]*>" + name + "&nbsp;</div><div[^>]*>10001&nbsp;</div>", b.Html);
 
             b.Get(Sys + "ClassType.aspx?pageIndex=1");
             string className = (string)Row("select top 1 ClassName from SSF_ProClass order by Id")["ClassName"];

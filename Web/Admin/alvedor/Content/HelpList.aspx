@@ -10,14 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="HidPSPC" runat="server" />
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>编号</th><th>分类</th><th>排序</th><th>标题</th><th>操作</th></tr>
+        <div>编号 | 排序 | 分类 | 标题 | 操作</div>
+        <div id="lb" data-tname="THelp" data-style="THelp" data-size="30" data-page="<%= lblp.Text %>" data-edit="Title">
             <asp:Repeater ID="rptHelpList" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# Eval("Id") %></td><td><%# GetHelpType(Eval("TypeId").ToString()) %></td><td><%# Eval("OrderId") %></td><td><%# Eval("Title") %></td><td><a href='HelpEdit.aspx?Id=<%# Eval("Id") %>'>编辑</a></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "THelp") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div class="page">
             第<asp:Label ID="lblp" runat="server" />页/共<asp:Label ID="lblpc" runat="server" />页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

@@ -9,14 +9,12 @@
 <body>
     <form id="form1" runat="server">
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>编号</th><th>分类名称</th><th>排序</th></tr>
+        <div>编号 | 分类名称 | 排序 | 操作</div>
+        <div id="lb" data-tname="THelpType" data-style="THelpTypeADD" data-add="TypeName,OrderId" data-edit="TypeName">
             <asp:Repeater ID="rptHelpType" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# Eval("Id") %></td><td><%# Eval("TypeName") %></td><td><%# Eval("OrderId") %></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "THelpTypeADD") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
     </form>
 </body>
 </html>

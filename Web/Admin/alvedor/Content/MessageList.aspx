@@ -9,14 +9,12 @@
 <body>
     <form id="form1" runat="server">
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>编号</th><th>主题</th><th>留言人</th><th>邮箱</th><th>电话</th><th>留言时间</th><th>状态</th><th>操作</th></tr>
+        <div>主题 | 状态 | 留言人 | 邮箱 | 电话 | 留言时间 | 操作</div>
+        <div id="lb" data-tname="TMessage" data-style="TMessage" data-size="14" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptManagesList" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# Eval("Id") %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Subject"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserName"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Email"))) %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Phone"))) %></td><td><%# Eval("AddDate") %></td><td><%# GetPass(Eval("Pass").ToString()) %></td><td><a href='MessageShow.aspx?Id=<%# Eval("Id") %>'>查看</a></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TMessage") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div class="page">
             第<asp:Label ID="lblp" runat="server" />页/共<asp:Label ID="lblpc" runat="server" />页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

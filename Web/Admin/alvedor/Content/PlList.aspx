@@ -9,14 +9,12 @@
 <body>
     <form id="form1" runat="server">
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>编号</th><th>主题</th><th>商品编号</th><th>评论人</th><th>评论时间</th><th>状态</th><th>操作</th></tr>
+        <div>商品编号 | 评论人 | IP | 状态 | 主题 | 评论时间 | 操作</div>
+        <div id="lb" data-tname="TProReview" data-style="TProReview" data-size="30" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptPLList" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# Eval("Id") %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Subject"))) %></td><td><%# Eval("ProNumber") %></td><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserId"))) %></td><td><%# Eval("ReviewDate") %></td><td><%# GetVerify(Eval("Verify").ToString()) %></td><td><a href='PlShow.aspx?Id=<%# Eval("Id") %>'>查看</a></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TProReview") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div class="page">
             第<asp:Label ID="lblp" runat="server" />页/共<asp:Label ID="lblpc" runat="server" />页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

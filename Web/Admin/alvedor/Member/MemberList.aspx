@@ -19,25 +19,12 @@
             <asp:Button ID="btnTbEl" runat="server" Text="导出Excel" OnClick="btnTbEl_Click" />
             会员总数：<asp:Label ID="count" runat="server"></asp:Label>
         </div>
-        <table>
-            <tr><th>编号</th><th>会员账号</th><th>会员等级</th><th>订单数</th><th>积分</th><th>账户余额</th><th>推广提成</th><th>电子信箱</th><th>注册时间</th><th>操作</th></tr>
+        <div>编号 | 会员账号 | 会员等级 | 订单数 | 积分 | 账户余额 | 推广提成 | 资金明细 | 积分明细 | 提现记录 | 注册时间 | 操作</div>
+        <div id="lb" data-tname="TMember" data-style="TMember" data-size="14" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptMemberList" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Id") %></td>
-                        <td class="userid"><%# HttpUtility.HtmlEncode(Eval("UserId").ToString()) %></td>
-                        <td><%# GetDJByJF(Convert.ToInt64(Eval("JF")), Convert.ToInt32(Eval("DJ"))) %></td>
-                        <td><%# GetOrderCount(Eval("UserId").ToString()) %></td>
-                        <td><%# Eval("JF") %></td>
-                        <td><%# Convert.ToDecimal(Eval("MyCount")).ToString("0.00") %></td>
-                        <td><%# GetTC(Eval("UserId").ToString()) %></td>
-                        <td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("Email"))) %></td>
-                        <td><%# Eval("RegDate") %></td>
-                        <td><a href='MemberShow.aspx?id=<%# Eval("Id") %>'>查看</a> <a href='MemberEdit.aspx?id=<%# Eval("Id") %>'>编辑</a></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TMember") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

@@ -15,19 +15,12 @@
             登录时间：<asp:TextBox ID="SearchTimeP" runat="server"></asp:TextBox> 至 <asp:TextBox ID="SearchTimeN" runat="server"></asp:TextBox>
             <asp:Button ID="ImageButton1" runat="server" Text="搜索" OnClick="ImageButton1_Click" />
         </div>
-        <table>
-            <tr><th>编号</th><th>会员账号</th><th>登录时间</th><th>登录IP</th></tr>
+        <div>编号 | 会员账号 | 登录IP | 登录时间 | 操作</div>
+        <div id="lb" data-tname="TLoginLog" data-style="ml" data-size="14" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptLoginLog" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Id") %></td>
-                        <td class="userid"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserId"))) %></td>
-                        <td><%# Eval("LoginTime") %></td>
-                        <td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("LiginIp"))) %></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "ml") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

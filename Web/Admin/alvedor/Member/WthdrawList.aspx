@@ -10,21 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="HidPSPC" runat="server" />
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>编号</th><th>会员账号</th><th>提现金额</th><th>审核状态</th><th>申请时间</th><th>操作</th></tr>
+        <div>编号 | 会员账号 | 金额 | 审核 | 要求 | 备注 | 时间 | 操作</div>
+        <div id="lb" data-tname="TWthdraw" data-style="TWthdraw" data-size="14" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptWthdrawList" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Id") %></td>
-                        <td class="userid"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserId"))) %></td>
-                        <td><%# Eval("Money") %></td>
-                        <td><%# GetVerifyState(Eval("IsVerify").ToString()) %></td>
-                        <td><%# Eval("AddDate") %></td>
-                        <td><a href='WthdrawShow.aspx?Id=<%# Eval("Id") %>'>查看</a></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TWthdraw") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

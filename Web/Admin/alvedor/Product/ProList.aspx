@@ -26,26 +26,12 @@
             <asp:Button ID="btntb" runat="server" Text="导出淘宝" OnClientClick="document.getElementById('hidType').value='1';" OnClick="btnpp_Click" />
             <asp:Button ID="btnpp" runat="server" Text="导出拍拍" OnClientClick="document.getElementById('hidType').value='2';" OnClick="btnpp_Click" />
         </div>
-        <table>
-            <tr><th>编号</th><th>图片</th><th>商品名称</th><th>货号</th><th>商城价</th><th>库存</th><th>上架</th><th>热销</th><th>新品</th><th>推荐</th><th>操作</th></tr>
+        <div>排序 | 货号 | 商品名称 | 图片 | 商城价 | 库存 | 上架 | 热销 | 新品 | 推荐 | 特价 | 上架时间 | 操作</div>
+        <div id="lb" data-tname="VProductView" data-style="cx" data-size="30" data-page="<%= lblp.Text %>" data-edit="Number,ProName,MainPrice,Stocks" data-switch="OnRack">
             <asp:Repeater ID="rptProList" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Id") %></td>
-                        <td><%# GetImg(Eval("SmallPic") as string, 0) %></td>
-                        <td><%# HttpUtility.HtmlEncode(Eval("ProName")) %></td>
-                        <td><%# HttpUtility.HtmlEncode(Eval("Number")) %></td>
-                        <td><%# Eval("MainPrice") %></td>
-                        <td><%# Eval("Stocks") %></td>
-                        <td><%# Show(Eval("OnRack").ToString()) %></td>
-                        <td><%# Show(Eval("ToHotX").ToString()) %></td>
-                        <td><%# Show(Eval("ToNew").ToString()) %></td>
-                        <td><%# Show(Eval("ToGood").ToString()) %></td>
-                        <td><a href='ProEdit.aspx?id=<%# Eval("Id") %>'>修改</a></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "cx") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div class="pager">
             共 <asp:Label ID="ProAllNum" runat="server" /> 件商品，第 <asp:Label ID="lblp" runat="server" /> / <asp:Label ID="lblpc" runat="server" /> 页
             <asp:LinkButton ID="hlfir" runat="server" Text="首页" OnClick="hlfir_Click" />

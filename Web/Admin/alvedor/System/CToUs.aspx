@@ -13,16 +13,12 @@
             <asp:ListItem Value="1">启用</asp:ListItem>
             <asp:ListItem Value="0">关闭</asp:ListItem>
         </asp:RadioButtonList>
-        <asp:Repeater ID="rptNewsType" runat="server">
-            <ItemTemplate>
-                <div class="lb_x">
-                    <div class="down2"><%# Eval("Name") %></div>
-                    <div class="down3"><%# Eval("PhoneNum") %></div>
-                    <div class="down4"><%# GetCTType(Eval("Type").ToString()) %></div>
-                    <div class="down5"><%# Eval("OrderId") %></div>
-                </div>
-            </ItemTemplate>
-        </asp:Repeater>
+        <div>编号 | 类型 | 名称 | 号码 | 排序 | 操作</div>
+        <div id="lb" data-tname="TConUs" data-style="TConUsAdd" data-add="Type,Name,PhoneNum,OrderId" data-edit="Name,PhoneNum">
+            <asp:Repeater ID="rptNewsType" runat="server">
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TConUsAdd") %></ItemTemplate>
+            </asp:Repeater>
+        </div>
     </form>
 </body>
 </html>

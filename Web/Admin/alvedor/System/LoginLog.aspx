@@ -13,15 +13,12 @@
         管理员：<asp:TextBox ID="UserId" runat="server" />
         时间：<asp:TextBox ID="SearchTimeP" runat="server" /> 至 <asp:TextBox ID="SearchTimeN" runat="server" />
         <asp:Button ID="ImageButton1" runat="server" Text="查询" OnClick="ImageButton1_Click1" />
-        <asp:Repeater ID="rptLoginLog" runat="server">
-            <ItemTemplate>
-                <div class="lb_x">
-                    <div class="down2"><%# Eval("UserId") %></div>
-                    <div class="down3"><%# Eval("LoginTime") %></div>
-                    <div class="down4"><%# Eval("LiginIp") %></div>
-                </div>
-            </ItemTemplate>
-        </asp:Repeater>
+        <div>编号 | 管理员 | 登录IP | 登录时间 | 操作</div>
+        <div id="lb" data-tname="TLoginLog" data-style="al" data-size="14" data-page="<%= lblp.Text %>">
+            <asp:Repeater ID="rptLoginLog" runat="server">
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "al") %></ItemTemplate>
+            </asp:Repeater>
+        </div>
         <div class="page">
             第<asp:Label ID="lblp" runat="server" />页/共<asp:Label ID="lblpc" runat="server" />页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

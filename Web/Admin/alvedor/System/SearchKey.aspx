@@ -12,14 +12,12 @@
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
         <asp:Label ID="BrandClass" runat="server" />
         共<asp:Label ID="Count" runat="server" />个关键字
-        <table>
-            <tr><th>编号</th><th>关键字</th><th>排序</th><th>搜索次数</th></tr>
+        <div>编号 | 关键字 | 排序 | 搜索次数 | 操作</div>
+        <div id="lb" data-tname="TSearchKey" data-style="TSearchKeyAdd" data-add="SearchKey,OrderId" data-edit="SearchKey">
             <asp:Repeater ID="rptSearchKey" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# Eval("Id") %></td><td><%# Eval("SearchKey") %></td><td><%# Eval("OrderId") %></td><td><%# Eval("SearchCount") %></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TSearchKeyAdd") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
     </form>
 </body>
 </html>
