@@ -245,7 +245,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
                 }
                 else
                 {
-                    return "<span class=\"gray_o\">未下订单</span><a class='blue11' href='/Pattern_1/Shop/ShopCart.aspx?IsTG=1"+"&Number=" + _ssf_product.Number + "&Standard=' target='_blank'>放入购物车</a>";
+                    return "<span class=\"gray_o\">未下订单</span><a class='blue11' href='/Pattern_1/Shop/ShopCart.aspx?IsTG=1&tsid=" + _ssf_product.Id + "&Number=" + _ssf_product.Number + "&Standard=' target='_blank'>放入购物车</a>";
                 }
             }
             return "";
