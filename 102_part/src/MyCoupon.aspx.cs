@@ -78,10 +78,6 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
 
 
 
-                                        SSF_MemUseJf useTable = new SSF_MemUseJf();
-                                        useTable.UserId = UserId;
-                                        useTable.UseJf = int.Parse(smt.ToString());
-                                        SSF_MemUseJfManager.AddSSF_MemUseJf(useTable);
 
                                         int CouListId = SSF_CouponListManager.GetOneCouponListItemByCouId(CouId);
                                         if (CouListId != 0)
@@ -93,6 +89,10 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
                                             ch.ChangeId = CouListId;
                                             if (SSF_MemberChangeManager.AddSSF_MemberChange(ch) != null)
                                             {
+                                                SSF_MemUseJf useTable = new SSF_MemUseJf();
+                                                useTable.UserId = UserId;
+                                                useTable.UseJf = int.Parse(smt.ToString());
+                                                SSF_MemUseJfManager.AddSSF_MemUseJf(useTable);
                                                 SSF_IntegralManager.AddIntegral(UserId, System.Convert.ToInt32(smt), 1, "积分兑换优惠券（" + cou.CouponName + "）");
                                                 Response.Redirect("MyCoupon.aspx");
 
