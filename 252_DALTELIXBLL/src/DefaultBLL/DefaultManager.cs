@@ -35,8 +35,8 @@ namespace DALTELIX.BLL.DefaultBLL
             List<SSF_Bulletin> list =MakeDefaultService.GetBulletinListdj(udv) as List<SSF_Bulletin>;
             foreach (SSF_Bulletin item in list)
             {
-                // "0" or empty means no level list; otherwise the bulletin is kept only when udv
-                // appears exactly among the '|' separated levels.
+                // "0" or empty means no level list: the bulletin is for every member; otherwise it is
+                // kept only when udv appears exactly among the '|' separated levels.
                 if (item.UserDjList != "0" && item.UserDjList != "")
                 {
                     string[] ss = item.UserDjList.Split('|');
@@ -49,6 +49,7 @@ namespace DALTELIX.BLL.DefaultBLL
                         }
                     }
                 }
+                else list_r.Add(item);
             }
             return list_r;
         }
