@@ -88,7 +88,7 @@ namespace DALTELIX.BLL
                     else
                     {
                         //只是一定时间段
-                        if (tb.BegDate>DateTime.Now && tb.BegDate<DateTime.Now)
+                        if (tb.BegDate<DateTime.Now && GetEndTime(tb.BegDate, tb.Cycle, tb.CycleType)>DateTime.Now)
                         {
                             li.Add(tb);
                         }
