@@ -528,6 +528,7 @@ using DALTELIX.CreateTemplate;
         }
         protected void RadioButtonList1_SelectedIndexChanged(object sender, EventArgs e)
         {
+            GetPostPriceByKg(0);
             int AddressId = Convert.ToInt32(this.RadioButtonList1.SelectedValue);
             SSF_ReceiveAddress ra = SSF_ReceiveAddressManager.GetSSF_ReceiveAddressById(AddressId);
             if (SetPostTypes(ra.AreaCode, 3))
