@@ -38,7 +38,7 @@ public partial class Pattern_1_Member_SC : System.Web.UI.Page
                 shtml += "    </div>";
                 shtml += "</div>";
                 shtml += "<div class=h_b_erb_c>";
-                shtml += "    <a href=/Pattern_1/Member/ShopCart.aspx target=_blank ><img src=../../Images/Images1/bodye-d.gif width=73 height=22 /></a>";
+                shtml += "    <a href=/Pattern_1/Shop/ShopCart.aspx target=_blank ><img src=../../Images/Images1/bodye-d.gif width=73 height=22 /></a>";
                 shtml += "</div>";
                 Response.Write("document.write('" + shtml + "')");
                 return;
@@ -54,7 +54,7 @@ public partial class Pattern_1_Member_SC : System.Web.UI.Page
                 shtml += "    </div>";
                 shtml += "</div>";
                 shtml += "<div class=h_b_erb_c>";
-                shtml += "    <a href=/Pattern_1/Member/ShopCart.aspx target=_blank ><img src=../../Images/Images1/bodye-d.gif width=73 height=22 /></a>";
+                shtml += "    <a href=/Pattern_1/Shop/ShopCart.aspx target=_blank ><img src=../../Images/Images1/bodye-d.gif width=73 height=22 /></a>";
                 shtml += "</div>";
                 Response.Write("document.write('" + shtml + "')");
             }
