@@ -347,6 +347,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
             HttpCookie noLogin = new HttpCookie("NoLogin");
             noLogin.Values.Add("NoLoginId", userId);
             Response.AppendCookie(noLogin);
+            Request.Cookies.Add(noLogin);
             return userId;
         }
         else
