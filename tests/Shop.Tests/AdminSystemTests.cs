@@ -234,7 +234,7 @@ namespace Shop.Tests
         }
 
         /// <summary>Puts settings row 1 of the table back as it was: the settings page's save writes most fields of SSF_Set and SSF_Config.</summary>
-        static void RestoreRow(string table, DataRow before)
+        internal static void RestoreRow(string table, DataRow before)
         {
             DataColumn[] columns = before.Table.Columns.Cast<DataColumn>().Where(c => c.ColumnName != "Id").ToArray();
             DBHelper.ExecuteCommand("update " + table + " set " + string.Join(", ", columns.Select(c => "[" + c.ColumnName + "] = @" + c.ColumnName)) + " where Id = 1",
