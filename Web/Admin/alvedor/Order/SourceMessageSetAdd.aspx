@@ -4,6 +4,7 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>添加货源信息</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

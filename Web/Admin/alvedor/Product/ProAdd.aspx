@@ -4,6 +4,7 @@
 <head>
     <meta charset="utf-8" />
     <title>添加商品</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

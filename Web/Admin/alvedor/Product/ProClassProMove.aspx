@@ -4,6 +4,7 @@
 <head id="Head1" runat="server">
     <meta charset="utf-8" />
     <title>商品批量转移</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
     <script type="text/javascript" src="/Admin/js/list.js"></script>
 </head>
 <body>

@@ -6,6 +6,7 @@
 
 <head id="Head1" runat="server">
     <title></title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
 
     <script language="javascript" type="text/javascript" src="/modules/WebCalendar/WdatePicker.js"></script>
 

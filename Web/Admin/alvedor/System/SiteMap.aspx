@@ -6,6 +6,7 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>网站地图设置</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <link rel="Stylesheet" type="text/css" href="../style/zh-cn.css" />
     <link rel="Stylesheet" type="text/css" href="../style/admin-ch.css" />
