@@ -4,13 +4,15 @@
 <head>
     <meta charset="utf-8" />
     <title>修改商品</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <table>
             <tr><td>商品分类：</td><td><asp:DropDownList ID="ddlClass" runat="server" /> <asp:Label ID="lblClassName" runat="server" /></td></tr>
-            <tr><td>商品类型：</td><td><asp:DropDownList ID="ddlProKind" runat="server" /><asp:HiddenField ID="hidDdlProKindId" runat="server" /></td></tr>
+            <tr><td>商品类型：</td><td><asp:DropDownList ID="ddlProKind" runat="server" onchange="loadAttributes()" /><asp:HiddenField ID="hidDdlProKindId" runat="server" /></td></tr>
+            <tr><td>商品属性：</td><td><div id="attributes"></div></td></tr>
             <tr><td>商品品牌：</td><td><asp:DropDownList ID="Brand" runat="server" /></td></tr>
             <tr><td>商品名称：</td><td><asp:TextBox ID="ProName" runat="server" /> <asp:CheckBox ID="OnRack" runat="server" Text="上架" Checked="true" /></td></tr>
             <tr><td>商品货号：</td><td><asp:TextBox ID="Number" runat="server" /></td></tr>
@@ -45,7 +47,7 @@
                         </ItemTemplate>
                     </asp:Repeater>
                 </table></td></tr>
-            <tr><td>商品规格：</td><td><asp:HiddenField ID="hidStandarValueList_Table" runat="server" />
+            <tr><td>商品规格：</td><td><asp:HiddenField ID="hidStandarValueList_Table" runat="server" /><div id="standards"></div>
                 <table>
                     <tr><th>会员等级</th><th>自定义类型</th></tr>
                     <asp:Repeater ID="rptMemberDLStandar" runat="server" OnItemDataBound="rptMemberDLStandar_ItemDataBound">
@@ -80,5 +82,43 @@
         <asp:HiddenField ID="hidMainImages" runat="server" />
         <asp:HiddenField ID="hidMoreKeyWord" runat="server" />
     </form>
+    <script type="text/javascript">
+        // The kind's attributes come from Part.aspx as one list of values each, with the product's values
+        // (hidMoreProperty, "valueId;") chosen; the standards table from hidStandarValueList_Table, where a row's
+        // button deletes it. On saving, hidMoreProperty gets "n:valueId;" for each chosen value, hidStandar
+        // "number:valueIds:price:market price:weight:stock;" and hidStandarPrice the member prices, for each row.
+        function byId(id) { return document.getElementById(id); }
+        function loadAttributes() {
+            var chosen = ";" + byId("hidMoreProperty").value.replace(/[^;:]*:/g, ""), request = new XMLHttpRequest();
+            request.open("GET", "../LogicFiles/Part.aspx?BaseCondition=AddPageBasekg&rptype=ddlProTypeR&id=" + byId("ddlProKind").value);
+            request.onload = function () {
+                byId("attributes").innerHTML = request.responseText;
+                var options = byId("attributes").getElementsByTagName("option");
+                for (var i = 0; i < options.length; i++)
+                    if (chosen.indexOf(";" + options[i].value + ";") >= 0) options[i].selected = true;
+            };
+            request.send();
+        }
+        loadAttributes();
+        byId("standards").innerHTML = byId("hidStandarValueList_Table").value;
+        byId("standards").onclick = function (e) {
+            if (e.target.getAttribute("operatorName") == "del") e.target.parentNode.parentNode.remove();
+        };
+        byId("form1").addEventListener("submit", function () {
+            var selects = byId("attributes").getElementsByTagName("select"), more = "", standar = "", prices = [];
+            for (var i = 0; i < selects.length; i++)
+                if (selects[i].value != "0") more += i + ":" + selects[i].value + ";";
+            var rows = byId("standards").getElementsByTagName("tr");
+            for (var i = 1; i < rows.length; i++) {
+                var inputs = rows[i].getElementsByTagName("input"), cells = rows[i].querySelectorAll("td[valueId]"), values = [];
+                for (var j = 0; j < cells.length; j++) values.push(cells[j].getAttribute("valueId"));
+                standar += [inputs[0].value, values.join(","), inputs[1].value, inputs[2].value, inputs[4].value, inputs[5].value].join(":") + ";";
+                prices.push(inputs[3].getAttribute("thisBaseMessage") || "");
+            }
+            byId("hidMoreProperty").value = more;
+            byId("hidStandar").value = standar;
+            byId("hidStandarPrice").value = prices.join(",");
+        });
+    </script>
 </body>
 </html>
