@@ -4,6 +4,7 @@
 <head id="Head1" runat="server">
     <meta charset="utf-8" />
     <title>修改搭配销售</title>
+    <script type="text/javascript" src="/Admin/js/form.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
