@@ -89,6 +89,14 @@ public class Admin_alvedor_Member_MemberEdit : System.Web.UI.Page
         {
             Province.SelectedValue = Info.Province.ToString();
         }
+        foreach (SSF_City city in SSF_CityManager.GetCitiesByProvince(Info.Province))
+        {
+            City.Items.Add(new ListItem(city.Name, city.Code));
+        }
+        foreach (SSF_Area area in SSF_AreaManager.GetAreasByCity(Info.City))
+        {
+            Area.Items.Add(new ListItem(area.Name, area.Code));
+        }
         if (Info.City.ToString() != "")
         {
             City.SelectedValue = Info.City.ToString();

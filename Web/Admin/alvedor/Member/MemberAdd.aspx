@@ -5,6 +5,7 @@
     <meta charset="utf-8" />
     <title>添加会员</title>
     <script type="text/javascript" src="/Admin/js/form.js"></script>
+    <script type="text/javascript" src="/Admin/js/region.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -41,5 +42,6 @@
         </table>
         <asp:HiddenField ID="hfMessage" runat="server" />
     </form>
+    <script type="text/javascript">regionLists("Province", "City", "Area");</script>
 </body>
 </html>

@@ -5,6 +5,7 @@
     <meta charset="utf-8" />
     <title>修改会员</title>
     <script type="text/javascript" src="/Admin/js/form.js"></script>
+    <script type="text/javascript" src="/Admin/js/region.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -50,5 +51,6 @@
         <asp:HiddenField ID="HiddenField3" runat="server" />
         <asp:HiddenField ID="hs1" runat="server" />
     </form>
+    <script type="text/javascript">regionLists("Province", "City", "Area");</script>
 </body>
 </html>

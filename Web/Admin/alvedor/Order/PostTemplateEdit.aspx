@@ -5,6 +5,7 @@
     <meta charset="utf-8" />
     <title>修改运费模板</title>
     <script type="text/javascript" src="/Admin/js/form.js"></script>
+    <script type="text/javascript" src="/Admin/js/region.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -17,8 +18,10 @@
                 <asp:ListBox ID="Province" runat="server" SelectionMode="Multiple"></asp:ListBox>
                 <asp:ListBox ID="City" runat="server" SelectionMode="Multiple"></asp:ListBox>
                 <asp:ListBox ID="Area" runat="server" SelectionMode="Multiple"></asp:ListBox>
-                <table class="list">
-                    <tr><th>地区</th><th>首重(kg)</th><th>首重费用</th><th>续重(kg)</th><th>续重费用</th></tr>
+                <div>首重<input id="ruleFirst" size="4" />kg，首重费用<input id="ruleFirstFee" size="4" />元；续重<input id="ruleExtra" size="4" />kg，续重费用<input id="ruleExtraFee" size="4" />元
+                    <input type="button" id="addRule" value="添加" /></div>
+                <table class="list" id="rules">
+                    <tr><th>地区</th><th>首重(kg)</th><th>首重费用</th><th>续重(kg)</th><th>续重费用</th><th></th></tr>
                     <asp:Repeater ID="Repeater1" runat="server">
                         <ItemTemplate>
                             <tr class="areamoney" data-value='<%# Eval("Id") %>?<%# GetC(Eval("Id").ToString()) %>:<%# GetP(Eval("Id").ToString()) %>:<%# Eval("STMoney") %>:<%# Eval("GreaterMoney") %>:<%# Eval("SmallerThan") %>:<%# Eval("GreaterThan") %>'>
@@ -27,6 +30,7 @@
                                 <td><%# Eval("STMoney") %></td>
                                 <td><%# Eval("GreaterThan") %></td>
                                 <td><%# Eval("GreaterMoney") %></td>
+                                <td><input type="button" value="删除" /></td>
                             </tr>
                         </ItemTemplate>
                     </asp:Repeater>
@@ -35,11 +39,7 @@
             <tr><td></td><td><asp:ImageButton ID="imgAdd" runat="server" ImageUrl="../images/save.gif" AlternateText="保存" OnClick="imgAdd_Click" /></td></tr>
         </table>
         <asp:HiddenField ID="hfMessage" runat="server" />
-        <script type="text/javascript">
-            // 已有的地区运费写入 hidValues(编号?地区:类型:首重费用:续重费用:首重:续重;),保存时保留
-            var hid = document.getElementById("hidValues"), rows = document.querySelectorAll("tr.areamoney");
-            if (hid.value == "") for (var i = 0; i < rows.length; i++) hid.value += rows[i].getAttribute("data-value") + ";";
-        </script>
     </form>
+    <script type="text/javascript">regionLists("Province", "City", "Area"); areaRules();</script>
 </body>
 </html>

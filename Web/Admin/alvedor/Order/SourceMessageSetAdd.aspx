@@ -5,6 +5,7 @@
 <head id="Head1" runat="server">
     <title>添加货源信息</title>
     <script type="text/javascript" src="/Admin/js/form.js"></script>
+    <script type="text/javascript" src="/Admin/js/region.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -52,5 +53,6 @@
     </table>
     <asp:HiddenField ID="hfMessage" runat="server" />
     </form>
+    <script type="text/javascript">regionLists("Province", "City", "Area");</script>
 </body>
 </html>
