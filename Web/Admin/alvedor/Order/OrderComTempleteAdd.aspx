@@ -4,6 +4,7 @@
 <head id="Head1" runat="server">
     <meta charset="utf-8" />
     <title>添加订单备注模板</title>
+    <script type="text/javascript" src="/Admin/js/slip.js"></script>
     <script type="text/javascript">
         // 上传快递单背景后由页面调用(图片宽、高):把背景图记入 HiddenField3
         function MyFun(width, height) {
@@ -16,11 +17,14 @@
         <table class="form">
             <tr><td>模板名称：</td><td><asp:TextBox ID="TextBox1" runat="server"></asp:TextBox></td></tr>
             <tr><td>快递单背景：</td><td><asp:FileUpload ID="fudBG" runat="server" /> <asp:Button ID="Button1" runat="server" Text="上传" OnClick="Button1_Click" /></td></tr>
+            <tr><td>快递单内容：</td><td><select id="slipField"></select> 单击背景放置所选内容，单击已放置的内容将其去掉
+                <div id="slip"></div></td></tr>
             <tr><td></td><td><asp:Button ID="btnSaveThisPage" runat="server" Text="保存" OnClick="btnSaveThisPage_Click" /></td></tr>
         </table>
         <asp:HiddenField ID="HiddenField1" runat="server" />
         <asp:HiddenField ID="HiddenField2" runat="server" />
         <asp:HiddenField ID="HiddenField3" runat="server" />
     </form>
+    <script type="text/javascript">slipLayout();</script>
 </body>
 </html>
