@@ -17,7 +17,7 @@
 <table width="100%" class="list">
 <tr><th>图片</th><th>商品</th><th>价格</th><th>简介</th><th>收藏时间</th><th>操作</th></tr>
 <asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand">
-<ItemTemplate><tr><td><%# GetProPic(Eval("ProNumber").ToString()) %></td><td><a href="/Pattern_1/Product/Product.aspx?Id=<%# GetProId(Eval("ProNumber").ToString()) %>" target="_blank"><%# GetProName(Eval("ProNumber").ToString()) %></a></td><td>￥<%# GetProPrice(Eval("ProNumber").ToString()) %></td><td><%# GetProSContent(Eval("ProNumber").ToString()) %></td><td><%# Eval("AddDate") %></td><td><asp:LinkButton ID="LinkButton1" runat="server" CommandName="del" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除吗？');">删除</asp:LinkButton></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><%# GetProPic(Eval("ProNumber").ToString()) %></td><td><a href="/Pattern_1/Product/Product.aspx?proId=<%# GetProId(Eval("ProNumber").ToString()) %>" target="_blank"><%# GetProName(Eval("ProNumber").ToString()) %></a></td><td>￥<%# GetProPrice(Eval("ProNumber").ToString()) %></td><td><%# GetProSContent(Eval("ProNumber").ToString()) %></td><td><%# Eval("AddDate") %></td><td><asp:LinkButton ID="LinkButton1" runat="server" CommandName="del" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除吗？');">删除</asp:LinkButton></td></tr></ItemTemplate>
 </asp:Repeater>
 </table>
 <asp:Label ID="NoMessage" runat="server" Visible="false" Text="暂无记录" />
