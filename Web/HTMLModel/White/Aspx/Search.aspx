@@ -26,8 +26,8 @@
 </div>
 <div class="box">
 <div class="classes">排序：<asp:ImageButton ID="ImageButton1" runat="server" AlternateText="销量" OnClick="ImageButton1_Click" />
-<asp:ImageButton ID="ImageButton2" runat="server" AlternateText="价格" OnClick="ImageButton2_Click" />
-<asp:ImageButton ID="ImageButton3" runat="server" AlternateText="人气" OnClick="ImageButton3_Click" /></div>
+<asp:ImageButton ID="ImageButton2" runat="server" AlternateText="上架时间" OnClick="ImageButton2_Click" />
+<asp:ImageButton ID="ImageButton3" runat="server" AlternateText="价格" OnClick="ImageButton3_Click" /></div>
 <asp:Panel ID="plErrorInfo" runat="server" Visible="false"><p><asp:Label ID="lblErrorInfo" runat="server" /></p></asp:Panel>
 <ul class="pros">
 <asp:Repeater ID="Repeater5" runat="server" OnItemDataBound="Repeater5_ItemDataBound">
