@@ -33,10 +33,12 @@ namespace tenpay
     }
 
     /// <summary>
-    /// 财付通共享登录请求(替身:不给出登录地址)
+    /// 财付通共享登录请求(替身:登录地址即拒绝,直接回到商城的应答页,不带签名和帐号)
     /// </summary>
     public class ShareRequestHandler
     {
+        private string redirectUrl = "";
+
         public ShareRequestHandler(HttpContext httpContext)
         {
         }
@@ -60,14 +62,15 @@ namespace tenpay
         /// </summary>
         public void setParameter(string parameter, string parameterValue)
         {
+            if (parameter == "redirect_url") redirectUrl = parameterValue;
         }
 
         /// <summary>
-        /// 带参数的登录地址;替身返回空串
+        /// 带参数的登录地址;替身给出应答页地址(拒绝登录)
         /// </summary>
         public string getRequestURL()
         {
-            return "";
+            return redirectUrl;
         }
     }
 }
