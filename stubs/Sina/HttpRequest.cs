@@ -72,25 +72,25 @@ namespace OpenSinaAPI
         {
         }
         /// <summary>
-        /// 授权页地址
+        /// 授权页地址;替身的授权页即拒绝:直接回到商城的回调页,不带已授权的验证码
         /// </summary>
         public string GetAuthorizationUrl()
         {
-            return "";
+            return "/TrustLogon/blog/Default.aspx?oauth_verifier=";
         }
     }
 
     /// <summary>
-    /// 授权请求工厂(替身:不给出请求,页面因而提示先授权)
+    /// 授权请求工厂
     /// </summary>
     public static class HttpRequestFactory
     {
         /// <summary>
-        /// 建立请求;替身总是返回 null
+        /// 建立请求
         /// </summary>
         public static HttpRequest CreateHttpRequest(Method method)
         {
-            return null;
+            return new HttpGet();
         }
     }
 }

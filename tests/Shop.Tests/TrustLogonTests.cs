@@ -70,11 +70,12 @@ namespace Shop.Tests
         }
 
         [Fact]
-        public void SinaButtonSaysToAuthoriseFirstAndItsReturnPageWithoutAVerifierSignsNobodyIn()
+        public void SinaButtonEndsInItsReturnPagesRefusalAndWithoutAVerifierItSignsNobodyIn()
         {
             var b = OpenLogin();
             b.PostBack("btnSina");
-            Assert.Contains("alert('请先授权！')", b.Html);
+            Assert.Contains("/TrustLogon/blog/Default.aspx?oauth_verifier=", b.Url);
+            Assert.Contains("alert('请授权登录!')", b.Html);
             Assert.False(SignedIn(b));
 
             b.Get("/TrustLogon/blog/Default.aspx");
