@@ -163,6 +163,30 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
         member.JF = set.IsRegStocks == 1 ? set.RegStocks : 0;
         member.IsActivation = set.IsUseEmail == 1 ? "0" : "1";
         SSF_MemberManager.AddSSF_Member(member);
+        // 经推广链接注册(推荐人在 ReUserId 中):按推广设置(SSF_SetPopularize)记下推广记录,赠送积分时推荐人得积分;
+        // 提成在下单时按记录和提成比例记下
+        SSF_Member recommender = SSF_MemberManager.GetSSF_MemberByUserId(ReUserId.Text.Trim());
+        if (recommender != null)
+        {
+            SSF_SetPopularize setPopularize = SSF_SetPopularizeManager.GetSSF_SetPopularizeById(1);
+            SSF_Popularize popularize = new SSF_Popularize();
+            popularize.Recommend = recommender.UserId;
+            popularize.Recommended = userId;
+            popularize.IsTime = setPopularize.IsTime;
+            popularize.IsMemDj = setPopularize.IsMemDj;
+            popularize.EndTime = setPopularize.EndTime;
+            popularize.MemDj = setPopularize.MemDj;
+            popularize.IsJf = setPopularize.IsJf;
+            popularize.Jf = setPopularize.IsJf == 1 ? setPopularize.Jf : 0;
+            popularize.ReDate = DateTime.Now;
+            SSF_PopularizeManager.AddSSF_Popularize(popularize);
+            if (popularize.Jf != 0)
+            {
+                recommender.JF = recommender.JF + popularize.Jf;
+                SSF_MemberManager.ModifySSF_MemberJF(recommender);
+                SSF_IntegralManager.AddIntegral(recommender.UserId, popularize.Jf, 2, "推广会员注册赠送积分");
+            }
+        }
         if (set.IsUseEmail == 1)
         {
             SSF_MailBox mailBox = SSF_MailBoxManager.GetSSF_MailBoxById(1);
