@@ -30,7 +30,7 @@ namespace Shop.Tests
         }
 
         /// <summary>A member with the password 123456, approved and activated.</summary>
-        static string AddMember(decimal myCount = 0, long jf = 0)
+        internal static string AddMember(decimal myCount = 0, long jf = 0)
         {
             string userId = Unique("m");
             Execute("insert into SSF_Member (UserId, PassWord, Email, TrueName, Phone, Mobile, Province, City, Area, Code, Address, IDCard, IsActivation, MyCount, JF, RegDate, RegIp, QQFigureUrl) " +

@@ -112,7 +112,7 @@ namespace Shop.Tests
 
         /// <summary>A member with one line of a 40.00 product in the cart and a saved address, at the checkout
         /// with that address chosen; gives the order number once the order is confirmed in the given payment.</summary>
-        static string PlaceOrder(Browser b, string userId, string payType)
+        internal static string PlaceOrder(Browser b, string userId, string payType)
         {
             int address = AddAddress(userId);
             b.Get("/HTMLModel/cred/addshopcart.aspx?Number=" + AddProduct(40, 10) + "&Standard=");

@@ -34,7 +34,7 @@ namespace Shop.Tests
         }
 
         /// <summary>A product on the rack like the seeded 蓝牙耳机 (Id 5, no standards), in the given category and brand.</summary>
-        static int AddProduct(string name, int classId, int brandId, decimal price, DateTime added)
+        internal static int AddProduct(string name, int classId, int brandId, decimal price, DateTime added)
         {
             Execute("insert into SSF_Product (ProName, Number, OrderId, MainPrice, MartPrice, ProContent, ProSContent, ProKg, ProDW, Stocks, MinStocks, OnRack, SellNum, SeeNum, SellNumF, SeeNumF, AddDate, ClassId, ClassKeyword, OtherClassId, SmallPic, BigPic, BrandId, BrandKeyword, ToHotX, ToGood, ToNew, ToHotP, JFOK, JFNum, Keyword, Description, Trait, FY_Big, FY_Small, HT_Long, TagId, QC, ZT, ProStandardValue, DPNumber, DPPrice, Oc, Ocl, MutualityPro, MemberPriceOrDiscount, IsSetStocks, SearchKey) " +
                     "select @n, @no, OrderId, @p, @p, ProContent, @n, ProKg, ProDW, Stocks, MinStocks, 1, 0, 0, 0, 0, @d, @c, ClassKeyword, OtherClassId, SmallPic, BigPic, @b, BrandKeyword, 0, 0, 0, 0, JFOK, JFNum, @n, @n, Trait, FY_Big, FY_Small, HT_Long, TagId, QC, ZT, '', '', '', Oc, Ocl, MutualityPro, 0, IsSetStocks, @n from SSF_Product where Id = 5",
