@@ -213,6 +213,7 @@ public class Admin_alvedor_Member_MemberEdit : System.Web.UI.Page
             info.BirthDate = Convert.ToDateTime(BirthDate.Text);
         }
         info.IDCard = IDCard.Text.Trim();
+        info.Pass = Convert.ToInt32(HiddenPass.Value);
        
         bool ret = SSF_MemberManager.ModifySSF_Member(info);
         if (ret)
