@@ -43,7 +43,7 @@ public partial class Admin_alvedor_Member_MemberShow : DALTELIX.PageClass.Member
 
         // The level comes from the points total; when no level is returned, the label falls back
         // on the activation flag instead.
-        SSF_MemberDJ dj = SSF_MemberDJManager.GetLastDJByJF(m.JF);
+        SSF_MemberDJ dj = SSF_MemberDJManager.GetDJByJF(m.JF);
         if (dj != null)
         {
             lblDJ.Text = dj.DJName;
