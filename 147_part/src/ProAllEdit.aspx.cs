@@ -145,7 +145,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId != 0)
         {
-            string cmdText = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "') where  ClassId=" + ClassId + " or BrandId=" + BrandId + ";";
+            string cmdText = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "') where  ClassId=" + ClassId + " and BrandId=" + BrandId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
@@ -230,7 +230,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId != 0)
         {
-            string cmdText = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "') where  ClassId=" + ClassId + " or BrandId=" + BrandId + ";";
+            string cmdText = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "') where  ClassId=" + ClassId + " and BrandId=" + BrandId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
@@ -309,7 +309,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId != 0)
         {
-            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + " or BrandId=" + BrandId + ";";
+            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + " and BrandId=" + BrandId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
@@ -505,7 +505,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         else if (BrandId != 0 && ClassId != 0)
         {
             string sql = "";
-            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " or BrandId=" + BrandId;
+            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " and BrandId=" + BrandId;
             if (RadioButtonList1.SelectedValue == "0")
             {
                 IList<SSF_Product> dsm1 = SSF_ProductManager.GetSSF_ProductsListBySql(cmdText);
@@ -729,7 +729,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         else if (BrandId != 0 && ClassId != 0)
         {
             string sql = "";
-            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " or BrandId=" + BrandId;
+            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " and BrandId=" + BrandId;
             if (RadioButtonList2.SelectedValue == "0")
             {
                 IList<SSF_Product> dsm1 = SSF_ProductManager.GetSSF_ProductsListBySql(cmdText);
@@ -948,7 +948,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         else if (BrandId != 0 && ClassId != 0)
         {
             string sql = "";
-            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " or BrandId=" + BrandId;
+            string cmdText = "select * from  dbo.SSF_Product where ClassId=" + ClassId + " and BrandId=" + BrandId;
             if (RadioButtonList3.SelectedValue == "0")
             {
                 IList<SSF_Product> dsm1 = SSF_ProductManager.GetSSF_ProductsListBySql(cmdText);
@@ -1048,7 +1048,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId != 0)
         {
-            string cmdText = "update SSF_Product set ProKg='" + txtg + "' where ClassId=" + ClassId + " or  BrandId=" + BrandId;
+            string cmdText = "update SSF_Product set ProKg='" + txtg + "' where ClassId=" + ClassId + " and  BrandId=" + BrandId;
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
