@@ -417,10 +417,10 @@ public class Admin_alvedor_Order_OrderEdit : System.Web.UI.Page
         {
             fudTime=Convert.ToDecimal(fud.Text);
         }
-        // Total = goods subtotal + shipping + adjustment, e.g. 120.00 + 10.00 + (-5.00) = 125.00.
-        // The stored Price is rebuilt from these parts, not from the Price label, so an adjustment
-        // shown by fud_TextChanged is counted only once.
-        orderForm.Price = ProPriceTime + PostPriceTime +fudTime ;
+        // Total = goods subtotal + shipping + adjustment - promotion - coupon, e.g.
+        // 120.00 + 10.00 + (-5.00) - 3.00 - 2.00 = 120.00. The stored Price is rebuilt from these
+        // parts, not from the Price label, so an adjustment shown by fud_TextChanged is counted only once.
+        orderForm.Price = ProPriceTime + PostPriceTime +fudTime - orderForm.YHMoney - orderForm.JMoney;
         bool ok = SSF_OrderFormManager.ModifySSF_OrderForm(orderForm);
         if (ok)
         {
