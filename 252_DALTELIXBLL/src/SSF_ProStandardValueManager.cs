@@ -70,8 +70,7 @@ namespace DALTELIX.BLL
             List<string> valueIdList = new List<string>();
             foreach (SSF_ProStandardValue P in proStandardValueList)
             {
-                P.StandardValueId = P.StandardValueId + ",";
-                string[] aa = P.StandardValueId.Split(',');
+                string[] aa = (P.StandardValueId + ",").Split(',');
                 for (int j = 0; j < aa.Length; j++)
                 {
                     if (aa[j] != "")
