@@ -551,16 +551,18 @@ namespace DALTELIX.DAL
         }
 
         /// <summary>
-        /// 逐行添加商品：没有名称的行算失败；编码为空或已被使用时另取随机编码
+        /// 逐行添加商品，放入BatchUpload所选的分类（它写在响应的"class"cookie里）：没有名称的行算失败；编码为空或已被使用时另取随机编码
         /// </summary>
         private static int[] Import(DataTable dt, string name, string number, string price, string stocks, string content, string pic, Func<DataRow, int> onRack)
         {
-            int ok = 0;
+            int ok = 0, classId;
+            int.TryParse(HttpContext.Current.Response.Cookies["class"].Values["classId"], out classId);
             foreach (DataRow r in dt.Rows)
             {
                 SSF_Product p = new SSF_Product();
                 p.ProName = Cell(r, name);
                 if (p.ProName == "") continue;
+                p.ClassId = classId;
                 p.Number = Cell(r, number);
                 while (p.Number == "" || GetSSF_ProductByNumber(p.Number) != null)
                     p.Number = ExcelUpload.Random();
