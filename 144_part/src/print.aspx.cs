@@ -47,11 +47,14 @@ public class Admin_alvedor_Order_print : System.Web.UI.Page
 
         HiddenField2.Value = spGetPart.Html;
 
-        HiddenField3.Value = "url(\"" + ".." + spGetPart.Bg + "\")";
+        if (spGetPart.Bg != "")
+        {
+            HiddenField3.Value = "url(\"" + ".." + spGetPart.Bg + "\")";
 
-        System.Drawing.Image _img = System.Drawing.Image.FromFile(Server.MapPath(".." + spGetPart.Bg.Replace(")", "")));
+            System.Drawing.Image _img = System.Drawing.Image.FromFile(Server.MapPath(".." + spGetPart.Bg.Replace(")", "")));
 
-        HiddenField4.Value = _img.Width.ToString() + "," + _img.Height.ToString();
+            HiddenField4.Value = _img.Width.ToString() + "," + _img.Height.ToString();
+        }
 
         // 发货人
         SSF_SourceMessage ssf_Source = SSF_SourceMessageManager.GetSSF_SourceMessageById(Convert.ToInt32(Request["FTid"]));
