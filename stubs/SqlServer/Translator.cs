@@ -677,7 +677,14 @@ namespace SqlServerStub
             if (f == "row_number" || f == "rank" || f == "dense_rank" || f == "count_big") return "bigint";
             if (f == "len" || f == "charindex" || f == "datediff" || f == "datepart" || f == "year" || f == "month" || f == "day") return "int";
             if (f == "getdate" || f == "dateadd" || f == "tsql_datetime") return "datetime";
-            if (f == "cast") { int a = e.FindIndex(t => t.Is("as")); return a > 0 && a + 1 < e.Count ? e[a + 1].T.ToLowerInvariant() : null; }
+            if (f == "cast")
+            {
+                // the type with its precision and scale: decimal(18,2)
+                int a = e.FindIndex(t => t.Is("as"));
+                if (a <= 0 || a + 1 >= e.Count) return null;
+                int end = a + 2 < e.Count && e[a + 2].IsOp("(") ? Match(e, a + 2) : a + 1;
+                return Emit(e.GetRange(a + 1, end - a)).ToLowerInvariant();
+            }
             if (f == "sum" || f == "min" || f == "max" || f == "avg" || f == "ifnull" || f == "abs" || f == "round")
             {
                 var inner = e.GetRange(2, e.Count - 3);
