@@ -25,7 +25,10 @@ done
 echo "database: 127.0.0.1:$db_port ($data/shop.db)"
 
 kuaidi_port=$((port + 2000))   # the courier API stand-in (stubs/Kuaidi), which the FastCGI server reaches as its HTTP proxy
-http_proxy=http://127.0.0.1:$kuaidi_port no_proxy=127.0.0.1,localhost MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$root/Web/" /socket=tcp:127.0.0.1:$fcgi_port \
+# Mono's configuration with its legacy unhandled-exception policy: an exception on the finalizer thread (the
+# OLE DB connection of BatchUpload's type 1, which Mono lacks) is dropped instead of stopping the server.
+sed 's|</configuration>|<legacyUnhandledExceptionPolicy enabled="1"/></configuration>|' /etc/mono/config > "$data/mono.config"
+http_proxy=http://127.0.0.1:$kuaidi_port no_proxy=127.0.0.1,localhost MONO_IOMAP=all MONO_CONFIG="$data/mono.config" fastcgi-mono-server4 /applications=/:"$root/Web/" /socket=tcp:127.0.0.1:$fcgi_port \
   > "$data/fastcgi.log" 2>&1 &
 pids+=($!)
 
