@@ -34,7 +34,7 @@ namespace Shop.Tests
         /// Places an order as the checkout writes it: 2 x P0001 (99.00) with 10.00 postage to 广东省深圳市南山区,
         /// in the given payment, shipping and end states; gives its order number.
         /// </summary>
-        static string Order(string user, int zf = 0, int fh = 0, int end = 0, int payType = 1, int invoice = 0)
+        internal static string Order(string user, int zf = 0, int fh = 0, int end = 0, int payType = 1, int invoice = 0)
         {
             string formId = DateTime.Now.ToString("yyMMddHHmmssfff") + (Interlocked.Increment(ref seq) % 1000).ToString("000");
             DBHelper.ExecuteCommand(
@@ -54,7 +54,7 @@ namespace Shop.Tests
         }
 
         /// <summary>The list's pageCondition for one member's orders (index 7 "y": not in the recycle bin; 15: state type).</summary>
-        static string Condition(string user, int type = 0)
+        internal static string Condition(string user, int type = 0)
         {
             return HttpUtility.UrlEncode("pageIndex," + user + ",,,,,,y,,0,0,,,,," + type + ",0,0,0");
         }
@@ -81,7 +81,7 @@ namespace Shop.Tests
         }
 
         /// <summary>The name of a control in the given order's block of a list.</summary>
-        static string Control(string html, string formId, string id)
+        internal static string Control(string html, string formId, string id)
         {
             return Regex.Match(html, "value=\"" + Regex.Escape(formId) + "\".*?(rptOrderList\\$ctl\\d+\\$(?:rptShopList\\$ctl00\\$)?" + id + ")", RegexOptions.Singleline).Groups[1].Value;
         }
@@ -95,7 +95,7 @@ namespace Shop.Tests
             return j < 0 ? html.Substring(i) : html.Substring(i, j - i);
         }
 
-        static void Press(Browser b, string control)
+        internal static void Press(Browser b, string control)
         {
             Assert.False(string.IsNullOrEmpty(control), "no such control on the page");
             b.PostBack(null, "__EVENTTARGET", control, "__EVENTARGUMENT", "");
