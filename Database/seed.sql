@@ -333,6 +333,7 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (36, N'订单管理', N'订单管理', N'修改发货信息', N'../alvedor/Order/SourceMessageSetEdit.aspx', 14, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (37, N'订单管理', N'订单管理', N'退货地址设置', N'../alvedor/Order/ReAddressSet.aspx', 15, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (38, N'订单管理', N'订单管理', N'修改退货地址', N'../alvedor/Order/ReASetEdit.aspx', 16, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (157, N'订单管理', N'支付配送', N'支付方式', N'../alvedor/Order/PayList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (39, N'订单管理', N'支付配送', N'修改支付方式', N'../alvedor/Order/PayEdit.aspx', 1, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (40, N'订单管理', N'支付配送', N'配送方式', N'../alvedor/Order/PostList.aspx', 2, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (41, N'订单管理', N'支付配送', N'添加配送方式', N'../alvedor/Order/PostTypeAdd.aspx', 3, 1);
@@ -356,6 +357,7 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (59, N'会员管理', N'会员管理', N'会员预存款', N'../alvedor/Member/MemberYPay.aspx', 5, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (60, N'会员管理', N'会员管理', N'追加预存款', N'../alvedor/Member/MemberCountAdd.aspx', 6, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (61, N'会员管理', N'会员管理', N'扣除预存款', N'../alvedor/Member/MemberCountDel.aspx', 7, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (153, N'会员管理', N'会员管理', N'会员公告', N'../alvedor/Member/MemberNotice.aspx', 8, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (62, N'会员管理', N'会员管理', N'发布会员公告', N'../alvedor/Member/MemberNoticeAdd.aspx', 8, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (63, N'会员管理', N'会员管理', N'修改会员公告', N'../alvedor/Member/MemberNoticeEdit.aspx', 9, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (64, N'会员管理', N'会员管理', N'注册项设置', N'../alvedor/Member/RegSet.aspx', 10, 1);
@@ -363,6 +365,7 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (66, N'会员管理', N'会员管理', N'信任登录设置', N'../alvedor/Member/TrustLogonSet.aspx', 12, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (67, N'会员管理', N'会员管理', N'修改信任登录', N'../alvedor/Member/TrustLogonEdit.aspx', 13, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (68, N'会员管理', N'会员管理', N'推广设置', N'../alvedor/Member/Popularize.aspx', 14, 1);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (152, N'会员管理', N'会员等级管理', N'会员等级', N'../alvedor/Member/MemberDj.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (69, N'会员管理', N'会员等级管理', N'添加会员等级', N'../alvedor/Member/MemberDJAdd.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (70, N'会员管理', N'会员等级管理', N'修改会员等级', N'../alvedor/Member/MemberDJEdit.aspx', 2, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (71, N'会员管理', N'会员记录', N'会员登录日志', N'../alvedor/Member/MemberLoginLog.aspx', 1, 1);
@@ -374,8 +377,10 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (77, N'会员管理', N'会员统计分析', N'会员分布统计', N'../alvedor/Member/MemberArea.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (78, N'会员管理', N'会员统计分析', N'会员消费统计', N'../alvedor/Member/MemberReportForm.aspx', 2, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (79, N'会员管理', N'会员统计分析', N'会员注册统计', N'../alvedor/Member/kutongji.aspx', 3, 1);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (155, N'信息管理', N'信息管理', N'公告列表', N'../alvedor/Content/GgList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (80, N'信息管理', N'信息管理', N'发布公告', N'../alvedor/Content/GgAdd.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (81, N'信息管理', N'信息管理', N'修改公告', N'../alvedor/Content/GgEdit.aspx', 2, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (154, N'信息管理', N'新闻管理', N'新闻列表', N'../alvedor/Content/NewsList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (82, N'信息管理', N'新闻管理', N'发布新闻', N'../alvedor/Content/NewsAdd.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (83, N'信息管理', N'新闻管理', N'修改新闻', N'../alvedor/Content/NewsEdit.aspx', 2, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (84, N'信息管理', N'新闻管理', N'新闻分类', N'../alvedor/Content/NewsType.aspx', 3, 1);
@@ -387,11 +392,13 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (90, N'信息管理', N'反馈信息', N'留言详情', N'../alvedor/Content/MessageShow.aspx', 2, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (91, N'信息管理', N'评论与咨询', N'商品评论', N'../alvedor/Content/PlList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (92, N'信息管理', N'评论与咨询', N'评论详情', N'../alvedor/Content/PlShow.aspx', 2, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (156, N'信息管理', N'评论与咨询', N'商品咨询', N'../alvedor/Content/ZxList.aspx', 3, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (93, N'信息管理', N'评论与咨询', N'咨询详情', N'../alvedor/Content/ZxShow.aspx', 3, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (94, N'信息管理', N'评论与咨询', N'评论咨询设置', N'../alvedor/Content/SetUpPl.aspx', 4, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (95, N'优惠促销', N'礼品卡券', N'优惠券列表', N'../alvedor/Promotion/CouponList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (96, N'优惠促销', N'礼品卡券', N'生成优惠券', N'../alvedor/Promotion/CreateCoupon.aspx', 2, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (97, N'优惠促销', N'礼品卡券', N'修改优惠券', N'../alvedor/Promotion/CouponEdit.aspx', 3, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (151, N'优惠促销', N'礼品卡券', N'礼品列表', N'../alvedor/Promotion/GiftList.aspx', 4, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (98, N'优惠促销', N'礼品卡券', N'添加礼品', N'../alvedor/Promotion/GiftAdd.aspx', 4, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (99, N'优惠促销', N'礼品卡券', N'修改礼品', N'../alvedor/Promotion/GiftEdit.aspx', 5, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (100, N'优惠促销', N'礼品卡券', N'积分换券', N'../alvedor/Promotion/JFCoupon.aspx', 6, 1);
@@ -400,6 +407,7 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (103, N'优惠促销', N'促销活动', N'促销时段', N'../alvedor/Promotion/CXDate.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (104, N'优惠促销', N'促销活动', N'添加促销时段', N'../alvedor/Promotion/CXDateAdd.aspx', 2, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (105, N'优惠促销', N'促销活动', N'修改促销时段', N'../alvedor/Promotion/CXDateEdit.aspx', 3, 0);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (150, N'优惠促销', N'促销活动', N'促销活动', N'../alvedor/Promotion/CxActivity.aspx', 4, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (106, N'优惠促销', N'促销活动', N'修改促销活动', N'../alvedor/Promotion/ActivityEdit.aspx', 4, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (107, N'优惠促销', N'促销活动', N'搭配销售', N'../alvedor/Promotion/DPSellPro.aspx', 5, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (108, N'优惠促销', N'促销活动', N'修改搭配销售', N'../alvedor/Promotion/DPSellProEdit.aspx', 6, 0);
@@ -421,9 +429,11 @@ INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyM
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (124, N'系统管理', N'系统管理', N'热门搜索', N'../alvedor/System/SearchKey.aspx', 10, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (125, N'系统管理', N'系统管理', N'分享设置', N'../alvedor/System/JiaThisControl.aspx', 11, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (126, N'系统管理', N'系统管理', N'网站地图', N'../alvedor/System/SiteMap.aspx', 12, 1);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (149, N'系统管理', N'系统管理', N'货币管理', N'../alvedor/System/CrrcyManage.aspx', 13, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (127, N'系统管理', N'系统管理', N'添加货币', N'../alvedor/System/CrrcyManageAdd.aspx', 13, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (128, N'系统管理', N'系统管理', N'修改货币', N'../alvedor/System/CrrcyManageEdit.aspx', 14, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (129, N'系统管理', N'系统管理', N'在线客服', N'../alvedor/System/CToUs.aspx', 15, 1);
+INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (148, N'系统管理', N'管理员管理', N'管理员列表', N'../alvedor/System/AdminList.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (130, N'系统管理', N'管理员管理', N'添加管理员', N'../alvedor/System/AdminAdd.aspx', 1, 1);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (131, N'系统管理', N'管理员管理', N'修改管理员', N'../alvedor/System/AdminEdit.aspx', 2, 0);
 INSERT INTO [dbo].[SSF_Menu] ([Id], [TopMenuName], [LeftTopMenuName], [LeftBodyMenuName], [LinkUrl], [OrderId], [Show]) VALUES (132, N'系统管理', N'管理员管理', N'管理员登录日志', N'../alvedor/System/LoginLog.aspx', 3, 1);
@@ -447,7 +457,7 @@ GO
 
 -- Administrator admin / admin888 (upper-case hex MD5), level 0, rights to every SSF_Menu row.
 SET IDENTITY_INSERT [dbo].[SSF_Admin] ON;
-INSERT INTO [dbo].[SSF_Admin] ([Id], [AdminId], [Password], [TrueName], [JiBie], [Limits], [AddDate]) VALUES (1, N'admin', N'7FEF6171469E80D32C0559F88B377245', N'管理员', 0, N'1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25,26,27,28,29,30,31,32,33,34,35,36,37,38,39,40,41,42,43,44,45,46,47,48,49,50,51,52,53,54,55,56,57,58,59,60,61,62,63,64,65,66,67,68,69,70,71,72,73,74,75,76,77,78,79,80,81,82,83,84,85,86,87,88,89,90,91,92,93,94,95,96,97,98,99,100,101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,117,118,119,120,121,122,123,124,125,126,127,128,129,130,131,132,133,134,135,136,137,138,139,140,141,142,143,144,145,146,147', '2026-01-05 00:00:00');
+INSERT INTO [dbo].[SSF_Admin] ([Id], [AdminId], [Password], [TrueName], [JiBie], [Limits], [AddDate]) VALUES (1, N'admin', N'7FEF6171469E80D32C0559F88B377245', N'管理员', 0, N'1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20,21,22,23,24,25,26,27,28,29,30,31,32,33,34,35,36,37,38,39,40,41,42,43,44,45,46,47,48,49,50,51,52,53,54,55,56,57,58,59,60,61,62,63,64,65,66,67,68,69,70,71,72,73,74,75,76,77,78,79,80,81,82,83,84,85,86,87,88,89,90,91,92,93,94,95,96,97,98,99,100,101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,117,118,119,120,121,122,123,124,125,126,127,128,129,130,131,132,133,134,135,136,137,138,139,140,141,142,143,144,145,146,147,148,149,150,151,152,153,154,155,156,157', '2026-01-05 00:00:00');
 SET IDENTITY_INSERT [dbo].[SSF_Admin] OFF;
 GO
 
