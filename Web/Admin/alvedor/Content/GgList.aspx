@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <a href="GgAdd.aspx">发布公告</a>
         <div class="lb_t">编号 | 置顶 | 标题 | 发布时间</div>
-        <%= Rows %>
+        <div id="lb" data-tname="TBulletin" data-style="TBulletin" data-size="30" data-page="<%= Request["pageIndex"] %>"><%= Rows %></div>
     </form>
 </body>
 </html>

@@ -10,7 +10,7 @@
     <form id="form1" runat="server">
         <a href="NewsAdd.aspx">发布新闻</a>
         <div class="lb_t">编号 | 置顶 | 分类 | 标题 | 发布时间</div>
-        <%= Rows %>
+        <div id="lb" data-tname="TNews" data-style="TNews" data-size="30" data-page="<%= Request["pageIndex"] %>"><%= Rows %></div>
     </form>
 </body>
 </html>

@@ -9,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <div class="lb_t">商品编号 | 会员 | IP | 审核 | 回复 | 满意 | 不满意 | 咨询时间</div>
-        <%= Rows %>
+        <div id="lb" data-tname="TConsultation" data-style="TConsultation" data-size="30" data-page="<%= Request["pageIndex"] %>"><%= Rows %></div>
     </form>
 </body>
 </html>

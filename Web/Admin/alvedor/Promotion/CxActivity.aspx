@@ -9,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <div class="lb_t">活动名称 | 开始时间 | 结束时间 | 状态 | 添加时间</div>
-        <%= Rows %>
+        <div id="lb" data-tname="TActivity" data-style="TActivity" data-size="30" data-page="<%= Request["pageIndex"] %>"><%= Rows %></div>
     </form>
 </body>
 </html>
