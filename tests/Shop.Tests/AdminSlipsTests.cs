@@ -46,7 +46,8 @@ namespace Shop.Tests
         [Fact]
         public void MemberAreaGivesSharesToTwoDecimals()
         {
-            decimal share = Math.Round(Convert.ToDecimal(Scalar("select count(*) * 100.0 / (select count(*) from SSF_Member) from SSF_Member where Province = '440000'")), 2, MidpointRounding.AwayFromZero);
+            int all = Convert.ToInt32(Scalar("select count(*) from SSF_Member")), inProvince = Convert.ToInt32(Scalar("select count(*) from SSF_Member where Province = '440000'"));
+            decimal share = Math.Round(inProvince * 100m / all, 2, MidpointRounding.AwayFromZero);
             string html = Admin().Get("/Admin/alvedor/Member/MemberArea.aspx?pageIndex=1");
             Assert.Contains("</div>" + share.ToString("0.00") + "%", html);
         }
