@@ -88,6 +88,13 @@ protected void Page_Load(object sender, EventArgs e)
         }
     }
 }
+// The list boxes live on in session and Mono's Dispose, unlike .NET's, keeps their handlers: each page
+// drops its own, or a later change would run the handler of every earlier page as well.
+protected void Page_Unload(object sender, EventArgs e)
+{
+    foreach (ListBox lb in this.UpdatePanel1.ContentTemplateContainer.Controls) lb.SelectedIndexChanged -= this.ProClass_SelectedIndexChanged;
+    foreach (ListBox lb in this.UpdatePanel2.ContentTemplateContainer.Controls) lb.SelectedIndexChanged -= this.ProClass_SelectedIndexChanged1;
+}
 protected void GetProClass(int id, int CurID)
 {
     List<SSF_ProClass> list = null;

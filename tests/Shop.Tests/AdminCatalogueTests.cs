@@ -33,11 +33,11 @@ namespace Shop.Tests
             return new[] { m.Groups[1].Value, m.Groups[2].Value };
         }
 
-        static int AddCategory(string name)
+        static int AddCategory(string name, int parent = 0)
         {
             var b = Admin();
             b.Get(Dir + "ClassAdd.aspx");
-            Click(b, "ImageButton1", "ClassName", name);
+            Click(b, "ImageButton1", "ClassName", name, "ddlClass", parent.ToString());
             return (int)Row("select Id from SSF_ProClass where ClassName=@n", new SqlParameter("@n", name))["Id"];
         }
 
@@ -337,12 +337,19 @@ namespace Shop.Tests
         [Fact]
         public void MoveTakesTheProductsOfOneCategoryToAnother()
         {
+            int parent = AddCategory(Unique("Parent"));
+            AddCategory(Unique("Child"), parent);
             int from = AddCategory(Unique("From"));
             int to = AddCategory(Unique("To"));
             int id = (int)AddProduct(Unique("Moved"), from)["Id"];
             var b = Admin();
             b.Get(Dir + "ProClassProMove.aspx?pageIndex=1");
-            Click(b, "ImageButton1", "1", from.ToString(), "101", to.ToString());
+            // Choosing a category lists its children; choosing another drops them.
+            Link(b, "1", "1", parent.ToString(), "101", to.ToString());
+            Assert.Contains("<select name=\"2\"", b.Html);
+            Link(b, "1", "1", from.ToString());
+            Assert.DoesNotContain("<select name=\"2\"", b.Html);
+            Click(b, "ImageButton1");
             Assert.Equal("images/success.gif,", Hidden(b.Html, "hfMessage"));
             Assert.Equal(to, Row("select ClassId from SSF_Product where Id=" + id)["ClassId"]);
         }
