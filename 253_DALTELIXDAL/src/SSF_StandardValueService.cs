@@ -387,8 +387,8 @@ namespace DALTELIX.DAL
         }
         public static int DeleteSSF_StandardValueByStanId(int id)
         {
-            // Deletes every value row whose StandardValueId equals the given id.
-            const string sql = "DELETE from SSF_StandardValue WHERE StandardValueId = @Id";
+            // Deletes every value row of the standard whose id is given.
+            const string sql = "DELETE from SSF_StandardValue WHERE StandardId = @Id";
             try
             {
                 SqlParameter[] parameters = { 
@@ -416,7 +416,7 @@ namespace DALTELIX.DAL
                 return -1;
             // The last character of idlist is dropped, so the list must end with a separator, e.g.
             // "3,5," becomes "3,5"; with an empty list every row for PId is deleted.
-            string sql = "DELETE from SSF_StandardValue WHERE StandardValueId = @Id"
+            string sql = "DELETE from SSF_StandardValue WHERE StandardId = @Id"
                  + (idlist == "" ? "" : " and Id not in(" + idlist.Substring(0, idlist.Length - 1) + ")");
             try
             {

@@ -21,6 +21,7 @@ namespace DALTELIX.BLL
         {
             SSF_Config config = SSF_ConfigManager.GetSSF_ConfigById(1);
             string FG = config.Model.ToString();
+            staticDelMethod();// 先删去上次写出的页面（如已下架的商品页）
             Write(MakeDefault.GetDefaultHtml(FG), "/Default.html");
             Write(MakeAllClass.GetAllClassHtml(FG), "/Pattern_1/Class/AllClass.html");
             Write(MakeBrandList.GetBrandListHtml(FG), "/Pattern_1/Public/BrandList.html");

@@ -191,17 +191,21 @@ namespace Shop.Tests
             string name = Unique("Kind");
             var b = Admin();
             b.Get(Dir + "ProKindAdd.aspx");
-            b.PostBack("btn_Ok_AboutSpecificationsValues", "txtTypeName", name, "hid_Propertys", "?材质:x:?棉,?麻,;");
+            b.PostBack("btn_Ok_AboutSpecificationsValues", "txtTypeName", name, "hid_Propertys", "?材质:x:?棉,?麻,;",
+                "hid_Specifications", "?颜色:文字:?红色,?绿色,;");
             int kind = (int)Row("select Id from SSF_ProKind where KindName=@n", new SqlParameter("@n", name))["Id"];
             int att = (int)Row("select Id from SSF_Attribute where TypeId=" + kind)["Id"];
             int cotton = (int)Row("select Id from SSF_AttributeValue where AttributeId=" + att + " and AttributeValue='棉'")["Id"];
+            int std = (int)Row("select Id from SSF_Standard where TypeId=" + kind)["Id"];
+            int red = (int)Row("select Id from SSF_StandardValue where StandardId=" + std + " and StandardValue='红色'")["Id"];
 
             string renamed = Unique("Kind");
             b.Get(Dir + "ProKindEdit.aspx?id=" + kind);
             Assert.Contains("材质", b.Html);
             b.PostBack("btn_Ok_AboutSpecificationsValues", "txtTypeName", renamed,
-                "hid_Propertys", att + "?材料:x:" + cotton + "?纯棉,?丝,;");
+                "hid_Propertys", att + "?材料:x:" + cotton + "?纯棉,?丝,;", "hid_Specifications", std + "?颜色:文字:" + red + "?红色,;");
             Assert.Equal("images/success.gif,ProKindList.aspx", Hidden(b.Html, "hfMessage"));
+            Assert.Equal(new object[] { "红色" }, DBHelper.GetDataSet("select StandardValue from SSF_StandardValue where StandardId=" + std).Rows.Cast<DataRow>().Select(r => r[0]));
             Assert.Equal(renamed, Row("select KindName from SSF_ProKind where Id=" + kind)["KindName"]);
             Assert.Equal("材料", Row("select AttributeName from SSF_Attribute where Id=" + att)["AttributeName"]);
             var values = DBHelper.GetDataSet("select AttributeValue from SSF_AttributeValue where AttributeId=" + att + " order by AttributeValue")

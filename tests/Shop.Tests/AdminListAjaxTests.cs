@@ -107,11 +107,39 @@ namespace Shop.Tests
             Assert.Equal(1, Scalar("select OrderId from SSF_HelpType where Id = " + z));
             Assert.Equal(2, Scalar("select OrderId from SSF_HelpType where Id = " + a));
 
+            // The member list's points cell is the one its data-edit names JF, as list.js reads it on a double click.
             string user = Unique("jf");
-            Execute("insert into SSF_Member (UserId, JF, DJ) values (@v, 0, 0)", "@v", user);
+            Execute("insert into SSF_Member (UserId, JF, DJ, RegDate) values (@v, 0, 0, getdate())", "@v", user);
             int member = IdOf("select Id from SSF_Member where UserId = @v", user);
-            Assert.Equal("True:普通会员", Ajax(b, page, "op", "ModifyOnlyAjaxBase", "Tname", "TMember", "Id", member, "Cname", "JF", "OnlyValue", 30));
+            string members = b.Get(Dir + "Member/MemberList.aspx?pageIndex=1");
+            string row = Regex.Match(members, "<div class=\"lb_x\"><div[^>]*><input class=\"check\" type=\"checkbox\" value=\"" + member + "\" />.*?</div></div>").Value;
+            var cells = Regex.Matches(row, "title=\"双击修改\">([^<]*)<").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            string[] edit = Regex.Match(members, "<div id=\"lb\"[^>]*data-edit=\"([^\"]*)\"").Groups[1].Value.Split(',');
+            string column = edit[cells.IndexOf("0")];
+            Assert.Equal("True:普通会员", Ajax(b, members, "op", "ModifyOnlyAjaxBase", "Tname", "data-tname", "Id", member, "Cname", column, "OnlyValue", 30));
             Assert.Equal(30L, Scalar("select JF from SSF_Member where Id = " + member));
+        }
+
+        [Fact]
+        public void TickedHelpArticlesAreDeletedTogetherAndThePageShownAgainKeepsItsOrder()
+        {
+            string title = Unique("帮助");
+            for (int i = 0; i < 3; i++)
+                Execute("insert into SSF_Help (Title, HelpContent, OrderId, TypeId) values (@t, '', @o, 1)", "@t", title + i, "@o", 900 + i);
+            var b = Admin();
+            string page = b.Get(Dir + "Content/HelpList.aspx?pageIndex=1");
+            string[] ids = Regex.Matches(page, "value=\"(\\d+)\" />(?:(?!lb_x).)*?" + title + "[01]").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal(2, ids.Length);
+            Assert.Contains("DEL='" + ids[0] + "' name=\"DelthisTool\"", page);   // list.js gives the tool bar 删除 for such rows
+
+            Assert.NotEqual("", Delete(b, page, string.Join(",", ids)));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from SSF_Help where Id in (" + string.Join(",", ids) + ")")));
+            // list.js then asks for the page shown again: each row once, the third article still there
+            page = b.Get(Dir + "Content/HelpList.aspx?pageIndex=" + Regex.Match(page, "data-page=\"(\\d+)\"").Groups[1].Value);
+            string[] rows = Regex.Matches(page, "class=\"check\" type=\"checkbox\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal(rows.Distinct().Count(), rows.Length);
+            Assert.Contains(title + "2", page);
+            Assert.DoesNotContain(title + "0", page);
         }
     }
 }

@@ -52,6 +52,9 @@ namespace Shop.Tests
             string level = Unique("等级"), notice = Unique("会员公告");
             Assert.Equal("MemberDj.aspx", Add("Member/MemberDJAdd.aspx", "DJName", level, "OrderId", "5", "IsTS", "0", "DJJF", "800", "Discount", "9.5"));
             Listed("Member/MemberDj.aspx", level, "MemberDJEdit.aspx?id=", "select Id from SSF_MemberDJ where DJName = @t");
+            string plain = Unique("等级");   // a level without discount
+            Execute("insert into SSF_MemberDJ (DJName, DJPic, DJOrderId, DJJF, Discount, IsTS) values (@n, '', 6, 900, 0, 0)", "@n", plain);
+            Assert.Contains("<td>" + plain + "</td><td>900</td><td>不打折</td>", Admin().Get(Dir + "Member/MemberDj.aspx?pageIndex=1"));
             Assert.Equal("MemberNotice.aspx", Add("Member/MemberNoticeAdd.aspx", "txtTitle", notice, "content1", "<p>正文</p>"));
             Listed("Member/MemberNotice.aspx", notice, "MemberNoticeEdit.aspx?Id=", "select Id from SSF_Bulletin where Title = @t");
         }

@@ -499,6 +499,9 @@ namespace Shop.Tests
             b.Get("/Pattern_1/Shop/DdL.aspx?State=2");
             Assert.Contains(handled, b.Html);
             Assert.DoesNotContain(open, b.Html);
+            // the order number opens the order
+            b.Get("/Pattern_1/Shop/" + Regex.Match(b.Html, "href=\"(OrderFormShow.aspx\\?FormId=" + handled + ")\"").Groups[1].Value);
+            Assert.Contains("id=\"Label1\">" + handled + "<", b.Html);
         }
 
         [Fact]

@@ -40,6 +40,15 @@ namespace Shop.Tests
                 string name = (string)Row("select ProName from SSF_Product where Id = " + Regex.Match(product, @"\d+").Value)["ProName"];
                 Assert.Contains("<h1>" + name + "</h1>", shopper.Get(product));
 
+                // A product taken off sale loses its page at the next save.
+                Execute("update SSF_Product set OnRack = 0 where Id = 6");
+                b.Get("/Admin/alvedor/System/ManageSet.aspx");
+                Click(b, "imgAdd");
+                shopper.Get("/Pattern_1/Product/Product_6.html");
+                Assert.Equal(404, shopper.Status);
+                shopper.Get("/Default.html");
+                Assert.Equal(200, shopper.Status);
+
                 b.Get("/Admin/alvedor/System/ManageSet.aspx");
                 Link(b, "kai1");
                 Click(b, "imgAdd");
@@ -51,6 +60,7 @@ namespace Shop.Tests
             }
             finally
             {
+                Execute("update SSF_Product set OnRack = 1 where Id = 6");
                 AdminSystemTests.RestoreRow("SSF_Config", config);
                 AdminSystemTests.RestoreRow("SSF_Set", set);
             }

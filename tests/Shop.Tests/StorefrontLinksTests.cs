@@ -88,8 +88,8 @@ namespace Shop.Tests
             {
                 var b = new Browser();
                 b.Get("/Pattern_1/Product/Product.aspx?proId=5");
-                Assert.Matches("<span style=\"display:none;\">　[^<]*<del>￥[0-9.]+</del></span>", b.Html);   // the market price
-                Assert.Matches("<p><span style=\"\">[^<]*　</span>", b.Html);   // the main price stays
+                // a visitor sees the shop price in the main price box, the market price only in its hidden box
+                Assert.Contains("<p><span style=\"\">商城价：<span class=\"price\">￥149.00</span></span><span style=\"display:none;\">　市场价：<del>￥199.00</del></span></p>", b.Html);
                 Assert.Contains("<script src=\"/share.js\"></script>", b.Html);
                 b.Get("/Pattern_1/Class/Class.aspx?ClassId=3");
                 Assert.Contains("<span class=\"price\">￥", b.Html);

@@ -1,7 +1,8 @@
 // The back-office list pages' script. On its first load a list page registers isMoreCondition(s),
 // isQinUse and reSizeThisDiv(message, listName); the page draws its rows when it is asked for with
 // pageIndex (and the page's condition as pageCondition), which reSizeThisDiv does, keeping the
-// administrator's rights on the page (message: 查看,添加,修改,删除,审核,导出 by position) for its tool bar.
+// administrator's rights on the page (message: 查看,添加,修改 by position) for its tool bar, whose 删除 shows
+// where the rows carry delete links.
 // The rows are the ones LogicCombinationBase draws, in <div id="lb">, whose attributes give the table
 // (data-tname), the row style (data-style), the page size and page (data-size, data-page), the columns asked
 // for when adding (data-add), the columns of the cells titled 双击修改 (data-edit) and the on/off column
@@ -32,16 +33,15 @@ function ticked(list) {
     return Array.prototype.map.call(list.querySelectorAll("input.check:checked"), function (box) { return box.value; });
 }
 
-// Deletes the rows of the ids; the rows AjaxDelBase brings up to fill the page go at its end.
+// Deletes the rows of the ids, then asks for the page shown again: the rows AjaxDelBase brings up to fill the page
+// follow Id alone, not the page's own order and condition.
 function delRows(list, ids) {
     if (ids.length == 0 || !confirm("确定删除吗？")) return;
     listAjax({ op: "AjaxDelBase", Tname: list.dataset.tname, Id: ids.join(","), pageindex: list.dataset.page || 1,
         ProPageCount: list.dataset.size || 0, oCon: "null", templeteStyle: list.dataset.style }, function (answer) {
         if (answer == "") { alert("删除失败"); return; }
-        list.querySelectorAll("input.check").forEach(function (box) {
-            if (ids.indexOf(box.value) >= 0) box.closest(".lb_x").remove();
-        });
-        if (answer != "ok") list.insertAdjacentHTML("beforeend", answer);
+        var query = location.search.substring(1).replace(/(^|&)pageIndex=[^&]*/i, "").replace(/^&/, "");
+        location.replace(location.pathname + "?" + (query ? query + "&" : "") + "pageIndex=" + (list.dataset.page || 1));
     });
 }
 
@@ -69,8 +69,10 @@ function editCell(list, cell) {
     values.Tname = list.dataset.tname;
     values.Id = rowId(row);
     listAjax(values, function (answer) {
-        if (answer == "1" || answer.indexOf("True") == 0) cell.textContent = value;
-        else alert("修改失败");
+        if (answer != "1" && answer.indexOf("True") != 0) { alert("修改失败"); return; }
+        cell.textContent = value;
+        // a member's points: the answer names the level they reach (True:金牌会员), the row's down4 cell
+        if (answer.indexOf("True:") == 0) row.querySelector(".down4").textContent = answer.substring(5);
     });
 }
 
@@ -111,7 +113,7 @@ function toolBar(list) {
         tool("上架", function () { switchRows(list, 1); });
         tool("下架", function () { switchRows(list, 0); });
     }
-    if (rights[3]) tool("删除", function () { delRows(list, ticked(list)); });
+    if (list.querySelector('a[name="DelthisTool"]')) tool("删除", function () { delRows(list, ticked(list)); });
     list.parentNode.insertBefore(bar, list);
 }
 

@@ -18,7 +18,7 @@
 <table width="100%" class="list">
 <tr><th>订单号</th><th>下单时间</th><th>金额</th><th>状态</th><th>操作</th></tr>
 <asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand">
-<ItemTemplate><tr><td><%# Eval("FormId") %></td><td><%# Eval("AddDate") %></td><td>￥<%# Eval("Price") %></td><td><%# GetOrderFormState(Eval("FormId").ToString()) %></td><td><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除该订单吗？');">删除</asp:LinkButton></td></tr></ItemTemplate>
+<ItemTemplate><tr><td><a href="OrderFormShow.aspx?FormId=<%# Eval("FormId") %>"><%# Eval("FormId") %></a></td><td><%# Eval("AddDate") %></td><td>￥<%# Eval("Price") %></td><td><%# GetOrderFormState(Eval("FormId").ToString()) %></td><td><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete" CommandArgument='<%# Eval("Id") %>' OnClientClick="return confirm('确定删除该订单吗？');">删除</asp:LinkButton></td></tr></ItemTemplate>
 </asp:Repeater>
 </table>
 <asp:Label ID="NoMessage" runat="server" Visible="false" Text="暂无记录" />

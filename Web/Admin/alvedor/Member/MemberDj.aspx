@@ -13,7 +13,7 @@
             <tr><th>等级名称</th><th>所需积分</th><th>折扣</th><th>特殊等级</th><th>操作</th></tr>
             <asp:Repeater ID="rptList" runat="server">
                 <ItemTemplate>
-                    <tr><td><%# Eval("DJName") %></td><td><%# Eval("DJJF") %></td><td><%# GetDiscount(Eval("Discount").ToString()) %></td><td><%# GetIsTs(Eval("IsTS").ToString()) %></td><td><a href='MemberDJEdit.aspx?id=<%# Eval("Id") %>'>修改</a></td></tr>
+                    <tr><td><%# Eval("DJName") %></td><td><%# Eval("DJJF") %></td><td><%# GetDiscount(Eval("Discount", "{0:0.##}")) %></td><td><%# GetIsTs(Eval("IsTS").ToString()) %></td><td><a href='MemberDJEdit.aspx?id=<%# Eval("Id") %>'>修改</a></td></tr>
                 </ItemTemplate>
             </asp:Repeater>
         </table>

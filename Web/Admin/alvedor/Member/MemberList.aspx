@@ -20,7 +20,7 @@
             会员总数：<asp:Label ID="count" runat="server"></asp:Label>
         </div>
         <div>编号 | 会员账号 | 会员等级 | 订单数 | 积分 | 账户余额 | 推广提成 | 资金明细 | 积分明细 | 提现记录 | 注册时间 | 操作</div>
-        <div id="lb" data-tname="TMember" data-style="TMember" data-size="14" data-page="<%= lblp.Text %>">
+        <div id="lb" data-tname="TMember" data-style="TMember" data-size="14" data-page="<%= lblp.Text %>" data-edit=",JF">
             <asp:Repeater ID="rptMemberList" runat="server">
                 <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TMember") %></ItemTemplate>
             </asp:Repeater>
