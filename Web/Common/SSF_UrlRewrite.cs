@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using DALTELIX.ManageTemplate;
 using DALTELIX.Models;
@@ -11,9 +12,57 @@ namespace DALTELIX.BLL
     /// 静态页面开关（网站设置页 ManageSet 调用）。是否静态由 SSF_Config.IsHtml 决定，由调用方保存。
     /// 开启时由 DALTELIX.ManageTemplate 的生成器按当前模板（SSF_Config.Model 的 SSF_ModelList 模板）生成各页，
     /// 写到站点下它们在静态模式下的链接所指的 .html 地址；关闭时删除这些文件。
+    /// 它也是 Web.config 里登记的模块：静态页面开启时，链接所指而没有文件的 .htm/.html 地址（排序、筛选、翻页后的分类页，
+    /// 帮助、友情链接等不生成的页面）由它们所代表的 .aspx 页面按地址所带的参数回答。
     /// </summary>
-    public static class SSF_UrlRewrite
+    public class SSF_UrlRewrite : IHttpModule
     {
+        /// <summary>
+        /// 地址的式样（不分大小写）与它所代表的页面，$n 为式样的第 n 组；依次比较，第一个相合的回答
+        /// </summary>
+        private static readonly string[,] Addresses =
+        {
+            { @"^/Default\.html?$", "/Default.aspx" },
+            // 分类页（分页链接的式样）：Class_{分类}_{品牌}_{价格带}_{排序}_{页码}_{属性}，属性为空或是 _0_0 这样的一组值
+            { @"^/Pattern_1/Class/(\d+)/\w+/Class_\1_(\d+)_([^_/]*)_(\d+)_(\d+)_((?:_[^/]*)?)\.html$", "/Pattern_1/Class/Class.aspx?ClassId=$1&brandId=$2&priceBand=$3&desc=$4&pageIndex=$5&otherproClass=$6" },
+            // 其他式样的分类地址（位置导航、搜索页的分类列表、站点地图）：该分类
+            { @"^/Pattern_1/Class/(\d+)/\w+/Class_[^/]*\.html$", "/Pattern_1/Class/Class.aspx?ClassId=$1" },
+            { @"/Product_(\d+)\.html$", "/Pattern_1/Product/Product.aspx?proId=$1" },
+            { @"/ProRecommend_(\d+)_(\d+)_(\d+)\.html$", "/Pattern_1/Class/ProRecommend.aspx?desc=$1&pageIndex=$2&To=$3" },
+            { @"/ProBrand_(\d+)_(\d+)_(\d+)\.html$", "/Pattern_1/Class/ProBrand.aspx?desc=$1&pageIndex=$2&brandId=$3" },
+            { @"/NewsList_(\d+)_(\d+)\.html$", "/Pattern_1/News/NewsList.aspx?newsTypeId=$1&pageIndex=$2" },
+            { @"/News_(\d+)\.html$", "/Pattern_1/News/News.aspx?Id=$1" },
+            { @"/Help_(\d+)\.html$", "/Pattern_1/Help/Help.aspx?helpId=$1" },
+            { @"^/Pattern_1/(Class/(AllClass|ProCollocation|IntegralToCoupon|IntegralToGift|ProGroupBuy|CxActivity|SecKill)|Public/(BrandList|FriendLink)|Help/HelpList)\.html$", "/Pattern_1/$1.aspx" },
+        };
+
+        public void Init(HttpApplication application)
+        {
+            application.BeginRequest += delegate(object sender, EventArgs e)
+            {
+                HttpContext context = ((HttpApplication)sender).Context;
+                string path = context.Request.Path;
+                if (!Regex.IsMatch(path, @"\.html?$", RegexOptions.IgnoreCase) || File.Exists(context.Request.PhysicalPath)
+                    || SSF_ConfigManager.GetSSF_ConfigById(1).IsHtml != 1)
+                {
+                    return;
+                }
+                for (int i = 0; i < Addresses.GetLength(0); i++)
+                {
+                    Match match = Regex.Match(path, Addresses[i, 0], RegexOptions.IgnoreCase);
+                    if (match.Success)
+                    {
+                        context.RewritePath(match.Result(Addresses[i, 1]));
+                        return;
+                    }
+                }
+            };
+        }
+
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// 开启静态页面
         /// </summary>

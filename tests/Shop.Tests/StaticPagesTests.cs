@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DALTELIX.DAL;
@@ -61,6 +62,64 @@ namespace Shop.Tests
             finally
             {
                 Execute("update SSF_Product set OnRack = 1 where Id = 6");
+                AdminSystemTests.RestoreRow("SSF_Config", config);
+                AdminSystemTests.RestoreRow("SSF_Set", set);
+            }
+        }
+
+        /// <summary>
+        /// With static pages on, the addresses the .aspx pages and the site map name that no generator writes (the position
+        /// bars' home and category, Class.aspx's pager, Search's category list, help, news, ...) answer with the pages they stand for.
+        /// </summary>
+        [Fact]
+        public void AddressesNamedWithStaticPagesOnAnswerWithThePagesTheyStandFor()
+        {
+            DataRow config = Row("select * from SSF_Config where Id = 1");
+            DataRow set = Row("select * from SSF_Set where Id = 1");
+            object pCount = Scalar("select PCount from SSF_ProClass where Id = 1");
+            string siteMap = Path.Combine(Stack.Root, "Web", "SiteMap.xml");
+            var b = Admin();
+            var shopper = new Browser();
+            try
+            {
+                Execute("update SSF_ProClass set PCount = 2 where Id = 1");
+                b.Get("/Admin/alvedor/System/ManageSet.aspx");
+                Link(b, "guan1");
+                Click(b, "imgAdd");
+
+                // Product.aspx's position bar: the home page and the category 服装
+                string bar = shopper.Get("/Pattern_1/Product/Product.aspx?proId=2");
+                Assert.Contains("href='/Default.htm'", bar);
+                Assert.Equal(shopper.Get("/Default.aspx"), shopper.Get("/Default.htm"));
+                Assert.Contains("<h3>服装</h3>", shopper.Get(Regex.Match(bar, "href='(/Pattern_1/Class/1/[^']+)'").Groups[1].Value));
+                // Class.aspx's pager, price high to low, two a page: the second page holds the cheapest product alone
+                string next = Regex.Match(shopper.Get("/Pattern_1/Class/Class.aspx?ClassId=1&desc=2"), "href=\"([^\"]+\\.html)\" >下一页").Groups[1].Value;
+                string page = shopper.Get(next);
+                Assert.Contains("纯棉T恤", page);
+                Assert.DoesNotContain("轻便运动鞋", page);
+                // Search.aspx's category list (.Html)
+                string search = shopper.Get("/HTMLModel/White/Aspx/Search.aspx?search=T");
+                Assert.Contains("<h3>服装</h3>", shopper.Get(Regex.Match(search, "href=\"([^\"]+\\.Html)\">服装<").Groups[1].Value));
+                // The site map's addresses: every one answers, help and news with their article
+                b.Get("/Admin/alvedor/System/SiteMap.aspx");
+                b.PostBack("btnclear");
+                string[] locs = Regex.Matches(File.ReadAllText(siteMap), "<loc>" + Regex.Escape((string)config["Domain"]) + "([^<]+)</loc>")
+                    .Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+                foreach (string loc in locs)
+                {
+                    shopper.Get(loc);
+                    Assert.True(shopper.Status == 200, loc);
+                }
+                Assert.Contains("购物流程", shopper.Get(locs.First(l => l.Contains("/Help_"))));
+                Assert.Contains("商城开业", shopper.Get(locs.First(l => l.Contains("/News_"))));
+            }
+            finally
+            {
+                File.Delete(siteMap);
+                b.Get("/Admin/alvedor/System/ManageSet.aspx");
+                Link(b, "kai1");
+                Click(b, "imgAdd");
+                Execute("update SSF_ProClass set PCount = @p where Id = 1", "@p", pCount);
                 AdminSystemTests.RestoreRow("SSF_Config", config);
                 AdminSystemTests.RestoreRow("SSF_Set", set);
             }
