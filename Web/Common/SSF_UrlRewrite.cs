@@ -27,7 +27,6 @@ namespace DALTELIX.BLL
             { @"^/Pattern_1/Class/(\d+)/\w+/Class_\1_(\d+)_([^_/]*)_(\d+)_(\d+)_((?:_[^/]*)?)\.html$", "/Pattern_1/Class/Class.aspx?ClassId=$1&brandId=$2&priceBand=$3&desc=$4&pageIndex=$5&otherproClass=$6" },
             // 其他式样的分类地址（位置导航、搜索页的分类列表、站点地图）：该分类
             { @"^/Pattern_1/Class/(\d+)/\w+/Class_[^/]*\.html$", "/Pattern_1/Class/Class.aspx?ClassId=$1" },
-            { @"/Product_(\d+)\.html$", "/Pattern_1/Product/Product.aspx?proId=$1" },
             { @"/ProRecommend_(\d+)_(\d+)_(\d+)\.html$", "/Pattern_1/Class/ProRecommend.aspx?desc=$1&pageIndex=$2&To=$3" },
             { @"/ProBrand_(\d+)_(\d+)_(\d+)\.html$", "/Pattern_1/Class/ProBrand.aspx?desc=$1&pageIndex=$2&brandId=$3" },
             { @"/NewsList_(\d+)_(\d+)\.html$", "/Pattern_1/News/NewsList.aspx?newsTypeId=$1&pageIndex=$2" },
