@@ -1530,10 +1530,10 @@ namespace DALTELIX.PageClass
                     //这个是先找到上面对应的模式的字符串，然后从0开始，将第二个参数中的对应的值依次填入
                     response.AppendFormat(dataRow, dsoModel["Id"].ToString()
                         , part.GetProduct(dsoModel["ProId"].ToString())
-                        , dsoModel["CxBegDate"].ToString()
+                        , dsoModel["BegDate"].ToString()
                         , dsoModel["Cycle"].ToString()
                         , part.CycleType(Convert.ToInt32(dsoModel["CycleType"].ToString()))
-                        , dsoModel["CxPrice"].ToString()
+                        , dsoModel["Price"].ToString()
                         , part.GetIsRepeat(dsoModel["IsRepeat"].ToString())
                     );
 
@@ -1581,7 +1581,7 @@ namespace DALTELIX.PageClass
                 if (dsoModel.Count > 1)
                 {
 
-                    string dataRow = "<div class=\"lb_x\"><div class=\"down1\" style=\" width:3%\"><input class=\"check\" type=\"checkbox\" value=\"{0}\" /></div><div class=\"down2\" style=\" width:25%\">{1}</div><div class=\"down3\" style=\" width:15%\">{2}</div><div class=\"down4\" style=\" width:22%\">{3}</div><div class=\"down5\" style=\" width:20%\">{4}</div><div class=\"down9\" style=\" width:12%\"><a href=\"javascript:void(0);\"  Ahref=\"CXDateEdit.aspx?id={0}\"><img src=\"../images/edit_b.gif\" alt=\"edit\"/>编辑</a><a href=\"javascript:void(0)\" DEL='{0}' name=\"DelthisTool\"><img src=\"../images/del_b.gif\"  alt=\"Del\"/>删除</a></div></div>";
+                    string dataRow = "<div class=\"lb_x\"><div class=\"down1\" style=\" width:3%\"><input class=\"check\" type=\"checkbox\" value=\"{0}\" /></div><div class=\"down2\" style=\" width:25%\">{1}</div><div class=\"down3\" style=\" width:15%\">{2}</div><div class=\"down4\" style=\" width:22%\">{3}</div><div class=\"down5\" style=\" width:20%\">{4}</div><div class=\"down9\" style=\" width:12%\"><a href=\"javascript:void(0);\"  Ahref=\"DPSellProEdit.aspx?Id={0}\"><img src=\"../images/edit_b.gif\" alt=\"edit\"/>编辑</a><a href=\"javascript:void(0)\" DEL='{0}' name=\"DelthisTool\"><img src=\"../images/del_b.gif\"  alt=\"Del\"/>删除</a></div></div>";
 
 
                     response.AppendFormat(
@@ -1700,7 +1700,7 @@ namespace DALTELIX.PageClass
 
                     string dataRow = "<div class=\"lb_x\"><div class=\"down1\" style=\" width:3%\"><input class=\"check\" type=\"checkbox\" value=\"{0}\" /></div><div class=\"down2\" style=\" width:10%\">{1}</div><div class=\"down3\" style=\" width:20%;cursor:pointer;\" title=\"双击修改\">{2}</div><div class=\"down4\" style=\" width:20%;cursor:pointer;\" title=\"双击修改\">{3}</div><div class=\"down5\" style=\" width:10%;cursor:pointer;\" title=\"双击修改\">{4}</div><div class=\"down6\" style=\" width:10%;cursor:pointer;\" title=\"双击修改\">{5}</div><div class=\"down7\" style=\" width:10%\">{6}</div><div class=\"down9\" style=\" width:12%\"><a href=\"javascript:void(0);\"  Ahref=\"LogisticsCompanyEdit.aspx?id={0}\"><img src=\"../images/edit_b.gif\" alt=\"edit\"/>编辑</a><a href=\"javascript:void(0)\" DEL='{0}' name=\"DelthisTool\"><img src=\"../images/del_b.gif\"  alt=\"Del\"/>删除</a></div></div>";
 
-                    response.AppendFormat(dataRow, dsoModel["Id"].ToString(), dsoModel["Name"].ToString(), dsoModel["URL"].ToString(), dsoModel["Phone"].ToString(), dsoModel["Email"].ToString(), part.GetState(dsoModel["State"].ToString()));
+                    response.AppendFormat(dataRow, dsoModel["Id"].ToString(), dsoModel["Name"].ToString(), dsoModel["URL"].ToString(), dsoModel["Phone"].ToString(), dsoModel["Email"].ToString(), dsoModel["LinkMan"].ToString(), part.GetState(dsoModel["State"].ToString()));
 
                 }
                 else

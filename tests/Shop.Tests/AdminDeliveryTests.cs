@@ -40,9 +40,8 @@ namespace Shop.Tests
             Assert.Equal("images/success.gif,LogisticsCompany.aspx", Hidden(b.Html, "hfMessage"));
 
             b.Get(Dir + "LogisticsCompany.aspx?pageIndex=1");
-            Assert.Contains(name, b.Html);
-            string edit = LinkInRow(b.Html, name, "LogisticsCompanyEdit.aspx");
-            Assert.StartsWith("LogisticsCompanyEdit.aspx?Id=", edit);
+            string edit = "LogisticsCompanyEdit.aspx?id=" + Scalar("select Id from SSF_LogisticsCompany where Name = @n", new SqlParameter("@n", name));
+            Assert.Matches(">" + name + "</div>.*?Ahref=\"" + Regex.Escape(edit) + "\"", b.Html);
 
             b.Get(Dir + edit);
             Assert.Contains("value=\"" + name + "\"", b.Html);

@@ -80,6 +80,25 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void ALogisticsCompanyIsDeletedFromItsListAndTheRowFillingThePageIsDrawn()
+        {
+            // Issue 29: the list draws the handler's rows, and the handler draws the row that fills the page (all seven cells).
+            string name = Unique("物流");
+            for (int i = 0; i < 31; i++)
+                Execute("insert into SSF_LogisticsCompany (Name, URL, Phone, Email, LinkMan, State, Deciption) values (@v, 'http://wl.example.test', '400', 'wl@example.test', @v, 1, '')", "@v", name);
+            int id = IdOf("select min(Id) from SSF_LogisticsCompany where Name = @v", name);
+            int pageIndex = Convert.ToInt32(Scalar("select count(*) from SSF_LogisticsCompany where Id < " + id)) / 30 + 1;
+            var b = Admin();
+            string page = b.Get(Dir + "Order/LogisticsCompany.aspx?pageIndex=" + pageIndex);
+            Assert.Contains("value=\"" + id + "\" /></div><div class=\"down2\" style=\" width:10%\">" + name + "<", page);
+
+            string answer = Delete(b, page, id.ToString());
+            Assert.Equal(200, b.Status);
+            Assert.StartsWith("<div class=\"lb_x\">", answer);
+            Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from SSF_LogisticsCompany where Id = " + id)));
+        }
+
+        [Fact]
         public void ANewsTypeIsAddedAndEditedInPlace()
         {
             string type = Unique("分类");

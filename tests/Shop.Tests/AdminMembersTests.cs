@@ -307,10 +307,10 @@ namespace Shop.Tests
             var b = Admin();
             b.Get(Dir + "PayOnlineList.aspx?pageIndex=1");
             b.PostBack("ImageButton1", "UserId", user);
-            Assert.Equal(2, Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
+            Assert.Equal(2, Regex.Matches(b.Html, ">" + user + "</div>").Count);
 
             b.PostBack("ImageButton1", "UserId", user, "MemState", "0");
-            Assert.Equal(1, Regex.Matches(b.Html, "class=\"userid\">" + user).Count);
+            Assert.Equal(1, Regex.Matches(b.Html, ">" + user + "</div>").Count);
             Assert.Contains("88.8", b.Html);
             Assert.Contains("未支付成功", b.Html);
 

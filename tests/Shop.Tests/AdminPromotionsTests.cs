@@ -198,9 +198,9 @@ namespace Shop.Tests
             Assert.Equal(1, row["State"]);
 
             b.Get(Dir + "CXDate.aspx?pageIndex=1");
-            Assert.Matches(Regex.Escape(title) + " 不锈钢保温杯 12/10/2026 08:00:00 2小时 39.50 是 已开启", Text(b.Html));
-            string edit = LinkInRow(b.Html, title, "CXDateEdit.aspx");
-            Assert.Equal("CXDateEdit.aspx?Id=" + row["Id"], edit);
+            Assert.Matches("value=\"" + row["Id"] + "\" /></div><div[^>]*>不锈钢保温杯</div><div[^>]*>12/10/2026 08:00:00</div><div[^>]*>39.50</div><div[^>]*>2小时</div><div[^>]*>是</div>", b.Html);
+            string edit = "CXDateEdit.aspx?id=" + row["Id"];
+            Assert.Contains("Ahref=\"" + edit + "\"", b.Html);
 
             b.Get(Dir + edit);
             Assert.Equal(title, Field(b, "BuyTitle"));
@@ -218,7 +218,7 @@ namespace Shop.Tests
             Assert.Equal("0", row["Target"]);
             Assert.Equal(0, row["State"]);
             b.Get(Dir + "CXDate.aspx?pageIndex=1");
-            Assert.Matches(Regex.Escape(title + "改") + " 不锈钢保温杯 .*? 否 已关闭", Text(b.Html));
+            Assert.Matches("value=\"" + row["Id"] + "\" /></div><div[^>]*>不锈钢保温杯</div><div[^>]*>[^<]+</div><div[^>]*>35.00</div><div[^>]*>2天</div><div[^>]*>否</div>", b.Html);
         }
 
         // ---- 4. Coupons ----
@@ -230,9 +230,9 @@ namespace Shop.Tests
             int id = NewCoupon(name);
             var b = Admin();
             b.Get(Dir + "CouponList.aspx?pageIndex=1");
-            Assert.Contains(name, b.Html);
-            string edit = LinkInRow(b.Html, name, "CouponEdit.aspx");
-            Assert.Equal("CouponEdit.aspx?Id=" + id, edit);
+            Assert.Contains("value=\"" + id + "\" /></div><div class=\"down2\" style=\" width:25%\">" + name + "</div>", b.Html);
+            string edit = "CouponEdit.aspx?id=" + id;
+            Assert.Contains("Ahref=\"" + edit + "\"", b.Html);
 
             b.Get(Dir + edit);
             Assert.Equal(name, Field(b, "CouponName"));
@@ -256,8 +256,9 @@ namespace Shop.Tests
 
             // The batch: the list's "manage" link leads to the codes of this coupon.
             b.Get(Dir + "CouponList.aspx?pageIndex=1");
-            string manage = LinkInRow(b.Html, name + "改", "CreateCoupon.aspx");
-            b.Get(Dir + System.Web.HttpUtility.HtmlDecode(manage));
+            string manage = "CreateCoupon.aspx?pageIndex=1&pageCondition=" + id;
+            Assert.Contains("Ahref=\"" + System.Web.HttpUtility.HtmlEncode(manage) + "\"", b.Html);
+            b.Get(Dir + manage);
             Assert.Equal(200, b.Status);
             string account = (string)codes.Rows[0]["Account"];
             foreach (DataRow code in codes.Rows)
@@ -265,7 +266,7 @@ namespace Shop.Tests
 
             // The checkout marks the code it takes as used (makesure's order button: IsUse 0 -> 1, by account).
             DBHelper.ExecuteCommand("update SSF_CouponList set IsUse = 1 where Account = @a and IsUse = 0", new SqlParameter("@a", account));
-            b.Get(Dir + System.Web.HttpUtility.HtmlDecode(manage));
+            b.Get(Dir + manage);
             Assert.Matches(Regex.Escape(account) + " \\S+ 是 是 线下使用", Text(b.Html));
             Assert.Equal(2, DBHelper.GetScalar("select count(*) from SSF_CouponList where CouponId = " + id + " and IsUse = 0"));
 
@@ -341,8 +342,8 @@ namespace Shop.Tests
 
             b.Get(Dir + "DPSellPro.aspx?pageIndex=1");
             Assert.Contains(number + " " + number + " P0004,P0005 50,120.5 编辑", Text(b.Html));
-            string edit = LinkInRow(b.Html, number, "DPSellProEdit.aspx");
-            Assert.Equal("DPSellProEdit.aspx?Id=" + id, edit);
+            string edit = "DPSellProEdit.aspx?Id=" + id;
+            Assert.Contains("Ahref=\"" + edit + "\"", b.Html);
 
             b.Get(Dir + edit);
             string remove = Regex.Match(b.Html, "P0004.*?__doPostBack\\(&#39;(rptProList\\$ctl\\d+\\$imgPic)&#39;", RegexOptions.Singleline).Groups[1].Value;
@@ -424,9 +425,9 @@ namespace Shop.Tests
             Assert.Equal(1, row["State"]);
 
             b.Get(Dir + "GroupBuy.aspx?pageIndex=1");
-            Assert.Matches(Regex.Escape(title) + " 蓝牙耳机 12/20/2026 10:00:00 3天 否 ", Text(b.Html));
-            string edit = LinkInRow(b.Html, title, "GroupBuyEdit.aspx");
-            Assert.Equal("GroupBuyEdit.aspx?id=" + row["Id"], edit);
+            Assert.Matches("value=\"" + row["Id"] + "\" /></div><div[^>]*>蓝牙耳机</div><div[^>]*>12/20/2026 10:00:00</div><div[^>]*>3天</div><div[^>]*>否</div>", b.Html);
+            string edit = "GroupBuyEdit.aspx?id=" + row["Id"];
+            Assert.Contains("Ahref=\"" + edit + "\"", b.Html);
 
             b.Get(Dir + edit);
             Assert.Equal(title, Field(b, "GBTitle"));

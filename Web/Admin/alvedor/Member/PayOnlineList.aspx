@@ -20,21 +20,12 @@
             充值时间：<asp:TextBox ID="SearchTimeP" runat="server"></asp:TextBox> 至 <asp:TextBox ID="SearchTimeN" runat="server"></asp:TextBox>
             <asp:Button ID="ImageButton1" runat="server" Text="搜索" OnClick="ImageButton1_Click" />
         </div>
-        <table>
-            <tr><th>编号</th><th>会员账号</th><th>充值金额</th><th>状态</th><th>充值时间</th><th>操作</th></tr>
+        <div>编号 | 会员账号 | 充值金额 | 状态 | 充值时间 | 操作</div>
+        <div id="lb" data-tname="TPayOnline" data-style="TPayOnline" data-size="14" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptPayList" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Id") %></td>
-                        <td class="userid"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("UserId"))) %></td>
-                        <td><%# Eval("PayPrice") %></td>
-                        <td><%# GetPass(Eval("PayOk").ToString()) %></td>
-                        <td><%# Eval("AddDate") %></td>
-                        <td><a href='PayEdit.aspx?id=<%# Eval("Id") %>'>查看</a></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TPayOnline") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

@@ -10,21 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
         <a href="LogisticsCompanyAdd.aspx">添加物流公司</a>
-        <table class="list">
-            <tr><th>公司名称</th><th>网址</th><th>电话</th><th>联系人</th><th>状态</th><th>操作</th></tr>
+        <div>公司名称 | 网址 | 电话 | 邮箱 | 联系人 | 状态 | 操作</div>
+        <div id="lb" data-tname="TLogisticsCompany" data-style="TLogisticsCompany" data-size="30" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="Repeater1" runat="server">
-                <ItemTemplate>
-                    <tr>
-                        <td><%# Eval("Name") %></td>
-                        <td><%# Eval("URL") %></td>
-                        <td><%# Eval("Phone") %></td>
-                        <td><%# Eval("LinkMan") %></td>
-                        <td><%# GetState(Eval("State").ToString()) %></td>
-                        <td><a href='LogisticsCompanyEdit.aspx?Id=<%# Eval("Id") %>'>修改</a></td>
-                    </tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TLogisticsCompany") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div class="pager">
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>
             <asp:LinkButton ID="hlp" runat="server" OnClick="hlp_Click">上一页</asp:LinkButton>

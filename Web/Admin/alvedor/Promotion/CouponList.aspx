@@ -10,14 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="HidPSPC" runat="server" />
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>名称</th><th>模式</th><th>开始时间</th><th>结束时间</th><th>数量</th><th>添加时间</th><th>操作</th></tr>
+        <div>名称 | 模式 | 开始时间 | 结束时间 | 数量 | 添加时间 | 操作</div>
+        <div id="lb" data-tname="TCoupon" data-style="TCoupon" data-size="30" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptCouponList" runat="server" OnItemCommand="rptCouponList_ItemCommand">
-                <ItemTemplate>
-                    <tr><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("CouponName"))) %></td><td><%# GetCouMode(Eval("CouMode").ToString()) %></td><td><%# Eval("BegDate") %></td><td><%# Eval("EndDate") %></td><td><%# Eval("CouponCount") %></td><td><%# Eval("AddDate") %></td><td><a href='CouponEdit.aspx?Id=<%# Eval("Id") %>'>编辑</a> <a href='CreateCoupon.aspx?pageIndex=1&amp;pageCondition=<%# Eval("Id") %>'>管理</a> <asp:LinkButton ID="lb" runat="server" CommandName="lbdown" CommandArgument='<%# Eval("Id") %>'>下载</asp:LinkButton></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><div class="lb_x"><div class="down1" style=" width:3%"><input class="check" type="checkbox" value="<%# Eval("Id") %>" /></div><div class="down2" style=" width:25%"><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("CouponName"))) %></div><div class="down4" style=" width:9%"><%# GetCouMode(Eval("CouMode").ToString()) %></div><div class="down5" style=" width:10%"><%# Eval("BegDate") %></div><div class="down6" style=" width:10%"><%# Eval("EndDate") %></div><div class="down7" style=" width:6%"><%# Eval("CouponCount") %></div><div class="down8" style=" width:15%"><%# Eval("AddDate") %></div><div class="down9" style=" width:21%"><a href="javascript:void(0);" Ahref="CouponEdit.aspx?id=<%# Eval("Id") %>"><img src="../images/edit_b.gif" alt="edit"/>编辑</a><a href="javascript:void(0)" DEL='<%# Eval("Id") %>' name="DelthisTool"><img src="../images/del_b.gif" alt="Del"/>删除</a><a href="javascript:void(0);" Ahref="CreateCoupon.aspx?pageIndex=1&amp;pageCondition=<%# Eval("Id") %>"><img src="../images/edit_b.gif" alt="edit"/>管理</a><img src="../images/down.png" alt="" /><asp:LinkButton ID="lb" runat="server" CommandName="lbdown" CommandArgument='<%# Eval("Id") %>'>下载</asp:LinkButton></div></div></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <asp:Repeater ID="rptCl" runat="server">
             <ItemTemplate>
                 </tr><tr><td><%# Eval("Account") %></td><td><%# Eval("Password") %></td>

@@ -10,14 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="HidPSPC" runat="server" />
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>商品</th><th>编号</th><th>搭配商品编号</th><th>搭配价格</th><th>操作</th></tr>
+        <div>商品 | 编号 | 搭配商品编号 | 搭配价格 | 操作</div>
+        <div id="lb" data-tname="TProduct" data-style="dp" data-size="30" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptDPSellPro" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("ProName"))) %></td><td><%# Eval("Number") %></td><td><%# Eval("DPNumber") %></td><td><%# Eval("DPPrice") %></td><td><a href='DPSellProEdit.aspx?Id=<%# Eval("Id") %>'>编辑</a></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "dp") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>

@@ -10,14 +10,12 @@
     <form id="form1" runat="server">
         <asp:HiddenField ID="HidPSPC" runat="server" />
         <asp:HiddenField ID="hidOtherContrl" runat="server" />
-        <table>
-            <tr><th>标题</th><th>商品</th><th>开始时间</th><th>持续时间</th><th>周期内重复</th><th>状态</th><th>操作</th></tr>
+        <div>商品 | 开始时间 | 持续时间 | 周期内重复 | 操作</div>
+        <div id="lb" data-tname="TGroupBuy" data-style="TGroupBuy" data-size="30" data-page="<%= lblp.Text %>">
             <asp:Repeater ID="rptGroupBuy" runat="server">
-                <ItemTemplate>
-                    <tr><td><%# HttpUtility.HtmlEncode(Convert.ToString(Eval("GBTitle"))) %></td><td><%# GetProduct(Eval("ProId").ToString()) %></td><td><%# Eval("BegDate") %></td><td><%# Eval("Cycle") %><%# CycleType(Convert.ToInt32(Eval("CycleType"))) %></td><td><%# GetIsRepeat(Convert.ToString(Eval("IsRepeat"))) %></td><td><%# ts(Convert.ToInt32(Eval("Id"))) %></td><td><a href='GroupBuyEdit.aspx?id=<%# Eval("Id") %>'>编辑</a></td></tr>
-                </ItemTemplate>
+                <ItemTemplate><%# DALTELIX.WEB.AdminAjax.Row(Container.DataItem, "TGroupBuy") %></ItemTemplate>
             </asp:Repeater>
-        </table>
+        </div>
         <div>
             第<asp:Label ID="lblp" runat="server"></asp:Label>页/共<asp:Label ID="lblpc" runat="server"></asp:Label>页
             <asp:LinkButton ID="hlfir" runat="server" OnClick="hlfir_Click">首页</asp:LinkButton>
