@@ -87,8 +87,10 @@ namespace Shop.Tests
             try
             {
                 var b = new Browser();
-                b.Get("/Pattern_1/Product/Product.aspx?proId=5");
                 // a visitor sees the shop price in the main price box, the market price only in its hidden box
+                int id = StorefrontTests.AddProduct(Unique("价"), 3, 1, 149.00m, DateTime.Now);
+                Execute("update SSF_Product set MartPrice = 199 where Id = " + id);
+                b.Get("/Pattern_1/Product/Product.aspx?proId=" + id);
                 Assert.Contains("<p><span style=\"\">商城价：<span class=\"price\">￥149.00</span></span><span style=\"display:none;\">　市场价：<del>￥199.00</del></span></p>", b.Html);
                 Assert.Contains("<script src=\"/share.js\"></script>", b.Html);
                 b.Get("/Pattern_1/Class/Class.aspx?ClassId=3");
