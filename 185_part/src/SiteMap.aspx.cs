@@ -56,7 +56,7 @@ public partial class Admin_alvedor_System_SiteMap : Page
         foreach (string recommendType in recommendTypes)
         {
             maps.Add(createMap(config.IsHtml == 1
-                ? "Pattern_1/Class/ProRecommend_0_1_" + recommendType + ".html"
+                ? "Pattern_1/Class/ProRecommend_0_0_" + recommendType + ".html"
                 : "Pattern_1/Class/ProRecommend.aspx?To=" + recommendType, config.Domain));
         }
 

@@ -724,7 +724,7 @@ namespace DALTELIX.PageClass
         }
         private static string templateTPayOnline(List<Dictionary<string, object>> ldso)
         {
-
+            PayOnlinePublic part = new PayOnlinePublic();
 
             //拼装一个大字符串返回到页面上，当然也可以返回到其他地方，不同的地方参数不一样而已
             StringBuilder response = new StringBuilder();
@@ -745,7 +745,7 @@ namespace DALTELIX.PageClass
                        , dsoModel["Id"].ToString()
                        , HttpUtility.HtmlEncode(dsoModel["UserId"].ToString())
                        , dsoModel["PayPrice"].ToString()
-                       , dsoModel["PayOk"].ToString()
+                       , part.GetPass(dsoModel["PayOk"].ToString())
                        , dsoModel["AddDate"].ToString()
                    );
                 }

@@ -312,7 +312,7 @@ namespace Shop.Tests
             b.PostBack("ImageButton1", "UserId", user, "MemState", "0");
             Assert.Equal(1, Regex.Matches(b.Html, ">" + user + "</div>").Count);
             Assert.Contains("88.8", b.Html);
-            Assert.Contains("未支付成功", b.Html);
+            Assert.Contains(">未支付成功</div>", b.Html);   // the row's state, not the search box's option
 
             int id = Convert.ToInt32(Scalar("select Id from SSF_PayOnline where UserId = @u and PayOk = 0", new SqlParameter("@u", user)));
             Assert.Contains("PayEdit.aspx?id=" + id, b.Html);

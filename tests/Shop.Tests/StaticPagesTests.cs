@@ -113,6 +113,8 @@ namespace Shop.Tests
                 }
                 Assert.Contains("购物流程", shopper.Get(locs.First(l => l.Contains("/Help_"))));
                 Assert.Contains("商城开业", shopper.Get(locs.First(l => l.Contains("/News_"))));
+                // a recommended page's address is its first page, which lists the seeded new products
+                Assert.Contains("/Pattern_1/Product/Product.aspx?proId=", shopper.Get(locs.First(l => l.Contains("/ProRecommend_"))));
             }
             finally
             {
