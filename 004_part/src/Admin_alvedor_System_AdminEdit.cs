@@ -55,8 +55,8 @@ public class Admin_alvedor_System_AdminEdit : System.Web.UI.Page, IRequiresSessi
         SSF_Admin admin = SSF_AdminManager.GetSSF_AdminById(id);
         AdminId.Text = admin.AdminId;
         TrueName.Text = admin.TrueName;
-        Password.Attributes["value"] = admin.Password;
-        Pwd.Attributes["value"] = admin.Password;
+        Password.Attributes["value"] = string.Empty;
+        Pwd.Attributes["value"] = string.Empty;
         IList<DepartmentManagement> list = DepartmentManagementManager.GetAllSSF_DepartmentManagement();
         DepartmentManagements.DataSource = list;
         DepartmentManagements.DataValueField = "id";
@@ -94,7 +94,7 @@ public class Admin_alvedor_System_AdminEdit : System.Web.UI.Page, IRequiresSessi
         string aid = admin.AdminId;
         string pws = admin.Password;
         admin.AdminId = AdminId.Text.Trim();
-        if (Password.Text.Trim() != admin.Password)
+        if (Password.Text.Trim() != string.Empty && Password.Text.Trim() != admin.Password)
         {
             admin.Password = FormsAuthentication.HashPasswordForStoringInConfigFile(Password.Text.Trim(), "md5");
         }
