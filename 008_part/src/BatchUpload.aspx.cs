@@ -126,6 +126,7 @@ public partial class Admin_alvedor_Product_BatchUpload : System.Web.UI.Page
         Response.AddHeader("Content-Disposition", "attachment;filename=product.csv");
         string filepath = Server.MapPath("/ExcelTemplate/product.csv");
         Response.TransmitFile(filepath);
+        Response.End();
     }
 
 
