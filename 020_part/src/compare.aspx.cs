@@ -38,7 +38,7 @@ public partial class Pattern_1_Product_Compare : System.Web.UI.Page
             listproduct.Add(!(Request["4proId"] == null)& Request["4proId"] != "0" ? Request["4proId"].ToString() : "");
             if(listproduct.Count>0)
             {
-                string proId = Request["proId"].ToString();//产品id
+                string proId = listproduct[0];//产品id
                 bool isopen = true;
                 for (int i = 0; i < listproduct.Count; i++)
                 {
