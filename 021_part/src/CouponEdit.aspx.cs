@@ -190,12 +190,12 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
         // Mode "4" with an empty box leaves the list null.
         if (IsOut.SelectedValue == "4" && tbxMemList.Text.Trim() != "")
         {
-            // Entries are split on commas only and are not trimmed, so "a, b" looks up " b".
+            // Entries are split on commas only and each entry is trimmed before the lookup.
             string[] parsonList = tbxMemList.Text.Trim().Split(',');
             memList = new List<SSF_Member>();
             foreach (string item in parsonList)
             {
-                SSF_Member mem = SSF_MemberManager.GetSSF_MemberByUserId(item);
+                SSF_Member mem = SSF_MemberManager.GetSSF_MemberByUserId(item.Trim());
                 if (mem != null && mem.Id != 0)
                 {
                     memList.Add(mem);
@@ -218,18 +218,19 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
         List<SSF_CouponList> couponList = SSF_CouponListManager.GetCouponListByCouId(couid) as List<SSF_CouponList>;
         if (memberList != null && memberList.Count > 0 && couponList!=null && couponList.Count>0)
         {
+            int offset = couponList.Count - memberList.Count;
             for (int i = 0; i < memberList.Count; i++)
             {
                 SSF_MemberChange memchange = new SSF_MemberChange();
-                // Pairs member i with the i-th stored code, which includes codes from earlier
-                // saves; if fewer codes than members come back, indexing past the end throws.
-                memchange.ChangeId = couponList[i].Id;
+                // Pairs member i with the i-th of the newest codes, skipping codes from earlier
+                // saves; if fewer codes than members come back, indexing out of range throws.
+                memchange.ChangeId = couponList[offset + i].Id;
                 memchange.MemberId = memberList[i].UserId;
                 memchange.ChangeType = 4;
                 memchange.ChangeDate = DateTime.Now;
                 SSF_MemberChangeManager.AddSSF_MemberChange(memchange);
-                couponList[i].OutDJ = memberList[i].UserId;//添加到分发列表中的会员订阅字段中
-                SSF_CouponListManager.ModifySSF_CouponList(couponList[i]);
+                couponList[offset + i].OutDJ = memberList[i].UserId;//添加到分发列表中的会员订阅字段中
+                SSF_CouponListManager.ModifySSF_CouponList(couponList[offset + i]);
             }
         }
     }
