@@ -61,6 +61,7 @@ public partial class Admin_alvedor_System_CrrcyManageEdit : System.Web.UI.Page
             crrcyModel.CrrcyName = CrrcyName.Text.Trim();
             crrcyModel.CrrcySign = CrrcySign.Text.Trim();
             crrcyModel.ExchangeRate = Convert.ToDecimal(txtHL.Text.Trim());
+            crrcyModel.CrrcyId = Convert.ToInt32(ddlCrrcy.SelectedValue);
 
             //修改数据
             try
