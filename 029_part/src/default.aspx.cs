@@ -43,7 +43,14 @@ public partial class TrustLogon_Ren_Default : System.Web.UI.Page
 
 
 
-                string name = ret.Substring(245).Replace("</users_getLoggedInUser_response>", "");
+                int end = ret == null ? -1 : ret.LastIndexOf("</users_getLoggedInUser_response>");
+                int start = end > 0 ? ret.LastIndexOf('>', end - 1) + 1 : 0;
+                string name = (end > 0 && start > 0) ? ret.Substring(start, end - start).Trim() : "";
+                if (name.Length == 0)
+                {
+                    Response.Write("<script>alert('请授权登录!');window.close();</script>");
+                    return;
+                }
 
 
                 SSF_Config SSF_ConfigModel = SSF_ConfigManager.GetSSF_ConfigById(1);
