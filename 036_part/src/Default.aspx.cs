@@ -47,7 +47,7 @@ public class TrustLogon_blog_Default : System.Web.UI.Page, System.Web.SessionSta
              Response.Write("<script>alert('hahah !');window.close();</script>");
         }
         //如果不存在就不登录注册          
-        if (Session["oauth_token"] != null)
+        if (Session["oauth_user_id"] != null)
         {
             SSF_Config config = SSF_ConfigManager.GetSSF_ConfigById(1);
             GetMember();
