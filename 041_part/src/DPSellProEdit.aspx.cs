@@ -171,7 +171,7 @@ SSF_ProClassManager.GetSSF_ProClassesListBySql("select Id,ClassName,Begl,OrderId
 
     protected void ddlProList_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if (lblPrice.Text != "")
+        if (lblPrice.Text != "" && ddlProList.SelectedValue != "0")
         {
             plPrice.Visible = true;
             txtPrice.Text = SSF_ProductManager.GetSSF_ProductByNumber(ddlProList.SelectedValue).MainPrice.ToString();
