@@ -152,9 +152,8 @@ public class alvedor_Order_DrawGrap2 : System.Web.UI.UserControl
             if (Type == AnalyticsType2.Bar)
             {
                 // Default bar names are month labels, one per point of the first series. For
-                // example, 12 points give "1月" to "12月". This needs DataSource to hold at least
-                // one series.
-                for (int i = 0; i < DataSource[0].Count; i++)
+                // example, 12 points give "1月" to "12月". With no series, no names are added.
+                for (int i = 0; DataSource.Count > 0 && i < DataSource[0].Count; i++)
                 {
                     NameList.Add((i + 1).ToString() + "月");
                 }
