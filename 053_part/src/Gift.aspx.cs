@@ -89,7 +89,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
         string content = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
         if (content.IndexOf("container\">") != -1)
         {
-            return content.Substring(content.IndexOf("container\">")).Replace("container\">", "");
+            return content.Substring(content.IndexOf("container\">") + "container\">".Length);
         }
         else
         {
@@ -100,7 +100,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     protected string CheckHeader()
     {
         string url = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + url + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(url) + "');</script>");
         return "";
     }
 
@@ -164,6 +164,11 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
         {
             if (member.JF - useJf >= Convert.ToInt64(giftes.NeedJf))
             {
+                if (giftes.Stocks <= 0)
+                {
+                    Response.Write("<script>alert('已无库存，不能兑换!');history.back();</script>");
+                    return;
+                }
                 DALTELIX.Models.SSF_MemUseJf MemUseJf = new DALTELIX.Models.SSF_MemUseJf();
                 MemUseJf.UserId = userId;
                 MemUseJf.UseJf = giftes.NeedJf;
