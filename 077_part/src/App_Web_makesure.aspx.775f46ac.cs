@@ -168,7 +168,7 @@ using DALTELIX.CreateTemplate;
                 }
                 else
                 {
-                    string no = System.DateTime.Now.ToString("yy-MM-dd hh:mm:ss");
+                    string no = Guid.NewGuid().ToString("N");
                     HttpCookie hc = new HttpCookie("NoLogin");
                     hc.Values.Add("NoLoginId", no);
                     Response.AppendCookie(hc);
@@ -209,13 +209,13 @@ using DALTELIX.CreateTemplate;
             }
             else
             {
-                return strOutput.Substring(strOutput.IndexOf("container\">")).Replace("container\">", "");
+                return strOutput.Substring(strOutput.IndexOf("container\">") + "container\">".Length);
             }
         }
         protected string CheckHeader()
         {
             string pageurl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-            Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + pageurl + "');</script>");
+            Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(pageurl) + "');</script>");
             return "";
         }
         public string GetBottom()
@@ -261,6 +261,11 @@ using DALTELIX.CreateTemplate;
             string UserId = GetUser();
             if (!RadioButton1.Checked)
             {
+                if (RadioButtonList1.SelectedIndex < 0)
+                {
+                    flag = false;
+                    return sof;
+                }
                 int AddressId = int.Parse(RadioButtonList1.Items[RadioButtonList1.SelectedIndex].Value);
                 SSF_ReceiveAddress ra = SSF_ReceiveAddressManager.GetSSF_ReceiveAddressById(AddressId);
                 sof.Address = ra.Address;
@@ -882,7 +887,7 @@ using DALTELIX.CreateTemplate;
                 {
                     if (list[i].IsGift == 1)
                     {
-                        return Kg;
+                        continue;
                     }
                     string shopcartproId = list[i].ProNumber;
                     string[] strpro = shopcartproId.Split(',');
@@ -1244,7 +1249,10 @@ using DALTELIX.CreateTemplate;
                         model.PayOk = 0;
                     }
                     SSF_PayOnlineManager.AddSSF_PayOnline(model);
-                    SSF_FinancingManager.AddFinancing(userId, payprice, 1, "客户购买商品消费");
+                    if (model.PayOk == 1)
+                    {
+                        SSF_FinancingManager.AddFinancing(userId, payprice, 1, "客户购买商品消费");
+                    }
                 }
             }
         }
@@ -1469,6 +1477,7 @@ using DALTELIX.CreateTemplate;
                                                     hidlist.Value = clModel2.Id.ToString();
                                                 }
                                                 System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('优惠券使用成功！');</script>", false);
+                                                ViewState["CouponAccount"] = Account;
                                             }
                                             else
                                             {
@@ -1536,18 +1545,9 @@ using DALTELIX.CreateTemplate;
             {
                 Account = HiddenField2.Value.Trim();
             }
-            if (RadioButton3.Checked && TextBox1.Text.Trim() != "")
+            if (RadioButton3.Checked && TextBox1.Text.Trim() != "" && TextBox1.Text.Trim() == (ViewState["CouponAccount"] as string))
             {
                 Account = TextBox1.Text.Trim();
-            }
-            if (Account != "")
-            {
-                SSF_CouponList clModel = SSF_CouponListManager.GetSSF_CouponListByByAccount(Account);
-                if (clModel != null && clModel.IsUse == 0)
-                {
-                    clModel.IsUse = 1;
-                    SSF_CouponListManager.ModifySSF_CouponList(clModel);
-                }
             }
             #endregion
 
@@ -1829,7 +1829,10 @@ using DALTELIX.CreateTemplate;
                                 }
                             }
                         }
-                        AddPayOnline(order.FormId, order.UserId, order.Price, order.PayType);
+                        if (My != 1)
+                        {
+                            AddPayOnline(order.FormId, order.UserId, order.Price, order.PayType);
+                        }
                         SSF_BuyRecordManager.AddBuyRecordByFormId(order.FormId);
                         string UserId2 = GetUser();
                         if (hidlist.Value != "")
@@ -1839,6 +1842,15 @@ using DALTELIX.CreateTemplate;
                             if (s != null && s.Id != 0)
                             {
                                 SSF_MemberChangeManager.DeleteSSF_MemberChange(s);
+                            }
+                        }
+                        if (Account != "")
+                        {
+                            SSF_CouponList clModel = SSF_CouponListManager.GetSSF_CouponListByByAccount(Account);
+                            if (clModel != null && clModel.IsUse == 0)
+                            {
+                                clModel.IsUse = 1;
+                                SSF_CouponListManager.ModifySSF_CouponList(clModel);
                             }
                         }
                         Response.Redirect("OrderOk.aspx?Crrcy=" + Crrcy + "&OrderId=" + model.FormId);
