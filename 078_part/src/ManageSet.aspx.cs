@@ -40,10 +40,10 @@ public partial class Admin_alvedor_System_ManageSet : System.Web.UI.Page, IRequi
         }
         else
         {
-            // Accepts an optional leading minus sign followed by numeric characters. Null or empty
+            // Accepts an optional leading minus sign followed by the digits 0-9. Null or empty
             // input gives false.
             char[] numberArray = checkNumber.ToCharArray();
-            if (!char.IsNumber(numberArray[0]) && numberArray[0] != '-')
+            if ((numberArray[0] < '0' || numberArray[0] > '9') && (numberArray[0] != '-' || numberArray.Length == 1))
             {
                 IsNumber = false;
             }
@@ -51,7 +51,7 @@ public partial class Admin_alvedor_System_ManageSet : System.Web.UI.Page, IRequi
             // that a minus sign is allowed there.
             for (int i = 1; i < numberArray.Length; i++)
             {
-                if (!char.IsNumber(numberArray[i]))
+                if (numberArray[i] < '0' || numberArray[i] > '9')
                 {
                     IsNumber = false;
                     break;
@@ -164,10 +164,11 @@ public partial class Admin_alvedor_System_ManageSet : System.Web.UI.Page, IRequi
         {
             ss.PMinStocks = Convert.ToInt32(PMinStocks.Text);
         }
-        // Only emptiness is checked; the text must parse as a decimal.
+        // Empty text or text that does not parse as a decimal gives 0.
         if ("" != PProKg.Text)
         {
-            ss.PProKg = Convert.ToDecimal(PProKg.Text);
+            decimal kg;
+            ss.PProKg = decimal.TryParse(PProKg.Text, out kg) ? kg : 0m;
         }
         else
         {
@@ -341,7 +342,6 @@ public partial class Admin_alvedor_System_ManageSet : System.Web.UI.Page, IRequi
         {
             this.hfMessage.Value = "images/fail.gif,";
         }
-        this.hfMessage.Value = "images/success.gif,ManageSet.aspx";
     }
 
     protected void GetConfig()
