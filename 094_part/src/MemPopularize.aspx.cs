@@ -63,7 +63,7 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
             return CheckHeader();
         }
 
-        return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+        return str.Substring(str.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
@@ -118,6 +118,12 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
 
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
+        HttpCookie cok = Request.Cookies["login"];
+        if ((cok == null) || (cok.ToString() == ""))
+        {
+            Response.Redirect("/Pattern_1/Member/Login.aspx");
+            return;
+        }
 
         string tomail = femail.Text.Trim();
         string title = Subject.Text.Trim();
