@@ -76,13 +76,13 @@ public class Pattern_1_Member_MemWthdraw : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return headerHtml.Substring(headerHtml.IndexOf("container\">")).Replace("container\">", "");
+        return headerHtml.Substring(headerHtml.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
     {
         string myReferer = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + myReferer + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(myReferer) + "');</script>");
         return "";
     }
 
@@ -122,7 +122,8 @@ public class Pattern_1_Member_MemWthdraw : System.Web.UI.Page
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
     {
-        if (Convert.ToDecimal(PayPrice.Text.Trim()) <= Convert.ToDecimal(MyCount.Text.Trim()))
+        decimal payPrice;
+        if (decimal.TryParse(PayPrice.Text.Trim(), out payPrice) && payPrice > 0 && payPrice <= Convert.ToDecimal(MyCount.Text.Trim()))
         {       
             if (PayType.SelectedValue != "0")
             {
