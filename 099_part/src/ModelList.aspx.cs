@@ -244,9 +244,12 @@ public class Admin_alvedor_System_ModelList : System.Web.UI.Page
         DALTELIX.Models.SSF_Config con = SSF_ConfigManager.GetSSF_ConfigById(1);
         DALTELIX.Models.SSF_ModelType mt = SSF_ModelTypeManager.GetSSF_ModelTypeById(con.Model);
 
-        mt.Mr = 1;
-        DALTELIX.BLL.SSF_ModelTypeManager.ModifySSF_ModelType(mt);
-        string mytype = mt.ModelName;
+        if (mt != null)
+        {
+            mt.Mr = 1;
+            DALTELIX.BLL.SSF_ModelTypeManager.ModifySSF_ModelType(mt);
+            string mytype = mt.ModelName;
+        }
 
         if ((e.Item.ItemType == ListItemType.Item) || (e.Item.ItemType == ListItemType.AlternatingItem))
         {
@@ -383,6 +386,10 @@ public class Admin_alvedor_System_ModelList : System.Web.UI.Page
     }
     protected void Gg_Click(object sender, EventArgs e)
     {
+        if (hfId.Value == "")
+        {
+            return;
+        }
         int Id = Convert.ToInt32(hfId.Value);
         SSF_ModelType md = DALTELIX.BLL.SSF_ModelTypeManager.GetSSF_ModelTypeById(Id);
 
