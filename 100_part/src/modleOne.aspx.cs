@@ -130,9 +130,8 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
                 // Attribute values are not quoted. The image helper relies on this by putting its
                 // alt and title attributes inside the returned string, after a space.
                 sb.Append("      <div class=qqimg><img src="+getzximg(Model.PhoneNum,Model.Type)+" /></div>");
-                // The contact name goes into the markup as it is, so the name must hold no markup
-                // characters or line breaks.
-                sb.Append("      <div class=qqa><a href="+getzxnum(Model.PhoneNum, Model.Type)+"  target=_blank>"+Model.Name+"</a></div>");
+                // The contact name is HTML-encoded before it goes into the markup.
+                sb.Append("      <div class=qqa><a href="+getzxnum(Model.PhoneNum, Model.Type)+"  target=_blank>"+HtmlText(Model.Name)+"</a></div>");
                 sb.Append("      </div>");
                 // One spacer div follows each contact.
                 sb.Append("      <div class=qqk></div>");
@@ -171,7 +170,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq2>");
                 sb.Append("      <div class=qqimg2><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa2><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa2><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
             }
             sb.Append("    </div>");
@@ -239,7 +238,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq>");
                 sb.Append("      <div class=qqimg><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
                 sb.Append("      <div class=qqk></div>");
             }
@@ -272,7 +271,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq>");
                 sb.Append("      <div class=qqimg><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
                 sb.Append("      <div class=qqk></div>");
             }
@@ -305,7 +304,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq>");
                 sb.Append("      <div class=qqimg><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
                 sb.Append("      <div class=qqk></div>");
             }
@@ -338,7 +337,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq>");
                 sb.Append("      <div class=qqimg><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
                 sb.Append("      <div class=qqk></div>");
             }
@@ -372,7 +371,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
             {
                 sb.Append("    <div class=qq>");
                 sb.Append("      <div class=qqimg><img src=" + getzximg(Model.PhoneNum, Model.Type) + " /></div>");
-                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + Model.Name + "</a></div>");
+                sb.Append("      <div class=qqa><a href=" + getzxnum(Model.PhoneNum, Model.Type) + "  target=_blank>" + HtmlText(Model.Name) + "</a></div>");
                 sb.Append("      </div>");
                 sb.Append("      <div class=qqk></div>");
             }
@@ -400,7 +399,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
     {
         if (type == 1)//qq
         {
-            return "http://wpa.qq.com/pa?p=2:" + num + ":45 alt=点击这里给我发消息 title=点击这里给我发消息";
+            return "http://wpa.qq.com/pa?p=2:" + HttpUtility.UrlEncode(num) + ":45 alt=点击这里给我发消息 title=点击这里给我发消息";
         }
         else if (type == 2)//msn
         {
@@ -413,7 +412,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
         else//ÌÔ±¦
         {
             // The Taobao status image URL takes s=2. The matching helper for layout 3 uses s=1.
-            return "http://amos.im.alisoft.com/online.aw?v=2&uid=" + num + "&site=cntaobao&s=2&charset=utf-8 alt=有事点这里 ";
+            return "http://amos.im.alisoft.com/online.aw?v=2&uid=" + HttpUtility.UrlEncode(num) + "&site=cntaobao&s=2&charset=utf-8 alt=有事点这里 ";
         }
     }
 
@@ -425,19 +424,29 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
     {
         if (type == 1)//qq
         {
-            return "http://wpa.qq.com/msgrd?V=1&Uin=" + num + "&Site=www.portal.example&Menu=yes";
+            return "http://wpa.qq.com/msgrd?V=1&Uin=" + HttpUtility.UrlEncode(num) + "&Site=www.portal.example&Menu=yes";
         }
         else if (type == 2)//msn
         {
             // MSN uses the msnim: URI scheme, so the link opens a local client instead of a web
             // page.
-            return "msnim:chat?contact=" + num;
+            return "msnim:chat?contact=" + HttpUtility.UrlEncode(num);
         }
         else//ÌÔ±¦
         {
-            return "http://www.taobao.com/webww/ww.php?ver=3&touid="+num+"&siteid=cntaobao&status=1&charset=utf-8";
+            return "http://www.taobao.com/webww/ww.php?ver=3&touid="+HttpUtility.UrlEncode(num)+"&siteid=cntaobao&status=1&charset=utf-8";
         }
     }
+
+    /// <summary>
+    /// Encodes text for the markup; backslashes are encoded too because the markup is placed in a
+    /// JavaScript string.
+    /// </summary>
+    private static string HtmlText(string s)
+    {
+        return HttpUtility.HtmlEncode(s ?? "").Replace("\\", "&#92;");
+    }
+
     /// <summary>
     /// Same as getzximg, but for the image-only layout 3. QQ uses style 47 and MSN uses bgmsn.jpg
     /// instead of zxmsn.png.
@@ -446,7 +455,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
     {
         if (type == 1)//qq
         {
-            return "http://wpa.qq.com/pa?p=2:" + num + ":47 alt=点击这里给我发消息 title=点击这里给我发消息";
+            return "http://wpa.qq.com/pa?p=2:" + HttpUtility.UrlEncode(num) + ":47 alt=点击这里给我发消息 title=点击这里给我发消息";
         }
         else if (type == 2)//msn
         {
@@ -457,7 +466,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
         }
         else
         {
-            return "http://amos.im.alisoft.com/online.aw?v=2&uid=" + num + "&site=cntaobao&s=1&charset=utf-8 alt=事点这里 ";
+            return "http://amos.im.alisoft.com/online.aw?v=2&uid=" + HttpUtility.UrlEncode(num) + "&site=cntaobao&s=1&charset=utf-8 alt=事点这里 ";
         }
     }
 
