@@ -56,13 +56,13 @@ public partial class Pattern_1_Member_MyAddress : System.Web.UI.Page
         }
         else
         {
-            return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+            return str.Substring(str.IndexOf("container\">") + "container\">".Length);
         }
     }
     protected string CheckHeader()
     {
         string referrer = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + referrer + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(referrer) + "');</script>");
         return "";
     }
     public string GetBottom()
