@@ -62,13 +62,13 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return HFSting.Substring(HFSting.IndexOf("container\">")).Replace("container\">", "");
+        return HFSting.Substring(HFSting.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
     {
         string url = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + url + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(url) + "');</script>");
         return "";
     }
 
@@ -214,7 +214,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
             SSF_GroupPrice _ssf_groupprice = new SSF_GroupPrice();
             _ssf_groupprice.Price = _ssf_product.MainPrice;
             SSF_GroupPrice _comm_ssf_groupprice = new SSF_GroupPrice();
-            List<SSF_GroupPrice> current_ssf_groupprice = SSF_GroupPriceManager.GetGroupPricesByGId(ssf_groupbuylist[0].Id).ToList();
+            List<SSF_GroupPrice> current_ssf_groupprice = ssf_groupbuylist.Count > 0 ? SSF_GroupPriceManager.GetGroupPricesByGId(ssf_groupbuylist[0].Id).ToList() : new List<SSF_GroupPrice>();
             foreach (SSF_GroupPrice _s in current_ssf_groupprice)
             {
                 _ssf_groupprice = _s;
