@@ -70,7 +70,7 @@ public class Pattern_1_Member_MyTCZQ : System.Web.UI.Page, System.Web.SessionSta
         {
             return this.CheckHeader();
         }
-        return pageString.Substring(pageString.IndexOf("container\">")).Replace("container\">", "");
+        return pageString.Substring(pageString.IndexOf("container\">") + "container\">".Length);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public class Pattern_1_Member_MyTCZQ : System.Web.UI.Page, System.Web.SessionSta
     protected string CheckHeader()
     {
         string Url = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + Url + "');</script>"); ;
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(Url) + "');</script>"); ;
         return "";
     }
     /// <summary>
