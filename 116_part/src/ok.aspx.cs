@@ -32,10 +32,12 @@ public partial class Setup_ok : System.Web.UI.Page
         string url = System.Configuration.ConfigurationSettings.AppSettings["adminurl"];
         if (url != "" && url != "对后台文件夹名称无修改的权限！")
         {
-            if (appSettingsEdit("adminurl", url))
+            string newUrl = Request.QueryString["url"];
+            if (appSettingsEdit("adminurl", newUrl))
             {
-                if (ChangeAdminUrl(url))
+                if (newUrl == url || ChangeAdminUrl(newUrl))
                 {
+                    loc = "http://" + Request.Url.Host + "/" + newUrl + "/Login.aspx";
                     string delpage = System.Web.HttpContext.Current.Server.MapPath("ok.aspx");
                     if (File.Exists(delpage))
                     {
