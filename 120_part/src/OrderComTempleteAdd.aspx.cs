@@ -36,9 +36,11 @@ public partial class Admin_alvedor_Order_OrderComTempleteAdd : System.Web.UI.Pag
 
         Random rad = new Random();
         int myx = rad.Next(2532, 25324);
+        while (File.Exists(Server.MapPath("../OdMessage/") + myx + ".bin"))
+            myx = rad.Next(2532, 25324);
         FileStream fs =
                     new FileStream(
-                    "" + Server.MapPath("../OdMessage/") + myx + ".bin", FileMode.Create);
+                    "" + Server.MapPath("../OdMessage/") + myx + ".bin", FileMode.CreateNew);
         //加新记录
         BinaryFormatter bf = new BinaryFormatter();
 
