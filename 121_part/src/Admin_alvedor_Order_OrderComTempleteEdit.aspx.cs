@@ -58,7 +58,6 @@ public partial class Admin_alvedor_Order_OrderComTempleteEdit : System.Web.UI.Pa
     protected void btnSaveThisPage_Click(object sender, EventArgs e)
     {
         SSF_OrderComTemplete Config = SSF_OrderComTempleteManager.GetSSF_OrderComTempleteById(Convert.ToInt32(Request["id"]));
-        FileStream stream2 = new FileStream(System.Web.HttpContext.Current.Server.MapPath(Config.KFile), FileMode.Create);//创建打印单模板文件
         BinaryFormatter binaryFormatter = new BinaryFormatter();
         SSF_Part userSM = new SSF_Part();
         userSM.Html = HiddenField2.Value;
@@ -71,6 +70,7 @@ public partial class Admin_alvedor_Order_OrderComTempleteEdit : System.Web.UI.Pa
         if (SSF_OrderComTempleteManager.ModifySSF_OrderComTemplete(Config) > 0)
         {
             userSM.Id = Config.Id;
+            FileStream stream2 = new FileStream(System.Web.HttpContext.Current.Server.MapPath(Config.KFile), FileMode.Create);//创建打印单模板文件
             binaryFormatter.Serialize(stream2, userSM);
             stream2.Close();
             Response.Write("<script>alert('保存成功！');location.href='OrderComTemplete.aspx';</script>");
@@ -85,6 +85,7 @@ public partial class Admin_alvedor_Order_OrderComTempleteEdit : System.Web.UI.Pa
         string filename = fudBG.PostedFile.FileName;//客户端全称：D：\MyDir\1.jpg
         int filenamelength = filename.Length - filename.LastIndexOf("\\") - 1;//取出文件名长度
         filename = filename.Substring(filename.LastIndexOf("\\") + 1, filenamelength);//取出文件名：1.jpg
+        filename = Path.GetFileName(filename);
         string path = Server.MapPath("..\\OdMessage\\"); //获取路径
         string fileextention = Path.GetExtension(filename).ToLower();//获取上传文件扩展名
         string conns = System.Configuration.ConfigurationManager.AppSettings["conns"];
