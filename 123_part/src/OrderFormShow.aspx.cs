@@ -37,7 +37,8 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
                 orderid = Request["FormId"].ToString();
                 DALTELIX.Models.SSF_OrderForm orders = SSF_OrderFormManager.GetSSF_OrderFormByFormId(orderid);
                 cnt = 0;
-                InitPage(orders);
+                if (IsOwnOrder(orders))
+                    InitPage(orders);
             }
         }
         ScriptManager.RegisterStartupScript(Page, GetType(), "", CopyrightUpdate.PageASK, false);
@@ -263,7 +264,11 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         {
             if (order.PostTime.ToString() != "")
             {
-                KDGS.Text = SSF_LogisticsCompanyManager.GetSSF_LogisticsCompanyByLinkMan(order.DeliveryCom).Name;
+                SSF_LogisticsCompany logisticsCompany = SSF_LogisticsCompanyManager.GetSSF_LogisticsCompanyByLinkMan(order.DeliveryCom);
+                if (logisticsCompany != null)
+                {
+                    KDGS.Text = logisticsCompany.Name;
+                }
                 KDNum.Text = order.DeliveryNum;
                 FhDate.Text = order.PostTime.ToString();
             }
@@ -354,7 +359,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         string result = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (result.IndexOf("container\">") != -1)
         {
-            return result.Substring(result.IndexOf("container\">")).Replace("container\">", "");
+            return result.Substring(result.IndexOf("container\">") + "container\">".Length);
         }
         return CheckHeader();
     }
@@ -577,6 +582,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         {
             string orderid = Request["FormId"].ToString();
             DALTELIX.Models.SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(orderid);
+            if (!IsOwnOrder(order)) return;
             if (order.EndState == 1)
             {
                 Response.Write("<script>alert('订单已完成，不能申请退货！');location.href='OrderFormShow.aspx?FormId=" + ScriptUrlArgument(orderid) + "';</script>");
@@ -605,6 +611,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         {
             string orderid = Request["FormId"].ToString();
             DALTELIX.Models.SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(orderid);
+            if (!IsOwnOrder(order)) return;
             if (order.EndState == 1)
             {
                 Response.Write("<script>alert('订单已完成，不能申请退货！');location.href='OrderFormShow.aspx?FormId=" + ScriptUrlArgument(orderid) + "';</script>");
@@ -634,6 +641,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         {
             string orderid = Request["FormId"].ToString();
             DALTELIX.Models.SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(orderid);
+            if (!IsOwnOrder(order)) return;
             order.EndState = 2;
             order.State = 1;
             bool b = SSF_OrderFormManager.ModifySSF_OrderForm(order);
@@ -659,6 +667,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         {
             string orderid = Request["FormId"].ToString();
             DALTELIX.Models.SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(orderid);
+            if (!IsOwnOrder(order)) return;
             order.EndState = 1;
             bool b = SSF_OrderFormManager.ModifySSF_OrderForm(order);
             if (b == true)
@@ -738,6 +747,12 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
             }
         }
         return "";
+    }
+
+    private bool IsOwnOrder(DALTELIX.Models.SSF_OrderForm order)
+    {
+        HttpCookie login = Request.Cookies["login"];
+        return order != null && login != null && string.Equals(order.UserId, login.Values["UserId"], StringComparison.OrdinalIgnoreCase);
     }
 
     private static string ScriptUrlArgument(string value)
