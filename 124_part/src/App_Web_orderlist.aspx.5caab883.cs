@@ -278,8 +278,8 @@ public class Admin_alvedor_Order_OrderList : DALTELIX.PageClass.OrderPublic, Sys
                     + "," 
                     + v_str_Address 
                     + ",,0,0,0,0");
-        this.GetOrderList(System.Convert.ToInt32(this.ddlp.SelectedValue), v_str_UserId, v_str_OrderId, v_str_TimeP, v_str_TimeN, "", "", "y", "", v_str_PayType, v_str_PostType, v_str_Name, v_str_Phone, v_str_Address, "", 0, 0, 0, 0);
-        this.getFooter(System.Convert.ToInt32(this.ddlp.SelectedValue), v_str_UserId, v_str_OrderId, v_str_TimeP, v_str_TimeN, "", "", "y", "", v_str_PayType, v_str_PostType, v_str_Name, v_str_Phone, v_str_Address, "", 0, 0, 0, 0);
+        this.GetOrderList(1, v_str_UserId, v_str_OrderId, v_str_TimeP, v_str_TimeN, "", "", "y", "", v_str_PayType, v_str_PostType, v_str_Name, v_str_Phone, v_str_Address, "", 0, 0, 0, 0);
+        this.getFooter(1, v_str_UserId, v_str_OrderId, v_str_TimeP, v_str_TimeN, "", "", "y", "", v_str_PayType, v_str_PostType, v_str_Name, v_str_Phone, v_str_Address, "", 0, 0, 0, 0);
     }
     
     protected void rptOrderList_ItemDataBound(object sender, RepeaterItemEventArgs e) {
@@ -463,8 +463,8 @@ public class Admin_alvedor_Order_OrderList : DALTELIX.PageClass.OrderPublic, Sys
                     if (((v_rmmodel != null) 
                                 && (v_rmmodel.Id != 0))) {
                         v_rmmodel.MyCount = (v_rmmodel.MyCount + v_pinfomodel.TcPrice);
+                        DALTELIX.BLL.SSF_MemberManager.ModifySSF_Member(v_rmmodel);
                     }
-                    DALTELIX.BLL.SSF_MemberManager.ModifySSF_Member(v_rmmodel);
                 }
             }
         }
