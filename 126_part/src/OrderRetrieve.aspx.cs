@@ -175,8 +175,11 @@ public partial class Admin_alvedor_Order_OrderRetrieve : OrderPublic
             //每个产品
             rptshoplist.DataSource = SSF_ShopCartManager.GetAllSSF_ShopCartFormid(hforderID.Value);
             rptshoplist.DataBind();
-            Panel p = rptshoplist.Items[0].FindControl("plshow") as Panel;
-            p.Visible = true;
+            if (rptshoplist.Items.Count > 0)
+            {
+                Panel p = rptshoplist.Items[0].FindControl("plshow") as Panel;
+                p.Visible = true;
+            }
         }
 
     }
