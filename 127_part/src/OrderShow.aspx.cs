@@ -64,12 +64,24 @@ public partial class Admin_alvedor_Order_OrderShow : System.Web.UI.Page
             // The carrier name is looked up only when a company value is stored.
             if (OrderForm.DeliveryCom != "")
             {
-                LogisticsCompany.Text = SSF_LogisticsCompanyManager.GetSSF_LogisticsCompanyByLinkMan(OrderForm.DeliveryCom).Name;
+                SSF_LogisticsCompany logisticsCompany = SSF_LogisticsCompanyManager.GetSSF_LogisticsCompanyByLinkMan(OrderForm.DeliveryCom);
+                if (logisticsCompany != null)
+                {
+                    LogisticsCompany.Text = logisticsCompany.Name;
+                }
             }
             UsIntroductions.Text = OrderForm.UsIntroduction;
 
             Price.Text = OrderForm.Price.ToString();
-            PayType.Text = SSF_PayTypeManager.GetSSF_PayTypeById(OrderForm.PayType).PayTypeName;
+            SSF_PayType payType = SSF_PayTypeManager.GetSSF_PayTypeById(OrderForm.PayType);
+            if (payType != null)
+            {
+                PayType.Text = payType.PayTypeName;
+            }
+            else
+            {
+                PayType.Text = "原支付方式已删除";
+            }
             // PostType 0 leaves the shipping method label unset; a nonzero id whose record is gone
             // shows a "deleted" notice instead.
             if (OrderForm.PostType != 0)
@@ -229,9 +241,9 @@ public partial class Admin_alvedor_Order_OrderShow : System.Web.UI.Page
         SSF_Product p = SSF_ProductManager.GetSSF_ProductByNumber(pronum);
         if (p != null && p.Id != 0)
         {
-            // The stored path is checked with File.Exists, so the placeholder image is returned
-            // when the path is empty or the check fails for that path.
-            if (p.SmallPic == "" || !File.Exists(p.SmallPic))
+            // The stored site path is mapped to its file under the site root; the placeholder image
+            // is returned when the path is empty or no such file exists.
+            if (p.SmallPic == "" || !File.Exists(Server.MapPath(p.SmallPic)))
             {
                 return "../images/body_abg.jpg";
             }
