@@ -120,7 +120,13 @@ public partial class Admin_alvedor_Promotion_PlAdd : System.Web.UI.Page
     protected void imbSubmit_Click(object sender, ImageClickEventArgs e)
     {
         SSF_ProReview proReview = new SSF_ProReview();
-        proReview.ProNumber = SSF_ProductManager.GetSSF_ProductById(Convert.ToInt32(ddlProList.SelectedValue)).Number;
+        SSF_Product product = SSF_ProductManager.GetSSF_ProductById(Convert.ToInt32(ddlProList.SelectedValue));
+        if (product == null)
+        {
+            hfMessage.Value = "images/fail.gif,";
+            return;
+        }
+        proReview.ProNumber = product.Number;
         proReview.UserId = ddlMemberList.SelectedValue;
         proReview.ReviewContent = ReviewContent.Text.Trim();
         if (good.Checked)
