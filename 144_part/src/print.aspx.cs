@@ -190,7 +190,7 @@ public class Admin_alvedor_Order_print : System.Web.UI.Page
             if ((sProduct != null) && (sProduct.Id != 0))
             {
                 objItem21.Text += sProduct.ProName + "*" + listShopCart[i].ProCount + ";";
-                doubleProCount += Convert.ToDouble(sProduct.ProKg);
+                doubleProCount += Convert.ToDouble(sProduct.ProKg) * Convert.ToDouble(listShopCart[i].ProCount);
             }
         }
         objItem22.Text = "总重：" + doubleProCount.ToString() + "Kg";
