@@ -275,6 +275,10 @@ protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
             drerid = Convert.ToInt32(item.SelectedValue);
         }
     }
+    if (drerid == 0)
+    {
+        return;
+    }
     IList<SSF_Product> List = SSF_ProductManager.GetSSF_ProductsByYiDongClassId(derid);
     foreach (SSF_Product item in List)
     {
