@@ -967,11 +967,11 @@ public class Admin_alvedor_Product_ProEdit : System.Web.UI.Page
                         {
                             if (str == array[array.Length - 1])
                             {
-                                proTag.ProId = proTag.ProId.Replace("," + str, "");
+                                proTag.ProId = ("," + proTag.ProId + ",").Replace("," + str + ",", ",").Trim(',');
                             }
                             else
                             {
-                                proTag.ProId = proTag.ProId.Replace(str + ",", "");
+                                proTag.ProId = ("," + proTag.ProId + ",").Replace("," + str + ",", ",").Trim(',');
                             }
                         }
                     }
