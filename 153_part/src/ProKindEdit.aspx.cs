@@ -168,9 +168,8 @@ public partial class Aadmin_Product_Content_ProKindEdit : System.Web.UI.Page
             oldModel.Id = Convert.ToInt32(Request["id"]);
             oldModel.KindName = this.txtTypeName.Text.Trim();
             oldModel.DefaultInfo = this.txtTypeNameContent.Text.Trim();
-            // OrderId is set from the current maximum on every save, not from the type's stored
-            // value.
-            oldModel.OrderId = SSF_ProKindManager.GetMaxOrderInSSF_ProKind().OrderId;
+            // OrderId keeps the type's stored value.
+            oldModel.OrderId = SSF_ProKindManager.GetSSF_ProKindById(oldModel.Id).OrderId;
             //Brand Start
             string brandSave = "";
             foreach (RepeaterItem ri in rptBrand.Items)
