@@ -129,6 +129,10 @@ public partial class Admin_alvedor_Product_ProList : DALTELIX.PageClass.ProListP
         string SearchHot, string SearchNew, string SearchGood, string SearchTj, string SearchProName, string SearchProNumber,
         string SearchTimeP, string SearchTimeN, string proClass)
     {
+        if (Request.QueryString["OnRack"] != null && Request.QueryString["OnRack"].ToString() != "")
+        {
+            SearchOn = Request.QueryString["OnRack"].ToString();
+        }
         rptProList.DataSource = SSF_ProductManager.GetProductListByCondition(currentpage, SearchOn,
          SearchHot, SearchNew, SearchGood, SearchTj, SearchProName, SearchProNumber, SearchTimeP, SearchTimeN, proClass);
         rptProList.DataBind();
@@ -400,9 +404,9 @@ public partial class Admin_alvedor_Product_ProList : DALTELIX.PageClass.ProListP
         HidPSPC.Value = "pageIndex," + SearchOn + "," + SearchHot + "," + SearchNew + ","
             + SearchGood + "," + SearchPing + "," + SearchProName + "," + SearchProNumber + ","
             + SearchTimeP + "," + SearchTimeN + "," + proClass.ToString() + "";
-        GetUnit(Convert.ToInt32(ddlp.SelectedValue), SearchOn,
+        GetUnit(1, SearchOn,
             SearchHot, SearchNew, SearchGood, SearchPing, SearchProName, SearchProNumber, SearchTimeP, SearchTimeN, proClass.ToString());
-        getFooter(Convert.ToInt32(ddlp.SelectedValue), SearchOn,
+        getFooter(1, SearchOn,
             SearchHot, SearchNew, SearchGood, SearchPing, SearchProName, SearchProNumber, SearchTimeP, SearchTimeN, proClass.ToString());
     }
 
