@@ -76,6 +76,10 @@ public partial class Admin_alvedor_Product_ProRetrieve : DALTELIX.PageClass.ProL
     //绑定商品列表
     protected void GetUnit(int currentpage, string SearchOn, string SearchHot, string SearchNew, string SearchGood, string SearchTj, string SearchProName, string SearchProNumber, string SearchTimeP, string SearchTimeN, string proClass)
     {
+        if (Request.QueryString["OnRack"] != null && Request.QueryString["OnRack"].ToString() != "")
+        {
+            SearchOn = Request.QueryString["OnRack"].ToString();
+        }
         rptProList.DataSource = SSF_ProductManager.GetProductListByCondition(currentpage, SearchOn, SearchHot, SearchNew, SearchGood, SearchTj, SearchProName, SearchProNumber, SearchTimeP, SearchTimeN, proClass);
 
         rptProList.DataBind();
@@ -88,8 +92,8 @@ public partial class Admin_alvedor_Product_ProRetrieve : DALTELIX.PageClass.ProL
     public void getFooter(int page, string SearchOn, string SearchHot, string SearchNew, string SearchGood, string SearchTj, string SearchProName, string SearchProNumber, string SearchTimeP, string SearchTimeN, string proClass)
     {
         // A non-empty OnRack query value replaces the SearchOn the caller passed, so the count and
-        // page total follow the query string. GetUnit is not given the same override, so the rows
-        // shown still use "-1".
+        // page total follow the query string. GetUnit applies the same override, so the rows
+        // shown match them.
         if (Request.QueryString["OnRack"] != null && Request.QueryString["OnRack"].ToString() != "")
         {
             SearchOn = Request.QueryString["OnRack"].ToString();
