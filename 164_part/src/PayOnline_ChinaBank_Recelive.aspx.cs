@@ -12,6 +12,7 @@ using DALTELIX.Models;
 
 public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
+    private static readonly object PayLock = new object();
     protected string v_oid;
     protected string v_pstatus;
     protected string v_pstring;
@@ -61,7 +62,7 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
 
                 if (orderForm != null && orderForm.Id != 0)
                 {
-                    if (!alreadyPaid && orderForm.ZFState != 1)
+                    if (!alreadyPaid && orderForm.ZFState != 1 && Convert.ToDecimal(v_amount) >= orderForm.Price)
                     {
                         // 执行修改操作
                         orderForm.ZFState = 1;
@@ -83,13 +84,20 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
                 }
                 else if (pay != null && !alreadyPaid)
                 {
-                    UpdatePayOnline(pay, Convert.ToDecimal(v_amount));
-                    user = SSF_MemberManager.GetSSF_MemberByUserId(GetUser());
-                    if (user != null)
+                    lock (PayLock)
                     {
-                        user.MyCount += Convert.ToDecimal(v_amount);
-                        SSF_MemberManager.ModifySSF_Member(user);
-                        SSF_FinancingManager.AddFinancing(user.UserId, Convert.ToDecimal(v_amount), 2, "客户用网银充值");
+                        pay = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(v_oid);
+                        if (pay != null && pay.PayOk != 1)
+                        {
+                            UpdatePayOnline(pay, Convert.ToDecimal(v_amount));
+                            user = SSF_MemberManager.GetSSF_MemberByUserId(pay.UserId.ToString());
+                            if (user != null)
+                            {
+                                user.MyCount += Convert.ToDecimal(v_amount);
+                                SSF_MemberManager.ModifySSF_Member(user);
+                                SSF_FinancingManager.AddFinancing(user.UserId, Convert.ToDecimal(v_amount), 2, "客户用网银充值");
+                            }
+                        }
                     }
                 }
 
@@ -122,7 +130,7 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
     {
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string noLoginId = DateTime.Now.ToString("yyMMddhhmmss");
+            string noLoginId = Guid.NewGuid().ToString("N");
             HttpCookie cookie = new HttpCookie("NoLogin");
             cookie.Values.Add("NoLoginId", noLoginId);
             Response.AppendCookie(cookie);
@@ -151,7 +159,7 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
         SSF_Activity activity = SSF_ActivityManager.GetSSF_ActivityByPrice(price);
         if (activity != null)
         {
-            if (Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null && activity.ActivityRule == 1)
+            if (Request.Cookies["Login"] != null && activity.ActivityRule == 1)
             {
                 SSF_CouponList coupon = new SSF_CouponList();
                 coupon.CouponId = Convert.ToInt32(activity.Condition);
@@ -168,7 +176,7 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
                 couponChange.ChangeType = 4;
                 SSF_MemberChangeManager.AddSSF_MemberChange(couponChange);
             }
-            if (activity.ActivityRule == 4 && Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (activity.ActivityRule == 4 && Request.Cookies["Login"] != null)
             {
                 SSF_Gift gift = SSF_GiftManager.GetSSF_GiftById(Convert.ToInt32(activity.Condition));
                 SSF_MemberChange giftChange = new SSF_MemberChange();
