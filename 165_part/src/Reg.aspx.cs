@@ -56,7 +56,7 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
         // Only the text after that marker is kept. For example, <head>…<div class="container">Menu
         // gives Menu.
         if (str.IndexOf("container\">") == -1) { return CheckHeader(); }
-        return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+        return str.Substring(str.IndexOf("container\">") + "container\">".Length);
     }
     protected string CheckHeader()
     {
