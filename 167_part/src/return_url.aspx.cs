@@ -15,6 +15,7 @@ using tenpaymed;
 public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.Page
 {
     const string Config = "财付通在线支付";	
+    private static readonly object PayLock = new object();
     #region Web 窗体设计器生成的代码
     override protected void OnInit(EventArgs e)
     {
@@ -71,11 +72,12 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
                 if (orderForm != null && orderForm.Id != 0)
                 {
                     //更改订单状态
+                    bool alreadyPaid = orderForm.ZFState == 1;
                     orderForm.ZFState = 1;
                     orderForm.State = 1;
 
                     //更改在线支付记录状态
-                    if (SSF_OrderFormManager.ModifySSF_OrderForm(orderForm))
+                    if (!alreadyPaid && price >= orderForm.Price && SSF_OrderFormManager.ModifySSF_OrderForm(orderForm))
                     {
                         UpdatePayOnline(payOnline, price);
                         send(orderForm.Price);
@@ -83,12 +85,19 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
                 }
                 else
                 {
-                    UpdatePayOnline(payOnline, price);
-                    SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(GetUser());
-                    if (member != null)
+                    lock (PayLock)
                     {
-                        member.MyCount += price;
-                        SSF_MemberManager.ModifySSF_Member(member);
+                        payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(mer_id);
+                        if (payOnline != null && payOnline.PayOk != 1)
+                        {
+                            UpdatePayOnline(payOnline, price);
+                            SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(payOnline.UserId);
+                            if (member != null)
+                            {
+                                member.MyCount += price;
+                                SSF_MemberManager.ModifySSF_Member(member);
+                            }
+                        }
                     }
                 }
                 Response.Write("<script>alert('支付成功!订单号："+mer_id+" 金额："+price+"');location.href='http://"+m.Domain+"';</script>");
@@ -125,7 +134,7 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
         HttpCookie mycookies = Request.Cookies["Login"];
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string orderNum = DateTime.Now.ToString("yyMMddhhmmss");
+            string orderNum = Guid.NewGuid().ToString("N");
             HttpCookie cookies = new HttpCookie("NoLogin");
             cookies.Values.Add("NoLoginId", orderNum);
             Response.AppendCookie(cookies);
@@ -146,7 +155,7 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
         SSF_Activity act = SSF_ActivityManager.GetSSF_ActivityByPrice(price);
         if (act != null)
         {
-            if (Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (Request.Cookies["Login"] != null)
             {
                 if (act.ActivityRule == 1)
                 {
@@ -166,7 +175,7 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
                     SSF_MemberChangeManager.AddSSF_MemberChange(membrChgModel);
                 }
             }
-            if (act.ActivityRule == 4 && Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (act.ActivityRule == 4 && Request.Cookies["Login"] != null)
             {
                 SSF_Gift gift = SSF_GiftManager.GetSSF_GiftById(Convert.ToInt32(act.Condition));
                 SSF_MemberChange membrChgModel = new SSF_MemberChange();

@@ -14,6 +14,7 @@ using DALTELIX.BLL;
 
 public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
 {
+    private static readonly object PayLock = new object();
     protected void Page_Load(object sender, EventArgs e)
     {
         //解析返回参数
@@ -84,7 +85,7 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
                 SSF_PayOnline polineModel = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(out_trade_no);
                 if (model != null && model.Id != 0)//普通金额
                 {
-                    if (model.ZFState != 1)
+                    if (model.ZFState != 1 && Convert.ToDecimal(total_fee) >= model.Price)
                     {
                         model.ZFState = 1;
                         model.State = 1;
@@ -106,17 +107,21 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
                 }
                 else
                 {
-                    if (polineModel != null && polineModel.PayOk != 1)
+                    lock (PayLock)
                     {
-                        UpdatePayOnline(polineModel, total_fee);
-                        SSF_Member memModel = SSF_MemberManager.GetSSF_MemberByUserId(polineModel.UserId.ToString());
-                        if (memModel != null)
+                        polineModel = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(out_trade_no);
+                        if (polineModel != null && polineModel.PayOk != 1)
                         {
-                            //变动金额
-                            memModel.MyCount += Convert.ToDecimal(total_fee);
-                            SSF_MemberManager.ModifySSF_Member(memModel);
-                            //增加流水账
-                            SSF_FinancingManager.AddFinancing(memModel.UserId, Convert.ToDecimal(total_fee), 2, "客户用支付宝充值");
+                            UpdatePayOnline(polineModel, total_fee);
+                            SSF_Member memModel = SSF_MemberManager.GetSSF_MemberByUserId(polineModel.UserId.ToString());
+                            if (memModel != null)
+                            {
+                                //变动金额
+                                memModel.MyCount += Convert.ToDecimal(total_fee);
+                                SSF_MemberManager.ModifySSF_Member(memModel);
+                                //增加流水账
+                                SSF_FinancingManager.AddFinancing(memModel.UserId, Convert.ToDecimal(total_fee), 2, "客户用支付宝充值");
+                            }
                         }
                     }
                 }
@@ -187,7 +192,7 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
         HttpCookie memberCook = Request.Cookies["Login"];
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string username = DateTime.Now.ToString("yyMMddhhmmss");
+            string username = Guid.NewGuid().ToString("N");
             HttpCookie nologinCook = new HttpCookie("NoLogin");
             nologinCook.Values.Add("NoLoginId", username);
             Response.AppendCookie(nologinCook);
@@ -208,7 +213,7 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
         DALTELIX.Models.SSF_Activity model = SSF_ActivityManager.GetSSF_ActivityByPrice(price);
         if (model != null)
         {
-            if (Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (Request.Cookies["Login"] != null)
             {
                 //优惠券
                 if (model.ActivityRule == 1)
@@ -232,7 +237,7 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
                 }
             }
             //赠送礼品
-            if (model.ActivityRule == 4 && Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (model.ActivityRule == 4 && Request.Cookies["Login"] != null)
             {
                 SSF_Gift gift = SSF_GiftManager.GetSSF_GiftById(Convert.ToInt32(model.Condition));
                 //变动记录

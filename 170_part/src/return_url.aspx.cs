@@ -71,7 +71,7 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                     }
                 }
                 //发送短信
-                if (ShortInterFace.getTrueFalse(6) && ShortInterFace.getTelphoneNaN(payOnline.UserId.ToString()) != "")
+                if (payOnline != null && ShortInterFace.getTrueFalse(6) && ShortInterFace.getTelphoneNaN(payOnline.UserId.ToString()) != "")
                 {
                     List<string> textNeed = new List<string>();
                     textNeed.Add(SSF_ShortMessageManager.GetOnlySSF_ShortMessages("" + 6));
@@ -143,7 +143,7 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
         HttpCookie loginCooking = Request.Cookies["Login"];
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string Guid = DateTime.Now.ToString("yyMMddhhmmss");
+            string Guid = System.Guid.NewGuid().ToString("N");
             HttpCookie cookie = new HttpCookie("NoLogin");
             cookie.Values.Add("NoLoginId", Guid);
             Response.AppendCookie(cookie);
@@ -170,7 +170,7 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
         if (Activity != null)
         {
             //如果优惠活动规则是满足一定金额可以领取优惠劵
-            if (Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null && Activity.ActivityRule == 1)
+            if (Request.Cookies["Login"] != null && Activity.ActivityRule == 1)
             {
                 //添加优惠劵
                 SSF_CouponList Coupon = new SSF_CouponList();
@@ -190,7 +190,7 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                 SSF_MemberChangeManager.AddSSF_MemberChange(MemberChange);
             }
             //如果优惠活动规则是满足一定金额赠送礼品
-            if (Activity.ActivityRule == 4 && Request.Cookies["Login"] != null && Request.Cookies["NoLogin"] != null)
+            if (Activity.ActivityRule == 4 && Request.Cookies["Login"] != null)
             {
                 //添加礼品
                 SSF_Gift Gift = SSF_GiftManager.GetSSF_GiftById(Convert.ToInt32(Activity.Condition));
