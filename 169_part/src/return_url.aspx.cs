@@ -126,7 +126,7 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
                     }
                 }
 
-                if (ShortInterFace.getTrueFalse(6) && ShortInterFace.getTelphoneNaN(polineModel.UserId.ToString()) != "")
+                if (polineModel != null && ShortInterFace.getTrueFalse(6) && ShortInterFace.getTelphoneNaN(polineModel.UserId.ToString()) != "")
                 {
                     List<string> strList = new List<string>();
                     strList.Add(SSF_ShortMessageManager.GetOnlySSF_ShortMessages(6 + ""));
