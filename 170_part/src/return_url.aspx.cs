@@ -13,6 +13,7 @@ using tenpay;
 using System.Collections.Generic;
 public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
 {
+    private static readonly object PayLock = new object();
     //支付成功后回调地址页面
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -38,35 +39,42 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                 SSF_PayOnline payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(strFormId);
                 if (form != null && form.Id != 0)
                 {
-                    form.ZFState = 1;
-                    form.State = 1;
-                    if (SSF_OrderFormManager.ModifySSF_OrderForm(form))
+                    if (form.ZFState != 1 && strPrice >= form.Price)
                     {
-                        UpdatePayOnline(payOnline, strPrice);
-                        send(form.Price);   //赠送优惠劵礼品
-                    }
-                    SSF_OrderOperator orderOperator = new SSF_OrderOperator();
-                    orderOperator.OperatorName = "会员：" + form.UserId;
-                    orderOperator.OperatorCount = "买家支付成功";
-                    orderOperator.OperatorTime = DateTime.Now;
-                    orderOperator.OrderId = form.FormId;
-                    SSF_OrderOperatorManager.AddSSF_OrderOperator(orderOperator);
+                        form.ZFState = 1;
+                        form.State = 1;
+                        if (SSF_OrderFormManager.ModifySSF_OrderForm(form))
+                        {
+                            UpdatePayOnline(payOnline, strPrice);
+                            send(form.Price);   //赠送优惠劵礼品
+                        }
+                        SSF_OrderOperator orderOperator = new SSF_OrderOperator();
+                        orderOperator.OperatorName = "会员：" + form.UserId;
+                        orderOperator.OperatorCount = "买家支付成功";
+                        orderOperator.OperatorTime = DateTime.Now;
+                        orderOperator.OrderId = form.FormId;
+                        SSF_OrderOperatorManager.AddSSF_OrderOperator(orderOperator);
 
-                    SSF_BuyRecordManager.AddBuyRecordByFormId(form.FormId);
+                        SSF_BuyRecordManager.AddBuyRecordByFormId(form.FormId);
+                    }
                 }
                 else
                 {
-                    if (payOnline != null && payOnline.PayOk != 1)
+                    lock (PayLock)
                     {
-                        UpdatePayOnline(payOnline, strPrice);
-
-                        SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(payOnline.UserId.ToString());
-                        if (member != null)
+                        payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(strFormId);
+                        if (payOnline != null && payOnline.PayOk != 1)
                         {
-                            member.MyCount += strPrice;
+                            UpdatePayOnline(payOnline, strPrice);
 
-                            SSF_MemberManager.ModifySSF_Member(member);
-                            SSF_FinancingManager.AddFinancing(member.UserId, strPrice, 2, "客户用财付通充值");
+                            SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(payOnline.UserId.ToString());
+                            if (member != null)
+                            {
+                                member.MyCount += strPrice;
+
+                                SSF_MemberManager.ModifySSF_Member(member);
+                                SSF_FinancingManager.AddFinancing(member.UserId, strPrice, 2, "客户用财付通充值");
+                            }
                         }
                     }
                 }
