@@ -43,7 +43,7 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
                  {
                      sSSF_Member.JF = Convert.ToInt64(sset.RegStocks);
                  }
-                 SSF_Member r = SSF_MemberManager.AddSSF_Member(sSSF_Member);
+                 SSF_Member r = SSF_MemberManager.GetSSF_MemberByUserId(openid) ?? SSF_MemberManager.AddSSF_Member(sSSF_Member);
                  if (r != null)
                  {
                      SSF_LoginLog openid_Login = new SSF_LoginLog();
