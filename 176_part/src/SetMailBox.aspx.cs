@@ -46,8 +46,8 @@ public class Admin_alvedor_System_SetMailBox : System.Web.UI.Page
         SSF_MailBox MailBox = SSF_MailBoxManager.GetSSF_MailBoxById(1);
         Email.Text = MailBox.Email;
         //邮箱密码
-        Password.Attributes["value"] = MailBox.Password;
-        Pwd.Attributes["value"] = MailBox.Password;
+        Password.Attributes["value"] = string.Empty;
+        Pwd.Attributes["value"] = string.Empty;
         FromTitle.Text = MailBox.FromTitle;
         FromContent.Value = MailBox.FromContent;
         PwdTitle.Text = MailBox.PwdTitle;
@@ -68,7 +68,10 @@ public class Admin_alvedor_System_SetMailBox : System.Web.UI.Page
        
         SSF_MailBox MailBox = SSF_MailBoxManager.GetSSF_MailBoxById(1);
         MailBox.Email = Email.Text.Trim();
-        MailBox.Password = Password.Text.Trim();
+        if (Password.Text.Trim().Length > 0)
+        {
+            MailBox.Password = Password.Text.Trim();
+        }
         MailBox.FromTitle = FromTitle.Text.Trim();
         MailBox.FromContent = FromContent.Value.Trim();
         MailBox.PwdTitle = PwdTitle.Text.Trim();
