@@ -22,6 +22,7 @@ public partial class Admin_alvedor_Content_SetUpPl : System.Web.UI.Page
                 Response.Redirect("../default.aspx");
             }
             SSF_SetUpPlZx Model = SSF_SetUpPlZxManager.GetSSF_SetUpPlZxesByType(1);
+            if (Model == null) Model = new SSF_SetUpPlZx();
             // Only a stored Show of exactly 1 selects "1"; any other value shows as "0". The text
             // is loaded either way.
             if (Model.Show == 1)
@@ -36,6 +37,7 @@ public partial class Admin_alvedor_Content_SetUpPl : System.Web.UI.Page
             }
 
             SSF_SetUpPlZx Model2 = SSF_SetUpPlZxManager.GetSSF_SetUpPlZxesByType(2);
+            if (Model2 == null) Model2 = new SSF_SetUpPlZx();
             if (Model2.Show == 1)
             {
                 zxtype.SelectedValue = "1";
