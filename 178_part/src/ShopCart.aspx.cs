@@ -47,7 +47,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
     {
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string NoLoginId = DateTime.Now.ToString("yyMMddhhmmss");
+            string NoLoginId = Guid.NewGuid().ToString("N");
             HttpCookie hcNoLogin = new HttpCookie("NoLogin");
             hcNoLogin.Values.Add("NoLoginId", NoLoginId);
             Response.AppendCookie(hcNoLogin);
@@ -67,12 +67,12 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return htmlCode.Substring(htmlCode.IndexOf("container\">")).Replace("container\">", "");
+        return htmlCode.Substring(htmlCode.IndexOf("container\">") + "container\">".Length);
     }
     protected string CheckHeader()
     {
         string strUrl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + strUrl + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(strUrl) + "');</script>");
         return "";
     }
 
@@ -148,6 +148,8 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 }
                 else
                 {
+                    ssfShop.UnitPrice = ssfPro.MainPrice;
+                    ssfShop.TotalPrice = ssfPro.MainPrice;
                     if (Request.Cookies["Login"] != null)
                     {
                         if (ssfPro.MemberPriceOrDiscount == 0)
@@ -257,11 +259,14 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                         int tsid = Convert.ToInt32(Request["tsid"]);
                         ssfGB = SSF_GroupBuyManager.GetSSF_GroupBuyById2(tsid);
                     }
-                    decimal discount = ssfGB.Discount / 10;
-                    decimal ssfPros = 0;
-                    ssfPros = Convert.ToDecimal(ssfPro.MainPrice) * Convert.ToDecimal(discount);
-                    ssfShop.UnitPrice = ssfPros;
-                    ssfShop.TotalPrice = ssfPros;
+                    if (ssfGB != null && ssfGB.Discount != 0)
+                    {
+                        decimal discount = ssfGB.Discount / 10;
+                        decimal ssfPros = 0;
+                        ssfPros = Convert.ToDecimal(ssfPro.MainPrice) * Convert.ToDecimal(discount);
+                        ssfShop.UnitPrice = ssfPros;
+                        ssfShop.TotalPrice = ssfPros;
+                    }
                 }
 
                 ssfShop.UnitWeight = ssfPro.ProKg;
@@ -491,6 +496,11 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 if (ssfShopcart.ProNumber.LastIndexOf(",") < 0)
                 {
                     SSF_Product pRcAdd = SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber);
+                    if (pRcAdd == null)
+                    {
+                        ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品不存在或已被删除！');</script>", false);
+                        return;
+                    }
                     if (pRcAdd.Id != 0)
                     {
                         SSF_ProStandardValue proSV = DALTELIX.BLL.SSF_ProductManager.CurrentProStandardValue(pRcAdd, ssfShopcart.ProStandardValue);
@@ -513,14 +523,13 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 }
                 else
                 {
-                    for (int i = 0, j = 0; i < ssfShopcart.ProNumber.Length; i = i + ssfShopcart.ProNumber.IndexOf(",") + 1)
+                    foreach (string proNum in ssfShopcart.ProNumber.Split(','))
                     {
-                        j = i + ssfShopcart.ProNumber.IndexOf(",");
-                        if (j > ssfShopcart.ProNumber.Length || ssfShopcart.ProNumber.IndexOf(",") == -1)
+                        SSF_Product pJF = SSF_ProductManager.GetSSF_ProductByNumber(proNum);
+                        if (pJF != null)
                         {
-                            j = ssfShopcart.ProNumber.Length;
+                            ssfSCNew.JF = ssfShopcart.JF - pJF.JFNum;
                         }
-                        ssfSCNew.JF = ssfShopcart.JF - SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber.Substring(i, j - i)).JFNum;
                     }
                 }
 
@@ -558,6 +567,11 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 if (ssfShopcart.ProNumber.LastIndexOf(",") < 0)
                 {
                     SSF_Product pRcAdd = SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber);
+                    if (pRcAdd == null)
+                    {
+                        ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品不存在或已被删除！');</script>", false);
+                        return;
+                    }
                     if (pRcAdd.Id != 0)
                     {
                         SSF_ProStandardValue proSV =DALTELIX.BLL.SSF_ProductManager.CurrentProStandardValue(pRcAdd, ssfShopcart.ProStandardValue);
@@ -599,14 +613,13 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 }
                 else
                 {
-                    for (int i = 0, j = 0; i < ssfShopcart.ProNumber.Length; i = i + ssfShopcart.ProNumber.IndexOf(",") + 1)
+                    foreach (string proNum in ssfShopcart.ProNumber.Split(','))
                     {
-                        j = i + ssfShopcart.ProNumber.IndexOf(",");
-                        if (j > ssfShopcart.ProNumber.Length || ssfShopcart.ProNumber.IndexOf(",") == -1)
+                        SSF_Product pJF = SSF_ProductManager.GetSSF_ProductByNumber(proNum);
+                        if (pJF != null)
                         {
-                            j = ssfShopcart.ProNumber.Length;
+                            ssfSCNew.JF = ssfShopcart.JF + pJF.JFNum;
                         }
-                        ssfSCNew.JF = ssfShopcart.JF + SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber.Substring(i, j - i)).JFNum;
                     }
                 }
                 SSF_ShopManager.ModifySSF_ShopCartEditShopcart(ssfSCNew);
@@ -626,6 +639,11 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                     if (ssfShopcart.ProNumber.LastIndexOf(",") < 0)
                     {
                         SSF_Product pRcAdd = SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber);
+                        if (pRcAdd == null)
+                        {
+                            ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品不存在或已被删除！');</script>", false);
+                            return;
+                        }
                         if (pRcAdd.Id != 0)
                         {
                             SSF_ProStandardValue proSV = DALTELIX.BLL.SSF_ProductManager.CurrentProStandardValue(pRcAdd, ssfShopcart.ProStandardValue);
@@ -666,14 +684,13 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                     }
                     else
                     {
-                        for (int i = 0, j = 0; i < ssfShopcart.ProNumber.Length; i = i + ssfShopcart.ProNumber.IndexOf(",") + 1)
+                        foreach (string proNum in ssfShopcart.ProNumber.Split(','))
                         {
-                            j = i + ssfShopcart.ProNumber.IndexOf(",");
-                            if (j > ssfShopcart.ProNumber.Length || ssfShopcart.ProNumber.IndexOf(",") == -1)
+                            SSF_Product pJF = SSF_ProductManager.GetSSF_ProductByNumber(proNum);
+                            if (pJF != null)
                             {
-                                j = ssfShopcart.ProNumber.Length;
+                                ssfSCNew.JF = ssfShopcart.JF + pJF.JFNum * cProId;
                             }
-                            ssfSCNew.JF = ssfShopcart.JF + SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber.Substring(i, j - i)).JFNum * cProId;
                         }
                     }
                     if (SSF_ShopManager.ModifySSF_ShopCartEditShopcart(ssfSCNew))
