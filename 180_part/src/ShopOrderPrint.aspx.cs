@@ -50,7 +50,7 @@ public partial class Admin_alvedor_Order_ShopOrderPrint : System.Web.UI.Page
                         PriceYuanjia += sc.TotalPrice;
                         if (sc.IsGift == 1)
                         {
-                            Danjia = 0;
+                            Danjia += 0;
                         }
                         else
                         {
@@ -58,7 +58,7 @@ public partial class Admin_alvedor_Order_ShopOrderPrint : System.Web.UI.Page
                             string[] temp = sc.ProNumber.Split(',');
                             if (temp.Length > 1) //组合商品
                             {
-                                Danjia = sc.TotalPrice;
+                                Danjia += sc.TotalPrice;
 
                             }
                             else //非组合商品
