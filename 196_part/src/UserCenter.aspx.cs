@@ -116,6 +116,10 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
                     else
                     {
                         Response.Write("<script>alert('您的账号已经激活！')</script>");
+                        if (logincooke.Values["UserId"] == null)
+                        {
+                            return;
+                        }
                         GetMessage(logincooke.Values["UserId"].ToString());
                         string UserId = logincooke.Values["UserId"].ToString();
                         Repeater1.DataSource = OrderFormManager.GetOrderFormByUserId(UserId);
@@ -186,13 +190,13 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
         {
             return CheckHeader();
         }
-        return strHeader.Substring(strHeader.IndexOf("container\">")).Replace("container\">", "");
+        return strHeader.Substring(strHeader.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
     {
         string fromPath = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + fromPath + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href='" + HttpUtility.JavaScriptStringEncode(fromPath) + "';</script>");
         return "";
     }
 
