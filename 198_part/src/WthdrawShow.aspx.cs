@@ -98,6 +98,7 @@ public class Admin_alvedor_Member_WthdrawShow : System.Web.UI.Page
         {
             int Id = Convert.ToInt32(Request.QueryString["Id"].ToString());
             SSF_Wthdraw _Wthdraw = SSF_WthdrawManager.GetSSF_WthdrawById(Id);
+            bool wasVerified = _Wthdraw.IsVerify == 1;
             if (RadioButton1.Checked)
             {
                 _Wthdraw.IsVerify = 1;
@@ -110,7 +111,7 @@ public class Admin_alvedor_Member_WthdrawShow : System.Web.UI.Page
             try
             {
                 SSF_WthdrawManager.ModifySSF_Wthdraw(_Wthdraw);
-                if (_Wthdraw.IsVerify == 1)
+                if (_Wthdraw.IsVerify == 1 && !wasVerified)
                 {
                     //消费记录
                     SSF_FinancingManager.AddFinancing(_Wthdraw.UserId, _Wthdraw.Money, 1, "客户提现");
