@@ -73,11 +73,11 @@ public class Admin_alvedor_System_LoginLog : System.Web.UI.Page, System.Web.Sess
                     {
                         string pageCondition = Server.UrlDecode(Request["pageCondition"].ToString()).ToString();
                         string[] arrCondition = pageCondition.Split(',');
-                        GetAdminLoginLog(arrCondition[0], pageIndex, 0, arrCondition[2], arrCondition[3]);
-                        getFooter(arrCondition[0], pageIndex, 0, arrCondition[2], arrCondition[3]);
+                        GetAdminLoginLog(arrCondition[0], pageIndex, 0, arrCondition[3], arrCondition[4]);
+                        getFooter(arrCondition[0], pageIndex, 0, arrCondition[3], arrCondition[4]);
                         UserId.Text = arrCondition[0];
-                        SearchTimeP.Text = arrCondition[2];
-                        SearchTimeN.Text = arrCondition[3];
+                        SearchTimeP.Text = arrCondition[3];
+                        SearchTimeN.Text = arrCondition[4];
                         ddlp.SelectedValue = pageIndex.ToString();
                     }
                     else
