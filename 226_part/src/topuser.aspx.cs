@@ -42,13 +42,13 @@ public partial class Pattern_1_Member_TopUser : System.Web.UI.Page
                     }
                     else
                     {
-                        Response.Write("document.write('<a class=\'i_l\' href=/Pattern_1/Member/Login.aspx>登录</a> <a class=\'i_r\' href=/Pattern_1/Member/Reg.aspx>免费注册</a>')");
+                        Response.Write("document.write('<a class=\\'i_l\\' href=/Pattern_1/Member/Login.aspx>登录</a> <a class=\\'i_r\\' href=/Pattern_1/Member/Reg.aspx>免费注册</a>')");
                         return;
                     }
                 }
                 else
                 {
-                    Response.Write("document.write('<a class=\'i_l\' href=/Pattern_1/Member/Login.aspx>登录</a> <a class=\'i_r\' href=/Pattern_1/Member/Reg.aspx>免费注册</a>')");
+                    Response.Write("document.write('<a class=\\'i_l\\' href=/Pattern_1/Member/Login.aspx>登录</a> <a class=\\'i_r\\' href=/Pattern_1/Member/Reg.aspx>免费注册</a>')");
                     return;
                 }
             }
