@@ -12,6 +12,7 @@ using DALTELIX.Models;
 using DALTELIX.BLL;
 public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
 {
+    private bool addFailed = false;
     protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -30,7 +31,8 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                 AddPro();//添加商品
 
 
-                Response.Write(Show());
+                if (!addFailed)
+                    Response.Write(Show());
 
             }
             else { Response.Write("<div>sssssss</div>"); }
@@ -64,6 +66,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                 SSF_ProStandardValue prostandardvalue = SSF_ProductManager.CurrentProStandardValue(pro, cart.ProStandardValue);
                 if (pro.Stocks < 1 || (prostandardvalue.Stock < 1 && prostandardvalue.Id!=0))//判断是否有库存
                 {
+                    addFailed = true;
                     if(SSF_ConfigManager.GetSSF_ConfigById(1).IsHtml==0)
                         ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品库存不足！');window.location='/Pattern_1/Product/Product.aspx?ProId=" + pro.Id + "';</script>", false);
                     else
@@ -81,6 +84,8 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                 }
                 else
                 {
+                    cart.UnitPrice = pro.MainPrice;
+                    cart.TotalPrice = pro.MainPrice;
                     //会员价格计算
                     if (Request.Cookies["Login"] != null)//判断用户是否登录
                     {
@@ -191,10 +196,13 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                         int tsid = Convert.ToInt32(Request["tsid"]);
                         gropBuy = SSF_GroupBuyManager.GetSSF_GroupBuyById2(tsid);
                     }
-                    decimal rate = gropBuy.Discount / 10;
-                    decimal pricetg = Convert.ToDecimal(pro.MainPrice) * Convert.ToDecimal(rate);
-                    cart.UnitPrice = pricetg;
-                    cart.TotalPrice = pricetg;
+                    if (gropBuy != null && gropBuy.Discount != 0)
+                    {
+                        decimal rate = gropBuy.Discount / 10;
+                        decimal pricetg = Convert.ToDecimal(pro.MainPrice) * Convert.ToDecimal(rate);
+                        cart.UnitPrice = pricetg;
+                        cart.TotalPrice = pricetg;
+                    }
 
                 }
                 cart.UnitWeight = pro.ProKg;//单位重量
@@ -231,6 +239,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                         //判断是否有库存
                         if ((pro.Stocks < list[0].ProCount + 1) || (prostandardvalue.Stock < list[0].ProCount + 1 && prostandardvalue.Id != 0))
                         {
+                            addFailed = true;
                             if (SSF_ConfigManager.GetSSF_ConfigById(1).IsHtml == 0)
                                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品库存不足！');window.location='/Pattern_1/Product/Product.aspx?ProId=" + pro.Id + "';</script>", false);
                             else
@@ -306,6 +315,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                                 if (num < shop.ProCount + 1)
                                 {
 
+                                    addFailed = true;
                                     ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品库存不足！');</script>", false);
                                     return;
                                 }
@@ -342,7 +352,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
 
-            string userId = System.DateTime.Now.ToString("yyMMddhhmmss");//创建用户自动ID  
+            string userId = System.Guid.NewGuid().ToString("N");//创建用户自动ID  
 
             HttpCookie noLogin = new HttpCookie("NoLogin");
             noLogin.Values.Add("NoLoginId", userId);
