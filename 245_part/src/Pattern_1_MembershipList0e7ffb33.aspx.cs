@@ -77,13 +77,13 @@ public class Pattern_1_Member_FinancingList : System.Web.UI.Page, System.Web.Ses
         if (html.IndexOf("container\">") == -1)
             return this.CheckHeader();
         else
-            return html.Substring(html.IndexOf("container\">")).Replace("container\">", "");
+            return html.Substring(html.IndexOf("container\">") + "container\">".Length);
 
     }
     protected string CheckHeader()
     {
         string refererUrl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + refererUrl + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(refererUrl) + "');</script>");
         return "";
 
     }
