@@ -20,11 +20,15 @@ public class Pattern_1_Product_fbzx : System.Web.UI.Page
     protected ImageButton CodeImg;
     protected LinkButton LinkButton1;
     protected HtmlForm form1;
-    public static int totalPage = 1;
-    static string proid = "0";
-    static int proCounsePageIndex = 0;
+    public int totalPage = 1;
+    string proid = "0";
+    int proCounsePageIndex = 0;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Request["proId"] != null)
+        {
+            proid = Request["proId"].ToString();
+        }
         if (!IsPostBack)
         {
             //开启配置信息
