@@ -135,8 +135,13 @@ namespace DALTELIX.BLL
             {
                 if (hi != "")
                 {
-                    BName += hi.Split(':')[0] + ",";
-                    BValue += "'" + hi.Split(':')[1].Replace("'", "''") + "',";
+                    string[] kv = hi.Split(new char[] { ':' }, 2);
+                    if (kv.Length < 2)
+                    {
+                        throw new ArgumentException("参数格式不正确");
+                    }
+                    BName += kv[0] + ",";
+                    BValue += "'" + kv[1].Replace("'", "''") + "',";
                 }
             }
             BName = BName.Substring(0, BName.Length - 1);
