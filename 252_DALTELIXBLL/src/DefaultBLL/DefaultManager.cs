@@ -589,8 +589,12 @@ namespace DALTELIX.BLL.DefaultBLL
             List<SSF_DefaultFlash> list = new List<SSF_DefaultFlash>();
             list = MakeDefaultService.GetBigPicList().ToList();
             string flash = "";
-            // The first slide is built outside the loop and marked 'cur', so an empty carousel
-            // list throws on list[0].
+            // The first slide is built outside the loop and marked 'cur'; an empty carousel
+            // list gives an empty string.
+            if (list.Count == 0)
+            {
+                return flash;
+            }
             flash += "<li class='cur flashpic'>";
             flash += " <a href='" + HttpUtility.HtmlAttributeEncode(list[0].OutLink) + "' target='_blank' alt='" + HttpUtility.HtmlAttributeEncode(list[0].Title.ToString()) + "' >";
             // The real picture is loaded later by the script from GetNewFlashPicUrl; loading.gif
@@ -639,8 +643,12 @@ namespace DALTELIX.BLL.DefaultBLL
             List<SSF_DefaultFlash> list = new List<SSF_DefaultFlash>();
             list = MakeDefaultService.GetBigPicList().ToList();
             string flash = "";
+            // Also reads list[0] directly, so an empty list gives an empty string, like GetNewFlashPic.
+            if (list.Count == 0)
+            {
+                return flash;
+            }
             flash += "<li class='cur'>";
-            // Also reads list[0] directly, so it needs at least one slide, like GetNewFlashPic.
             flash += HttpUtility.HtmlEncode(list[0].Title.ToString());
             flash += "  </li>";
             for (int i = 1; i < list.Count; i++)
