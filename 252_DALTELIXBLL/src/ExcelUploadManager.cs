@@ -115,16 +115,20 @@ namespace DALTELIX.BLL
             AddComma("0", sb);//橱窗推荐
             AddComma("", sb);//开始时间
             AddComma("", sb);//心情故事
-            AddComma(product.ProContent.ToString(), sb);//宝贝描述
+            sb.Length--;//去掉分隔符后的空格，使引号位于字段开头
+            sb.Append("\"" + product.ProContent.ToString().Replace("\"", "\"\"") + "\", ");//宝贝描述
             AddComma("", sb);//宝贝图片
             AddComma("", sb);//宝贝属性
             AddComma("", sb);//团购价格
             AddComma("", sb);//最小起定量
+            AddComma("", sb);//邮费模版ID
             AddComma("0", sb);//会员打折
             AddComma("0", sb);//修改时间
             AddComma("", sb);//上传状态
+            AddComma("", sb);//图片状态
             AddComma("200", sb);//返点比例
             AddComma("", sb);//新图片
+            AddComma("", sb);//视频
             AddComma("0", sb);//销售属性组合
             AddComma("", sb);//用户输入ID串
             AddComma("", sb);//用户输入名_值对
@@ -158,7 +162,7 @@ namespace DALTELIX.BLL
         /// </summary>
         private static void WriteColumnName()
         {
-            string columnName = "宝贝名称,宝贝类目,店铺类目,新旧程度,省,城市,出售方式,宝贝价格,加价幅度,宝贝数量,有效期,运费承担,平邮,EMS,快递,付款方式,支付宝,发票,保修,自动重发,放入仓库,橱窗推荐,开始时间,心情故事,宝贝描述,宝贝图片,宝贝属性,团购价,最小团购件数,邮费模版ID,会员打折,修改时间,上传状态,图片状态,返点比例,新图片,视频,销售属性组合,用户输入ID串,用户输入名-值对,商家编码,销售属性别名,代充类型,宝贝编号,数字ID";
+            string columnName = "宝贝名称,宝贝类目,店铺类目,新旧程度,省,城市,出售方式,宝贝价格,加价幅度,宝贝数量,有效期,运费承担,平邮,EMS,快递,付款方式,支付宝,发票,保修,自动重发,放入仓库,橱窗推荐,开始时间,心情故事,宝贝描述,宝贝图片,宝贝属性,团购价,最小团购件数,邮费模版ID,会员打折,修改时间,上传状态,图片状态,返点比例,新图片,视频,销售属性组合,用户输入ID串,用户输入名-值对,商家编码,销售属性别名,代充类型,宝贝编号,数字ID,卡券相关,商品基本信息";
             HttpContext.Current.Response.Write(columnName);
             HttpContext.Current.Response.Write(Environment.NewLine);
         }
