@@ -37,7 +37,7 @@ namespace DALTELIX.BLL
                 {
                     if (classotherstr[i] != "0")
                     {
-                        strSql.Append(" and Ocl like '%" + classotherstr[i].Replace("'", "''") + "%'");
+                        strSql.Append(" and ','+Ocl+',' like '%," + classotherstr[i].Replace("'", "''") + ",%'");
                     }
                 }
             }
