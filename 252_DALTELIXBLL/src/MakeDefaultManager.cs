@@ -324,9 +324,9 @@ namespace DALTELIX.BLL
             bList = MakeClassService.GetAllSSF_BrandByClass(proStr).ToList();
             for (int i = 0; i < bList.Count; i++)
             {
-                // The brand id is appended straight after "_" with nothing between it and the
-                // class suffix, so its position in the filename depends on GetClassOtherAddress.
-                brandStr += "<a href='Pattern_1/Class/Class_" + ClassId + "_" + bList[i].Id + MakeClassManager.GetClassOtherAddress(Convert.ToInt32(ClassId)) + "0_0_0_0_1.html'>" + WebUtility.HtmlEncode(bList[i].BrandName) + "</a> | ";
+                // The brand id takes the place of the 0 used by the other class links and is
+                // followed by "_" and the class suffix, matching the shared class URL layout.
+                brandStr += "<a href='Pattern_1/Class/Class_" + ClassId + "_" + bList[i].Id + "_" + MakeClassManager.GetClassOtherAddress(Convert.ToInt32(ClassId)) + "0_0_0_0_1.html'>" + WebUtility.HtmlEncode(bList[i].BrandName) + "</a> | ";
             }
             return brandStr;
         }
