@@ -58,7 +58,7 @@ namespace DALTELIX.BLL
 
         public static string GetClassList(int classid,string classidlist)
         {
-            classlist = classidlist;
+            string classlist = classidlist;
             if (SSF_ProClassManager.GetBeglExist(classid.ToString()) == true)
             {
                 List<SSF_ProClass> fplist = new List<SSF_ProClass>();
@@ -66,7 +66,7 @@ namespace DALTELIX.BLL
                 for (int i = 0; i < fplist.Count; i++)
                 {
                     classlist = classlist + "," + fplist[i].Id.ToString();
-                    GetClassList(fplist[i].Id, classlist);
+                    classlist = GetClassList(fplist[i].Id, classlist);
                 }
             }
             return classlist;
@@ -324,7 +324,7 @@ namespace DALTELIX.BLL
             {
                 if (prod != null)
                 {
-                    classlist = GetClassList(prod.ClassId, prod.ClassId.ToString());
+                    string classlist = GetClassList(prod.ClassId, prod.ClassId.ToString());
                     prolist = SSF_ProductService.GetProductByClassId(classlist) as List<SSF_Product>;
                 }
 
@@ -332,7 +332,7 @@ namespace DALTELIX.BLL
             int rjnum = 0;
             for (int i = 0; i < prolist.Count; i++)
             {
-                if (i < 6 && prolist[i].ProName != prod.ProName)
+                if (rjnum < 6 && prolist[i].ProName != prod.ProName)
                 {
                     strre += "<div class='mb4_rbt'>";
                     strre = strre + "    <div class='mb4_rbtl'><span class='mb4_rbtl_tonei'><p><a href='../../Pattern_1/Product/Product.aspx?ProId=" + prolist[i].Id + "' target='_blank'>" + MakePublicManager.GetPicOk(prolist[i].SmallPic, "80", "80", prolist[i].ProName).ToString() + "</a></p></span></div>";
@@ -343,8 +343,9 @@ namespace DALTELIX.BLL
                     strre += "    </div>";
                     strre += "    <div class='clearer'></div>";
                     strre += "</div>";
+                    rjnum++;
                 }
-                else
+                else if (rjnum >= 6)
                 {
                     break;
                 }
