@@ -86,7 +86,7 @@ namespace DALTELIX.BLL
                 width = Convert.ToInt32(pw);
                 height = Convert.ToInt32(ph);
                 str = str.Substring(0, (str.Length - 4));
-                if (str.IndexOf("http://") != -1) { return "<img src='" + str + "' width='" + pw + "' height='" + ph + "' alt='" + alt + "' />"; }
+                if (str.IndexOf("http://") != -1 || str.IndexOf("https://") != -1) { return "<img src='" + str + "' width='" + pw + "' height='" + ph + "' alt='" + alt + "' />"; }
                 else
                 {
                     string fn = HttpContext.Current.Server.MapPath(str);
@@ -100,6 +100,7 @@ namespace DALTELIX.BLL
                         System.Drawing.Image img = System.Drawing.Image.FromStream(imgStream);
                         height = Convert.ToInt32(img.Height);
                         width = Convert.ToInt32(img.Width);
+                        img.Dispose(); streamReader.Dispose(); fileStream.Dispose();
                         if (width > Convert.ToInt32(pw) || (height > Convert.ToInt32(ph)))
                         {
                             if (width > height * (Convert.ToDouble(pw) / Convert.ToDouble(ph)))
@@ -117,7 +118,7 @@ namespace DALTELIX.BLL
                             neww = width;
                         }
                     }
-                    return "<img src=" + str + " width='" + pw + "' height='" + ph+ "' alt='" + alt + "' />";
+                    return "<img src=" + str + " width='" + neww + "' height='" + newh + "' alt='" + alt + "' />";
                 }
             }
         }
@@ -147,7 +148,7 @@ namespace DALTELIX.BLL
                 width = Convert.ToInt32(pw);
                 height = Convert.ToInt32(ph);
                 //前台没有生成图片时取"/HTMLModel" + model.MUrl + "/Images/nopic.jpg";
-                if (str.IndexOf("http://") != -1) 
+                if (str.IndexOf("http://") != -1 || str.IndexOf("https://") != -1) 
                 {
                     return "<img src='" + str + "' width='" + pw + "' height='" + ph + "' alt='" + alt + "' id=" + Id + " />";
                 }
@@ -164,6 +165,7 @@ namespace DALTELIX.BLL
                         System.Drawing.Image img = System.Drawing.Image.FromStream(imgStream);
                         height = Convert.ToInt32(img.Height);
                         width = Convert.ToInt32(img.Width);
+                        img.Dispose(); streamReader.Dispose(); fileStream.Dispose();
                         if (width > Convert.ToInt32(pw) || (height > Convert.ToInt32(ph)))
                         {
                             if (width > height * (Convert.ToDouble(pw) / Convert.ToDouble(ph)))
@@ -185,7 +187,7 @@ namespace DALTELIX.BLL
                     {
                         return "<img src='/HTMLModel" + model.MUrl + "/Images/nopic.jpg' width='" + pw + "' height='" + ph + "' alt='" + alt + "' id=" + Id + " />"; 
                     }
-                    return "<img src='" + str + "' width='" + pw + "' height='" + ph + "' alt='" + alt + "' id=" + Id + " />";
+                    return "<img src='" + str + "' width='" + neww + "' height='" + newh + "' alt='" + alt + "' id=" + Id + " />";
                 }
             }
         }
@@ -345,7 +347,7 @@ namespace DALTELIX.BLL
                     if (dj != null && dj.Discount != 0)
                     {
                         decimal disc = Convert.ToDecimal(dj.Discount/10);
-                        return (Convert.ToDecimal(priceBand) / disc).ToString();
+                        return (Convert.ToDecimal(priceBand) * disc).ToString();
                     }
                 }
             }
@@ -394,12 +396,13 @@ namespace DALTELIX.BLL
                         {
                             string FilePath = Pathvirtual + Name;
                             FileUploadId.SaveAs(HttpContext.Current.Server.MapPath(Pathvirtual) + "\\" + Name + ".html");
+                            str = FilePath;
                         }
                     }
                 }
             }
             catch { }
-            return Path;
+            return str;
         }
         /// <summary>
         /// 静态文件类型验证
