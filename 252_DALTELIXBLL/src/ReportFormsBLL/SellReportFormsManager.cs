@@ -26,8 +26,14 @@ namespace DALTELIX.BLL.ReportFormsBLL
         {
             List<SSF_ShopCart> cart = GetSSF_ShopCartByProNum(pronum) as List<SSF_ShopCart>;
             List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            List<SSF_ShopCart> seen = new List<SSF_ShopCart>();
             foreach (SSF_ShopCart temp in cart)
             {
+                if (seen.Exists(x => object.Equals(x.OderFormId, temp.OderFormId)))
+                {
+                    continue;
+                }
+                seen.Add(temp);
                 SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
                 if (from != null)
                 {
@@ -57,8 +63,14 @@ namespace DALTELIX.BLL.ReportFormsBLL
 
             List<SSF_ShopCart> cart = GetSSF_ShopCartByProNum(pronum) as List<SSF_ShopCart>;
             List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            List<SSF_ShopCart> seen = new List<SSF_ShopCart>();
             foreach (SSF_ShopCart temp in cart)
             {
+                if (seen.Exists(x => object.Equals(x.OderFormId, temp.OderFormId)))
+                {
+                    continue;
+                }
+                seen.Add(temp);
                 SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
                 if (from != null)
                 {
@@ -115,9 +127,15 @@ namespace DALTELIX.BLL.ReportFormsBLL
             }
             //取出全部商品的订单
             List<SSF_OrderForm> form = new List<SSF_OrderForm>();
+            List<SSF_ShopCart> seen = new List<SSF_ShopCart>();
             foreach (SSF_ShopCart c in cart)
             {
                 SSF_ShopCart s=c as SSF_ShopCart;
+                if (seen.Exists(x => object.Equals(x.OderFormId, s.OderFormId)))
+                {
+                    continue;
+                }
+                seen.Add(s);
                 SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(s.OderFormId);
                 if (from != null)
                 {
