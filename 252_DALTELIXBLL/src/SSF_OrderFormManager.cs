@@ -528,6 +528,21 @@ namespace DALTELIX.BLL
         #region 扣减订单商品库存
         public static bool SetProCount(string formid) {
             List<SSF_ShopCart> shoplist = (List<SSF_ShopCart>)SSF_ShopCartManager.GetAllSSF_ShopCarts(formid);
+            Dictionary<int, long> need = new Dictionary<int, long>();
+            foreach (SSF_ShopCart item in shoplist) {
+                foreach (string number in item.ProNumber.Split(",".ToCharArray())) {
+                    SSF_Product product = SSF_ProductManager.GetSSF_ProductByNumber(number);
+                    if (product != null && product.Id != 0)
+                    {
+                        need[product.Id] = (need.ContainsKey(product.Id) ? need[product.Id] : 0) + item.ProCount;
+                        SSF_ProStandardValue ssps = SSF_ProductManager.CurrentProStandardValue(product, item.ProStandardValue);
+                        if ((ssps.Stock > 0 && 0 > (ssps.Stock) - item.ProCount) || 0 > (product.Stocks) - need[product.Id])
+                        {
+                            return false;
+                        }
+                    }
+                }
+            }
             foreach (SSF_ShopCart item in shoplist) {
                 foreach (string number in item.ProNumber.Split(",".ToCharArray())) {
                     SSF_Product product = SSF_ProductManager.GetSSF_ProductByNumber(number);
