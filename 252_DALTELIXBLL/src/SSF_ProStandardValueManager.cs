@@ -257,6 +257,7 @@ namespace DALTELIX.BLL
                         }
                     }
                    
+                    if (prostandardList[i].StandardValueId.Split(',')[j] == "") continue;
                     string standerValue = SSF_StandardValueManager.GetSSF_StandardValueById(Convert.ToInt32(prostandardList[i].StandardValueId.Split(',')[j])).StandardValue;
                 
                         valueList += @"<td class=""gg_res_div"" valueId=""" + prostandardList[i].StandardValueId.Split(',')[j] +@""" >" + ((standerValue.IndexOf("/Files/") == -1) ? (standerValue) : (@"<IMG src=""" + standerValue + @""" width=""30"" height=""30"">")) + "</td>";
@@ -270,10 +271,10 @@ namespace DALTELIX.BLL
                 
                 //根据会员类型得到对应的会员组
                 string MidState = "";
-                if (prostandardList[i].MPList != "" && prostandardList[i].MPList != null)
+                if (prostandardList[i].MPList != "" && prostandardList[i].MPList != null && prostandardList[i].MPList.IndexOf(';') != -1)
                 {
                     //从有价值的开始循环
-                    for (int j = 0; j < prostandardList[i].MPList.Split(';')[0].Split(',').Length; j++)
+                    for (int j = 0; j < prostandardList[i].MPList.Split(';')[0].Split(',').Length && j < prostandardList[i].MPList.Split(';')[1].Split(',').Length; j++)
                     {
                         if (prostandardList[i].MPList.Split(';')[0].Split(',')[j] != "")
                         {
