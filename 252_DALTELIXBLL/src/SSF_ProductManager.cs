@@ -112,6 +112,7 @@ namespace DALTELIX.BLL
             return SSF_ProductService.GetSSF_ProductById(id);
         }
 
+        [ThreadStatic]
         private static string classlist = string.Empty;
 
         public static string GetClassList(int classid, string classidlist)
@@ -268,10 +269,10 @@ namespace DALTELIX.BLL
             {
                 if (number[i] != DelNumber.Trim())
                 {
-                    if (i == 0)
+                    if (numbers == "")
                     {
-                        numbers += number[0];
-                        prices += price[0];
+                        numbers += number[i];
+                        prices += price[i];
                     }
                     else
                     {
@@ -281,24 +282,7 @@ namespace DALTELIX.BLL
                 }
                 else
                 {
-                    if (i + 1 < number.Length)
-                    {
-                        number[i + 1] = DelNumber.Trim();
-                        if (i == 0)
-                        {
-                            numbers += number[1];
-                            prices += price[1];
-                        }
-                        else
-                        {
-                            numbers += ("," + number[i + 1]);
-                            prices += ("," + price[i + 1]);
-                        }
-                    }
-                    else
-                    {
-                        break;
-                    }
+                    continue;
                 }
             }
             if (type == 0)
