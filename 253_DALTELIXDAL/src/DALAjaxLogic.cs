@@ -17,6 +17,7 @@ namespace DALTELIX.DAL
         /// <param name="cob"></param>
         public static bool ModifyOnlyAjaxBase(changeOneBase cob)
         {
+            if (!IsSafeName(cob.Tname) || !IsSafeName(cob.Cname)) return false;
             string str="update "+(cob.Tname.Substring(0, 1)=="T"?"SSF_"+cob.Tname.Substring(1):cob.Tname.Substring(1));
             str += " set " + cob.Cname + "=@OnlyValue ";
         str += "where Id="+cob.Id;
@@ -34,6 +35,11 @@ namespace DALTELIX.DAL
         public static Dictionary<string, object> AjaxDelBase(int Bid, string Tname,int pageindex,string OtherCondition,string oCon,string pageToolCondition)
         {
             Dictionary<string, object> attr = new Dictionary<string, object>();
+            if (!IsSafeName(Tname))
+            {
+                attr.Add("conMes", false);
+                return attr;
+            }
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
             string sql = "delete from " + thisName;
             sql += "  where Id=" + Bid;
@@ -135,6 +141,11 @@ namespace DALTELIX.DAL
         public static Dictionary<string, object> AjaxRPAddBase(string BName, string BValue, string Tname)
         {
             Dictionary<string, object> attr = new Dictionary<string, object>();
+            if (!IsSafeName(Tname))
+            {
+                attr.Add("conMes", false);
+                return attr;
+            }
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
             string sql = "insert into " + thisName + " ("+BName+") values("+BValue+")";
            
@@ -163,6 +174,7 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static string AjaxRPEditBase(List<string>BName,List<string>BValue, string Tname,int Id)
         {
+            if (!IsSafeName(Tname)) return "0";
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
             string values = "";
             for (int i = 0; i < BName.Count; i++)
@@ -213,9 +225,15 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static string AjaxChangeBase(List<int> Id, List<string> val, string Tname, string Oname)
         {
+            if (!IsSafeName(Tname) || !IsSafeName(Oname)) return "false";
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
             string sql = "update " + thisName + " set " + Oname + "=case   when Id=" + Id[0] + " then (select " + Oname + " from " + thisName + " where Id=" + Id[1] + ") else (select " + Oname + " from " + thisName + " where Id=" + Id[0] + ") end where Id in(" + Id[0] + "," + Id[1] + ")";
             return DBHelper.ExecuteCommand(sql) == 0 ? "false" : "True";//返回是否更新成功
+        }
+
+        private static bool IsSafeName(string name)
+        {
+            return !string.IsNullOrEmpty(name) && name.All(c => char.IsLetterOrDigit(c) || c == '_');
         }
     }
 }
