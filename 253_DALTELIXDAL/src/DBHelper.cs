@@ -124,11 +124,12 @@ namespace DALTELIX.DAL
                     command.CommandTimeout = 0;
                     try
                     {
-                        // ExecuteScalar runs twice, so the query executes two times. A statement
-                        // with side effects would apply twice.
-                        if (Convert.DBNull != command.ExecuteScalar())
+                        // ExecuteScalar runs once and its value is reused, so the query executes
+                        // a single time.
+                        object value = command.ExecuteScalar();
+                        if (Convert.DBNull != value)
                         {
-                            result = command.ExecuteScalar().ToString();
+                            result = value.ToString();
                         }
                     }
                     catch
@@ -168,11 +169,12 @@ namespace DALTELIX.DAL
                     command.CommandTimeout = 0;
                     try
                     {
-                        if (Convert.DBNull != command.ExecuteScalar())
+                        object value = command.ExecuteScalar();
+                        if (Convert.DBNull != value)
                         {
-                            // The second execution's result is the one converted. A value that
+                            // The single execution's result is the one converted. A value that
                             // cannot be converted to int lands in the catch and gives 0.
-                            result = Convert.ToInt32(command.ExecuteScalar());
+                            result = Convert.ToInt32(value);
                         }
                     }
                     catch
