@@ -33,8 +33,8 @@ namespace DALTELIX.DAL
             {
                 foreach (DataRow drSheetNameSingle in sheetsName.Rows)
                 {
-                    // Names containing '_' are skipped; the reads below fill tables that are not
-                    // returned, so the method returns the list of sheet names.
+                    // Names containing '_' are skipped; the data of the first sheet read is
+                    // returned.
                     if (drSheetNameSingle["Table_Name"].ToString().IndexOf('_') < 0)
                     {
                         string strExcel = "SELECT * FROM [" + drSheetNameSingle["Table_Name"].ToString() + "]";
@@ -52,10 +52,11 @@ namespace DALTELIX.DAL
                         string strResult = "";
 
                         strResult = filename.Substring(filename.LastIndexOf('\\') + 1);
+                        return dtSheet;
                     }
                 }
 
-                return sheetsName;
+                return null;
             }
             catch (Exception Ex)
             {
@@ -251,6 +252,10 @@ namespace DALTELIX.DAL
                     else
                     {
                         product.Number = Random();
+                        while (SSF_ProductService.GetSSF_ProductByNumber(product.Number) != null)
+                        {
+                            product.Number = Random();
+                        }
                     }
 
 
@@ -803,10 +808,19 @@ namespace DALTELIX.DAL
                     if (tt.Rows[i]["Keyword"] != DBNull.Value && tt.Rows[i]["Keyword"].ToString().Trim() != "")
                         product.Keyword = tt.Rows[i]["Keyword"].ToString();
 
-                    // Unlike the other numeric fields this one is converted without a guard, so a
-                    // non-numeric value throws and aborts the rest of the import.
+                    // A non-numeric value falls back to 0.
                     if (tt.Rows[i]["JFNum"] != DBNull.Value && tt.Rows[i]["JFNum"].ToString() != "")
-                        product.JFNum = Convert.ToInt32(tt.Rows[i]["JFNum"].ToString());
+                    {
+                        int JFNum = 0;
+                        try
+                        {
+                            JFNum = Convert.ToInt32(tt.Rows[i]["JFNum"].ToString());
+                        }
+                        catch
+                        {
+                        }
+                        product.JFNum = JFNum;
+                    }
 
 
                     if (tt.Rows[i]["IsSetStocks"] != DBNull.Value && tt.Rows[i]["IsSetStocks"].ToString().Trim() != "")
@@ -954,9 +968,8 @@ namespace DALTELIX.DAL
 
                     PSV.ProId = newPro.Id;
                     PSV.StandardValueId = chandiId;
-                    // The stock written is always the default passed in by the caller; the count
-                    // parsed above only decides whether the entry is skipped.
-                    PSV.Stock = stock;
+                    // The stock written is the count parsed above.
+                    PSV.Stock = k;
 
                     SSF_ProStandardValueService.AddSSF_ProStandardValue(PSV);
                 }
@@ -1049,11 +1062,12 @@ namespace DALTELIX.DAL
             string[] sss = proPriceForMemberLevel.Split('/');
 
             // Values are matched to member levels by position in DJOrderId order, so the count
-            // must equal the number of levels; on a mismatch only the in-memory flag is reset and
-            // nothing is saved, because no rows were written yet.
+            // must equal the number of levels; on a mismatch the flag is reset and the product is
+            // saved again, while no level rows were written yet.
             if (!(sss.Length == DJS.Count))
             {
                 newPro.MemberPriceOrDiscount = 0;
+                SSF_ProductService.ModifySSF_Product(newPro);
             }
             else
             {
