@@ -18,8 +18,8 @@ namespace DALTELIX.DAL
     {
         public static SSF_Product AddSSF_Product(SSF_Product sSF_Product)
         {
-            var sql = new StringBuilder("INSERT SSF_Product (ProName, Number, OrderId, MainPrice, MartPrice, ProContent, ProSContent, ProKg, ProDW, Stocks, MinStocks, OnRack, SellNum, SeeNum, AddDate, ClassId, ClassKeyword, OtherClassId, SmallPic, BigPic, BrandId, BrandKeyword, ToHotX, ToGood, ToNew, ToHotP, JFOK, JFNum, Keyword, Description, FY_Big, FY_Small, HT_Long, TagId, QC, ZT, ProStandardValue)");
-            sql.Append("VALUES (@ProName, @Number, @OrderId, @MainPrice, @MartPrice, @ProContent, @ProSContent, @ProKg, @ProDW, @Stocks, @MinStocks, @OnRack, @SellNum, @SeeNum, @AddDate, @ClassId, @ClassKeyword, @OtherClassId, @SmallPic, @BigPic, @BrandId, @BrandKeyword, @ToHotX, @ToGood, @ToNew, @ToHotP, @JFOK, @JFNum, @Keyword, @Description, @FY_Big, @FY_Small, @HT_Long, @TagId, @QC, @ZT, @ProStandardValue)");
+            var sql = new StringBuilder("INSERT SSF_Product (ProName, Number, OrderId, MainPrice, MartPrice, ProContent, ProSContent, ProKg, ProDW, Stocks, MinStocks, OnRack, SellNum, SeeNum, AddDate, ClassId, ClassKeyword, OtherClassId, SmallPic, BigPic, BrandId, BrandKeyword, ToHotX, ToGood, ToNew, ToHotP, JFOK, JFNum, Keyword, Description, FY_Big, FY_Small, HT_Long, TagId, QC, ZT)");
+            sql.Append("VALUES (@ProName, @Number, @OrderId, @MainPrice, @MartPrice, @ProContent, @ProSContent, @ProKg, @ProDW, @Stocks, @MinStocks, @OnRack, @SellNum, @SeeNum, @AddDate, @ClassId, @ClassKeyword, @OtherClassId, @SmallPic, @BigPic, @BrandId, @BrandKeyword, @ToHotX, @ToGood, @ToNew, @ToHotP, @JFOK, @JFNum, @Keyword, @Description, @FY_Big, @FY_Small, @HT_Long, @TagId, @QC, @ZT)");
             // The inserted row's identity is returned by the same command, and the full row is
             // then read back by id. The caller therefore gets the values the database actually
             // stored, including any defaults.
@@ -137,7 +137,7 @@ namespace DALTELIX.DAL
         /// </summary>
         public static int ModifySSF_Product(SSF_Product sSF_Product)
         {
-            var safeSql = @"UPDATE SSF_Product SET ProName = @ProName, Number = @Number, OrderId = @OrderId, MainPrice = @MainPrice, MartPrice = @MartPrice, ProContent = @ProContent, ProSContent = @ProSContent, ProKg = @ProKg, ProDW = @ProDW, Stocks = @Stocks, MinStocks = @MinStocks, OnRack = @OnRack, SellNum = @SellNum, SeeNum = @SeeNum, AddDate = @AddDate, ClassId = @ClassId, ClassKeyword = @ClassKeyword, OtherClassId = @OtherClassId, SmallPic = @SmallPic, BigPic = @BigPic, BrandId = @BrandId, BrandKeyword = @BrandKeyword, ToHotX = @ToHotX, ToGood = @ToGood, ToNew = @ToNew, ToHotP = @ToHotP, JFOK = @JFOK, JFNum = @JFNum, Keyword = @Keyword, Description = @Description, FY_Big = @FY_Big, FY_Small = @FY_Small, HT_Long = @HT_Long, TagId = @TagId, QC = @QC, ZT = @ZT, ProStandardValue = @ProStandardValue WHERE Id = @Id";
+            var safeSql = @"UPDATE SSF_Product SET ProName = @ProName, Number = @Number, OrderId = @OrderId, MainPrice = @MainPrice, MartPrice = @MartPrice, ProContent = @ProContent, ProSContent = @ProSContent, ProKg = @ProKg, ProDW = @ProDW, Stocks = @Stocks, MinStocks = @MinStocks, OnRack = @OnRack, SellNum = @SellNum, SeeNum = @SeeNum, AddDate = @AddDate, ClassId = @ClassId, ClassKeyword = @ClassKeyword, OtherClassId = @OtherClassId, SmallPic = @SmallPic, BigPic = @BigPic, BrandId = @BrandId, BrandKeyword = @BrandKeyword, ToHotX = @ToHotX, ToGood = @ToGood, ToNew = @ToNew, ToHotP = @ToHotP, JFOK = @JFOK, JFNum = @JFNum, Keyword = @Keyword, Description = @Description, FY_Big = @FY_Big, FY_Small = @FY_Small, HT_Long = @HT_Long, TagId = @TagId, QC = @QC, ZT = @ZT WHERE Id = @Id";
             try
             {
                 SqlParameter[] values =
