@@ -31,9 +31,9 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static IList<SSF_OrderForm> GetOrderFormStateS(string userid, string paytype)
         {
-            // The pay type test is "not equal", so this returns State 3 orders of every other pay
-            // type.
-            string sql = "select * from SSF_OrderForm where UserId='" + SqlEscape(userid) + "' and PayType<>'" + SqlEscape(paytype) + "' and State=3 order by AddDate desc";
+            // This lists the operator's orders with State 3 for exactly this pay type, newest
+            // first.
+            string sql = "select * from SSF_OrderForm where UserId='" + SqlEscape(userid) + "' and PayType='" + SqlEscape(paytype) + "' and State=3 order by AddDate desc";
             return SSF_OrderFormService.GetSSF_OrderFormsBySql(sql);
         }
         /// <summary>
