@@ -415,7 +415,7 @@ namespace DALTELIX.DAL
             string Sql = "SELECT COUNT(*) FROM SSF_Activity";
             // The count returned by GetScalar is converted to double so the division keeps its
             // fraction.
-            string PgCount = (Convert.ToDouble(DBHelper.GetScalar(Sql)) / Convert.ToDouble(30)).ToString();
+            string PgCount = (Convert.ToDouble(DBHelper.GetScalar(Sql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 // Succeeds only when the quotient's text is a whole number; a fractional string
@@ -424,9 +424,8 @@ namespace DALTELIX.DAL
             }
             catch (Exception)
             {
-                // Truncates at the decimal point and adds one. This assumes '.' is the decimal
-                // separator in the current culture; otherwise IndexOf returns -1 and Substring
-                // throws.
+                // Truncates at the decimal point and adds one. The quotient text is formatted
+                // with the invariant culture, so '.' is always the decimal separator.
                 return Convert.ToInt32(PgCount.Substring(0, PgCount.IndexOf('.'))) + 1;
             }
         } 
