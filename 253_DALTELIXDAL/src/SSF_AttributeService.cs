@@ -243,9 +243,10 @@ namespace DALTELIX.DAL
                 foreach (DataRow dr in dt.Rows)
                 {
                     SSF_Attribute sSF_Attribute = new SSF_Attribute();
-                    // TypeId is not read in this overload, so attributes listed here keep the
+                    // TypeId is read only when the query selects it; otherwise it keeps the
                     // default TypeId.
                     if (dr["Id"] != System.DBNull.Value && dr["Id"].ToString() != "") sSF_Attribute.Id = (int)dr["Id"];
+                    if (dt.Columns.Contains("TypeId") && dr["TypeId"] != System.DBNull.Value && dr["TypeId"].ToString() != "") sSF_Attribute.TypeId = (int)dr["TypeId"];
                     if (dr["AttributeName"] != System.DBNull.Value && dr["AttributeName"].ToString() != "") sSF_Attribute.AttributeName = (string)dr["AttributeName"];
                     if (dr["OrderId"] != System.DBNull.Value && dr["OrderId"].ToString() != "") sSF_Attribute.OrderId = (int)dr["OrderId"];
                     if (dr["IsMoreChios"] != System.DBNull.Value && dr["IsMoreChios"].ToString() != "") sSF_Attribute.IsMoreChios = (int)dr["IsMoreChios"];
