@@ -358,7 +358,7 @@ namespace DALTELIX.DAL
             string s = string.Format("SELECT COUNT(*) FROM SSF_Bulletin where ShowXz={0}", show);
             // Divides the visible count by the page size of 30 and converts the result to text so
             // the fraction can be cut off below. For 65 rows the text is "2.1666...".
-            string p = ((Convert.ToDouble(DBHelper.GetScalar(s)) / Convert.ToDouble(30)).ToString());
+            string p = ((Convert.ToDouble(DBHelper.GetScalar(s)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture));
             try
             {
                 // Convert.ToInt32 on a string only accepts whole numbers, so an exact multiple
