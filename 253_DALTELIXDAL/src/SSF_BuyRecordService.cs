@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
+using System.Globalization;
 using DALTELIX.Models;
 
 namespace DALTELIX.DAL
@@ -327,7 +328,7 @@ namespace DALTELIX.DAL
             
             // The count is divided as a double so the remainder is kept; 65 rows gives 2.1666...,
             // and 60 rows gives 2.
-            string pageCountStr = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString();
+            string pageCountStr = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString(CultureInfo.InvariantCulture);
             try
             {
                // A whole quotient parses directly, so 60 rows gives 2 pages and 0 rows gives 0
