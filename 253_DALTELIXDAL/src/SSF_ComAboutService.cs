@@ -20,7 +20,7 @@ namespace DALTELIX.DAL
 		public static SSF_ComAbout AddSSF_ComAbout(SSF_ComAbout sSF_ComAbout)
 		{
 			string safeSql = @"INSERT SSF_ComAbout (Id,Company, AboutUs)VALUES (@Id,@Company, @AboutUs)";
-			safeSql += " ; SELECT @@IDENTITY";
+			safeSql += " ; SELECT @Id";
 			try
 			{
 				SqlParameter[] values ={
