@@ -231,11 +231,11 @@ namespace DALTELIX.DAL
                     SSF_MemberDJ mdjmax = SSF_MemberDJService.GetSSF_MemberDJLast();
                     // A level below the top is bounded by mdjlast.DJJF, taken as the next
                     // threshold. For example, 100 to 500 gives JF >= 100 and JF < 500. The top
-                    // level uses a strict JF greater than its own DJJF.
+                    // level uses JF at least its own DJJF.
                     if (lidj[i].DJJF != mdjmax.DJJF)
                         sbSql.Append("JF >= " + lidj[i].DJJF + " and JF< " + mdjlast.DJJF);
                     else
-                        sbSql.Append("JF >" + lidj[i].DJJF);
+                        sbSql.Append("JF >=" + lidj[i].DJJF);
                 }
                 data = DBHelper.GetDataSet(sbSql.ToString());
                 if (data.Rows.Count > 0)
@@ -661,7 +661,7 @@ namespace DALTELIX.DAL
             const string sql = @"SELECT COUNT(*) FROM SSF_CouponList where CouponId={0}";
             // Rows divided by 30 as a double. For example, 65 / 30 = 2.1666…, so the result is 3
             // pages.
-            string pagecount = ((Convert.ToDouble(DBHelper.GetScalar(string.Format(sql, cid))) / Convert.ToDouble(30)).ToString());
+            string pagecount = ((Convert.ToDouble(DBHelper.GetScalar(string.Format(sql, cid))) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture));
             try
             {
                 // An exact quotient parses as a whole number, so 60 rows gives 2 pages and 0 rows
@@ -671,7 +671,8 @@ namespace DALTELIX.DAL
             catch (Exception)
             {
                 // A fraction fails Convert.ToInt32 on the string, so the page count is rounded up.
-                // This only works when the current culture uses '.' as the decimal separator.
+                // The quotient text is formatted with the invariant culture, so '.' is always the
+                // decimal separator.
                 return (Convert.ToInt32(pagecount.Substring(0, pagecount.IndexOf('.'))) + 1);
             }
         }
