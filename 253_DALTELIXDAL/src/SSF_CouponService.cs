@@ -299,7 +299,7 @@ namespace DALTELIX.DAL
                 //处理SQL分页
                 if (currentpage == 1)
                 {
-                    safeSql = "SELECT * FROM SSF_Coupon order by AddDate desc";
+                    safeSql = "SELECT top 30 * FROM SSF_Coupon order by Id desc";
                 }
                 else
                 {
@@ -315,7 +315,7 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static int GetPageCount() {
             string safeSql = "SELECT COUNT(*) FROM SSF_Coupon";
-            string dataLength = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString();
+            string dataLength = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(dataLength);
