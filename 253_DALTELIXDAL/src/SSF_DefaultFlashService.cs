@@ -24,9 +24,9 @@ namespace DALTELIX.DAL
             string sql = "INSERT SSF_DefaultFlash " +
                             "(Id,Type, TypeId, OutLink, OutLinkBigPic, OutLinkSmallPic, Title, ShuoMing)" +
                      "VALUES (@Id,@Type, @TypeId, @OutLink, @OutLinkBigPic, @OutLinkSmallPic, @Title, @ShuoMing)";
-            // The trailing SELECT @@IDENTITY makes the batch return the new identity value as its
+            // The trailing SELECT @Id makes the batch return the inserted Id as its
             // scalar result, which GetScalar hands back as the key to reload.
-            sql += " ; SELECT @@IDENTITY";
+            sql += " ; SELECT @Id";
             try
             {
                 SqlParameter[] values ={	
