@@ -279,7 +279,7 @@ namespace DALTELIX.DAL
             string sql = "SELECT COUNT(*) FROM SSF_Gift";
             // The quotient is turned into text, so a whole number parses directly and a fraction
             // does not.
-            string count = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString();
+            string count = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(count);
