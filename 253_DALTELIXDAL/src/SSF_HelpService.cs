@@ -271,7 +271,7 @@ namespace DALTELIX.DAL
             string sql = "SELECT COUNT(*) FROM SSF_Help";
             // Dividing as doubles keeps the fraction, so a partial last page still counts. With 65
             // rows the quotient is 2.1666..., which becomes 3 pages; with 60 rows it is exactly 2.
-            string count = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString();
+            string count = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(count);
@@ -279,8 +279,8 @@ namespace DALTELIX.DAL
             catch (Exception)
             {
                 // A non-whole quotient fails to parse as an int and lands here, so the whole part
-                // plus one is returned. This assumes the formatted number uses '.' as its decimal
-                // separator; if it does not, IndexOf returns -1 and Substring throws.
+                // plus one is returned. The number is formatted with the invariant culture, so '.'
+                // is its decimal separator.
                 return Convert.ToInt32(count.Substring(0, count.IndexOf('.'))) + 1;
             }
         }
