@@ -295,7 +295,7 @@ namespace DALTELIX.DAL
                     new SqlParameter("@UserId",userid ?? "")};
 
             // For 15 entries, 15/14 = 1.07…, which becomes "1" and then 2 pages.
-            string num = (((double)(DBHelper.GetScalar(where, values))) / ((double)14)).ToString();
+            string num = (((double)(DBHelper.GetScalar(where, values))) / ((double)14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {
