@@ -355,7 +355,7 @@ namespace DALTELIX.DAL
 
             // For 29 matching rows, 29/14 = 2.07…, which becomes "2" and then 3 pages. For 28
             // rows, the result is exactly 2.
-            string num = (((double)(DBHelper.GetScalar(sql))) / ((double)14)).ToString();
+            string num = (((double)(DBHelper.GetScalar(sql))) / ((double)14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {
