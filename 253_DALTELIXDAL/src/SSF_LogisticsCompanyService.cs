@@ -443,7 +443,7 @@ namespace DALTELIX.DAL
             // COUNT(*) divided by 30 as a double, then turned to text so the integer-or-not test
             // below can work on the string. Example: 65 rows gives "2.16666666666667", 60 rows
             // gives "2".
-            string s = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString();
+            string s = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 // Whole results like "2" convert directly. A fractional string such as
