@@ -306,17 +306,16 @@ namespace DALTELIX.DAL
                 int sum = 14 * currentpage;
                 // ROW_NUMBER starts at 1. For page 2 the range becomes rows 15 to 28.
                 row = row + 1;
-                // The date is formatted into the SQL with the current culture's DateTime.ToString.
-                // The server has to parse that text in its own date format, so a different culture
-                // can change the result or cause an error.
-                sql = string.Format(@"select * from(select *,row_number() over(order by AddDate desc) as row_number from SSF_Message where AddDate >= '{0}') as d where row_number between {1} and {2}", time, row, sum);
+                // The date is formatted into the SQL in the sortable ISO 8601 form, which the server
+                // reads the same way whatever its own date format.
+                sql = string.Format(@"select * from(select *,row_number() over(order by AddDate desc) as row_number from SSF_Message where AddDate >= '{0}') as d where row_number between {1} and {2}", time.ToString("s"), row, sum);
 
             }
             else
             {
                 if (currentpage == 1)//如果为第一页的时候
                 {
-                    sql = string.Format(@"SELECT top 14 * FROM SSF_Message where AddDate >= '{0}' order by Id desc",time);
+                    sql = string.Format(@"SELECT top 14 * FROM SSF_Message where AddDate >= '{0}' order by Id desc",time.ToString("s"));
                 }
                 else//其他页数的时候
                 {
@@ -324,7 +323,7 @@ namespace DALTELIX.DAL
                     // first "row" rows. This assumes Id order follows the intended page order. The
                     // time filter appears both inside and outside the subquery so that both levels
                     // see the same rows.
-                    sql = string.Format(@"select top 14 * from SSF_Message where (Id<(select Min(Id) from (select top {0} Id from SSF_Message where AddDate >= '{1}' order by Id desc) as A) and AddDate >= '{2}') order by Id desc", row,time,time);
+                    sql = string.Format(@"select top 14 * from SSF_Message where (Id<(select Min(Id) from (select top {0} Id from SSF_Message where AddDate >= '{1}' order by Id desc) as A) and AddDate >= '{2}') order by Id desc", row,time.ToString("s"),time.ToString("s"));
                 }
             }
             return SSF_MessageService.GetSSF_MessagesBySql(sql);
@@ -336,11 +335,11 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static int GetPageCount(DateTime time)
         {
-            string sql = string.Format("SELECT COUNT(*) FROM SSF_Message where  AddDate >= '{0}'",time);
+            string sql = string.Format("SELECT COUNT(*) FROM SSF_Message where  AddDate >= '{0}'",time.ToString("s"));
             // This rounds up by splitting the string form of the quotient. For example, 15 rows
             // gives "1.071…", which becomes 2 pages, and 0 rows gives 0 pages. Parsing depends on
-            // the decimal separator being '.'.
-            string zys = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString();
+            // the decimal separator being '.', so the quotient is formatted with the invariant culture.
+            string zys = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(zys);
