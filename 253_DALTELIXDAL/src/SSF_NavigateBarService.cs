@@ -174,8 +174,8 @@ namespace DALTELIX.DAL
         /// </summary>
         public static SSF_NavigateBar GetSSF_NavigateBarByName(string name)
         {
-            // NavigateName is not shown to be unique. When several rows share a name, their fields
-            // are merged, and later rows overwrite earlier ones.
+            // NavigateName is not shown to be unique. When several rows share a name, only the
+            // first returned row is read, so all fields come from one row.
             string sql = "SELECT * FROM SSF_NavigateBar with(nolock) WHERE NavigateName = @NavigateName";
 
             try
@@ -196,6 +196,7 @@ namespace DALTELIX.DAL
                         SSF_NavigateBar.IsShow = (int) row["IsShow"];
                     if (row["IsEdit"] != DBNull.Value && row["IsEdit"].ToString() != "")
                         SSF_NavigateBar.IsEdit = (int) row["IsEdit"];
+                    break;
                 }
                 return SSF_NavigateBar;
             }
@@ -310,8 +311,8 @@ namespace DALTELIX.DAL
                 // A null name becomes "", which makes the pattern '%%' and matches every row with
                 // a non-null NavigateUrl.
                 DataTable dt = DBHelper.GetDataSet(sql, new SqlParameter("@NavigateUrl", name ?? ""));
-                // Several URLs can contain the same fragment. Their rows are merged into one
-                // object, so the fields may come from different rows.
+                // Several URLs can contain the same fragment. Only the first returned row is
+                // read, so all fields come from one row.
                 var SSF_NavigateBar = new SSF_NavigateBar();
                 foreach (DataRow row in dt.Rows)
                 {
@@ -326,6 +327,7 @@ namespace DALTELIX.DAL
                         SSF_NavigateBar.IsShow = (int) row["IsShow"];
                     if (row["IsEdit"] != DBNull.Value && row["IsEdit"].ToString() != "")
                         SSF_NavigateBar.IsEdit = (int) row["IsEdit"];
+                    break;
                 }
                 // When nothing matches, the object keeps its defaults, so Id is 0.
                 return SSF_NavigateBar;
