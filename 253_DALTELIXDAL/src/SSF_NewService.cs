@@ -332,7 +332,7 @@ namespace DALTELIX.DAL
         public static int GetPageCount()
         {
             string str = "SELECT COUNT(*) FROM SSF_News";
-            string strCount = (Convert.ToDouble(DBHelper.GetScalar(str)) / Convert.ToDouble(30)).ToString();
+            string strCount = (Convert.ToDouble(DBHelper.GetScalar(str)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(strCount);
