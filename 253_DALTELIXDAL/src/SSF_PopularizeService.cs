@@ -249,11 +249,9 @@ namespace DALTELIX.DAL
         /// <param name="reuserid">被推荐推荐人</param>
         public static SSF_Popularize GetPopularizeListByRecommended(string reuserid)
         {
-            // The rows are sorted newest first, but all of them are copied into one object.
-            // Non-null columns therefore end up holding the values from the oldest record. A
-            // column that is null in later rows keeps the value from an earlier row, so a single
-            // object can mix several records.
-            string safeSql = "select * from SSF_Popularize where Recommended=@Recommended order by ReDate desc";
+            // The rows are sorted newest first and only the newest record is read into the
+            // object.
+            string safeSql = "select top 1 * from SSF_Popularize where Recommended=@Recommended order by ReDate desc";
             try
             {
                 SqlParameter[] safeParameters = new SqlParameter[] { 
@@ -291,9 +289,9 @@ namespace DALTELIX.DAL
         /// <param name="reuserid">被推荐人</param>
         public static SSF_Popularize GetPopularizeListByRecommen(string userid,string reuserid)
         {
-            // Same folding as the by-Recommended lookup: if the pair occurs more than once, the
-            // oldest row's non-null values are kept. With no match, a default object is returned.
-            string safeSql = "select * from SSF_Popularize where Recommend=@Recommend and Recommended=@Recommended order by ReDate desc";
+            // Same as the by-Recommended lookup: if the pair occurs more than once, only the
+            // newest row is read. With no match, a default object is returned.
+            string safeSql = "select top 1 * from SSF_Popularize where Recommend=@Recommend and Recommended=@Recommended order by ReDate desc";
             try
             {
                 SqlParameter[] safeParameters = new SqlParameter[] { 
@@ -433,7 +431,7 @@ namespace DALTELIX.DAL
             string safeSql = "SELECT COUNT(*) FROM SSF_Popularize where 1=1 " + PlbyTool(ReUser, ReUsered, bt, et);
             // The row count is divided by 14 as a double and turned into a string. For example, 28
             // rows gives "2", while 30 rows gives "2.142857142857143".
-            string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(14)).ToString(); 
+            string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture); 
             try 
 	        {
 		        // A whole-number string converts directly, so 28 rows gives 2 pages and 0 rows
