@@ -333,7 +333,7 @@ namespace DALTELIX.DAL
                 moneyIds = new List<int>();
                 // The codes come from the region tables, not from the caller, and each one is
                 // quoted by the code above.
-                sql = string.Format("select Id,PostId from dbo.SSF_PostAreaMoney where Id in (select AreaMoneyId from SSF_PostArea where Area in({0}))", codes);
+                sql = string.Format("select Id,PostTempId as PostId from dbo.SSF_PostAreaMoney where Id in (select AreaMoneyId from SSF_PostArea where Area in({0}))", codes);
                 dt = DBHelper.GetDataSet(sql);
                 foreach(DataRow row1 in dt.Rows)
                 {
