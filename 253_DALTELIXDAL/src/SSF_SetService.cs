@@ -473,6 +473,9 @@ namespace DALTELIX.DAL
                     if (dr["IsUseEmail"] != DBNull.Value && dr["IsUseEmail"].ToString() != "") sSF_Set.IsUseEmail = (int)dr["IsUseEmail"];
                     if (dr["IsTrustLogon"] != DBNull.Value && dr["IsTrustLogon"].ToString() != "") sSF_Set.IsTrustLogon = (int)dr["IsTrustLogon"];
                     if (dr["IsWightType"] != DBNull.Value && dr["IsWightType"].ToString() != "") sSF_Set.IsWightType = (string)dr["IsWightType"];
+                    if (dr["IsInvoice"] != DBNull.Value && dr["IsInvoice"].ToString() != "") sSF_Set.IsInvoice = (int)dr["IsInvoice"];
+                    if (dr["IsTrueSN"] != DBNull.Value && dr["IsTrueSN"].ToString() != "") sSF_Set.IsTrueSN = (int)dr["IsTrueSN"];
+                    if (dr["IsTrueSl"] != DBNull.Value && dr["IsTrueSl"].ToString() != "") sSF_Set.IsTrueSl = (int)dr["IsTrueSl"];
                     if (dr["Contrast"] != DBNull.Value && dr["Contrast"].ToString() != "") sSF_Set.Contrast = (int)dr["Contrast"];
 					sSF_Sets.Add(sSF_Set);
 				}
@@ -541,6 +544,9 @@ namespace DALTELIX.DAL
                     if (dr["IsUseEmail"] != DBNull.Value && dr["IsUseEmail"].ToString() != "") sSF_Set.IsUseEmail = (int)dr["IsUseEmail"];
                     if (dr["IsTrustLogon"] != DBNull.Value && dr["IsTrustLogon"].ToString() != "") sSF_Set.IsTrustLogon = (int)dr["IsTrustLogon"];
                     if (dr["IsWightType"] != DBNull.Value && dr["IsWightType"].ToString() != "") sSF_Set.IsWightType = (string)dr["IsWightType"];
+                    if (dr["IsInvoice"] != DBNull.Value && dr["IsInvoice"].ToString() != "") sSF_Set.IsInvoice = (int)dr["IsInvoice"];
+                    if (dr["IsTrueSN"] != DBNull.Value && dr["IsTrueSN"].ToString() != "") sSF_Set.IsTrueSN = (int)dr["IsTrueSN"];
+                    if (dr["IsTrueSl"] != DBNull.Value && dr["IsTrueSl"].ToString() != "") sSF_Set.IsTrueSl = (int)dr["IsTrueSl"];
                     if (dr["Contrast"] != DBNull.Value && dr["Contrast"].ToString() != "") sSF_Set.Contrast = (int)dr["Contrast"];
                     sSF_Sets.Add(sSF_Set);
                 }
