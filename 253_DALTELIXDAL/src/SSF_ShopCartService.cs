@@ -372,7 +372,7 @@ namespace DALTELIX.DAL
         { string str = "0";
             string strSql = string.Format("select sum(ProCount) from SSF_ShopCart where OderFormId='{0}'", SqlText(formid));
             DataSet ds = SQLHelper.ExecuteDataset(strSql);
-            if (ds.Tables[0].Rows.Count > 0)
+            if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0][0] != DBNull.Value)
             {
                 str = ds.Tables[0].Rows[0][0].ToString(); 
             }
@@ -387,7 +387,7 @@ namespace DALTELIX.DAL
             string str = "0";
             string strSql = string.Format("select sum(TotalPrice) from SSF_ShopCart where OderFormId='{0}'", SqlText(formid));
             DataSet ds = SQLHelper.ExecuteDataset(strSql);
-            if (ds.Tables[0].Rows.Count > 0)
+            if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0][0] != DBNull.Value)
             {
                 str = ds.Tables[0].Rows[0][0].ToString();
             }
