@@ -78,10 +78,10 @@ namespace DALTELIX.DAL
         /// </summary>
         public static SSF_ShopCart AddSSF_ShopCart(SSF_ShopCart sSF_ShopCart)
         {
-            // IsGift, JF and ProStandardValue are not in the column list, so a new row gets their
+            // IsGift and JF are not in the column list, so a new row gets their
             // table defaults. The cart totals filter on IsGift=0 and sum JF, so those defaults
             // decide whether the line counts.
-            const string sql = @"INSERT SSF_ShopCart (OderFormId, State, UserId, ProNumber, ProCount, UnitPrice, TotalPrice, UnitWeight, TotalWeight, AddDate, AddIp)VALUES (@OderFormId, @State, @UserId, @ProNumber, @ProCount, @UnitPrice, @TotalPrice, @UnitWeight, @TotalWeight, @AddDate, @AddIp)"
+            const string sql = @"INSERT SSF_ShopCart (OderFormId, State, UserId, ProNumber, ProCount, UnitPrice, TotalPrice, UnitWeight, TotalWeight, AddDate, AddIp, ProStandardValue)VALUES (@OderFormId, @State, @UserId, @ProNumber, @ProCount, @UnitPrice, @TotalPrice, @UnitWeight, @TotalWeight, @AddDate, @AddIp, @ProStandardValue)"
             +" ; SELECT @@IDENTITY";
             try
             {
@@ -108,6 +108,8 @@ namespace DALTELIX.DAL
                     new SqlParameter("@AddDate", sSF_ShopCart.AddDate)
 					,
                     new SqlParameter("@AddIp", sSF_ShopCart.AddIp)
+					,
+                    new SqlParameter("@ProStandardValue", (object)sSF_ShopCart.ProStandardValue ?? DBNull.Value)
                  };
                 // The identity from SELECT @@IDENTITY is read back by id, so the returned object
                 // holds what the table stored, not what the caller passed in.
@@ -136,7 +138,8 @@ namespace DALTELIX.DAL
                 {
                     SSF_ShopCart sSF_ShopCart = new SSF_ShopCart();
                     
-                    // A field stays at its default when the column is NULL or its text is empty.
+                    // A field stays at its default when the column is NULL or, except for
+                    // ProStandardValue, its text is empty.
                     foreach (DataRow row in dt.Rows)
                     {
                         
@@ -154,6 +157,7 @@ namespace DALTELIX.DAL
                         if (row["TotalWeight"] != System.DBNull.Value && row["TotalWeight"].ToString()!= "") sSF_ShopCart.TotalWeight = (decimal)row["TotalWeight"];
                         if (row["AddDate"] != System.DBNull.Value && row["AddDate"].ToString()!= "") sSF_ShopCart.AddDate = (DateTime)row["AddDate"];
                         if (row["AddIp"] != System.DBNull.Value && row["AddIp"].ToString()!= "") sSF_ShopCart.AddIp = (string)row["AddIp"];
+                        if (row["ProStandardValue"] != System.DBNull.Value) sSF_ShopCart.ProStandardValue = (string)row["ProStandardValue"];
                     }
                     return sSF_ShopCart;
                 }
