@@ -224,7 +224,7 @@ namespace DALTELIX.DAL
             string safeSql = "SELECT COUNT(*) FROM SSF_ShortMessageThink";
             // The row count is divided by 14, the page size, and turned into text. For example, 28
             // rows gives "2", and 30 rows gives "2.142857142857143".
-            string PageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(14)).ToString();
+            string PageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 // A whole result such as "2" converts directly. For 0 rows this returns 0.
