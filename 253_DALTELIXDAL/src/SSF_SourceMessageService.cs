@@ -258,7 +258,7 @@ namespace DALTELIX.DAL
         public static int GetPageCount()
         {
             string sql = "SELECT COUNT(*) FROM SSF_SourceMessage ";
-            string PageCount = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString();
+            string PageCount = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(PageCount);
