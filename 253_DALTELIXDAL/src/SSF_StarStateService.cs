@@ -51,9 +51,9 @@ namespace DALTELIX.DAL
         /// </summary>
         public static void DeleteSSF_StarStateById(int id)
         {
-            // Despite the parameter name, this deletes by StarOrder, not by Id, so every row with
-            // that StarOrder is removed. The int is concatenated directly into the SQL text.
-            string deleteSql = "DELETE SSF_StarState WHERE StarOrder = " + id;
+            // This deletes the single row whose Id matches. The int is concatenated directly into
+            // the SQL text.
+            string deleteSql = "DELETE SSF_StarState WHERE Id = " + id;
             // Unlike the other methods, failures here are not logged before they propagate.
             DBHelper.ExecuteCommand(deleteSql);
         }
