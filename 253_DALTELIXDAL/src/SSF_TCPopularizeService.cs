@@ -319,7 +319,7 @@ namespace DALTELIX.DAL
             string sql = "SELECT COUNT(*) FROM SSF_TCPopularize where 1=1 " + BuildCondition(ReUser, ReUsered, bt, et, parameters);
             // The count is divided by 14 as a double and turned into text, so 28 rows gives "2"
             // and 29 rows gives "2.0714...".
-            string result = (Convert.ToDouble(DBHelper.GetScalar(sql, parameters.ToArray())) / Convert.ToDouble(14)).ToString();
+            string result = (Convert.ToDouble(DBHelper.GetScalar(sql, parameters.ToArray())) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             // A whole quotient parses directly; a fractional one makes Convert.ToInt32 throw, and
             // the catch keeps the digits before the '.' and adds one, so 29 rows gives 3 pages and
             // 0 rows gives 0.
