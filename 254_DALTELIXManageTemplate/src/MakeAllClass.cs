@@ -89,7 +89,7 @@ namespace DALTELIX.ManageTemplate
         public static string MakeImage(string ImagePath)
         {
 
-            if (ImagePath.IndexOf("http://") != -1)
+            if (ImagePath.IndexOf("http://") != -1 || ImagePath.IndexOf("https://") != -1)
             {
                 return ImagePath;
             }
