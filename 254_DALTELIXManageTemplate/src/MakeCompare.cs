@@ -252,6 +252,10 @@ namespace DALTELIX.ManageTemplate
                         //根据参数表Id顺序 对应相应的商品参数值 实现了二维表 
                         for (int j = 0; j < islist.Count; j++)
                         {
+                            if (ProCompareLast[i].Count == 0)
+                            {
+                                Item.Add("-");
+                            }
                             for (int k = 0; k < ProCompareLast[i].Count; k++)
                             {
                                 if (islist[j] == ProCompareLast[i][k].ProDetailParaId)
