@@ -1328,11 +1328,12 @@ namespace DALTELIX.ManageTemplate
                 {
                     s = s.Replace("$CxPicB$", MakeAllClass.MakeImage(List[1].ActPic));
                 }
+                Str = s;
 
                 for (int i = 0; i < List.Count; i++)
                 {
-                    // Every activity appends a fresh copy of the raw template containing only its
-                    // name, so the picture replacements above do not reach the output.
+                    // Every activity appends a fresh copy of the template, with the pictures
+                    // above already filled in, plus its own name.
                     s = Str.Replace("$ActName$", BLL.MakePublicManager.CutString(List[i].ActivityName, 22));
                     CBuilder.Append(s);                    
                 }
