@@ -105,6 +105,7 @@ namespace DALTELIX.ManageTemplate
                         if (listJFcoupon.Count != 0)
                         {
                             sb = sb.Replace("$NeedJF$", listJFcoupon[0].Jf.ToString());
+                            sb = sb.Replace("$main$", "");
                         }
                         else
                         {
