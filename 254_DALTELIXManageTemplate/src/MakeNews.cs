@@ -140,9 +140,9 @@ namespace DALTELIX.ManageTemplate
                     pageIndex = 0;
                 }
             }
-            // The loop runs while i <= TotalPage, so it emits TotalPage + 1 links labelled 1 to
-            // TotalPage + 1.
-            for (int i = 0; i <= TotalPage; i++)
+            // The loop runs while i < TotalPage, so it emits TotalPage links labelled 1 to
+            // TotalPage.
+            for (int i = 0; i < TotalPage; i++)
             {
                 sb.Append(strIndexNav);
                 // Every appended copy still holds $PageIndexNav$ and $Index$; replacing over the
@@ -174,7 +174,7 @@ namespace DALTELIX.ManageTemplate
                 }
                 else
                 {
-                    strPageInd = strPageInd.Replace("$firstPage$", "./Pattern_1/News/NewsList/" + newsTypeId + "/NewsList_" + newsTypeId + "_0.html");
+                    strPageInd = strPageInd.Replace("$firstPage$", "/Pattern_1/News/NewsList/" + newsTypeId + "/NewsList_" + newsTypeId + "_0.html");
                     strPageInd = strPageInd.Replace("$lastPage$", "/Pattern_1/News/NewsList/" + newsTypeId + "/NewsList_" + newsTypeId + "_" + (TotalPage - 1).ToString() + ".html");
                     if ((pageIndex - 1) < 0)
                     {
@@ -185,9 +185,8 @@ namespace DALTELIX.ManageTemplate
                         strPageInd = strPageInd.Replace("$upPage$", "/Pattern_1/News/NewsList/" + newsTypeId + "/NewsList_" + newsTypeId + "_" + (pageIndex - 1).ToString() + ".html");
                     }
 
-                    // After the clamp above, pageIndex never exceeds TotalPage - 1, so this branch
-                    // is not taken.
-                    if (pageIndex > (TotalPage - 1))
+                    // On the last page the next link stays on the last page.
+                    if (pageIndex >= (TotalPage - 1))
                     {
                         strPageInd = strPageInd.Replace("$nextPage$", "/Pattern_1/News/NewsList/" + newsTypeId + "/NewsList_" + newsTypeId + "_" + (TotalPage - 1).ToString() + ".html");
                     }
@@ -306,14 +305,13 @@ namespace DALTELIX.ManageTemplate
                         currentNT = SSF_NewsTypeManager.GetSSF_NewsTypeById(listNews[i + (pageIndex * showCnt)].TypeId);
                         if (config.IsHtml == 0)
                         {
-                            // The category link reuses the current page index, not page 0 of that
-                            // category.
-                            sb = sb.Replace("$NewsTypeNav$", "/Pattern_1/News/NewsList.aspx?pageIndex=" + (pageIndex) + "&newsTypeId=" + currentNT.Id);
+                            // The category link points to page 0 of that category.
+                            sb = sb.Replace("$NewsTypeNav$", "/Pattern_1/News/NewsList.aspx?pageIndex=0&newsTypeId=" + currentNT.Id);
                             sb = sb.Replace("$NewsNav$", "/Pattern_1/News/News.aspx?Id=" + listNews[i + (pageIndex * showCnt)].Id);
                         }
                         else
                         {
-                            sb = sb.Replace("$NewsTypeNav$", "/Pattern_1/News/NewsList/" + currentNT.Id.ToString() + "/NewsList_" + currentNT.Id.ToString() + "_" + (pageIndex).ToString() + ".html");
+                            sb = sb.Replace("$NewsTypeNav$", "/Pattern_1/News/NewsList/" + currentNT.Id.ToString() + "/NewsList_" + currentNT.Id.ToString() + "_0.html");
                             sb = sb.Replace("$NewsNav$", "/Pattern_1/News/NewsInfo/News_" + listNews[i + (pageIndex * showCnt)].Id.ToString() + ".html");
                         }
                         sb = sb.Replace("$NewsTypeName$", currentNT.TypeName);

@@ -128,7 +128,7 @@ namespace DALTELIX.BLL
 
         /// <summary>
         /// 分页的一组页面：从第 0 页起逐页写出。生成器把超出末页的页码截到末页，所以与上一页相同时停止；
-        /// 这一页也写出，新闻列表的页码链接比页数多一个。
+        /// 这一页也写出。
         /// </summary>
         private static void WritePages(Func<int, string> page, Func<int, string> path)
         {
