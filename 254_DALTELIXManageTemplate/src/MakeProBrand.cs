@@ -92,8 +92,8 @@ namespace DALTELIX.ManageTemplate
         public static string GebrandIdrderBy(string ProBrandHtml,int brandId, int desc)
         {
             DALTELIX.Models.SSF_Config model_SSF_Config = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
-            // For desc 4 the switch makes no substitutions, so the $OrderBy...$ placeholders stay
-            // as they are.
+            // For desc 4 the switch fills the $OrderBy...$ placeholders with the unselected links
+            // and images.
             switch (desc)
             {
                 case 1:
@@ -123,6 +123,12 @@ namespace DALTELIX.ManageTemplate
 
                     break;
                 case 4:
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderBySellHot$", "$orderBySellNum$");
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderSellHotImg$", "etr_01.jpg");
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderByAddDate$", "$orderByAddDateDesc$");
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderByAddDateImg$", "etr_04.jpg");
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderByPrice$", "$orderByPriceAsc$");
+                    ProBrandHtml = ProBrandHtml.Replace("$OrderByPriceImg$", "etr_07.jpg");
                     break;
                 case 5:
                     ProBrandHtml = ProBrandHtml.Replace("$OrderByAddDate$", "$orderByAddDateDesc$");
@@ -496,7 +502,7 @@ namespace DALTELIX.ManageTemplate
                 strbrand = " and  BrandId=" + brandId;           
 
             }
-            string sqlpro = "SELECT  Id,ProName,Number,MainPrice,MartPrice,SmallPic FROM ProductView where  OnRack=1" + strbrand + order;
+            string sqlpro = "SELECT  Id,ProName,Number,MainPrice,MartPrice,SmallPic,SellNum FROM ProductView where  OnRack=1" + strbrand + order;
             list_pro = SSF_ProductService.GetSSF_ProductsListBySql(sqlpro);
 
             return list_pro;
