@@ -276,7 +276,16 @@ namespace DALTELIX.ManageTemplate
                     break;
                 //浏览数降序
                 case 4:
-                    // For desc 4 the first-stage placeholders are left in the page untouched.
+                    htmlPageStr = htmlPageStr.Replace("$OrderBySellHot$",
+                     "$orderBySellNum$");
+                    htmlPageStr = htmlPageStr.Replace("$OrderSellHotImg$",
+                        "etr_01.jpg");
+                    htmlPageStr = htmlPageStr.Replace("$OrderByAddDate$",
+                      "$orderByAddDateDesc$");
+                    htmlPageStr = htmlPageStr.Replace("$OrderByAddDateImg$",
+                        "etr_04.jpg");
+                    htmlPageStr = htmlPageStr.Replace("$OrderByPrice$", "$orderByPriceAsc$");
+                    htmlPageStr = htmlPageStr.Replace("$OrderByPriceImg$", "etr_07.jpg");
                     break;
                 //添加时间升序
                 case 5:
@@ -362,11 +371,11 @@ namespace DALTELIX.ManageTemplate
                     + proClass.Id.ToString() + "_0_0-以上_4_0_" + "_0.html");
                 htmlPageStr = htmlPageStr.Replace("$orderByAddDateDesc$", "/Pattern_1/Class/"
                     + proClass.Id.ToString() + "/DateDesc/Class_"
-                    + proClass.Id.ToString() + "_0_0-以上_5_0_" + "_0.html");
+                    + proClass.Id.ToString() + "_0_0-以上_6_0_" + "_0.html");
 
                 htmlPageStr = htmlPageStr.Replace("$orderByAddDateAsc$", "/Pattern_1/Class/"
                     + proClass.Id.ToString() + "/DateAsc/Class_"
-                    + proClass.Id.ToString() + "_0_0-以上_6_0_" + "_0.html");  
+                    + proClass.Id.ToString() + "_0_0-以上_5_0_" + "_0.html");  
             }
             return htmlPageStr;
         }
@@ -469,6 +478,9 @@ namespace DALTELIX.ManageTemplate
                     break;
                 case 4:
                     descFolder = "SeeNumDesc";
+                    break;
+                case 5:
+                    descFolder = "DateAsc";
                     break;
                 default:
                     descFolder = "DateDesc";
@@ -651,6 +663,9 @@ namespace DALTELIX.ManageTemplate
                     break;
                 case 4:
                     descFolder = "SeeNumDesc";
+                    break;
+                case 5:
+                    descFolder = "DateAsc";
                     break;
                 default:
                     descFolder = "DateDesc";
@@ -1293,74 +1308,16 @@ namespace DALTELIX.ManageTemplate
                 }
             }
             // The second pass runs only when an attribute filter is set. It keeps products whose
-            // comma-separated Ocl has a token equal to one of the filter values.
+            // comma-separated Ocl has a token equal to each of the filter values.
             if (otherClasList != "")
             {
-                if (uslist.Count > 0)
+                List<string> oclValues = GetClassOtherUrlList(otherProClass, proClass).Where(v => v != "" && v != "0").ToList();
+                foreach (SSF_Product usml in uslist)
                 {
-                    foreach (SSF_Product usml in uslist)
+                    string[] s = usml.Ocl.ToString().Split(',');
+                    if (oclValues.All(v => s.Contains(v)))
                     {
-                        bool ishave = false;
-                        if (usml.Ocl.ToString().IndexOf(',') != -1)
-                        {
-                            string[] s = usml.Ocl.ToString().Split(',');
-                            foreach (string d in s)
-                            {
-                                if (otherClasList.IndexOf(',') != -1)
-                                {
-                                    foreach (string ds in otherClasList.Split(",".ToCharArray()))
-                                    {
-                                        if (ds == d)
-                                        {
-                                            ishave = true;
-                                            break;
-                                        }
-                                    }
-                                }
-                                else
-                                {
-                                    if (otherClasList == d)
-                                    {
-                                        ishave = true;
-                                        break;
-                                    }
-                                }
-                                if (ishave)
-                                {
-                                    break;
-                                }
-                            }
-                            if (ishave)
-                            {
-                                olist.Add(usml);
-                            }
-                        }
-                        else
-                        {
-                            if (otherClasList.IndexOf(',') != -1)
-                            {
-                                foreach (string ds in otherClasList.Split(",".ToCharArray()))
-                                {
-                                    if (ds == usml.Ocl)
-                                    {
-                                        ishave = true;
-                                        break;
-                                    }
-                                }
-                            }
-                            else
-                            {
-                                if (usml.Ocl == otherClasList)
-                                {
-                                    ishave = true;
-                                }
-                            }
-                            if (ishave)
-                            {
-                                olist.Add(usml);
-                            }
-                        }
-
+                        olist.Add(usml);
                     }
                 }
             }
@@ -1396,11 +1353,11 @@ namespace DALTELIX.ManageTemplate
                     End = uslist.Count;
                 }
             }
-            // The attribute-filtered list is used when it has any items; otherwise the
-            // class-filtered list is paged.
-            if (olist.Count > 0)
+            // With an attribute filter the attribute-filtered list is paged; otherwise the
+            // class-filtered list is.
+            if (otherClasList != "")
             {
-                for (int i = Strat; i < End; i++)
+                for (int i = Strat; i < End && i < olist.Count; i++)
                 {
                     SSF_Product s = olist[i];
                     slist.Add(s);
@@ -1464,7 +1421,7 @@ namespace DALTELIX.ManageTemplate
                     if (classOtherUrlList[i] != "0")
                     {
                         // Single quotes are doubled so the value stays inside the SQL literal.
-                        otherClasList = " Ocl like '%" + classOtherUrlList[i].Replace("'", "''") + "%' or";
+                        otherClasList += " Ocl like '%" + classOtherUrlList[i].Replace("'", "''") + "%' or";
                     }
                 }
             }
