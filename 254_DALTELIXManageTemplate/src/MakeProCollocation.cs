@@ -102,16 +102,17 @@ namespace DALTELIX.ManageTemplate
                 string[] dpprostrnumber = item.DPNumber.Split(',');
 
                 List<SSF_Product> dppronumberlist = new List<SSF_Product>();
+                List<string> dppricelist = new List<string>();
 
                 for (int i = 0; i < dpprostrnumber.Length; i++)
                 {
-                    // A number that matches no product is skipped, which shifts later entries
-                    // against dpprice; dpprice[i] then pairs with the wrong item, or throws when
-                    // the list is shorter.
+                    // A number that matches no product is skipped together with its price, so
+                    // dppricelist stays paired with dppronumberlist.
                     List<SSF_Product> currentdpproduct = SSF_ProductManager.GetSSF_ProductsListBySql("select Id,ProName,Number,MainPrice,MartPrice,SmallPic from ProductView where Number='" + dpprostrnumber[i].Replace("'", "''") + "'");
                     if (currentdpproduct.Count > 0)
                     {
                         dppronumberlist.Add(currentdpproduct[0]);
+                        dppricelist.Add(dpprice[i]);
                     }
                 }
                 for (int i = 0; i < dppronumberlist.Count; i++)
@@ -139,20 +140,20 @@ namespace DALTELIX.ManageTemplate
                     StrbDPProList = StrbDPProList.Replace("$proNumber$", dppronumberlist[i].Number);
                     StrbDPProList = StrbDPProList.Replace("$proMarkPrice$", dppronumberlist[i].MartPrice.ToString());
                     StrbDPProList = StrbDPProList.Replace("$proMainPrice$", dppronumberlist[i].MainPrice.ToString());
-                    StrbDPProList = StrbDPProList.Replace("$DPprice$", dpprice[i]);
+                    StrbDPProList = StrbDPProList.Replace("$DPprice$", dppricelist[i]);
 
                     StrbDPProList1 = StrbDPProList1.Replace("$proName$", dppronumberlist[i].ProName);
                     StrbDPProList1 = StrbDPProList1.Replace("$proNumber$", dppronumberlist[i].Number);
                     StrbDPProList1 = StrbDPProList1.Replace("$proMarkPrice$", dppronumberlist[i].MartPrice.ToString());
                     StrbDPProList1 = StrbDPProList1.Replace("$proMainPrice$", dppronumberlist[i].MainPrice.ToString());
-                    StrbDPProList1 = StrbDPProList1.Replace("$DPprice$", dpprice[i]);
+                    StrbDPProList1 = StrbDPProList1.Replace("$DPprice$", dppricelist[i]);
 
                     tstrAllNumber += "," + dppronumberlist[i].Number;
                     // Both totals start from the main product's price. For example, a main price
                     // of 100 plus bundle prices 40 and 30 gives a bundle total of 170, while the
                     // main-price total adds each item's own MainPrice; decimal.Parse throws on any
                     // non-numeric entry.
-                    dpproPrice += decimal.Parse(dpprice[i]);
+                    dpproPrice += decimal.Parse(dppricelist[i]);
                     totalMainPrice += dppronumberlist[i].MainPrice;
 
                 }
