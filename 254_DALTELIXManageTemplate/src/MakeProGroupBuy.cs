@@ -145,7 +145,7 @@ namespace DALTELIX.ManageTemplate
                                         }
                                         else
                                         {
-                                            sellNum = os3.ProCount;
+                                            continue;
                                         }
                                     }
                                 }
