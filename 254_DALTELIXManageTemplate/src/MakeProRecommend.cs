@@ -145,9 +145,14 @@ namespace DALTELIX.ManageTemplate
                     ProRecommendHtml = ProRecommendHtml.Replace("$OrderByAddDate$", "$orderByAddDateDesc$");
                     ProRecommendHtml = ProRecommendHtml.Replace("$OrderByAddDateImg$", "etr_04.jpg");
                     break;
-                // For desc 4 no sort placeholder is replaced, so the template's $OrderBy...$
-                // markers stay in the output.
+                // For desc 4 the sort buttons are shown in their neutral state.
                 case 4:
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderBySellHot$", "$orderBySellNum$");
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderSellHotImg$", "etr_01.jpg");
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderByAddDate$", "$orderByAddDateDesc$");
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderByAddDateImg$", "etr_04.jpg");
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderByPrice$", "$orderByPriceAsc$");
+                    ProRecommendHtml = ProRecommendHtml.Replace("$OrderByPriceImg$", "etr_07.jpg");
                     break;
                 case 5:
                     ProRecommendHtml = ProRecommendHtml.Replace("$OrderByAddDate$", "$orderByAddDateDesc$");
@@ -345,7 +350,7 @@ namespace DALTELIX.ManageTemplate
                     else
                     {
                         tempStr = tempStr.Replace("$IndexDrow$", (i + 1).ToString());
-                        tempStr = tempStr.Replace("$selected$", "selected='selected'");
+                        tempStr = tempStr.Replace("$selected$", "");
                         tempStr = tempStr.Replace("$Index$", (i + 1).ToString());
                         tempStr = tempStr.Replace("$IndexDrow$", (i + 1).ToString());
                         tempStr = tempStr.Replace("$selected$", "");
@@ -481,7 +486,7 @@ namespace DALTELIX.ManageTemplate
             // The query is built only from fixed strings chosen by the switches. The desc and To
             // values are never inserted as raw text.
             string NumberSql = "SELECT " +
-                                     "Id,ProName,Number,MainPrice,MartPrice,SmallPic,CxPrice,CxBegDate,CxEndDate,CxDes,OnRack FROM ProductView " + wh + " and OnRack=1 " + orderby;
+                                     "Id,ProName,Number,MainPrice,MartPrice,SmallPic,SellNum,CxPrice,CxBegDate,CxEndDate,CxDes,OnRack FROM ProductView " + wh + " and OnRack=1 " + orderby;
             proList = SSF_ProductService.GetSSF_ProductsListBySqlCx(NumberSql);
             return proList;
         }
