@@ -453,6 +453,7 @@ namespace DALTELIX.ManageTemplate
                                 foreach (SSF_ProStandardValue ps in list)
                                 {
                                     UserLevelDisValueID.Add(ps.StandardValueId + ":");
+                                    int levelCount = UserLevelDisStr.Count;
                                     if (ps.MPList != "")
                                     {
                                         if (ps.MPList.Split(',').Length > 0)
@@ -469,6 +470,10 @@ namespace DALTELIX.ManageTemplate
                                         }
                                     }
                                     else
+                                    {
+                                        UserLevelDisStr.Add((ps.BPrice / 10 * row.Discount).ToString("0.00"));
+                                    }
+                                    if (UserLevelDisStr.Count == levelCount)
                                     {
                                         UserLevelDisStr.Add((ps.BPrice / 10 * row.Discount).ToString("0.00"));
                                     }
@@ -581,7 +586,7 @@ namespace DALTELIX.ManageTemplate
                                 if (product.MemberPriceOrDiscount == 1)
                                 {
                                     htmlPageStr = htmlPageStr.Replace("$zongJia$", (product.MainPrice / 10 * JQSSF_ProPriceForMemberLevel.Discount).ToString("0.00"));
-                                    htmlPageStr = htmlPageStr.Replace("$CurrentDJPrice$", (product.MainPrice / 10 * row.Discount).ToString("0.00"));
+                                    htmlPageStr = htmlPageStr.Replace("$CurrentDJPrice$", (product.MainPrice / 10 * JQSSF_ProPriceForMemberLevel.Discount).ToString("0.00"));
 
                                 }
                                 else
@@ -754,7 +759,7 @@ namespace DALTELIX.ManageTemplate
                 }
                 int tuanPrice = 0;
 
-                if (proGroupBuyInfo[0].BuyCount != 0)
+                if (proGroupBuyInfo[0].BuyCount != 0 && proGroupBuyInfo[0].MaxCount / proGroupBuyInfo[0].BuyCount != 0)
                 {
                     tuanPrice = (memberList.Count * 100) / (proGroupBuyInfo[0].MaxCount / proGroupBuyInfo[0].BuyCount);
                 }
@@ -1118,7 +1123,7 @@ namespace DALTELIX.ManageTemplate
                                 { _html = _html.Replace("$proNav$", "/Pattern_1/Product/Product.aspx?proId=" + model.Id); }
                                 else
                                 {
-                                    _html = _html.Replace("$proNav$", "/Pattern_1/Product_" + model.Id.ToString() + ".html");
+                                    _html = _html.Replace("$proNav$", "/Pattern_1/Product/Product_" + model.Id.ToString() + ".html");
                                 }
                                
 
@@ -1161,15 +1166,18 @@ namespace DALTELIX.ManageTemplate
             StringBuilder _html1 = new StringBuilder();
 
             List<SSF_Product> list = new List<SSF_Product>();
+            List<string> SCPriceTotallist = new List<string>();
             if (currentProduct.DPNumber != "")
             {
                 string[] nember = currentProduct.DPNumber.Split(',');
+                string[] dpprice = currentProduct.DPPrice.Split(',');
                 for (int i = 0; i < nember.Length; i++)
                 {
                     List<SSF_Product> tt = SSF_ProductManager.GetSSF_ProductsListBySql("select Id,ProName,Number,MainPrice,MartPrice,SmallPic from ProductView where Number='" + nember[i].Replace("'", "''") + "'");
                     if (tt.Count > 0)
                     {
                         list.Add(tt[0]);
+                        SCPriceTotallist.Add(i < dpprice.Length ? dpprice[i] : "");
                     }
                 }
             }
@@ -1182,7 +1190,6 @@ namespace DALTELIX.ManageTemplate
                 strDp = _dp;
                 decimal SCPriceTotal = currentProduct.MainPrice;
                 decimal SCPriceTotal1 = currentProduct.MainPrice;
-                string[] SCPriceTotallist = currentProduct.DPPrice.Split(",".ToCharArray());
                 StringBuilder SCProList = new StringBuilder();
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -1211,6 +1218,10 @@ namespace DALTELIX.ManageTemplate
 
                     SCProList.Append("," + list[i].Number);
                     SCPriceTotal1 = SCPriceTotal1 + list[i].MainPrice;
+                    if (SCPriceTotallist[i] != "")
+                    {
+                        SCPriceTotal = SCPriceTotal + Convert.ToDecimal(SCPriceTotallist[i]);
+                    }
                 }
                 strDp = strDp.Replace(_dp_boxList, _html.ToString());
                 strDp = strDp.Replace(_dp_boxList1, _html1.ToString());
@@ -1328,7 +1339,7 @@ namespace DALTELIX.ManageTemplate
                 }
                 else
                 {
-                    ManYi = ((Haoping * 5 + Zhongping * 3 + Chaping * 5) * 10 / ((Haoping + Zhongping + Chaping) * 5)) * 10;
+                    ManYi = ((Haoping * 5 + Zhongping * 3 + Chaping * 1) * 10 / ((Haoping + Zhongping + Chaping) * 5)) * 10;
                 }
             }
             return ManYi;
@@ -1357,7 +1368,7 @@ namespace DALTELIX.ManageTemplate
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    _html.Append("&nbsp;<a href=http://wpa.qq.com/msgrd?V=1&Uin=" + list[i].PhoneNum + "&Site=www.shop.example&Menu=yes target=_blank title=客服><img src='/Images/Images1/QQ交谈2.gif' width='77' height='17' /></a>&nbsp;");
+                    _html.Append("&nbsp;<a href=http://wpa.qq.com/msgrd?V=1&Uin=" + HttpUtility.UrlEncode(list[i].PhoneNum) + "&Site=www.shop.example&Menu=yes target=_blank title=客服><img src='/Images/Images1/QQ交谈2.gif' width='77' height='17' /></a>&nbsp;");
                 }
             }
             return _html.ToString();
@@ -1372,7 +1383,7 @@ namespace DALTELIX.ManageTemplate
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    _html.Append("&nbsp;<a target=_blank href=http://amos.im.alisoft.com/msg.aw?v=2&uid=" + list[i].PhoneNum + "&site=cntaobao&s=2&charset=utf-8 ><img src='/Images/Images1/旺旺交谈.gif' width='77' height='17' /></a>&nbsp;");
+                    _html.Append("&nbsp;<a target=_blank href=http://amos.im.alisoft.com/msg.aw?v=2&uid=" + HttpUtility.UrlEncode(list[i].PhoneNum) + "&site=cntaobao&s=2&charset=utf-8 ><img src='/Images/Images1/旺旺交谈.gif' width='77' height='17' /></a>&nbsp;");
                 }
             }
             return _html.ToString();
@@ -1387,7 +1398,7 @@ namespace DALTELIX.ManageTemplate
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    _html.Append("&nbsp;<a href=msnim:chat?contact=" + list[i].PhoneNum + " target=_blank title=客服><img src='/Images/Images1/MSN.gif' width='77' height='17' /></a>&nbsp;");
+                    _html.Append("&nbsp;<a href=msnim:chat?contact=" + HttpUtility.UrlEncode(list[i].PhoneNum) + " target=_blank title=客服><img src='/Images/Images1/MSN.gif' width='77' height='17' /></a>&nbsp;");
                 }
             }
             return _html.ToString();
@@ -1495,71 +1506,15 @@ namespace DALTELIX.ManageTemplate
                 }
                 if (_myOther != "")
                 {
-                    if (lproList.Count > 0)
+                    // _myOther is the SQL fragment; a product counts when its comma-separated Ocl
+                    // holds each of the chosen attribute values.
+                    List<string> oclValues = MakeProClass.GetClassOtherUrlList(otherproClass, proClass).Where(v => v != "" && v != "0").ToList();
+                    foreach (SSF_Product pro in lproList)
                     {
-                        foreach (SSF_Product pro in lproList)
+                        string[] OcL = pro.Ocl.ToString().Split(',');
+                        if (oclValues.All(v => OcL.Contains(v)))
                         {
-                            bool yesorno = false;
-                            string oclStr = pro.Ocl;
-                            if (oclStr.IndexOf(',') != -1)
-                            {
-                                string[] OcL = pro.Ocl.ToString().Split(',');
-                                foreach (string str in OcL)
-                                {
-                                    if (_myOther.IndexOf(',') != -1)
-                                    {
-                                        foreach (string otherItem in _myOther.Split(','))
-                                        {
-                                            if (otherItem == str)
-                                            {
-                                                yesorno = true;
-                                                break;
-                                            }
-                                        }
-                                        if (yesorno == true)
-                                        {
-                                            break;
-                                        }
-                                    }
-                                    else
-                                    {
-                                        if (_myOther == str)
-                                        {
-                                            yesorno = true;
-                                            break;
-                                        }
-                                    }
-                                }
-                                if (yesorno == true)
-                                {
-                                    lproList1.Add(pro);
-                                }
-                            }
-                            else
-                            {
-                                if (_myOther.IndexOf(',') != -1)
-                                {
-                                    foreach (string str1 in _myOther.Split(','))
-                                    {
-                                        if (str1 == pro.Ocl)
-                                        {
-                                            yesorno = true;
-                                            break;
-                                        }
-                                    }
-                                }
-                                else
-                                {
-                                    if (pro.Ocl == _myOther)
-                                    {
-                                        yesorno = true;
-                                    }
-                                }
-                                if (yesorno == true)
-                                {
-                                    lproList1.Add(pro);
-                                }
-                            }
+                            lproList1.Add(pro);
                         }
                     }
                     return lproList1.Count;
