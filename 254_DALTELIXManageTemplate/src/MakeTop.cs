@@ -107,7 +107,7 @@ namespace DALTELIX.ManageTemplate
                     {
                         // Fixed static URLs are mapped only for the first 16 list positions, and
                         // then chosen by record Id rather than by position. An Id outside 1 to 16
-                        // leaves the token for the class lookup or the later passes.
+                        // leaves the token for the class lookup or the bar's own URL.
                         if (i<16)
                         {
                             switch (list[i].Id)//根据为静态表中的ID来进行选择链接
@@ -175,6 +175,7 @@ namespace DALTELIX.ManageTemplate
                             strBuilder = strBuilder.Replace("$NavigateBarUrl$", "/Pattern_1/Class/" + xClass.Id.ToString() + "/SellNumDesc/Class_" + xClass.Id.ToString() + "_0_0-以上_6_0_0.Html");
 
                         }
+                        strBuilder = strBuilder.Replace("$NavigateBarUrl$", list[i].NavigateUrl);
 
                      
                     }
@@ -455,16 +456,17 @@ namespace DALTELIX.ManageTemplate
             return XBuilder.ToString();
         }
         /// <summary>
-        /// This comparison never returns 0, so items with equal OrderId are not kept in a stable
-        /// order. It also gives inconsistent answers for equal keys, since (x, y) and (y, x) both
-        /// return 1.
+        /// This comparison orders by OrderId and returns 0 for equal keys. List.Sort is not
+        /// stable, so items with equal OrderId keep no particular order.
         /// </summary>
         public static int ProClassComparer(SSF_ProClass x, SSF_ProClass y)
         {
             if (x.OrderId < y.OrderId)
                 return -1;
-            else
+            else if (x.OrderId > y.OrderId)
                 return 1;
+            else
+                return 0;
         }
 
       
