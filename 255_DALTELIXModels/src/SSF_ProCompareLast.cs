@@ -3,12 +3,13 @@ namespace DALTELIX.Models
 	/// <summary>
 	///比较商品首页显示设置
 	/// </summary>
+	[System.Serializable]
 	public class SSF_ProCompareLast
 	{
 		#region constructor
 		/// <summary>
-		/// Unlike the other models here, this class is not marked [Serializable]. Serializers that
-		/// require that attribute reject it.
+		/// Like the other models here, this class is marked [Serializable]. Serializers that
+		/// require that attribute accept it.
 		/// </summary>
 		public SSF_ProCompareLast()
 		{}
