@@ -21,9 +21,9 @@ namespace DALTELIX.Models
         }
 
         /// <summary>
-        /// Defaults to "often" unless a caller sets it.
+        /// Defaults to "daily" unless a caller sets it.
         /// </summary>
-        private string changefreq = "often";
+        private string changefreq = "daily";
         /// <summary>
         /// 多久产生变换
         /// </summary>
@@ -36,7 +36,7 @@ namespace DALTELIX.Models
         /// <summary>
         /// Kept as text and written as given; nothing here parses or bounds it.
         /// </summary>
-        private string priority = "3.0";
+        private string priority = "0.5";
         public string Priority
         {
             get { return priority; }
