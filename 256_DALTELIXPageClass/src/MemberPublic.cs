@@ -109,13 +109,13 @@ namespace DALTELIX.PageClass
             // Unreviewed records take priority; the second query runs only when none exist.
             if (DALTELIX.BLL.SSF_WthdrawManager.GetWthdrawByNoVerify(userId).Count > 0)
             {
-                return "<a href='javascript:void(0);' ahref='WthdrawList.aspx?userId=' edlt='<%#Eval('UserId') %>' class='edlt'>有新记录</a>";
+                return "<a href='javascript:void(0);' ahref='WthdrawList.aspx?userId=" + userId + "' edlt='" + userId + "' class='edlt'>有新记录</a>";
             }
             else
             {
                 if (DALTELIX.BLL.SSF_WthdrawManager.GetWthdrawList(1, userId).Count > 0)
                 {
-                    return "<a href='javascript:void(0);' ahref='WthdrawList.aspx?userId=' edlt='<%#Eval('UserId') %>' class='edlt'>查看记录</a>";
+                    return "<a href='javascript:void(0);' ahref='WthdrawList.aspx?userId=" + userId + "' edlt='" + userId + "' class='edlt'>查看记录</a>";
                 }
                 else
                     return "无记录";
