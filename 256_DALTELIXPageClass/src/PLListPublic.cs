@@ -37,9 +37,10 @@ namespace DALTELIX.PageClass
         {
             // An empty id shows a non-breaking space so the table cell keeps its shape. A
             // non-numeric id makes Convert.ToInt32 throw.
-            if (proid != "")
+            if (!string.IsNullOrEmpty(proid))
             {
-                return LANNETRA_ProductManager.GetLANNETRA_ProductById(Convert.ToInt32(proid)).ProName;
+                var pro = LANNETRA_ProductManager.GetLANNETRA_ProductById(Convert.ToInt32(proid));
+                return pro != null ? pro.ProName : "&nbsp;";
             }
             else
             {
