@@ -66,7 +66,7 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
         }
         else
         {
-            return strPattern.Substring(strPattern.IndexOf("container\">")).Replace("container\">", "");
+            return strPattern.Substring(strPattern.IndexOf("container\">") + "container\">".Length);
         }
     }
     protected string CheckHeader()
@@ -80,7 +80,7 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
         {
             strOut = Request.UrlReferrer.ToString();
         }
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + strOut + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(strOut) + "');</script>");
         return "";
     }
     /// <summary>

@@ -101,7 +101,7 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
         // Drops everything up to and including the first container"> marker so only the template
         // content after the site wrapper opening is returned; a header without that marker is
         // handled by CheckHeader instead.
-        return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+        return str.Substring(str.IndexOf("container\">") + "container\">".Length);
     }
     protected string CheckHeader()
     {

@@ -103,7 +103,7 @@ public class Pattern_1_Public_CommGGList : System.Web.UI.Page
         }
         else
         {
-            return allHeader.Substring(allHeader.IndexOf("container\">")).Replace("container\">", "");
+            return allHeader.Substring(allHeader.IndexOf("container\">") + "container\">".Length);
         }
     }
     protected string CheckHeader()

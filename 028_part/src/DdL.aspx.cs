@@ -68,7 +68,7 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
         {
             return CheckHeader();
         }
-        return sr.Substring(sr.IndexOf("container\">")).Replace("container\">","");
+        return sr.Substring(sr.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()

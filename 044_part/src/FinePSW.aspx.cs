@@ -56,7 +56,7 @@ public partial class Pattern_1_Help_FinePSW : System.Web.UI.Page
             return CheckHeader();
         }
 
-        return writerHTML.Substring(writerHTML.IndexOf("container\">")).Replace("container\">", "");
+        return writerHTML.Substring(writerHTML.IndexOf("container\">") + "container\">".Length);
 
     }
 

@@ -56,7 +56,7 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
         }
         else
         {
-            return r.Substring(r.IndexOf("container\">")).Replace("container\">", "");
+            return r.Substring(r.IndexOf("container\">") + "container\">".Length);
         }
 
     }

@@ -87,7 +87,7 @@ public partial class Pattern_1_Help_liveMessage : System.Web.UI.Page
         }
         else
         {
-            return headerHTML.Substring(headerHTML.IndexOf("container\">")).Replace("container\">", "");
+            return headerHTML.Substring(headerHTML.IndexOf("container\">") + "container\">".Length);
         }
     }
     protected string CheckHeader()

@@ -69,7 +69,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
         string headercontent = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (headercontent.IndexOf("container\">") == -1)
             return CheckHeader();
-        else return headercontent.Substring(headercontent.IndexOf("container\">")).Replace("container\">", "");
+        else return headercontent.Substring(headercontent.IndexOf("container\">") + "container\">".Length);
     }
     protected String CheckHeader()
     {

@@ -58,7 +58,7 @@ public partial class Pattern_1_Member_memberModify : System.Web.UI.Page, IRequir
         if (html.IndexOf("container\">") == -1)
             return CheckHeader();
         else
-            return html.Substring(html.IndexOf("container\">")).Replace("container\">", "");
+            return html.Substring(html.IndexOf("container\">") + "container\">".Length);
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ public partial class Pattern_1_Member_memberModify : System.Web.UI.Page, IRequir
     protected string CheckHeader()
     {
         string backUrl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + backUrl + "');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('" + HttpUtility.JavaScriptStringEncode(backUrl) + "');</script>");
         return "";
     }
 

@@ -35,7 +35,7 @@ public partial class Pattern_1_Member_memberUpdPwd : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return Header.Substring(Header.IndexOf("container\">")).Replace("container\">", "");
+        return Header.Substring(Header.IndexOf("container\">") + "container\">".Length);
     }
     protected string CheckHeader()
     {

@@ -145,7 +145,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
         }
         else
         {
-            return PageContent.Substring(PageContent.IndexOf("container\">")).Replace("container\">", "");
+            return PageContent.Substring(PageContent.IndexOf("container\">") + "container\">".Length);
         }
     }
     protected string CheckHeader()

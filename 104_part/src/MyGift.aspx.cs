@@ -59,7 +59,7 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
         {
             return CheckHeader();
         }
-        return a.Substring(a.IndexOf("container\">")).Replace("container\">", "");
+        return a.Substring(a.IndexOf("container\">") + "container\">".Length);
 
     }
     protected string CheckHeader()

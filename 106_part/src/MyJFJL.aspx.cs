@@ -46,7 +46,7 @@ public partial class Pattern_1_Member_MyJFJL : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+        return str.Substring(str.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()

@@ -43,7 +43,7 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
         List<string> alModel = new List<string>();
         string html = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (html.IndexOf("container\">") == -1) return CheckHeader();
-        return html.Substring(html.IndexOf("container\">")).Replace("container\">", "");
+        return html.Substring(html.IndexOf("container\">") + "container\">".Length);
     }
     protected string CheckHeader()
     {

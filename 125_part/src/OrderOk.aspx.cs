@@ -63,7 +63,7 @@ public partial class Pattern_1_Shop_OrderOk : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return Messageheader.Substring(Messageheader.IndexOf("container\">")).Replace("container\">", "");
+        return Messageheader.Substring(Messageheader.IndexOf("container\">") + "container\">".Length);
     }
     protected String CheckHeader()
     {

@@ -64,7 +64,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
         {
             return CheckHeader();
         }
-        return str.Substring(str.IndexOf("container\">")).Replace("container\">", "");
+        return str.Substring(str.IndexOf("container\">") + "container\">".Length);
     }
 
     /// <summary>

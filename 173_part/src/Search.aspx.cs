@@ -108,13 +108,13 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         {
             return CheckHeader();
         }
-        return header.Substring(header.IndexOf("container\">")).Replace("container\">", "");
+        return header.Substring(header.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
     {
         string url = (Request.UrlReferrer == null) ? "/Default.aspx" : Request.UrlReferrer.ToString();
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('"+url+"');</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href('"+HttpUtility.JavaScriptStringEncode(url)+"');</script>");
         return "";
     }
     #endregion

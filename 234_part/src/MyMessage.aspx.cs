@@ -53,7 +53,7 @@ public partial class Pattern_1_Member_MyMessage : System.Web.UI.Page
             return CheckHeader();
         }
 
-        return returnStr.Substring(returnStr.IndexOf("container\">")).Replace("container\">", "");
+        return returnStr.Substring(returnStr.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
