@@ -246,9 +246,11 @@ public class Admin_alvedor_Order_OrderStatistics : OrderPublic
             HiddenField hf2 = e.Item.FindControl("HiddenField1") as HiddenField;
             rptShopList.DataSource = SSF_ShopCartManager.GetAllSSF_ShopCartFormids(hf.Value, hf2.Value);
             rptShopList.DataBind();
-            // Assumes each order has at least one cart line; an order with none throws here.
-            Panel plShow = rptShopList.Items[0].FindControl("plshow") as Panel;
-            plShow.Visible = true;
+            if (rptShopList.Items.Count > 0)
+            {
+                Panel plShow = rptShopList.Items[0].FindControl("plshow") as Panel;
+                plShow.Visible = true;
+            }
         }
     }
 }
