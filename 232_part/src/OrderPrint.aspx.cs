@@ -51,7 +51,11 @@ public partial class Admin_alvedor_Order_OrderPrint : System.Web.UI.Page
                 {
                     this.PostType.Text = ptype.TypeName; //配送方式
                 }
-                this.PayType.Text = SSF_PayTypeManager.GetSSF_PayTypeById(orderform.PayType).PayTypeName; //支付方式
+                SSF_PayType paytype = SSF_PayTypeManager.GetSSF_PayTypeById(orderform.PayType);
+                if (paytype != null)
+                {
+                    this.PayType.Text = paytype.PayTypeName; //支付方式
+                }
                 //绑定产品项
                 this.Repeater1.DataSource = SSF_ShopCartManager.GetAllSSF_ShopCartsList(orderform.FormId);
                 this.Repeater1.DataBind();
