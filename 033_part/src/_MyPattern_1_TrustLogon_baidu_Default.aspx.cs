@@ -47,7 +47,7 @@ public class TrustLogon_baidu_Default : System.Web.UI.Page
                     IUsersService user = apiClient.UserService;
                     string Tixt = null;
                     Tixt = user.GetLoggedInUser();
-                    if (!string.IsNullOrEmpty(Tixt))
+                    if (!string.IsNullOrEmpty(Tixt) && Tixt.Contains("</passport_users_getLoggedInUser_response>"))
                     {
 
                         string tt1 = Tixt.Substring(87).Replace("</passport_users_getLoggedInUser_response>", "");
