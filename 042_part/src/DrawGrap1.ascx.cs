@@ -130,8 +130,8 @@ public partial class Admin_alvedor_Member_DrawGrap1 : System.Web.UI.UserControl
             if (Type == AnalyticsType1.Bar)
             {
                 // Bar names come from the point count of the first series, one per point, "1月",
-                // "2月" and so on; a bar chart with an empty DataSource fails here.
-                for (int j2 = 0; j2 < DataSource[0].Count; j2++)
+                // "2月" and so on; with no series, no names are added.
+                for (int j2 = 0; DataSource.Count > 0 && j2 < DataSource[0].Count; j2++)
                 {
                     NameList.Add((j2 + 1).ToString() + "月");
                 }

@@ -155,7 +155,7 @@ public partial class Admin_alvedor_Order_DrawGrap4 : System.Web.UI.UserControl
             if (Type == AnalyticsType4.Bar)
             {
                 //显示月份
-                for (int i = 0; i < DataSource[0].Count; i++)
+                for (int i = 0; DataSource.Count > 0 && i < DataSource[0].Count; i++)
                 {
                     NameList.Add((i + 1).ToString() + "月");
                 }
