@@ -52,12 +52,12 @@ public class Admin_alvedor_Member_MemberLoginLog : System.Web.UI.Page
                 {
                     string pageCondition = Server.UrlDecode(Request["pageCondition"].ToString()).ToString(); 
                     string[] strPageCondition = pageCondition.Split(',');
-                    GetMemberLoginLog(strPageCondition[0], page, 0, strPageCondition[2], strPageCondition[3]);
-                    getFooter(strPageCondition[0], page, 0, strPageCondition[2], strPageCondition[3]);
+                    GetMemberLoginLog(strPageCondition[0], page, 0, strPageCondition[3], strPageCondition[4]);
+                    getFooter(strPageCondition[0], page, 0, strPageCondition[3], strPageCondition[4]);
 
                     UserId.Text = strPageCondition[0];
-                    SearchTimeP.Text = strPageCondition[2];
-                    SearchTimeN.Text = strPageCondition[3];
+                    SearchTimeP.Text = strPageCondition[3];
+                    SearchTimeN.Text = strPageCondition[4];
                     ddlp.SelectedValue = page.ToString();
                 }
                 else
