@@ -30,13 +30,13 @@ public partial class Pattern_1_Member_TopUser : System.Web.UI.Page
                     }
                     else
                     {
-                        Response.Write("document.write('欢迎来到" + s.AllTitle + "！<a class='logina' href=/Pattern_1/Member/Login.aspx>请登录</a><a href=# class=topbglinea> </a><a class='reg' href=/Pattern_1/Member/Reg.aspx>免费注册</a><a href=# class=topbglinea> </a><a href=/Pattern_1/Help/FinePSW.aspx>找回密码</a>')");
+                        Response.Write("document.write('欢迎来到" + s.AllTitle + "！<a class=\\'logina\\' href=/Pattern_1/Member/Login.aspx>请登录</a><a href=# class=topbglinea> </a><a class=\\'reg\\' href=/Pattern_1/Member/Reg.aspx>免费注册</a><a href=# class=topbglinea> </a><a href=/Pattern_1/Help/FinePSW.aspx>找回密码</a>')");
                     }
 
                 }
                 else
                 {
-                    Response.Write("document.write('欢迎来到" + s.AllTitle + "！<a class='logina' href=/Pattern_1/Member/Login.aspx>请登录</a><a href=# class=topbglinea> </a><a class='reg' href=/Pattern_1/Member/Reg.aspx>免费注册</a><a href=# class=topbglinea> </a><a href=/Pattern_1/Help/FinePSW.aspx>找回密码</a>')");
+                    Response.Write("document.write('欢迎来到" + s.AllTitle + "！<a class=\\'logina\\' href=/Pattern_1/Member/Login.aspx>请登录</a><a href=# class=topbglinea> </a><a class=\\'reg\\' href=/Pattern_1/Member/Reg.aspx>免费注册</a><a href=# class=topbglinea> </a><a href=/Pattern_1/Help/FinePSW.aspx>找回密码</a>')");
                 }
 
 
