@@ -384,7 +384,7 @@ namespace DALTELIX.DAL
             }
             // The count is divided as a double so a partial last page shows up as a fraction, for
             // example 61/30 = 2.0333….
-            string str = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString();
+            string str = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 // An exact multiple parses as a whole number. For example, 60/30 gives "2", which

@@ -366,7 +366,7 @@ namespace DALTELIX.DAL
             // The count is divided as a double and turned into text. An exact multiple of 30 gives
             // a whole number, for example 60 gives "2". Otherwise the text has a fraction, for
             // example 61 gives "2.0333...".
-            string sql = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString();
+            string sql = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 // Whole-number text such as "2" converts directly; text with a decimal point makes

@@ -328,7 +328,7 @@ namespace DALTELIX.DAL
 
             // The row count is divided by the page size of 14 and kept as text. For example, 28
             // rows gives "2" and 30 rows gives "2.142857…".
-            string count = (Convert.ToDouble(DBHelper.GetScalar(safeSql, sqlParam)) / Convert.ToDouble(14)).ToString();
+            string count = (Convert.ToDouble(DBHelper.GetScalar(safeSql, sqlParam)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {              

@@ -622,7 +622,7 @@ namespace DALTELIX.DAL
             string safeSql = "SELECT COUNT(*) FROM SSF_GroupBuy";
             // The row count is divided by 30 as a double and turned into text. A whole result such
             // as 60/30 = "2" parses directly, so 60 rows give 2 pages and 0 rows give 0 pages.
-            string PageCounttemp = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString();
+            string PageCounttemp = (Convert.ToDouble(DBHelper.GetScalar(safeSql)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(PageCounttemp); ;

@@ -275,7 +275,7 @@ namespace DALTELIX.DAL
 
 
             string sql = "SELECT COUNT(*) FROM SSF_OrderForm  WHERE " + con + content;
-            string pageCount = (Convert.ToDouble(DBHelper.GetScalar(sql))/14).ToString();
+            string pageCount = (Convert.ToDouble(DBHelper.GetScalar(sql))/14).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(pageCount);
@@ -2203,7 +2203,7 @@ namespace DALTELIX.DAL
                  values.Add(new SqlParameter("@Ip", ddip ?? ""));
              }
 
-             string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql, values.ToArray())) / 15).ToString();
+             string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql, values.ToArray())) / 15).ToString(System.Globalization.CultureInfo.InvariantCulture);
              try
              {
                  return Convert.ToInt32(pageCount);
@@ -2468,7 +2468,7 @@ namespace DALTELIX.DAL
              }
              if (bol)
              {
-                 string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql, values.ToArray())) / 10).ToString();
+                 string pageCount = (Convert.ToDouble(DBHelper.GetScalar(safeSql, values.ToArray())) / 10).ToString(System.Globalization.CultureInfo.InvariantCulture);
                  try
                  {
                      return Convert.ToInt32(pageCount);
@@ -2530,7 +2530,7 @@ namespace DALTELIX.DAL
          {
              if (bol)
              {
-                 string pageCount = (Convert.ToDouble(DBHelper.GetScalar(sql)) / 10).ToString();
+                 string pageCount = (Convert.ToDouble(DBHelper.GetScalar(sql)) / 10).ToString(System.Globalization.CultureInfo.InvariantCulture);
                  try
                  {
                      return Convert.ToInt32(pageCount);

@@ -415,9 +415,9 @@ namespace DALTELIX.DAL
              }
             // This divides the count by the page size as a double and then rounds up using the
             // string form. For example, 30 rows gives "2.142857…", which becomes 2 + 1 = 3 pages,
-            // while 28 rows gives "2", which converts directly. Under a culture whose decimal
-            // separator is not '.', IndexOf returns -1 and Substring throws.
-            string zys = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString();
+            // while 28 rows gives "2", which converts directly. The text is formatted with the
+            // invariant culture, so its decimal separator is always '.'.
+            string zys = (Convert.ToDouble(DBHelper.GetScalar(sql)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(zys);

@@ -294,7 +294,7 @@ namespace DALTELIX.DAL
 
             // The division is done in double so that a partial page shows up as a fraction in the
             // string.
-            string num = (((double)(DBHelper.GetScalar(sql))) / ((double)30)).ToString();
+            string num = (((double)(DBHelper.GetScalar(sql))) / ((double)30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {

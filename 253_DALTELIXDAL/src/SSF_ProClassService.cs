@@ -939,7 +939,7 @@ namespace DALTELIX.DAL
 			// The count is divided by a page size of 10 and turned into text; a whole result such
 			// as "3" parses straight away, while a fraction such as "2.3" for 23 rows fails to
 			// parse and falls to the catch.
-			string CountLine =(Convert.ToDouble(DBHelper.GetScalar(sql))/Convert.ToDouble(10)).ToString();
+			string CountLine =(Convert.ToDouble(DBHelper.GetScalar(sql))/Convert.ToDouble(10)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 			try
 			{
@@ -948,8 +948,8 @@ namespace DALTELIX.DAL
 			catch(Exception)
 			{
 				// Rounds a fractional page count up by keeping the digits before the '.' and
-				// adding one, so 23 rows give 2 + 1 = 3 pages. This relies on the current culture
-				// writing '.' as the decimal separator.
+				// adding one, so 23 rows give 2 + 1 = 3 pages. The quotient is written with the
+				// invariant culture, so its decimal separator is '.'.
 				return Convert.ToInt32(CountLine.Substring(0,CountLine.IndexOf('.'))) + 1;
 			}
 		}

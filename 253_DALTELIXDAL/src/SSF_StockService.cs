@@ -235,15 +235,15 @@ return list;
             string SQLString = string.Format("SELECT COUNT(*) FROM SSF_Stocks where Type={0}", type);
             // 14 must match the page size used above, or the page count and the pages will
             // disagree.
-            string pagecount = (Convert.ToDouble(DBHelper.GetScalar(SQLString)) / Convert.ToDouble(14)).ToString();
+            string pagecount = (Convert.ToDouble(DBHelper.GetScalar(SQLString)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 return Convert.ToInt32(pagecount);
             }
             catch (Exception)
             {
-                // Rounds a fractional page count up, for example 29 / 14 = 2.07 gives 3. This
-                // needs '.' as the culture's decimal separator.
+                // Rounds a fractional page count up, for example 29 / 14 = 2.07 gives 3. The
+                // quotient text is formatted with the invariant culture, so it has a '.'.
                 return Convert.ToInt32(pagecount.Substring(0, pagecount.IndexOf('.'))) + 1;
             }
 

@@ -225,14 +225,14 @@ new SqlParameter("@AddDate",sSF_TimeToBuy.AddDate)};
    string SQLString = "SELECT COUNT(*) FROM SSF_TimeToBuy";
    // The count is divided as a double so that a remainder shows up as a fraction in the string,
    // for example 61 / 30 = 2.0333.
-   string pagecount = (Convert.ToDouble(DBHelper.GetScalar(SQLString)) / Convert.ToDouble(30)).ToString();
+   string pagecount = (Convert.ToDouble(DBHelper.GetScalar(SQLString)) / Convert.ToDouble(30)).ToString(System.Globalization.CultureInfo.InvariantCulture);
    try{
     // A whole result such as "2" parses directly, and zero rows gives 0 pages.
     return Convert.ToInt32(pagecount);
    }catch(Exception){
     // A fractional string fails to parse, so the digits before the point are taken and one is
-    // added, which rounds up: "2.0333" becomes 3. This relies on the current culture writing '.'
-    // as the decimal separator, because IndexOf returns -1 otherwise and Substring throws.
+    // added, which rounds up: "2.0333" becomes 3. The text is formatted with the invariant
+    // culture, so the decimal separator is always '.'.
     return Convert.ToInt32(pagecount.Substring(0, pagecount.IndexOf('.'))) + 1;
    }
 

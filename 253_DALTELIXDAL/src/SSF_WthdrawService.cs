@@ -280,7 +280,7 @@ namespace DALTELIX.DAL
             SqlParameter[] values = { new SqlParameter("@UserId", (object)userid ?? DBNull.Value) };
             // The value is a double rendered as text. For example, 30 rows give "2.142857...", and
             // 28 rows give "2".
-            string pagecount = (Convert.ToDouble(DBHelper.GetScalar(targetSQL1, values)) / Convert.ToDouble(14)).ToString();
+            string pagecount = (Convert.ToDouble(DBHelper.GetScalar(targetSQL1, values)) / Convert.ToDouble(14)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             try
             {
