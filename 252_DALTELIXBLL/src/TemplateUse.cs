@@ -710,7 +710,7 @@ namespace DALTELIX.BLL
                     // Integer arithmetic truncates the result to a multiple of 10. For example, 3
                     // marks of 2 and 1 mark of 1 give (15+3)*10/(4*5) = 9, which becomes 90.
                     // Reviews with any other Mark are ignored in both the sum and the divisor.
-                    manyiji = ((grade * 5 + shaceghis * 3 + bad * 5) * 10 / ((grade + shaceghis + bad) * 5)) * 10;
+                    manyiji = ((grade * 5 + shaceghis * 3 + bad * 1) * 10 / ((grade + shaceghis + bad) * 5)) * 10;
                 }
             }
             return manyiji;

@@ -112,9 +112,7 @@ namespace DALTELIX.TemplateCommon
                     }
                     else
                     {
-                        // Only this first-page link starts with "./", so it resolves relative to
-                        // the current path; the other links are root-relative.
-                        newList.INeedValue.FirstPage = "./Pattern_1/News/NewsList/" + ntTypeid + "/NewsList_" + ntTypeid + "_0.html";
+                        newList.INeedValue.FirstPage = "/Pattern_1/News/NewsList/" + ntTypeid + "/NewsList_" + ntTypeid + "_0.html";
                         newList.INeedValue.LastPage = "/Pattern_1/News/NewsList/" + ntTypeid + "/NewsList_" + ntTypeid + "_" + totalPage + ".html";
                         if ((pageIndex - 1) > 0)
                         {

@@ -106,7 +106,7 @@ namespace DALTELIX.TemplateCommon
                                     }
                                     else
                                     {
-                                        retvalue = sCart.ProCount;
+                                        continue;
                                     }
                                 }
                             }

@@ -101,10 +101,14 @@ namespace DALTELIX.TemplateCommon
                         List<string> prodct = new List<string>();
                         for (int k = 0; k < islist.Count; k++)
                         {
+                            if (llsp[i].Count == 0)
+                            {
+                                prodct.Add("-");
+                            }
                             for (int b = 0; b < llsp[i].Count; b++)
                             {
                                 // Each parameter row gets the product's value, or "-" when no
-                                // value matches; a product with no values adds nothing.
+                                // value matches or the product has no values.
                                 if (islist[k] == llsp[i][b].ProDetailParaId)
                                 {
                                     prodct.Add(llsp[i][b].ProDetailParaValue);

@@ -129,6 +129,7 @@ namespace DALTELIX.TemplateCommon
                                     foreach (SSF_ProStandardValue pv in prosList)//获取选择的属性值
                                     {
                                         MpOrDisValue.Add(pv.StandardValueId + ":");
+                                        int levelCount = MpOrDis.Count;
                                         if (pv.MPList != "")//表示选择那个比例或者金种值
                                         {
                                             if (pv.MPList.Split(',').Length > 0)//表示分类处理规则
@@ -146,6 +147,10 @@ namespace DALTELIX.TemplateCommon
                                             }
                                         }
                                         else
+                                        {
+                                            MpOrDis.Add((pv.BPrice / 10 * memberdj.Discount).ToString("0.00"));
+                                        }
+                                        if (MpOrDis.Count == levelCount)
                                         {
                                             MpOrDis.Add((pv.BPrice / 10 * memberdj.Discount).ToString("0.00"));
                                         }
