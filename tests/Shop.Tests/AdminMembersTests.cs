@@ -508,6 +508,11 @@ namespace Shop.Tests
             Assert.Equal(40m, log.Rows[0]["Money"]);
             Assert.Equal(1, log.Rows[0]["IsType"]);
             Assert.Equal("客户提现", log.Rows[0]["Remark"]);
+
+            // Approving it again books nothing more.
+            b.Get(Dir + "WthdrawShow.aspx?Id=" + id);
+            Click(b, "ImageButton3", "verify", "RadioButton1", "Remark", "已打款");
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from SSF_Financing where UserId = @u", new SqlParameter("@u", user))));
         }
 
         [Fact]

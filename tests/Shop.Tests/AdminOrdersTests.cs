@@ -232,6 +232,22 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void ShippingAnOrderWhoseLaterLineLacksStockTakesNoStock()
+        {
+            string user = Unique("u");
+            string cod = Order(user, payType: 4);   // 2 x P0001
+            DBHelper.ExecuteCommand(
+                "insert into SSF_ShopCart (OderFormId, IsGift, State, UserId, ProNumber, ProCount, UnitPrice, TotalPrice, UnitWeight, TotalWeight, AddDate, AddIp, ProStandardValue, JF) " +
+                "values (@f, 0, 1, @u, N'P0005', 100000, 149.00, 149.00, 0, 0, getdate(), N'127.0.0.1', N'', 0)",
+                new SqlParameter("@f", cod), new SqlParameter("@u", user));
+            long stocks = Convert.ToInt64(Row("select Stocks from SSF_Product where Number = 'P0001'")["Stocks"]);
+            var b = Admin();
+            b.Get(Dir + "OrderList.aspx?pageIndex=1&pageCondition=" + Condition(user));
+            Press(b, Control(b.Html, cod, "lbOp"));
+            Assert.Equal(stocks, Convert.ToInt64(Row("select Stocks from SSF_Product where Number = 'P0001'")["Stocks"]));
+        }
+
+        [Fact]
         public void UnpaidOrderIsClosedAndRestored()
         {
             string user = Unique("u");

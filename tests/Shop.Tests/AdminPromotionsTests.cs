@@ -315,6 +315,14 @@ namespace Shop.Tests
             Assert.True(code["Password"] is DBNull || (string)code["Password"] == "");
             DataRow given = Row("select * from SSF_MemberChange where ChangeId = @c and ChangeType = 4", new SqlParameter("@c", code["Id"]));
             Assert.Equal("member1", given["MemberId"]);
+
+            // Saved again, the member gets the new code.
+            b.Get(Dir + "CouponEdit.aspx?Id=" + id);
+            Click(b, "imgUpdate", "CouponCount", "9", "type", "rbtnY", "IsOut", "4", "tbxMemList", "member1");
+            DataTable codes = DBHelper.GetDataSet("select * from SSF_CouponList where CouponId = @i order by Id", new SqlParameter("@i", id));
+            Assert.Equal(2, codes.Rows.Count);
+            Assert.Equal("member1", codes.Rows[1]["OutDJ"]);
+            Assert.NotNull(Row("select * from SSF_MemberChange where ChangeId = @c and ChangeType = 4", new SqlParameter("@c", codes.Rows[1]["Id"])));
         }
 
         // ---- 5. Collocations ----

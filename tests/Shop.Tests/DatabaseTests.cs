@@ -46,6 +46,13 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void ScalarStatementRunsOnce()
+        {
+            string tag = "Once" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal(1, DBHelper.GetScalar("insert into SSF_ProTag (TName, ProId) values ('" + tag + "', ''); select count(*) from SSF_ProTag where TName = '" + tag + "'"));
+        }
+
+        [Fact]
         public void FailingStatementTakesDBHelpersErrorPath()
         {
             Assert.Equal(0, DBHelper.ExecuteCommand("update NoSuchTable set x = 1"));

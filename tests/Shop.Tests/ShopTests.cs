@@ -167,6 +167,18 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void AMemberAtALevelWithoutADiscountPaysTheListPrice()
+        {
+            string name = Unique("L");
+            Execute("insert into SSF_MemberDJ (DJName, DJPic, DJOrderId, DJJF, Discount, IsTS, IsShowLogin) values (@n, N'', 99, 99999999, 0, 0, 0)", "@n", name);
+            string userId = AddMember(Convert.ToInt32(Row("select Id from SSF_MemberDJ where DJName = @n", "@n", name)["Id"]));
+            Member(userId).Get("/HTMLModel/cred/addshopcart.aspx?Number=" + AddProduct(40, 10) + "&Standard=");
+            DataTable lines = OpenLines(userId);
+            Assert.Single(lines.Rows);
+            Assert.Equal(40m, lines.Rows[0]["UnitPrice"]);
+        }
+
+        [Fact]
         public void AProductOrAStandardOutOfStockIsNotAdded()
         {
             var b = new Browser();
@@ -336,6 +348,21 @@ namespace Shop.Tests
             }
             Assert.Contains("您的优惠劵不能重复使用", b.Html);
             Assert.Equal("48.00", Span(b.Html, "lblPayment"));
+        }
+
+        [Fact]
+        public void PayingFromTheBalanceRecordsThePaymentOnceAndAnOnlineOrderSpendsNothing()
+        {
+            string userId = AddMember(AddLevel());
+            Execute("update SSF_Member set MyCount = 500 where UserId = @u", "@u", userId);
+            string formId = PlaceOrder(Member(userId), userId, "7");
+            Assert.Equal(1, Paid(formId));
+            Assert.Equal(1, Convert.ToInt32(Row("select count(*) as n from SSF_PayOnline where FormId = @f", "@f", formId)["n"]));
+            Assert.Equal(1, Convert.ToInt32(Row("select count(*) as n from SSF_Financing where UserId = @u", "@u", userId)["n"]));
+
+            string other = AddMember(AddLevel());
+            PlaceOrder(Member(other), other, "1");
+            Assert.Equal(0, Convert.ToInt32(Row("select count(*) as n from SSF_Financing where UserId = @u", "@u", other)["n"]));
         }
 
         // ---- 4. Paying online ----

@@ -127,6 +127,12 @@ namespace Shop.Tests
             b.Get(new Uri(sent["v_url"]).AbsolutePath + answer + "&v_md5str=" + Md5(formId + "20" + sent["v_amount"] + sent["v_moneytype"] + key));
             Assert.Equal(1, Convert.ToInt32(Scalar("select PayOk from SSF_PayOnline where FormId = @f", new SqlParameter("@f", formId))));
             Assert.Equal(66m, Scalar("select MyCount from SSF_Member where UserId = @u", new SqlParameter("@u", userId)));
+
+            // An answer that comes without the member's cookie credits the top-up's owner.
+            string second = Unique("P");
+            Execute("insert into SSF_PayOnline (UserId, PayPrice, AddDate, PayOk, PayType, FormId) values (@u, 34, getdate(), 0, 2, @f)", "@u", userId, "@f", second);
+            new Browser().Get(new Uri(sent["v_url"]).AbsolutePath + "?v_oid=" + second + "&v_pstatus=20&v_amount=34&v_moneytype=CNY&v_md5str=" + Md5(second + "20" + "34" + "CNY" + key));
+            Assert.Equal(100m, Scalar("select MyCount from SSF_Member where UserId = @u", new SqlParameter("@u", userId)));
         }
 
         [Fact]

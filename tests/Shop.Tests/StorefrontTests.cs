@@ -175,6 +175,23 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void ProductPageShowsTheLevelPriceToAMemberWhoseLevelTheStandardsDoNotList()
+        {
+            // Product 1's standards get member prices for level 2 only; member1 is of level 1 (普通会员, discount 10).
+            try
+            {
+                Execute("update SSF_ProStandardValue set MPList = '80;2' where ProId = 1");
+                var m = Member("member1");
+                m.Get("/Pattern_1/Product/Product.aspx?proId=1");
+                Assert.Contains("普通会员：<span class=\"price\">￥99.00</span>", m.Html);
+            }
+            finally
+            {
+                Execute("update SSF_ProStandardValue set MPList = '' where ProId = 1");
+            }
+        }
+
+        [Fact]
         public void ProductsAreComparedAndPicturesAndGiftsShown()
         {
             var b = new Browser();
