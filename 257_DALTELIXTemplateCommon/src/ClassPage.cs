@@ -1098,7 +1098,7 @@ namespace DALTELIX.TemplateCommon
                 PublicParam.GetStringParaFristContent(pageParam, 0, Request,
                     "priceBand").ToString();
             tcValue.INeedValue =
-                GetClassOtherUrl(GetClassOtherUrlList(priceString == "0" ? "" : priceString,
+                GetClassOtherUrl(GetClassOtherUrlList1(priceString == "0" ? "" : priceString,
                     proClass) as List<string>);
             tcValue.INeedValue = GetClassOtherUrl(GetClassOtherUrlLists(tcValue.INeedValue, Convert.ToInt32(pageParam.Split(';')[1].Split(':')[2]), 0));
             return tcValue;
