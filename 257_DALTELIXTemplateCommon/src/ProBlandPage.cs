@@ -60,7 +60,7 @@ namespace DALTELIX.TemplateCommon
                     break;
             }
 
-            model.INeedValue.DescFolder = a;
+            a = model.INeedValue.DescFolder;
 
             model.INeedValue.BrandId = brandId;
             model.INeedValue.Desc = desc;
