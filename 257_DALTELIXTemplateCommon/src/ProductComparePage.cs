@@ -52,9 +52,9 @@ namespace DALTELIX.TemplateCommon
             vcp.Put("counts", counts);
 
             List<int> islist = new List<int>();
-            // An empty id list, or ids that are all empty, leave llsp empty, and llsp[0] then
-            // throws.
-            if (llsp[0].Count > 0)
+            // An empty id list, or ids that are all empty, leave llsp empty, and the grid is then
+            // drawn as empty cells.
+            if (llsp.Count > 0 && llsp[0].Count > 0)
             {
                 // Parameter rows come from the type of the first product's first value, and every
                 // column is aligned to them.
@@ -80,6 +80,10 @@ namespace DALTELIX.TemplateCommon
             else
             {
                 islist = new List<int>();
+                islist.Add(0);
+            }
+            if (islist.Count == 0)
+            {
                 islist.Add(0);
             }
             vcp.Put("islist", islist);
