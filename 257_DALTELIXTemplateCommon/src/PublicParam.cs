@@ -672,12 +672,12 @@ namespace DALTELIX.TemplateCommon
             //循环显示首页默认广告大小
             if (temad != null)
             {
-                // INeedValue is set to temad[indexn] only while a later index exists, so it stays
-                // unset when indexn >= Count. Example: 3 ads with indexn 1 gives temad[1]; with
-                // indexn 2 nothing is set. A negative indexn throws on temad[indexn].
+                // INeedValue is set to temad[indexn] when indexn is a valid index, so it stays
+                // unset when indexn >= Count or is negative. Example: 3 ads with indexn 2 gives
+                // temad[2].
                 for (int i = 0; i < temad.Count; i++)
                 {
-                    if (i > indexn)
+                    if (i == indexn)
                     {
                         temGetAdvalue.INeedValue = temad[indexn];
                     }
