@@ -62,13 +62,13 @@ namespace DALTELIX.TemplateCommon
                     {
                         foreach (SSF_ShopCart sCart in shops)
                         {
-                            if (number == sCart.ProNumber)
+                            if (product.Number == sCart.ProNumber)
                             {
                                 count = count + sCart.ProCount;
                             }
                             else
                             {
-                                count = sCart.ProCount;
+                                continue;
                             }
                         }
                     }
@@ -147,7 +147,7 @@ namespace DALTELIX.TemplateCommon
                     }
                     else
                     {
-                        dd = DateTime.Now.AddDays(-1);
+                        dd = ttb.BegDate;
                         while ((DateTime.Now - dd).TotalHours >= ttb.Cycle)
                         {
                             dd = dd.AddHours(ttb.Cycle);
@@ -165,7 +165,7 @@ namespace DALTELIX.TemplateCommon
                     }
                     else
                     {
-                        dd = DateTime.Now.AddHours(-1);
+                        dd = ttb.BegDate;
                         while ((DateTime.Now - dd).TotalMinutes >= ttb.Cycle)
                         {
                             dd = dd.AddMinutes(ttb.Cycle);
