@@ -197,6 +197,8 @@ namespace Shop.Tests
             var b = new Browser();
             b.Get("/Pattern_1/Product/Compare.aspx?proId=1&1proId=4");
             Assert.Contains("<th>商品</th><td><a href=\"/Pattern_1/Product/Product.aspx?proId=1\">纯棉T恤</a></td><td><a href=\"/Pattern_1/Product/Product.aspx?proId=4\">不锈钢保温杯</a></td>", b.Html);
+            b.Get("/Pattern_1/Product/Compare.aspx");   // no product chosen: an empty table
+            Assert.Contains("<tr><th>商品</th></tr>", b.Html);
             b.Get("/Pattern_1/Product/Compare.aspx?proId=1&1proId=987654");
             Assert.Equal("商品参数不正确，或商品已被删除", Alert(b.Html));
 
