@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_error1.aspx.cdcab7d2.cs" Inherits="ASP.error1" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="error1.aspx.cs" Inherits="ASP.error1" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Public_MakePic.aspx.cs" Inherits="Public_MakePic" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MakePic.aspx.cs" Inherits="Public_MakePic" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="alipaylogon.aspx.cs" Inherits="TrustLogon_AlipayLogon" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AlipayLogon.aspx.cs" Inherits="TrustLogon_AlipayLogon" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Fresh-SellRecord.aspx.cs" Inherits="HTMLModel_Fresh_SellRecord" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SellRecord.aspx.cs" Inherits="HTMLModel_Fresh_SellRecord" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="allclass.aspx.cs" Inherits="Pattern_1_Class_AllClass" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AllClass.aspx.cs" Inherits="Pattern_1_Class_AllClass" %>

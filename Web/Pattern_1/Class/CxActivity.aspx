@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="cxactivity.aspx.cs" Inherits="Pattern_1_Class_CxActivity" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CxActivity.aspx.cs" Inherits="Pattern_1_Class_CxActivity" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Class_IntegralToCoupon.aspx.cs" Inherits="Pattern_1_Class_IntegralToCoupon" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="IntegralToCoupon.aspx.cs" Inherits="Pattern_1_Class_IntegralToCoupon" %>

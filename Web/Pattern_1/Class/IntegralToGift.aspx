@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="integraltogift.aspx.cs" Inherits="Pattern_1_Class_IntegralToGift" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="IntegralToGift.aspx.cs" Inherits="Pattern_1_Class_IntegralToGift" %>

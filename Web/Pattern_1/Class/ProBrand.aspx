@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Class_ProBrand.cs" Inherits="ASP.Pattern_1_Class_ProBrand" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProBrand.aspx.cs" Inherits="ASP.Pattern_1_Class_ProBrand" %>

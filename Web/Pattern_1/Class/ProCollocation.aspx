@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Class_ProCollocation.cs" Inherits="Pattern_1_Class_ProCollocation" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProCollocation.aspx.cs" Inherits="Pattern_1_Class_ProCollocation" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Class_ProRecommend.aspx.cs" Inherits="Pattern_1_Class_ProRecommend" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProRecommend.aspx.cs" Inherits="Pattern_1_Class_ProRecommend" %>

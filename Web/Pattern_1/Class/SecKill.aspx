@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Class_SecKill.cs" Inherits="Pattern_1_Class_SecKill" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SecKill.aspx.cs" Inherits="Pattern_1_Class_SecKill" %>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Help_Help.cs" Inherits="ASP.Pattern_1_Help_Help" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Help.aspx.cs" Inherits="ASP.Pattern_1_Help_Help" %>

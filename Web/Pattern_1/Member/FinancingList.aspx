@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_MembershipList0e7ffb33.aspx.cs" Inherits="Pattern_1_Member_FinancingList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FinancingList.aspx.cs" Inherits="Pattern_1_Member_FinancingList" %>
 <%@ Register Src="UserCenterLeftNav.ascx" TagName="UserCenterLeftNav" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="memwthdraw.aspx.cs" Inherits="Pattern_1_Member_MemWthdraw" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MemWthdraw.aspx.cs" Inherits="Pattern_1_Member_MemWthdraw" %>
 <%@ Register Src="UserCenterLeftNav.ascx" TagName="UserCenterLeftNav" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>

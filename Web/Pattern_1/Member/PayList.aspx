@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="paylist.aspx.cs" Inherits="Pattern_1_Member_PayList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PayList.aspx.cs" Inherits="Pattern_1_Member_PayList" %>
 <%@ Register Src="UserCenterLeftNav.ascx" TagName="UserCenterLeftNav" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>

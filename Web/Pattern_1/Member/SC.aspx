@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="lanrovel.shop.js.cs" Inherits="Pattern_1_Member_SC" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SC.aspx.cs" Inherits="Pattern_1_Member_SC" %>

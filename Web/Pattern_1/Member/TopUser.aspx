@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="topuser.aspx.cs" Inherits="Pattern_1_Member_TopUser" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TopUser.aspx.cs" Inherits="Pattern_1_Member_TopUser" %>

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_usercenterleftnav.ascx.855b6f11.cs" Inherits="Pattern_1_Member_UserCenterLeftNav" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UserCenterLeftNav.ascx.cs" Inherits="Pattern_1_Member_UserCenterLeftNav" %>
 <div class="leftnav">
 <h3><a href="/Pattern_1/Member/UserCenter.aspx">会员中心</a></h3>
 <h4>订单中心</h4>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_activate.aspx.855b6f11.cs" Inherits="Pattern_1_Member_activate" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="activate.aspx.cs" Inherits="Pattern_1_Member_activate" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Product_ProView.cs" Inherits="Pattern_1_Product_ProView" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProView.aspx.cs" Inherits="Pattern_1_Product_ProView" %>

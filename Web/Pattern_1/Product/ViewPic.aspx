@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_viewpic.aspx.7ac0223.cs" Inherits="Pattern_1_Product_ViewPic" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ViewPic.aspx.cs" Inherits="Pattern_1_Product_ViewPic" %>
 <!DOCTYPE html>
 <html>
 <head>

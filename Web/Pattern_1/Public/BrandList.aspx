@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pattern_1_Public_BrandList.aspx.cs" Inherits="Pattern_1_Public_BrandList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BrandList.aspx.cs" Inherits="Pattern_1_Public_BrandList" %>

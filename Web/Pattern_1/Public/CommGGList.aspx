@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_commgglist.aspx.9b12967b.cs" Inherits="Pattern_1_Public_CommGGList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CommGGList.aspx.cs" Inherits="Pattern_1_Public_CommGGList" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Top_User.aspx.cs" Inherits="Pattern_1_Public_TopUser" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TopUser.aspx.cs" Inherits="Pattern_1_Public_TopUser" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_makesure.aspx.775f46ac.cs" Inherits="Pattern_1_Shop_MakeSure" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MakeSure.aspx.cs" Inherits="Pattern_1_Shop_MakeSure" %>
 <!DOCTYPE html>
 <html>
 <head>

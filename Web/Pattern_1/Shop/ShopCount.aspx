@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="shopCount.aspx.cs" Inherits="Pattern_1_Shop_ShopCount" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShopCount.aspx.cs" Inherits="Pattern_1_Shop_ShopCount" %>

@@ -1,2 +1,2 @@
-<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="default.aspx.cs" Inherits="PayOnline_tenpayApp_Default" %>
+<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="Default.aspx.cs" Inherits="PayOnline_tenpayApp_Default" %>
 <form id="form1" runat="server"></form>

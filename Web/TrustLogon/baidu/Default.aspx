@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_MyPattern_1_TrustLogon_baidu_Default.aspx.cs" Inherits="TrustLogon_baidu_Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="TrustLogon_baidu_Default" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="messagelist.aspx.cs" Inherits="Admin_alvedor_Content_MessageList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MessageList.aspx.cs" Inherits="Admin_alvedor_Content_MessageList" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

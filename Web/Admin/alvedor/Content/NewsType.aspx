@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="newstype.aspx.cs" Inherits="Admin_alvedor_Content_NewsType" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NewsType.aspx.cs" Inherits="Admin_alvedor_Content_NewsType" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="plshow.aspx.cs" Inherits="Admin_alvedor_Content_PlShow" ValidateRequest="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PlShow.aspx.cs" Inherits="Admin_alvedor_Content_PlShow" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

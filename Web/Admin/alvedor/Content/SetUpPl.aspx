@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="setuppl.aspx.cs" Inherits="Admin_alvedor_Content_SetUpPl" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SetUpPl.aspx.cs" Inherits="Admin_alvedor_Content_SetUpPl" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

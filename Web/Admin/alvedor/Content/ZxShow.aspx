@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="zxshow.aspx.cs" Inherits="Admin_alvedor_Content_ZxShow" ValidateRequest="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ZxShow.aspx.cs" Inherits="Admin_alvedor_Content_ZxShow" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="memberadd.aspx.cs" Inherits="Admin_alvedor_Member_MemberAdd" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MemberAdd.aspx.cs" Inherits="Admin_alvedor_Member_MemberAdd" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="payedit.aspx.cs" Inherits="Admin_alvedor_Member_PayEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PayEdit.aspx.cs" Inherits="Admin_alvedor_Member_PayEdit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="popularize.aspx.cs" Inherits="Admin_alvedor_Member_Popularize" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Popularize.aspx.cs" Inherits="Admin_alvedor_Member_Popularize" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

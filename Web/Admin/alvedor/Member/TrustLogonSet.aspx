@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Member_TrustLogonSet.aspx.cs" Inherits="Admin_alvedor_Member_TrustLogonSet" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TrustLogonSet.aspx.cs" Inherits="Admin_alvedor_Member_TrustLogonSet" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

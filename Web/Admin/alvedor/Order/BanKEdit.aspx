@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_BanKEdit.aspx.cs" Inherits="Admin_alvedor_Order_BanKEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BanKEdit.aspx.cs" Inherits="Admin_alvedor_Order_BanKEdit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_BankAdd.aspx.cs" Inherits="Admin_alvedor_Order_BankAdd" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BankAdd.aspx.cs" Inherits="Admin_alvedor_Order_BankAdd" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

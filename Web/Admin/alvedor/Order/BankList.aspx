@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="banklist.aspx.cs" Inherits="Admin_alvedor_Order_BankList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BankList.aspx.cs" Inherits="Admin_alvedor_Order_BankList" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_OrderComTempleteEdit.aspx.cs" Inherits="Admin_alvedor_Order_OrderComTempleteEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="OrderComTempleteEdit.aspx.cs" Inherits="Admin_alvedor_Order_OrderComTempleteEdit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

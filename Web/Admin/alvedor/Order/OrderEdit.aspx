@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="orderedit.aspx.cs" Inherits="Admin_alvedor_Order_OrderEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="OrderEdit.aspx.cs" Inherits="Admin_alvedor_Order_OrderEdit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

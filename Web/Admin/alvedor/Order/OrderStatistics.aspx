@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="orderStatistics.aspx.cs" Inherits="Admin_alvedor_Order_OrderStatistics" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="OrderStatistics.aspx.cs" Inherits="Admin_alvedor_Order_OrderStatistics" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

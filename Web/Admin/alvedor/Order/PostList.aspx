@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_PostList.cs" Inherits="Admin_alvedor_Order_PostList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PostList.aspx.cs" Inherits="Admin_alvedor_Order_PostList" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

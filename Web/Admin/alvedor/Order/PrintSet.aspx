@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="printset.aspx.cs" Inherits="Admin_alvedor_Order_PrintSet" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PrintSet.aspx.cs" Inherits="Admin_alvedor_Order_PrintSet" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

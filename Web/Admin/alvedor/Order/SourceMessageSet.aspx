@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_SourceMessageSet.aspx.cs" Inherits="Admin_alvedor_Order_SourceMessageSet" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SourceMessageSet.aspx.cs" Inherits="Admin_alvedor_Order_SourceMessageSet" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Order_Sptongji.aspx.cs" Inherits="Admin_alvedor_Order_Sptongji" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Sptongji.aspx.cs" Inherits="Admin_alvedor_Order_Sptongji" %>
 <%@ Register Src="DrawGrap4.ascx" TagName="DG" TagPrefix="uc" %>
 <%@ Register Src="DrawGrap2.ascx" TagName="DG1" TagPrefix="uc" %>
 <!DOCTYPE html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_sptongjifenx.aspx.5caab883.cs" Inherits="Admin_alvedor_Order_Sptongjifenx" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Sptongjifenx.aspx.cs" Inherits="Admin_alvedor_Order_Sptongjifenx" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

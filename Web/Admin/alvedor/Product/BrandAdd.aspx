@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_brandadd.aspx.cs" Inherits="Admin_alvedor_Product_BrandAdd" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BrandAdd.aspx.cs" Inherits="Admin_alvedor_Product_BrandAdd" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_brandedit.aspx.17ee3b9.cs" Inherits="Admin_alvedor_Product_BrandEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BrandEdit.aspx.cs" Inherits="Admin_alvedor_Product_BrandEdit" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

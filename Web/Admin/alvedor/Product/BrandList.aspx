@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Product_BrandList.cs" Inherits="Admin_alvedor_Product_BrandList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BrandList.aspx.cs" Inherits="Admin_alvedor_Product_BrandList" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

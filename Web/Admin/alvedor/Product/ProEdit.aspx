@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="proedit.aspx.cs" Inherits="Admin_alvedor_Product_ProEdit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProEdit.aspx.cs" Inherits="Admin_alvedor_Product_ProEdit" %>
 <!DOCTYPE html>
 <html>
 <head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="prokindadd.aspx.cs" Inherits="Aadmin_Product_Content_ProKindAdd" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProKindAdd.aspx.cs" Inherits="Aadmin_Product_Content_ProKindAdd" %>
 <!DOCTYPE html>
 <html>
 <head>

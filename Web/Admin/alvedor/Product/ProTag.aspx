@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="protag.aspx.cs" Inherits="Admin_alvedor_Product_ProTag" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProTag.aspx.cs" Inherits="Admin_alvedor_Product_ProTag" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

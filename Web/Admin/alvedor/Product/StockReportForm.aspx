@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_alvedor_Product_StockReportForm.cs" Inherits="Admin_alvedor_Product_StockReportForm" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StockReportForm.aspx.cs" Inherits="Admin_alvedor_Product_StockReportForm" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="plAdd.aspx.cs" Inherits="Admin_alvedor_Promotion_PlAdd" ValidateRequest="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="PlAdd.aspx.cs" Inherits="Admin_alvedor_Promotion_PlAdd" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="gglist.aspx.cs" Inherits="Admin_alvedor_System_GgList" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GgList.aspx.cs" Inherits="Admin_alvedor_System_GgList" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

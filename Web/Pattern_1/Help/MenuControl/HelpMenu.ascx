@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="helpmenu.ascx.cs" Inherits="Pattern_1_Help_HelpMenu" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="HelpMenu.ascx.cs" Inherits="Pattern_1_Help_HelpMenu" %>
 <div class="helpmenu">
 <asp:Repeater ID="Repeater1" runat="server" OnItemDataBound="Repeater1_ItemDataBound">
 <ItemTemplate>

@@ -1,2 +1,2 @@
-<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="PayOnline_tenpayApp_tenpay_med_Default.cs" Inherits="PayOnline_tenpayApp_tenpay_med_Default" %>
+<%@ Page Language="C#" AutoEventWireup="false" CodeBehind="Default.aspx.cs" Inherits="PayOnline_tenpayApp_tenpay_med_Default" %>
 <form id="form1" runat="server"></form>
