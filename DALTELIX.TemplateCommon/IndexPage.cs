@@ -7,11 +7,9 @@ using NVelocity.Runtime;
 using DALTELIX.Models;
 using DALTELIX.BLL;
 using DALTELIX.DAL;
-using DALTELIX.Common;
 using System.Web;
 using NVelocity.App;
 using System.Xml;
-using DALTELIX.WEB.Common;
 namespace DALTELIX.TemplateCommon
 {
     //前台首页

@@ -5,10 +5,8 @@ using NVelocity.Runtime;
 using DALTELIX.Models;
 using DALTELIX.BLL;
 using DALTELIX.DAL;
-using DALTELIX.Common;
 using System.Web;
 using NVelocity.App;
-using DALTELIX.WEB.Common;
 
 namespace DALTELIX.TemplateCommon
 {

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using DALTELIX.BLL;
-using DALTELIX.Model;
 
 public partial class Admin_Main : System.Web.UI.Page
 {

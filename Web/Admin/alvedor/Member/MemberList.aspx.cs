@@ -11,7 +11,6 @@ using DALTELIX.PageClass;
 using DALTELIX.BLL;
 using LANNETRA_MemberManager = DALTELIX.BLL.SSF_MemberManager;
 using LANNETRA_MemberDJManager = DALTELIX.BLL.SSF_MemberDJManager;
-using DALTELIX.Model;
 
 public partial class Admin_alvedor_Member_MemberList : MemberPublic
 {

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using DALTELIX.Model;
 using DALTELIX.BLL;
 
 public partial class Admin_alvedor_Member_MemberYPay : DALTELIX.PageClass.MemberYPayPublic

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using DALTELIX.Common.Page;
 using System.Collections.Generic;
 using DALTELIX.BLL;
 using DALTELIX.Models;

@@ -6,8 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using DALTELIX.Form;
-using DALTELIX.Common;
 using DALTELIX.BLL;
 using DALTELIX.Models;
 

@@ -5,9 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DALTELIX.BLL;
-using DALTELIX.Common;
-using DALTELIX.Model;
-using WIS.Common.Utilities;
 public partial class Admin_alvedor_System_DepartmentManagement : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using DALTELIX.Models;
 using DALTELIX.BLL;
 public class Admin_alvedor_System_ModelList : System.Web.UI.Page
