@@ -24,7 +24,7 @@ public partial class _Default : System.Web.UI.Page
                p. FG = p.Scf.Model.ToString().Trim();
                System.Collections.Generic.List<string> IconType;
                string FGIdle = PublicMethodClass.GetModelBorder(p.FG, 1, out IconType);
-                string Html = NVolecityEncapsulation.writerThisPage(FGIdle, MakePageRoot.GetDefaultVelocityContext(p, IconType)) + CopyrightUpdate.PageASK;
+                string Html = NVelocityEncapsulation.writerThisPage(FGIdle, MakePageRoot.GetDefaultVelocityContext(p, IconType)) + CopyrightUpdate.PageASK;
                 Response.Write(Html);
             }
             else

@@ -8,7 +8,7 @@ using DALTELIX.TemplateCommon;
 /// <summary>
 /// 头部、尾部模板的类型(PublicMethodClass.RHFSHead 的 type)
 /// </summary>
-public enum NVolecityTemptype
+public enum NVelocityTemptype
 {
     Head = 1,
     Foot = 2
@@ -69,7 +69,7 @@ public static class PublicMethodClass
     public static string RHFSHead(out List<string> list, string fg, int type)
     {
         list = new List<string>();
-        return ExpandBlocks(GetFolder(fg), "#parse(\"Block/" + (type == (int)NVolecityTemptype.Head ? "header" : "footer") + ".html\")", list);
+        return ExpandBlocks(GetFolder(fg), "#parse(\"Block/" + (type == (int)NVelocityTemptype.Head ? "header" : "footer") + ".html\")", list);
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Shop.Tests
 {
     /// <summary>
-    /// The storefront's template rendering (NVolecityEncapsulation over the NVelocity stand-in) and the home page.
+    /// The storefront's template rendering (NVelocityEncapsulation over the NVelocity stand-in) and the home page.
     /// </summary>
     [Collection("stack")]
     public class HomeTests
@@ -18,7 +18,7 @@ namespace Shop.Tests
             context.Put("title", "Shop");
             context.Put("product", new SSF_Product { Id = 7, ProName = "Shirt", MainPrice = 99m });
             context.Put("list", new List<SSF_Product> { new SSF_Product { ProName = "A" }, new SSF_Product { ProName = "B" } });
-            string html = NVolecityEncapsulation.writerThisPage(
+            string html = NVelocityEncapsulation.writerThisPage(
                 "$title|${title}s|$product.ProName|$product.ProName.Replace(\"irt\", $title)|$!missing|$missing|" +
                 "#if($product.MainPrice > 100 && $product.Id == 7)big#elseif(!($product.Id != 7) || $x)mid#else small#end|" +
                 "#foreach($p in $list)$p.ProName#end|#set($n = $product.Id + 1)$n## a comment\n", context);

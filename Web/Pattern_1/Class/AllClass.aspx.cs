@@ -31,7 +31,7 @@ public partial class Pattern_1_Class_AllClass : System.Web.UI.Page
             // Arguments are evaluated left to right, so GetModelBorder fills l before
             // GetAllClassVelocityContext receives it; swapping them would pass the empty list.
             Response.Write(
-                             NVolecityEncapsulation.writerThisPage(
+                             NVelocityEncapsulation.writerThisPage(
                              PublicMethodClass.GetModelBorder(t.Scf.Model.ToString().Trim(), 4, out l),
                              MakePageRoot.GetAllClassVelocityContext(t, l))
                              + CopyrightUpdate.PageASK);

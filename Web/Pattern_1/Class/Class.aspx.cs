@@ -34,6 +34,6 @@ public partial class Pattern_1_Class_Class : System.Web.UI.Page
         // Convert.ToInt32 returns 0 when ClassId is absent, but throws on non-numeric text.
         sp.ProClass = SSF_ProClassManager.GetSSF_ProClassById(Convert.ToInt32(Request["ClassId"]));
         List<string> fileNews = new List<string>();
-        Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(sp.Scf.Model.ToString().Trim(),2,out fileNews), MakePageRoot.GetProClassVelocityContext(sp,fileNews))+CopyrightUpdate.PageASK);
+        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(sp.Scf.Model.ToString().Trim(),2,out fileNews), MakePageRoot.GetProClassVelocityContext(sp,fileNews))+CopyrightUpdate.PageASK);
     }
 }

@@ -42,7 +42,7 @@ public class Pattern_1_Class_CxActivity : System.Web.UI.Page, System.Web.Session
             // The template is looked up from the configured model, trimmed, with 9 as the page
             // selector; lstContent receives the content list used by the velocity context.
             string pageName = PublicMethodClass.GetModelBorder(par.Scf.Model.ToString().Trim(), 9, out lstContent);
-            Response.Write(NVolecityEncapsulation.writerThisPage(pageName, MakePageRoot.GetCxActivityVelocityContext(par, lstContent)) + CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(pageName, MakePageRoot.GetCxActivityVelocityContext(par, lstContent)) + CopyrightUpdate.PageASK);
         }
     }
 

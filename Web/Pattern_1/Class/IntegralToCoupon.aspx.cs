@@ -40,7 +40,7 @@ public class Pattern_1_Class_IntegralToCoupon : System.Web.UI.Page
             // The layout value and 13 select the template; GetModelBorder fills ls through its out
             // parameter, and that list is handed to the context builder, so the template must be
             // resolved before the context.
-            Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SP.Scf.Model.ToString().Trim(), 13, out ls), MakePageRoot.GetIntegralToCouponVelocityContext(SP, ls)) + CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SP.Scf.Model.ToString().Trim(), 13, out ls), MakePageRoot.GetIntegralToCouponVelocityContext(SP, ls)) + CopyrightUpdate.PageASK);
         }
     }
 

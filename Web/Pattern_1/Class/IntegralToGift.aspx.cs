@@ -35,7 +35,7 @@ public class Pattern_1_Class_IntegralToGift : System.Web.UI.Page, IRequiresSessi
             List<string> lmembershipType = new List<string>();
             // GetModelBorder fills lmembershipType through its out parameter; it must run before
             // the context is built, which C# guarantees by evaluating arguments left to right.
-            Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tempPara.Scf.Model.ToString().Trim(), 14, out lmembershipType), DALTELIX.CreateTemplate.MakePageRoot.GetIntegralToGiftVelocityContext(tempPara, lmembershipType)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tempPara.Scf.Model.ToString().Trim(), 14, out lmembershipType), DALTELIX.CreateTemplate.MakePageRoot.GetIntegralToGiftVelocityContext(tempPara, lmembershipType)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 
         }
     }

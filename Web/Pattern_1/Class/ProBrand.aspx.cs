@@ -125,7 +125,7 @@ namespace ASP {
                 List<string> ltHref = new List<string>();
                 // Writes the page straight to the response. The template comes from the configured
                 // Model with section 17, and PageASK is appended after the rendered output.
-                Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(), 17, out ltHref),
+                Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(), 17, out ltHref),
                                      DALTELIX.CreateTemplate.MakePageRoot.GetProBrandVelocityContext(param,
                                                                                                                 ltHref)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 

@@ -47,7 +47,7 @@ public class Pattern_1_Class_ProCollocation : System.Web.UI.Page, System.Web.Ses
             // The layout for template number 18 is chosen by the configured model; GetModelBorder
             // fills templetList, and that list must be filled before the velocity context is built
             // from it.
-            Response.Write(NVolecityEncapsulation.writerThisPage(
+            Response.Write(NVelocityEncapsulation.writerThisPage(
                 PublicMethodClass.GetModelBorder(smPara.Scf.Model.ToString().Trim(), 18, out templetList),
                  MakePageRoot.GetProCollocationVelocityContext(smPara, templetList))
                  + CopyrightUpdate.PageASK);

@@ -41,7 +41,7 @@ public class Pattern_1_Class_SecKill : System.Web.UI.Page
             List<string> strLKType = new List<string>();
             // The layout template is chosen by the configured Model value; the footer notice is
             // appended after the rendered page.
-            this.Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), 22, out strLKType), MakePageRoot.GetSecKillVelocityContext(tp, strLKType))
+            this.Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), 22, out strLKType), MakePageRoot.GetSecKillVelocityContext(tp, strLKType))
                 + DALTELIX.WEB.CopyrightUpdate.PageASK);
         }
     }

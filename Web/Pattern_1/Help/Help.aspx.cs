@@ -65,7 +65,7 @@ namespace ASP {
                         //取得非简单页面所需要调用的标签模板
                         List<string> TempleteList = new List<string>();
                         //写入页面
-                        Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(TempleteParamter.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.HelpPage, out TempleteList), MakePageRoot.GetHelpVelocityContext(TempleteParamter, TempleteList)) + CopyrightUpdate.PageASK);
+                        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(TempleteParamter.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.HelpPage, out TempleteList), MakePageRoot.GetHelpVelocityContext(TempleteParamter, TempleteList)) + CopyrightUpdate.PageASK);
                     }
                 }
             }

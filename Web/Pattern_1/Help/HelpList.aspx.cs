@@ -36,7 +36,7 @@ public partial class Pattern_1_Help_HelpList : System.Web.UI.Page
 			List<string> li = new List<string>();
 			// li is filled by GetModelBorder and passed on to build the template context.
 			string border = PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), 12, out li);
-			Response.Write(NVolecityEncapsulation.writerThisPage(border, MakePageRoot.GetHelpListVelocityContext(tp, li)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
+			Response.Write(NVelocityEncapsulation.writerThisPage(border, MakePageRoot.GetHelpListVelocityContext(tp, li)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 		}
 	}
 }

@@ -59,7 +59,7 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> itemListTitle = new List<string>();
-        string strPattern = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle,cf.Model.ToString(),1), PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
+        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle,cf.Model.ToString(),1), PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
         if (strPattern.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -90,7 +90,7 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> itemListTitle = new List<string>();
-        string strPattern = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return strPattern.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
     }

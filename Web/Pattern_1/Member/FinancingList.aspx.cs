@@ -73,7 +73,7 @@ public class Pattern_1_Member_FinancingList : System.Web.UI.Page, System.Web.Ses
     public string GetHeader()
     {
         List<string> list = new List<string>();
-        string html = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVolecityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (html.IndexOf("container\">") == -1)
             return this.CheckHeader();
         else
@@ -95,7 +95,7 @@ public class Pattern_1_Member_FinancingList : System.Web.UI.Page, System.Web.Ses
     public string GetBottom()
     {
         List<string> list = new List<string>();
-        string html = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVolecityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return html.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
     }

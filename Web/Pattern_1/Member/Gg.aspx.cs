@@ -49,7 +49,7 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
 
         NVelocity.VelocityContext c = new NVelocity.VelocityContext();
         //写入html代码
-        string r = NVolecityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getHeader(c, cf));
+        string r = NVelocityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getHeader(c, cf));
         if (r.IndexOf("container\">") == -1)
         {
            return  CheckHeader();
@@ -77,7 +77,7 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
 
         NVelocity.VelocityContext c = new NVelocity.VelocityContext();
         //写入html代码
-        string r = NVolecityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getFooter(c, cf));
+        string r = NVelocityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getFooter(c, cf));
         return r.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

@@ -66,7 +66,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     public String GetHeader()
     {
         List<string> templetlist = new List<string>();
-        string headercontent = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string headercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (headercontent.IndexOf("container\">") == -1)
             return CheckHeader();
         else return headercontent.Substring(headercontent.IndexOf("container\">") + "container\">".Length);
@@ -80,7 +80,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     public String GetBottom()
     {
         List<string> templetlist = new List<string>();
-        string footercontent = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string footercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return footercontent.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

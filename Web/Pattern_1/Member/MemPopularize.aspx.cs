@@ -56,7 +56,7 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
         NVelocity.VelocityContext context = PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf);
         string str = PublicMethodClass.RHFSHead(out NoReplacelist, cf.Model.ToString(), 1);
 
-        str = NVolecityEncapsulation.writerThisPage(str, context);
+        str = NVelocityEncapsulation.writerThisPage(str, context);
 
         if (str.IndexOf("container\">") == -1)
         {
@@ -79,7 +79,7 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
         NVelocity.VelocityContext context = PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf);
         string str = PublicMethodClass.RHFSHead(out NoReplacelist, cf.Model.ToString(),2);
 
-        str = NVolecityEncapsulation.writerThisPage(str, context);
+        str = NVelocityEncapsulation.writerThisPage(str, context);
 
         return str.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }

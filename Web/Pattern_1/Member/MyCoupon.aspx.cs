@@ -135,7 +135,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> datalist = new List<string>();
-        string PageContent = NVolecityEncapsulation.writerThisPage(
+        string PageContent = NVelocityEncapsulation.writerThisPage(
                                 PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), 1),
                                 PublicVelocityContextClass.getHeader(new VelocityContext(), cf)
                 );
@@ -157,7 +157,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> datalist = new List<string>();
-        string PageContent = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string PageContent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return PageContent.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

@@ -53,7 +53,7 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
     public string GetHeader()
     {
         List<string> fil = new List<string>();
-        string a = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (a.IndexOf("container\">") == -1)
         {
@@ -72,7 +72,7 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
     {
 
         List<string> fil = new List<string>();
-        string a = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         return a.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 

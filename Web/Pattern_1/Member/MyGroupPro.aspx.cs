@@ -56,7 +56,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> HButton = new List<string>();
-        string HFSting = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HButton, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string HFSting = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HButton, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (HFSting.IndexOf("container\">") == -1)
         {
@@ -79,7 +79,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> BButton = new List<string>();
-        string BFstring = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out BButton, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string BFstring = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out BButton, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         return BFstring.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }

@@ -41,7 +41,7 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> alModel = new List<string>();
-        string html = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (html.IndexOf("container\">") == -1) return CheckHeader();
         return html.Substring(html.IndexOf("container\">") + "container\">".Length);
     }
@@ -54,7 +54,7 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> alModel = new List<string>();
-        string html = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return html.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

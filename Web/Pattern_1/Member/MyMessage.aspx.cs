@@ -46,7 +46,7 @@ public partial class Pattern_1_Member_MyMessage : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> ids = new List<string>();
-        string returnStr = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 1),
+        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 1),
             PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
         if (returnStr.IndexOf("container\">") == -1)
         {
@@ -66,7 +66,7 @@ public partial class Pattern_1_Member_MyMessage : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> ids = new List<string>();
-        string returnStr = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 2),
+        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 2),
              PublicVelocityContextClass.getFooter(new VelocityContext(),cf));
 
         return returnStr.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());

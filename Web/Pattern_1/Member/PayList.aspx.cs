@@ -58,7 +58,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
     public string GetHeader()
     {
         List<string> list = new List<string>();
-        string str = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (str.IndexOf("container\">") == -1)
         {
@@ -85,7 +85,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
     public string GetBottom()
     {
         List<string> list = new List<string>();
-        string str = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return str.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

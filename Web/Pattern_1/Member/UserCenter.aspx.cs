@@ -185,7 +185,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
     public string GetHeader()
     {
         List<string> tag = new List<string>();
-        string strHeader = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string strHeader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (strHeader.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -208,7 +208,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
     public string GetBottom()
     {
         List<string> tag = new List<string>();
-        string strFooter = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string strFooter = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return strFooter.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     /// <summary>

@@ -54,7 +54,7 @@ public partial class Pattern_1_Product_Compare : System.Web.UI.Page
                 {
                     templeteParamter.ProIdList = listproduct;
                     var listPath = new List<string>();
-                    Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(templeteParamter.Scf.Model.ToString().Trim(), 19, out listPath),
+                    Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(templeteParamter.Scf.Model.ToString().Trim(), 19, out listPath),
                                               DALTELIX.CreateTemplate.MakePageRoot.GetProductCompareVelocityContext(templeteParamter, listPath)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
                 }
                 else

@@ -86,7 +86,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> list = new List<string>();
-        string content = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
+        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
         if (content.IndexOf("container\">") != -1)
         {
             return content.Substring(content.IndexOf("container\">") + "container\">".Length);
@@ -110,7 +110,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> list = new List<string>();
-        string content = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
+        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
         return content.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "")
             .Replace("$path", GetUrl());
     }

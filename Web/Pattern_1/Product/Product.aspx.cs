@@ -63,7 +63,7 @@ public partial class  Pattern_1_Product_Product : System.Web.UI.Page
                 templete.Product = spo;
 
                 List<string> lo = new List<string>();
-                Response.Write(NVolecityEncapsulation.
+                Response.Write(NVelocityEncapsulation.
                                writerThisPage(PublicMethodClass.GetModelBorder(templete.Scf.Model.ToString().Trim(), 3, out lo),
                                MakePageRoot.GetProductVelocityContext(templete, lo)) + CopyrightUpdate.PageASK);
             }

@@ -33,7 +33,7 @@ public class Pattern_1_Public_BrandList : System.Web.UI.Page
             List<string> ptypebody = new List<string>();
             // GetModelBorder fills ptypebody through its out parameter, and that list is passed on
             // to build the velocity context.
-            Response.Write(NVolecityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mpg.Scf.Model.ToString().Trim(),5,out ptypebody), MakePageRoot.GetBlandListVelocityContext(mpg, ptypebody)) + CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mpg.Scf.Model.ToString().Trim(),5,out ptypebody), MakePageRoot.GetBlandListVelocityContext(mpg, ptypebody)) + CopyrightUpdate.PageASK);
         }
     }
 

@@ -91,7 +91,7 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> strid = new List<string>();
-        string str = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 1),
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 1),
               PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         if (str.IndexOf("container\">") == -1)
         {
@@ -115,7 +115,7 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> strid = new List<string>();//其它内容构建bottom
-        string str = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 2),
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 2),
                 PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         // The footer template is a full page tail; the closing form, body and html tags are
         // stripped so the page's own markup closes them, and $path is pointed at the current

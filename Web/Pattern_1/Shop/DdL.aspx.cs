@@ -63,7 +63,7 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
     {
         List<string> replace = new List<string>();
         //生成前台代码
-        string sr = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
+        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         if (sr.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -87,7 +87,7 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
     {
         List<string> replace = new List<string>();
         //生成前台代码
-        string sr = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
+        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         //去除底部模版格式
         return sr.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }

@@ -202,7 +202,7 @@ using DALTELIX.CreateTemplate;
         public string GetHeader()
         {
             List<string> content = new List<string>();
-            string strOutput = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
             if (strOutput.IndexOf("container\">") == -1)
             {
                 return CheckHeader();
@@ -221,7 +221,7 @@ using DALTELIX.CreateTemplate;
         public string GetBottom()
         {
             List<string> content = new List<string>();
-            string strOutput = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
             return strOutput.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
         }
         

@@ -356,7 +356,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
     {
         List<string> LabelDesc = new List<string>();
 
-        string result = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (result.IndexOf("container\">") != -1)
         {
             return result.Substring(result.IndexOf("container\">") + "container\">".Length);
@@ -380,7 +380,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
     public string GetBottom()
     {
         List<string> LabelDesc = new List<string>();
-        string result = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         //防止底部页面里面的HTML元素覆盖掉原始的终始标签
         return result.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());

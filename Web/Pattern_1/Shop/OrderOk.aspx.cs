@@ -58,7 +58,7 @@ public partial class Pattern_1_Shop_OrderOk : System.Web.UI.Page
     {
         List<String> regexlist = new List<string>();
         VelocityContext vc = new VelocityContext();
-        String Messageheader = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(vc, cf));
+        String Messageheader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(vc, cf));
         if (Messageheader.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -79,7 +79,7 @@ public partial class Pattern_1_Shop_OrderOk : System.Web.UI.Page
     {
         List<String> regexlist = new List<string>();
         VelocityContext vcFooter = new VelocityContext();
-        string Messagebottom = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(vcFooter, cf));
+        string Messagebottom = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(vcFooter, cf));
         return Messagebottom.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
     }

@@ -62,7 +62,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> fsIds = new List<string>();
-        string htmlCode = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (htmlCode.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -79,7 +79,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> fsIds = new List<string>();
-        string htmlCode = NVolecityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return htmlCode.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

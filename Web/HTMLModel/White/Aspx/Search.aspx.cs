@@ -103,7 +103,7 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         #endregion
 
         //头文件的替换
-        string header = NVolecityEncapsulation.writerThisPage(vm, PublicVelocityContextClass.getHeader(context, cf));
+        string header = NVelocityEncapsulation.writerThisPage(vm, PublicVelocityContextClass.getHeader(context, cf));
         if (header.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -135,7 +135,7 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         #endregion
 
         //尾文件的替换    
-        string html = NVolecityEncapsulation.writerThisPage(vm, PublicVelocityContextClass.getFooter(context, cf));
+        string html = NVelocityEncapsulation.writerThisPage(vm, PublicVelocityContextClass.getFooter(context, cf));
         return html.Replace("</from>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

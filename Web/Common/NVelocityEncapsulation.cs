@@ -5,7 +5,7 @@ using NVelocity.App;
 /// <summary>
 /// 模板输出:把模板文本(PublicMethodClass.GetModelBorder、RHFSHead 取出的)交给 NVelocity 按上下文生成 HTML
 /// </summary>
-public static class NVolecityEncapsulation
+public static class NVelocityEncapsulation
 {
     /// <summary>
     /// 按上下文渲染模板文本,返回生成的 HTML
