@@ -12,7 +12,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 12 (admin-catalogue): the back-office pages under /Admin/alvedor/Product/ and /Admin/alvedor/LogicFiles/
+    /// The back-office pages under /Admin/alvedor/Product/ and /Admin/alvedor/LogicFiles/
     /// for products, categories, product kinds and brands, used as the seeded administrator behind the licence check
     /// (the Admin cookie as the login sets it, a Referer). The lists load their rows with pageIndex, as the frame's
     /// script asks for them; the hidden fields the form's script fills are posted as it fills them.

@@ -11,7 +11,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 17 (admin-content): news, help, notices, messages, reviews, consultations, search keys and
+    /// News, help, notices, messages, reviews, consultations, search keys and
     /// site information in the back office (/Admin/alvedor/Content/ and /Admin/alvedor/System/), used as the
     /// seeded administrator behind the licence check (the Admin cookie as the login sets it, a Referer).
     /// </summary>
@@ -58,7 +58,7 @@ namespace Shop.Tests
             return Id("select Id from SSF_Consultation where Content like @c", new SqlParameter("@c", content));
         }
 
-        // ---- 1. News: add, edit, news types ----
+        // ---- News: add, edit, news types ----
 
         [Fact]
         public void NewsIsAddedAndEditedAndItsTypesListed()
@@ -93,7 +93,7 @@ namespace Shop.Tests
             Assert.Contains(">商城新闻&nbsp;</div>", b.Html);
         }
 
-        // ---- 2. Help: add, edit, list, help types ----
+        // ---- Help: add, edit, list, help types ----
 
         [Fact]
         public void HelpIsAddedEditedAndListedWithItsType()
@@ -140,7 +140,7 @@ namespace Shop.Tests
             Assert.Matches(">" + id + "</div><div[^>]*>\\d+</div><div[^>]*>未选择</div>", b.Html);
         }
 
-        // ---- 3. Notices: add, edit (site notices and the template's ads), ads list ----
+        // ---- Notices: add, edit (site notices and the template's ads), ads list ----
 
         [Fact]
         public void NoticeIsAddedAndEditedAndTheTemplateAdsAreListedAndEdited()
@@ -189,7 +189,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 4. Messages left by visitors: list, show with a reply ----
+        // ---- Messages left by visitors: list, show with a reply ----
 
         [Fact]
         public void MessageIsListedAndShownAndAnswered()
@@ -228,7 +228,7 @@ namespace Shop.Tests
             Assert.Contains(old, b.Html);
         }
 
-        // ---- 5. Reviews: list, show with a reply; review settings ----
+        // ---- Reviews: list, show with a reply; review settings ----
 
         [Fact]
         public void ReviewIsListedShownPassedAndItsReplyEdited()
@@ -301,7 +301,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 6. Consultations: show with a reply ----
+        // ---- Consultations: show with a reply ----
 
         [Fact]
         public void ConsultationIsShownAndAnswered()
@@ -338,7 +338,7 @@ namespace Shop.Tests
             Assert.Equal(DBNull.Value, row["ReplayConTent"]);
         }
 
-        // ---- 7. Search keys and site information ----
+        // ---- Search keys and site information ----
 
         [Fact]
         public void SearchKeysAreListedWithTheirCount()

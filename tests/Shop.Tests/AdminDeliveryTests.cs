@@ -11,7 +11,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 14 (admin-delivery): the back-office pages under /Admin/alvedor/Order/ for logistics companies,
+    /// The back-office pages under /Admin/alvedor/Order/ for logistics companies,
     /// post types, post templates, the return address, order comment templates, source messages and banks,
     /// used as the seeded administrator behind the licence check (the Admin cookie as the login sets it, a Referer).
     /// </summary>
@@ -26,7 +26,7 @@ namespace Shop.Tests
             return Regex.Match(html, Regex.Escape(text) + ".*?(Repeater1\\$ctl\\d+\\$" + id + ")", RegexOptions.Singleline).Groups[1].Value;
         }
 
-        // ---- 1. Logistics companies: list, add, edit ----
+        // ---- Logistics companies: list, add, edit ----
 
         [Fact]
         public void LogisticsCompanyIsAddedListedAndEdited()
@@ -56,7 +56,7 @@ namespace Shop.Tests
             Assert.Matches(Regex.Escape(name + "改") + ".*?悬挂", b.Html.Replace("\n", " "));
         }
 
-        // ---- 2. Post types with their templates and companies: add, edit, list ----
+        // ---- Post types with their templates and companies: add, edit, list ----
 
         [Fact]
         public void PostTypeIsAddedWithTemplateAndCompanyListedAndEdited()
@@ -93,7 +93,7 @@ namespace Shop.Tests
             Assert.Matches(Regex.Escape(name + "改") + ".*?wrong.gif", b.Html.Replace("\n", " "));
         }
 
-        // ---- 3. Post templates with area fees: list, add, edit ----
+        // ---- Post templates with area fees: list, add, edit ----
 
         [Fact]
         public void PostTemplateIsAddedWithAnAreaFeeListedAndEdited()
@@ -167,7 +167,7 @@ namespace Shop.Tests
             Assert.Empty(DBHelper.GetDataSet("select * from SSF_PostArea where AreaMoneyId = @m", new SqlParameter("@m", monies.Rows[0]["Id"])).Rows);
         }
 
-        // ---- 4. Return address: list and edit ----
+        // ---- Return address: list and edit ----
 
         [Fact]
         public void ReturnAddressItemIsListedAndEdited()
@@ -190,7 +190,7 @@ namespace Shop.Tests
             Assert.Equal(1, row["IsShow"]);
         }
 
-        // ---- 5. Order comment templates: list, add, edit ----
+        // ---- Order comment templates: list, add, edit ----
 
         [Fact]
         public void OrderCommentTemplateIsAddedListedAndEdited()
@@ -242,7 +242,7 @@ namespace Shop.Tests
             Assert.Equal(name + "改", Row("select CompernyName from SSF_OrderComTemplete where Id = @i", new SqlParameter("@i", id))[0]);
         }
 
-        // ---- 6. Source messages: list, add, edit ----
+        // ---- Source messages: list, add, edit ----
 
         [Fact]
         public void SourceMessageIsAddedListedAndEdited()
@@ -274,7 +274,7 @@ namespace Shop.Tests
             Assert.Equal("0755-1", row["Phone"]);
         }
 
-        // ---- 7. Banks: list, add, edit ----
+        // ---- Banks: list, add, edit ----
 
         [Fact]
         public void BankIsAddedAtTheEndListedAndEdited()

@@ -9,7 +9,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 24 (items 1-5): back-office forms whose script fills what their code reads. The tests post the fields as
+    /// Back-office forms whose script fills what their code reads. The tests post the fields as
     /// the page's script builds them from what the page and Part.aspx serve.
     /// </summary>
     [Collection("stack")]

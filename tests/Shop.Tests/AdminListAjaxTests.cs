@@ -8,7 +8,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 22: the back-office lists' Ajax handler (/Admin/Ajax.ashx). A list page draws LogicCombinationBase's rows
+    /// The back-office lists' Ajax handler (/Admin/Ajax.ashx). A list page draws LogicCombinationBase's rows
     /// in &lt;div id="lb"&gt;, whose attributes name the table and row style; Web/Admin/js/list.js posts them to the
     /// handler with the operation (op), the row ids and the values, and so do these tests.
     /// </summary>
@@ -82,7 +82,7 @@ namespace Shop.Tests
         [Fact]
         public void ALogisticsCompanyIsDeletedFromItsListAndTheRowFillingThePageIsDrawn()
         {
-            // Issue 29: the list draws the handler's rows, and the handler draws the row that fills the page (all seven cells).
+            // The list draws the handler's rows, and the handler draws the row that fills the page (all seven cells).
             string name = Unique("物流");
             for (int i = 0; i < 31; i++)
                 Execute("insert into SSF_LogisticsCompany (Name, URL, Phone, Email, LinkMan, State, Deciption) values (@v, 'http://wl.example.test', '400', 'wl@example.test', @v, 1, '')", "@v", name);

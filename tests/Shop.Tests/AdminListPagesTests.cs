@@ -7,7 +7,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 23: the back-office list pages that the edit pages' save messages name. Opened from the frame, a list
+    /// The back-office list pages that the edit pages' save messages name. Opened from the frame, a list
     /// hands reSizeThisDiv its menu's rights; asked for page 1 (as list.js asks), it shows a row just added with the
     /// link to its edit page.
     /// </summary>

@@ -10,7 +10,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 15 (admin-members): the back-office member pages under /Admin/alvedor/Member/, used as the
+    /// The back-office member pages under /Admin/alvedor/Member/, used as the
     /// seeded administrator behind the licence check (the Admin cookie as the login sets it, a Referer).
     /// </summary>
     [Collection("stack")]
@@ -27,7 +27,7 @@ namespace Shop.Tests
             return Convert.ToInt32(Scalar("select Id from SSF_Member where UserId = @u", new SqlParameter("@u", userId)));
         }
 
-        // ---- 1. Members: add, edit, list with search and paging, show ----
+        // ---- Members: add, edit, list with search and paging, show ----
 
         [Fact]
         public void AddingAMemberStoresItActiveWithTheDefaultPassword()
@@ -139,7 +139,7 @@ namespace Shop.Tests
             Assert.EndsWith("/Admin/alvedor/default.aspx", b.Url, StringComparison.OrdinalIgnoreCase);
         }
 
-        // ---- 2. Member levels: add and edit; member areas ----
+        // ---- Member levels: add and edit; member areas ----
 
         [Fact]
         public void MemberLevelsAreAddedAndEdited()
@@ -197,7 +197,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("id=\"LinkButton3\"", b.Html);
         }
 
-        // ---- 3. Prepayment balance: add and deduct; the member login log ----
+        // ---- Prepayment balance: add and deduct; the member login log ----
 
         [Fact]
         public void BalanceIsAddedAndDeductedWithAFinancingRecordEach()
@@ -259,7 +259,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("10.0.0.1", b.Html);
         }
 
-        // ---- 4. Member notices: add and edit ----
+        // ---- Member notices: add and edit ----
 
         [Fact]
         public void MemberNoticesAreAddedAndEdited()
@@ -283,7 +283,7 @@ namespace Shop.Tests
             Assert.Equal("<p>新正文</p>", row["Cont"]);
         }
 
-        // ---- 5. Prepayment list, online payment list and payment record ----
+        // ---- Prepayment list, online payment list and payment record ----
 
         [Fact]
         public void PrepaymentListShowsBalancesAndLinksToAddAndDeduct()
@@ -322,7 +322,7 @@ namespace Shop.Tests
             Assert.Contains("<span id=\"sates\">未支付成功</span>", b.Html);
         }
 
-        // ---- 6. Popularize rules and records ----
+        // ---- Popularize rules and records ----
 
         [Fact]
         public void PopularizeRulesAreSavedWithPointsSwitchedOnOrOff()
@@ -377,7 +377,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("value=\"" + referrer + "\"", b.Html);
         }
 
-        // ---- 7. Register settings: what they set is what sign-up asks ----
+        // ---- Register settings: what they set is what sign-up asks ----
 
         [Fact]
         public void RegisterSettingsDecideWhatSignUpAsks()
@@ -434,7 +434,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 8. Trust-logon settings ----
+        // ---- Trust-logon settings ----
 
         [Fact]
         public void TrustLogonSettingsAreEditedAndSwitchedInTheList()
@@ -471,7 +471,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 9. Withdrawals: list, show and approval ----
+        // ---- Withdrawals: list, show and approval ----
 
         static int AddWithdrawal(string user, decimal money, int payType)
         {

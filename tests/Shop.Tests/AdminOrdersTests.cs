@@ -13,9 +13,9 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 13 (admin-orders): the back-office order pages under /Admin/alvedor/Order/, used as the seeded
+    /// The back-office order pages under /Admin/alvedor/Order/, used as the seeded
     /// administrator behind the licence check (the Admin cookie as the login sets it, a Referer). The orders are
-    /// written as the checkout (077 makesure) writes them: an SSF_OrderForm row, its SSF_ShopCart lines moved to
+    /// written as the checkout (MakeSure.aspx) writes them: an SSF_OrderForm row, its SSF_ShopCart lines moved to
     /// the order (State 1, OderFormId) and the buyer's SSF_OrderOperator record. The lists load their rows with
     /// pageIndex (and pageCondition), as the frame's script asks for them.
     /// </summary>
@@ -108,7 +108,7 @@ namespace Shop.Tests
             return row["OperatorName"] + " " + row["OperatorCount"];
         }
 
-        // ---- 1. The order list: state filters and paging ----
+        // ---- The order list: state filters and paging ----
 
         [Fact]
         public void OrderListFiltersByStateAndPages()
@@ -156,7 +156,7 @@ namespace Shop.Tests
             Assert.DoesNotContain(paid, Orders(b.Html));
         }
 
-        // ---- 1. Retrieving orders by number, member and dates ----
+        // ---- Retrieving orders by number, member and dates ----
 
         [Fact]
         public void OrdersAreFoundByNumberMemberAndDates()
@@ -184,7 +184,7 @@ namespace Shop.Tests
             Assert.Equal(new[] { other }, Orders(b.Html));
         }
 
-        // ---- 1. Changing an order's state from the list, with the operator record ----
+        // ---- Changing an order's state from the list, with the operator record ----
 
         [Fact]
         public void OrderMovesFromPaymentToShippingToDoneWithOperatorRecords()
@@ -275,7 +275,7 @@ namespace Shop.Tests
             Assert.Equal("管理员：admin 卖家恢复订单", LastOperation(formId));
         }
 
-        // ---- 1. Showing an order ----
+        // ---- Showing an order ----
 
         [Fact]
         public void OrderIsShownWithItsItemsAddressAndRecords()
@@ -304,7 +304,7 @@ namespace Shop.Tests
             Assert.Contains("会员：" + user, b.Html);
         }
 
-        // ---- 1. Editing an order ----
+        // ---- Editing an order ----
 
         [Fact]
         public void OrderEditSavesConsigneeDeliveryAndAmounts()
@@ -364,7 +364,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("南山区", Regex.Match(b.Html, "<select name=\"Area\".*?</select>", RegexOptions.Singleline).Value);
         }
 
-        // ---- 1. The recycle bin: orders put away from the list, restored and deleted ----
+        // ---- The recycle bin: orders put away from the list, restored and deleted ----
 
         [Fact]
         public void RecycledOrderIsRestoredOrDeleted()
@@ -422,7 +422,7 @@ namespace Shop.Tests
             Assert.Null(OrderRow(formId));
         }
 
-        // ---- 2. Order statistics ----
+        // ---- Order statistics ----
 
         [Fact]
         public void StatisticsListTheMembersCompletedOrders()
@@ -458,7 +458,7 @@ namespace Shop.Tests
             Assert.Contains("<td class=\"formid\">" + done + "</td>", b.Html);
         }
 
-        // ---- 3. Printing an order in its three forms, with the print settings ----
+        // ---- Printing an order in its three forms, with the print settings ----
 
         [Fact]
         public void OrderIsPrintedAsOrderShoppingListAndWaybill()
@@ -521,7 +521,7 @@ namespace Shop.Tests
             Assert.Contains("<option value=\"订单-详情\">纯棉T恤*2;</option>", b.Html);
         }
 
-        // ---- 4. Editing a payment type ----
+        // ---- Editing a payment type ----
 
         [Fact]
         public void PaymentTypeIsEditedInItsOwnPanel()

@@ -10,7 +10,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 16 (admin-promotions): the back-office pages under /Admin/alvedor/Promotion/ for activities, buy records,
+    /// The back-office pages under /Admin/alvedor/Promotion/ for activities, buy records,
     /// time-limited sales, coupons, collocations, gifts, group buys, points coupons and reviews, used as the seeded
     /// administrator behind the licence check (the Admin cookie as the login sets it, a Referer from the frame).
     /// </summary>
@@ -78,7 +78,7 @@ namespace Shop.Tests
                 new SqlParameter("@n", number), new SqlParameter("@p", price));
         }
 
-        // ---- 1. Activities ----
+        // ---- Activities ----
 
         [Fact]
         public void ActivityIsEditedToGiveACoupon()
@@ -132,7 +132,7 @@ namespace Shop.Tests
             Assert.Equal("", row["Condition"]);
         }
 
-        // ---- 2. Buy records ----
+        // ---- Buy records ----
 
         [Fact]
         public void BuyRecordsAreAddedWithinTheDatesAndListed()
@@ -177,7 +177,7 @@ namespace Shop.Tests
             Assert.Equal(before, DBHelper.GetScalar("select count(*) from SSF_BuyRecord"));
         }
 
-        // ---- 3. Time-limited sales ----
+        // ---- Time-limited sales ----
 
         [Fact]
         public void TimeLimitedSaleIsAddedListedAndEdited()
@@ -221,7 +221,7 @@ namespace Shop.Tests
             Assert.Matches("value=\"" + row["Id"] + "\" /></div><div[^>]*>不锈钢保温杯</div><div[^>]*>[^<]+</div><div[^>]*>35.00</div><div[^>]*>2天</div><div[^>]*>否</div>", b.Html);
         }
 
-        // ---- 4. Coupons ----
+        // ---- Coupons ----
 
         [Fact]
         public void CouponBatchIsCreatedListedEditedAndACodeUsedAtCheckout()
@@ -325,7 +325,7 @@ namespace Shop.Tests
             Assert.NotNull(Row("select * from SSF_MemberChange where ChangeId = @c and ChangeType = 4", new SqlParameter("@c", codes.Rows[1]["Id"])));
         }
 
-        // ---- 5. Collocations ----
+        // ---- Collocations ----
 
         [Fact]
         public void CollocationIsEditedAndListed()
@@ -379,7 +379,7 @@ namespace Shop.Tests
             Assert.Equal("", Row("select DPNumber from SSF_Product where Id = @i", new SqlParameter("@i", id))["DPNumber"]);
         }
 
-        // ---- 6. Gifts ----
+        // ---- Gifts ----
 
         [Fact]
         public void GiftIsAddedAndEdited()
@@ -413,7 +413,7 @@ namespace Shop.Tests
             Assert.Equal("0", row["MemDj"]);
         }
 
-        // ---- 7. Group buys ----
+        // ---- Group buys ----
 
         [Fact]
         public void GroupBuyIsAddedListedAndEdited()
@@ -460,7 +460,7 @@ namespace Shop.Tests
             Assert.Contains(title + "改", shopper.Html);
         }
 
-        // ---- 8. Points coupons ----
+        // ---- Points coupons ----
 
         [Fact]
         public void PointsCouponIsAddedListedAndEdited()
@@ -490,7 +490,7 @@ namespace Shop.Tests
             Assert.Equal(new DateTime(2027, 2, 1), row["EndDate"]);
         }
 
-        // ---- 9. Reviews ----
+        // ---- Reviews ----
 
         [Fact]
         public void ReviewIsAddedForAMemberWhoBoughtTheProduct()

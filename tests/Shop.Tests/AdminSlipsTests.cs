@@ -7,7 +7,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 24, items 6-13 and 15: back-office jobs that gave a wrong result, each run from its page as the seeded
+    /// Back-office jobs that gave a wrong result, each run from its page as the seeded
     /// administrator behind the licence check (the Admin cookie, a Referer). Orders are placed as AdminOrdersTests
     /// places them.
     /// </summary>

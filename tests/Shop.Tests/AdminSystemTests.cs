@@ -11,7 +11,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 18 (admin-system): administrators, departments and their rights, site settings, templates,
+    /// Administrators, departments and their rights, site settings, templates,
     /// navigation and friend links, currencies and other shop settings, mailbox, short messages and the
     /// site map, in the back office (/Admin/alvedor/System/), used behind the licence check (the Admin
     /// cookie as the login sets it, a Referer as the frame sends it).
@@ -55,7 +55,7 @@ namespace Shop.Tests
             Assert.Equal("images/success.gif,AdminList.aspx", Hidden(b.Html, "hfMessage"));
         }
 
-        // ---- 1. Administrators, departments and rights, login log ----
+        // ---- Administrators, departments and rights, login log ----
 
         [Fact]
         public void DepartmentAdministratorReachesOnlyTheDepartmentsPages()
@@ -170,7 +170,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("AdminAdd.aspx", b.Url);
         }
 
-        // ---- 2. Site settings ----
+        // ---- Site settings ----
 
         [Fact]
         public void ClosingTheShopShowsTheNoticeOnTheStorefront()
@@ -241,7 +241,7 @@ namespace Shop.Tests
                 columns.Select(c => P("@" + c.ColumnName, before[c])).ToArray());
         }
 
-        // ---- 3. Templates ----
+        // ---- Templates ----
 
         [Fact]
         public void TemplateFileIsWrittenAndReadBack()
@@ -269,7 +269,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 4. Navigation bar and friend links ----
+        // ---- Navigation bar and friend links ----
 
         [Fact]
         public void NavigationEntryIsAddedListedAndEdited()
@@ -333,7 +333,7 @@ namespace Shop.Tests
             Assert.Equal(0, row["IsDisplay"]);
         }
 
-        // ---- 5. Online service, price display, share buttons, currency, contact us, category types ----
+        // ---- Online service, price display, share buttons, currency, contact us, category types ----
 
         [Fact]
         public void CurrencyIsAddedAndEdited()
@@ -422,7 +422,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 6. Mailbox settings ----
+        // ---- Mailbox settings ----
 
         [Fact]
         public void MailboxSettingsAreSavedAndShown()
@@ -450,7 +450,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 7. Short messages ----
+        // ---- Short messages ----
 
         [Fact]
         public void ShortMessagesAreSwitchedSentToAllAndRecordedAsNotSent()
@@ -498,7 +498,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 8. Site map ----
+        // ---- Site map ----
 
         [Fact]
         public void SiteMapFileListsTheShopsPages()

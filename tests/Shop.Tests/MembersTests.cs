@@ -13,7 +13,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 10 (members): sign-up, sign-in, the lost password and the member centre under /Pattern_1/Member/,
+    /// Sign-up, sign-in, the lost password and the member centre under /Pattern_1/Member/,
     /// used as a member does (the Login cookie the sign-in page sets, the captcha cookie CheckCode).
     /// </summary>
     [Collection("stack")]
@@ -81,7 +81,7 @@ namespace Shop.Tests
             return b;
         }
 
-        // ---- 1. Register and activate ----
+        // ---- Register and activate ----
 
         [Fact]
         public void RegisteringCreatesTheMemberAndSignsItIn()
@@ -148,7 +148,7 @@ namespace Shop.Tests
             Assert.Equal(Md5Of123456, Scalar("select PassWord from SSF_Member where UserId = 'member1'"));
         }
 
-        // ---- 2. Sign in and sign out ----
+        // ---- Sign in and sign out ----
 
         static Browser SignIn(string userId, string password, string code = "1357")
         {
@@ -186,7 +186,7 @@ namespace Shop.Tests
             Assert.DoesNotContain(b.Cookies.GetCookies(new Uri(Browser.Site)).Cast<System.Net.Cookie>(), c => c.Name == "Login" && c.Value != "");
         }
 
-        // ---- 3. Lost password ----
+        // ---- Lost password ----
 
         static Browser FindPassword(string userId, string email)
         {
@@ -220,7 +220,7 @@ namespace Shop.Tests
             Assert.Empty(MailsTo(userId + "@localhost"));
         }
 
-        // ---- 4. The member centre ----
+        // ---- The member centre ----
 
         [Theory]
         [InlineData("UserCenter.aspx")]

@@ -11,7 +11,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 19 (reports): the back-office reports and charts, used as the seeded administrator behind the licence
+    /// The back-office reports and charts, used as the seeded administrator behind the licence
     /// check (the Admin cookie, a Referer). Orders are written as the checkout writes them (an SSF_OrderForm row
     /// and its SSF_ShopCart line), members as the registration writes them. The pages load their data with
     /// pageIndex, as the frame's script asks for them; the charts come as PNG pictures in the page.
@@ -78,7 +78,7 @@ namespace Shop.Tests
             return Convert.ToInt32(Scalar("select SellNum from SSF_Product where Number = 'P0001'"));
         }
 
-        // ---- 1. Sell report by product and count ----
+        // ---- Sell report by product and count ----
 
         [Fact]
         public void SellReportCountsTheProductsOfShippedOrdersAndFiltersByClass()
@@ -128,7 +128,7 @@ namespace Shop.Tests
             Assert.Null(Row(b.Html, "轻便运动鞋"));
         }
 
-        // ---- 2. Stock report ----
+        // ---- Stock report ----
 
         [Fact]
         public void StockReportListsStocksWithTheTotalAndSearchesByNumberAndName()
@@ -151,7 +151,7 @@ namespace Shop.Tests
             Assert.Equal(new[] { "直筒牛仔裤" }, Regex.Matches(b.Html, "<td class=\"proname\">([^<]*)</td>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray());
         }
 
-        // ---- 3. Member report and member chart ----
+        // ---- Member report and member chart ----
 
         [Fact]
         public void MemberReportShowsEachMembersOrdersAndSpendingWithinTheDates()
@@ -204,7 +204,7 @@ namespace Shop.Tests
             Assert.NotEqual(before, Chart(b.Html, "dg2"));
         }
 
-        // ---- 4. Order charts by year and month ----
+        // ---- Order charts by year and month ----
 
         [Fact]
         public void OrderChartsAreDrawnFromThePaidOrdersOfTheChosenYearAndMonth()

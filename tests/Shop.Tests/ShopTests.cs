@@ -15,7 +15,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 9 (shop): the cart, the checkout and online payment, used as a visitor (the NoLogin cookie the cart
+    /// The cart, the checkout and online payment, used as a visitor (the NoLogin cookie the cart
     /// pages set) and as a member (the Login cookie the sign-in page sets). Each test makes its own product (at a
     /// price under the seeded promotions' 100 yuan), member, member level and saved address in 广东省深圳市南山区,
     /// whose express fee is 8.00 for the first kg (EMS 20.00). The payment gateways are stand-ins: they answer
@@ -133,7 +133,7 @@ namespace Shop.Tests
             return Convert.ToInt32(Order(formId)["ZFState"]);
         }
 
-        // ---- 1. Adding to the cart ----
+        // ---- Adding to the cart ----
 
         [Fact]
         public void AProductWithItsStandardGoesIntoTheCartOfAVisitorAndOfAMemberAtTheLevelPrice()
@@ -192,7 +192,7 @@ namespace Shop.Tests
             Assert.Equal(0, OpenLines(VisitorId(b)).Rows.Count);
         }
 
-        // ---- 2. The cart ----
+        // ---- The cart ----
 
         [Fact]
         public void TheCartChangesQuantitiesWithinTheStockRemovesALineAndSaysWhenItIsEmpty()
@@ -220,7 +220,7 @@ namespace Shop.Tests
             Assert.Contains("您的购物车中还没有商品", b.Html);
         }
 
-        // ---- 3. Confirming the order ----
+        // ---- Confirming the order ----
 
         [Fact]
         public void AnOrderToASavedAddressIsWrittenWithItsLinesAndShown()
@@ -365,7 +365,7 @@ namespace Shop.Tests
             Assert.Equal(0, Convert.ToInt32(Row("select count(*) as n from SSF_Financing where UserId = @u", "@u", other)["n"]));
         }
 
-        // ---- 4. Paying online ----
+        // ---- Paying online ----
 
         [Fact]
         public void AlipayGetsTheOrderAndOnlyASignedPaidAnswerMarksItPaid()

@@ -6,7 +6,7 @@ using Xunit;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 7 (start): the closed shop, the back-office login behind the licence check, the back-office
+    /// The closed shop, the back-office login behind the licence check, the back-office
     /// frame and its menu, and the top user bar.
     /// </summary>
     [Collection("stack")]

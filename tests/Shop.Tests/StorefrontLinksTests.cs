@@ -9,7 +9,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 25, items 1-5: the storefront's links to the member jobs, the price-display and share settings on the
+    /// The storefront's links to the member jobs, the price-display and share settings on the
     /// templates, the search page's sort buttons, the QQ sign-in and a sign-up through a referral link.
     /// </summary>
     [Collection("stack")]
@@ -30,7 +30,7 @@ namespace Shop.Tests
             return Convert.ToInt32(Scalar(sql, new System.Data.SqlClient.SqlParameter("@u", userId)));
         }
 
-        // ---- 1. The links to favourites, group buys and the points-for-coupon exchange ----
+        // ---- The links to favourites, group buys and the points-for-coupon exchange ----
 
         [Fact]
         public void TheProductPageLeadsToFavouritesAndTheirListBackToTheProduct()
@@ -76,7 +76,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 2. Price display and share buttons ----
+        // ---- Price display and share buttons ----
 
         [Fact]
         public void HiddenPricesAndTheShareButtonsReachTheStorefront()
@@ -105,7 +105,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 3. Search: the sort buttons sort as they say ----
+        // ---- Search: the sort buttons sort as they say ----
 
         [Fact]
         public void SearchSortsByTheButtonsLabels()
@@ -122,7 +122,7 @@ namespace Shop.Tests
             }
         }
 
-        // ---- 4. QQ sign-in: through the shared Tenpay sign-in to its refusal ----
+        // ---- QQ sign-in: through the shared Tenpay sign-in to its refusal ----
 
         [Fact]
         public void QQSignInGoesThroughTheSharedSignInToItsRefusal()
@@ -139,7 +139,7 @@ namespace Shop.Tests
             Assert.Null(b.Cookies.GetCookies(new Uri(Browser.Site))["Login"]);
         }
 
-        // ---- 5. A sign-up through a referral link: the record, the points and the commission ----
+        // ---- A sign-up through a referral link: the record, the points and the commission ----
 
         [Fact]
         public void ASignUpThroughAReferralLinkIsRecordedAndItsOrdersEarnTheCommission()

@@ -9,7 +9,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 25, items 6-13: jobs of the storefront, the member centre and payment that gave wrong results, done as
+    /// Jobs of the storefront, the member centre and payment that gave wrong results, done as
     /// a visitor or a member does (the seeded group buy of P0002 at 8/10, the express fee of 8.00 in 广东省).
     /// </summary>
     [Collection("stack")]

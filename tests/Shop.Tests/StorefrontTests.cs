@@ -12,7 +12,7 @@ using static Shop.Tests.Pages;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 8 (storefront): the catalogue pages, their templates and the storefront's small pages,
+    /// The catalogue pages, their templates and the storefront's small pages,
     /// used as a visitor does (the Login cookie of a member, the captcha cookie CheckCode).
     /// </summary>
     [Collection("stack")]
@@ -54,7 +54,7 @@ namespace Shop.Tests
             return Regex.Match(html, "alert\\('([^']*)'\\)").Groups[1].Value;
         }
 
-        // ---- 1. A category: its products, paging, brand, price band and sort filters; all categories ----
+        // ---- A category: its products, paging, brand, price band and sort filters; all categories ----
 
         [Fact]
         public void CategoryPageFiltersSortsAndPagesItsProducts()
@@ -93,7 +93,7 @@ namespace Shop.Tests
             Assert.Equal("分类参数不合法或该分类已被删除！请重新选择分类", Alert(b.Html));
         }
 
-        // ---- 2. Brands ----
+        // ---- Brands ----
 
         [Fact]
         public void BrandPageShowsItsProductsAndTheBrandListLinksIt()
@@ -113,7 +113,7 @@ namespace Shop.Tests
             Assert.Contains("<a href=\"/Pattern_1/Class/ProBrand.aspx?brandId=" + brandId + "\">", b.Html);
         }
 
-        // ---- 3. Recommended and sorted lists ----
+        // ---- Recommended and sorted lists ----
 
         [Fact]
         public void RecommendedListShowsTheFlaggedProductsInTheChosenOrder()
@@ -127,7 +127,7 @@ namespace Shop.Tests
             Assert.Equal(hot, Listed(b.Html, hot.Concat(other).ToArray()));
         }
 
-        // ---- 4. Promotions ----
+        // ---- Promotions ----
 
         [Theory]
         [InlineData("/Pattern_1/Class/CxActivity.aspx", "满100元减5元")]
@@ -144,7 +144,7 @@ namespace Shop.Tests
             Assert.Contains(offer, b.Html.Replace("\r", ""));
         }
 
-        // ---- 5. A product's page, compare, the picture view, a gift ----
+        // ---- A product's page, compare, the picture view, a gift ----
 
         [Fact]
         public void ProductPageShowsAttributesStandardsMemberPriceAndReviews()
@@ -209,7 +209,7 @@ namespace Shop.Tests
             Assert.Contains("<span id=\"GiftName\">精美水杯</span>", b.Html);
         }
 
-        // ---- 6. Recently viewed products ----
+        // ---- Recently viewed products ----
 
         [Fact]
         public void ViewedProductsAreRememberedUntilCleared()
@@ -226,7 +226,7 @@ namespace Shop.Tests
             Assert.DoesNotContain("蓝牙耳机", b.Html);
         }
 
-        // ---- 7. Ask a question about a product ----
+        // ---- Ask a question about a product ----
 
         static Browser Ask(string question, string code)
         {
@@ -266,7 +266,7 @@ namespace Shop.Tests
             Assert.Equal(before, Convert.ToInt64(Scalar("select count(*) from SSF_Consultation")));
         }
 
-        // ---- 8. Search; sale records ----
+        // ---- Search; sale records ----
 
         [Fact]
         public void SearchFindsProductsByKeywordAndListsTheCategories()
@@ -299,7 +299,7 @@ namespace Shop.Tests
             Assert.DoesNotContain(buyer, b.Html);
         }
 
-        // ---- 9. News, help, notices, friend links ----
+        // ---- News, help, notices, friend links ----
 
         [Fact]
         public void NewsIsListedAndShown()
@@ -374,7 +374,7 @@ namespace Shop.Tests
             Assert.EndsWith("/Pattern_1/Member/Login.aspx", b.Url);
         }
 
-        // ---- 10. Leave a message; the online service panel ----
+        // ---- Leave a message; the online service panel ----
 
         [Fact]
         public void MemberLeavesAMessageShownWithItsReplyOncePassed()
@@ -428,7 +428,7 @@ namespace Shop.Tests
             finally { Execute("update SSF_Set set IsUseQQ = 1 where Id = 1"); }
         }
 
-        // ---- 11. Parcel tracking ----
+        // ---- Parcel tracking ----
 
         [Fact]
         public void ParcelIsTrackedByCompanyAndNumber()
@@ -447,7 +447,7 @@ namespace Shop.Tests
             Assert.Contains("广州转运中心", b.Html);
         }
 
-        // ---- 12. The picture maker ----
+        // ---- The picture maker ----
 
         /// <summary>The picture the page sends, as its JPEG width and height.</summary>
         static int[] Picture(string query)

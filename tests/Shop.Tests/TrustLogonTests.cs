@@ -8,7 +8,7 @@ using Xunit;
 namespace Shop.Tests
 {
     /// <summary>
-    /// Issue 11 (trust logons): the sign-in buttons of /Pattern_1/Member/Login.aspx and the pages under /TrustLogon/
+    /// The sign-in buttons of /Pattern_1/Member/Login.aspx and the pages under /TrustLogon/
     /// they lead to. The sign-in services are stand-ins that refuse, so every path ends in a refusal and nobody is signed in.
     /// </summary>
     [Collection("stack")]
