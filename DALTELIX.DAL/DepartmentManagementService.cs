@@ -127,12 +127,12 @@ namespace DALTELIX.DAL
         /// <summary>
         /// 根据部门名称查出部门的信息。
         /// </summary>
-        public static DepartmentManagement GetSSF_DepartmentManagementmtid(string DepartmentManagementid)
+        public static DepartmentManagement GetSSF_DepartmentManagementmtid(string departmentName)
         {
             string sql = "SELECT * FROM SSF_DepartmentManagement WHERE DepartmentName = @DepartmentName";
             try
             {
-                DataTable dt = DBHelper.GetDataSet(sql, new SqlParameter("@DepartmentName", DepartmentManagementid));
+                DataTable dt = DBHelper.GetDataSet(sql, new SqlParameter("@DepartmentName", departmentName));
 
                 if (dt.Rows.Count > 0)
                 {

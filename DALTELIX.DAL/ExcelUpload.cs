@@ -12,7 +12,7 @@ namespace DALTELIX.DAL
 {
     public static class ExcelUpload
     {
-        #region ExcelDataAdatper读取Excel文件
+        #region ExcelDataAdapter读取Excel文件
         /// <summary>
         /// 把excel文件中的数据保存到DataTable中
         /// </summary>
@@ -64,7 +64,7 @@ namespace DALTELIX.DAL
                 {
                     conn.Close();
                 }
-                string tttt = Ex.Message;             
+                string errorMessage = Ex.Message;             
               
                 Console.Write("插入操作出错");
                 return null;
@@ -73,15 +73,15 @@ namespace DALTELIX.DAL
         }
 
 
-        public static DataTable InitializeComponent(string file, string filename)
+        public static DataTable InitializeComponent(string file, string sheetName)
         {
             String odbcConnect = "Provider = Microsoft.Jet.OLEDB.4.0;Data Source =" + file + ";Extended Properties=Excel 8.0";
             OleDbConnection odbcConn = new OleDbConnection(odbcConnect);
             odbcConn.Open();
-            string strOdbcCmd = "select * from [" + filename + "$]";//pageName为xlsx文件List名字
+            string strOdbcCmd = "select * from [" + sheetName + "$]";//pageName为xlsx文件List名字
             OleDbDataAdapter odbcComm = new OleDbDataAdapter(strOdbcCmd, odbcConn);
             DataSet odbcDdt = new DataSet();
-            odbcComm.Fill(odbcDdt, filename);
+            odbcComm.Fill(odbcDdt, sheetName);
             odbcConn.Close();
             return odbcDdt.Tables[0];
         }
@@ -127,7 +127,7 @@ namespace DALTELIX.DAL
         {
             string strLine = "";
             int iColCount = 0, iRowCount = 0;
-            bool bIsDataRow = true;
+            bool bIsFirstRow = true;
 
             DataTable dtbl = new DataTable();
 
@@ -137,9 +137,9 @@ namespace DALTELIX.DAL
                 // Splitting on every comma means quoted fields that contain commas are broken into
                 // extra columns.
                 string[] strArray = strLine.Split(',');
-                if (bIsDataRow)
+                if (bIsFirstRow)
                 {
-                    bIsDataRow = false;
+                    bIsFirstRow = false;
                     iColCount = strArray.Length;
                     // An extra leading ID column holds the zero-based row index; the header line
                     // itself is also added as row 0 with index 0.
@@ -201,8 +201,8 @@ namespace DALTELIX.DAL
                 return i;
             }
 
-            int jjjj = 0;
-            int dddd = 0;
+            int successCount = 0;
+            int failCount = 0;
             if (tt.Rows.Count > 1)
             {
              
@@ -221,7 +221,7 @@ namespace DALTELIX.DAL
                         // A missing name, or a missing or unparsable main price, market price,
                         // stock or minimum stock, counts as a failed row; most other fields fall
                         // back to settings or zero instead.
-                        dddd++;
+                        failCount++;
                         continue;
                     }
 
@@ -347,7 +347,7 @@ namespace DALTELIX.DAL
                         }
                         catch
                         {
-                            dddd++;
+                            failCount++;
                             continue;
                             
                         }
@@ -355,7 +355,7 @@ namespace DALTELIX.DAL
                     }
                     else
                     {
-                        dddd++;
+                        failCount++;
                         continue;
                     }
 
@@ -368,7 +368,7 @@ namespace DALTELIX.DAL
                         }
                         catch
                         {
-                            dddd++;
+                            failCount++;
                             continue;
                             
                         }
@@ -376,7 +376,7 @@ namespace DALTELIX.DAL
                     }
                     else
                     {
-                        dddd++;
+                        failCount++;
                         continue;
                        
                     }
@@ -421,7 +421,7 @@ namespace DALTELIX.DAL
                         }
                         catch
                         {
-                            dddd++;
+                            failCount++;
                             continue;
                             
                         }
@@ -442,7 +442,7 @@ namespace DALTELIX.DAL
                         }
                         catch
                         {
-                            dddd++;
+                            failCount++;
                             continue;                            
                         }
                         product.MinStocks = MinStocks;
@@ -597,15 +597,15 @@ namespace DALTELIX.DAL
 
                     if (tt.Rows[i]["ProDW"] != DBNull.Value && tt.Rows[i]["ProDW"].ToString().Trim() != "")
                     {
-                        string BrandId = "";
+                        string ProDW = "";
                         try
                         {
-                            BrandId = tt.Rows[i]["ProDW"].ToString().Trim();
+                            ProDW = tt.Rows[i]["ProDW"].ToString().Trim();
                         }
                         catch
                         {
                         }
-                        product.ProDW = BrandId;
+                        product.ProDW = ProDW;
                     }
                     else
 	                {
@@ -845,7 +845,7 @@ namespace DALTELIX.DAL
                     SSF_Product pr = SSF_ProductService.AddSSF_Product(product);
                     if (pr != null)
                     {
-                        jjjj++;
+                        successCount++;
 
                         if (tt.Rows[i]["OtherPic"] != DBNull.Value && tt.Rows[i]["OtherPic"].ToString().Trim() != "")
                         {
@@ -916,8 +916,8 @@ namespace DALTELIX.DAL
                 // counted neither as imported nor as failed, so total can exceed imported plus
                 // failed.
                 ii[0] = tt.Rows.Count - 1;
-                ii[1] = jjjj;
-                ii[2] = dddd;
+                ii[1] = successCount;
+                ii[2] = failCount;
                 return ii;
             }
             else
@@ -1026,7 +1026,7 @@ namespace DALTELIX.DAL
                     // The text before '【' must be the numeric parameter id and the text between
                     // '【' and '】' is the value, e.g. "5【Red】" stores value "Red" for parameter 5.
                     string pastr = paras[i].Substring(0, left);
-                    string passob = paras[i].Substring(paras[i].IndexOf("【") + 1, right - left - 1);
+                    string paraValue = paras[i].Substring(paras[i].IndexOf("【") + 1, right - left - 1);
 
                     int k = 0;
                     try
@@ -1047,7 +1047,7 @@ namespace DALTELIX.DAL
 
 
                     pdpv.ProDetailParaId = k;
-                    pdpv.ProDetailParaValue = passob;
+                    pdpv.ProDetailParaValue = paraValue;
 
                     SSF_ProDetailParaValueService.AddSSF_ProDetailParaValue(pdpv);
                 }
@@ -1116,15 +1116,15 @@ namespace DALTELIX.DAL
         #endregion
 
         #region 淘宝CVS导入
-        public static DataTable InitializeComponentTaoBao(string file, string filename)
+        public static DataTable InitializeComponentTaoBao(string file, string sheetName)
         {
             String odbcConnect = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= " + file + ";Extended Properties=Excel 8.0";
             OleDbConnection odbcConn = new OleDbConnection(odbcConnect);
             odbcConn.Open();
-            string strOdbcCmd = "select * from [" + filename + "$]";//pageName为xlsx文件List名字
+            string strOdbcCmd = "select * from [" + sheetName + "$]";//pageName为xlsx文件List名字
             OleDbDataAdapter odbcComm = new OleDbDataAdapter(strOdbcCmd, odbcConn);
             DataSet odbcDdt = new DataSet();
-            odbcComm.Fill(odbcDdt, filename);
+            odbcComm.Fill(odbcDdt, sheetName);
             odbcConn.Close();
             return odbcDdt.Tables[0];
         }
@@ -1140,35 +1140,35 @@ namespace DALTELIX.DAL
             // 商品属性    新颜色（测试值）    用户输入（测试文本）    用户输入（测试文本）
             // 用户输入（测试文本）    颜色分类（测试值） 新颜色（测试值）    用户输入（测试文本）    用户输入（测试文本）用户输入（测试文本）颜色分类（测试值）  商品图片     方案标签    商家状态   
             //用户属性输入框      商家自编码     口味
-            bool sin = false;
-            DataTable aaa = InitializeComponentTaoBao(file, "SSF_Product");
+            bool anyAdded = false;
+            DataTable table = InitializeComponentTaoBao(file, "SSF_Product");
             // Unlike the other import, every row here including the first is treated as a product.
-            if (aaa.Rows.Count > 0)
+            if (table.Rows.Count > 0)
             {
-                for (int i = 0; i < aaa.Rows.Count; i++)
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
                     SSF_Product product = new SSF_Product();
-                    if (aaa.Rows[i]["宝贝名称"] != DBNull.Value && aaa.Rows[i]["宝贝名称"].ToString() != "")
-                        product.ProName = aaa.Rows[i]["宝贝名称"].ToString();
-                    if (aaa.Rows[i]["宝贝数量"] != DBNull.Value && aaa.Rows[i]["宝贝数量"].ToString() != "")
-                        product.Stocks = System.Convert.ToInt64(aaa.Rows[i]["宝贝数量"].ToString());
-                    if (aaa.Rows[i]["宝贝价格"] != DBNull.Value && aaa.Rows[i]["宝贝价格"].ToString() != "")
-                        product.MainPrice = System.Convert.ToDecimal(aaa.Rows[i]["宝贝价格"].ToString());
+                    if (table.Rows[i]["宝贝名称"] != DBNull.Value && table.Rows[i]["宝贝名称"].ToString() != "")
+                        product.ProName = table.Rows[i]["宝贝名称"].ToString();
+                    if (table.Rows[i]["宝贝数量"] != DBNull.Value && table.Rows[i]["宝贝数量"].ToString() != "")
+                        product.Stocks = System.Convert.ToInt64(table.Rows[i]["宝贝数量"].ToString());
+                    if (table.Rows[i]["宝贝价格"] != DBNull.Value && table.Rows[i]["宝贝价格"].ToString() != "")
+                        product.MainPrice = System.Convert.ToDecimal(table.Rows[i]["宝贝价格"].ToString());
 
                     // The market price is always the imported price plus 10, and it is 10 when no
                     // price was given.
                     product.MartPrice = product.MainPrice + System.Convert.ToDecimal(10);
-                    if (aaa.Rows[i]["宝贝描述"] != DBNull.Value && aaa.Rows[i]["宝贝描述"].ToString() != "")
-                        product.ProContent = aaa.Rows[i]["宝贝描述"].ToString();
-                    if (aaa.Rows[i]["商家编码"] != DBNull.Value && aaa.Rows[i]["商家编码"].ToString() != "")
-                        product.Number = aaa.Rows[i]["商家编码"].ToString();
+                    if (table.Rows[i]["宝贝描述"] != DBNull.Value && table.Rows[i]["宝贝描述"].ToString() != "")
+                        product.ProContent = table.Rows[i]["宝贝描述"].ToString();
+                    if (table.Rows[i]["商家编码"] != DBNull.Value && table.Rows[i]["商家编码"].ToString() != "")
+                        product.Number = table.Rows[i]["商家编码"].ToString();
 
                     product.AddDate = DateTime.Now;
 
                     product.OnRack = 1;
                     if (SSF_ProductService.AddSSF_Product(product) != null)
                     {
-                        sin = true;
+                        anyAdded = true;
                     }
                     else
                     {
@@ -1179,14 +1179,14 @@ namespace DALTELIX.DAL
 
                 }
             }
-            return sin;
+            return anyAdded;
         }
 
 
         #endregion
 
         /// <summary> 
-        /// 将CVS文件的数据读取到DataTable中 
+        /// 将CSV文件的数据读取到DataTable中 
         /// </summary> 
         /// <param name="fileName">CSV文件路径</param> 
         /// <returns>返回读取了CSV数据的DataTable</returns>

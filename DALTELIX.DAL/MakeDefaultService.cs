@@ -136,7 +136,7 @@ namespace DALTELIX.DAL
         /// 获取等级公告
         /// </summary>
         /// <returns></returns>
-        public static IList<SSF_Bulletin> GetBulletinListdj(string ubv)
+        public static IList<SSF_Bulletin> GetBulletinListdj(string memberLevelId)
         {
             IList<SSF_Bulletin> bigPicList = new List<SSF_Bulletin>();
 
@@ -160,7 +160,7 @@ namespace DALTELIX.DAL
                     }
                     else
                     {
-                        if (GetC(ubv, sp.UserDjList))
+                        if (GetC(memberLevelId, sp.UserDjList))
                         {
 
                             bigPicList.Add(sp);

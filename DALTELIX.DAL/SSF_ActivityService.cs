@@ -181,7 +181,7 @@ namespace DALTELIX.DAL
             // Returns true when no activity, published or not, has exactly this AppointMoney, and
             // false when one does. The whole table is loaded and compared in memory; the
             // descending sort does not change the result.
-            bool isactivity = true;
+            bool isUnused = true;
             string safeSql1 = "select * from dbo.SSF_Activity order by AppointMoney desc";
             IList<SSF_Activity> SSF_ActivityByMoney = GetSSF_ActivitiesBySql(safeSql1);
             if (SSF_ActivityByMoney != null)
@@ -191,10 +191,10 @@ namespace DALTELIX.DAL
                     // Exact decimal equality, so 100 and 100.00 match, but 99.99 against 100 does
                     // not.
                     if (money == activity.AppointMoney)
-                        isactivity = false;
+                        isUnused = false;
                 }   
             } 
-            return isactivity;
+            return isUnused;
 
         }
 

@@ -40,7 +40,7 @@ namespace DALTELIX.DAL
 				
                 // The Id passed in on sSF_Admin is ignored. The database assigns the key, and this
                 // id is that value.
-                int id = DBHelper.GetScalar(sb.ToString().ToString(),values);
+                int id = DBHelper.GetScalar(sb.ToString(),values);
 				// The row is read back so the caller gets the stored state, including the
 				// generated Id. It is null only if the row cannot be found again.
 				return GetSSF_AdminById(id);

@@ -61,8 +61,7 @@ namespace DALTELIX.DAL
 				{                
 				    new SqlParameter("@Id", id)};
                 // The number of rows deleted, 0 when no attribute has this id.
-                int Ischiose = DBHelper.ExecuteCommand(strSql, parameters);
-                return Ischiose;
+                return DBHelper.ExecuteCommand(strSql, parameters);
             }
             catch (Exception ex)
             {
@@ -99,8 +98,7 @@ namespace DALTELIX.DAL
 				{                
 				    new SqlParameter("@TypeId",id)
 				   };
-                int Ischiose = DBHelper.ExecuteCommand(strSql, parameters);
-                return Ischiose;
+                return DBHelper.ExecuteCommand(strSql, parameters);
             }
             catch (Exception ex)
             {
@@ -292,8 +290,7 @@ namespace DALTELIX.DAL
         public static int GetMaxId()
         {
             string strSql = "SELECT Max(Id) FROM SSF_Attribute ";
-            int intReval = DBHelper.GetScalar(strSql);
-            return intReval;
+            return DBHelper.GetScalar(strSql);
         }
         public static int DeleteSSF_AttributeByIdList(int PId, string idlist)
         {
@@ -323,8 +320,7 @@ namespace DALTELIX.DAL
             }
             try
             {
-                int Ischiose = DBHelper.ExecuteCommand(strSql, parameters.ToArray());
-                return Ischiose;
+                return DBHelper.ExecuteCommand(strSql, parameters.ToArray());
             }
             catch (Exception ex)
             {

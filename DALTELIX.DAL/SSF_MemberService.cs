@@ -266,9 +266,9 @@ namespace DALTELIX.DAL
         /// <summary>
         /// 使用该网址的会员数（0 即网址可用）
         /// </summary>
-        public static int GetFUrlByUrl(string safeSql)
+        public static int GetFUrlByUrl(string fUrl)
         {
-            return DBHelper.GetScalar("SELECT COUNT(*) FROM SSF_Member WHERE FUrl = @FUrl", new SqlParameter("@FUrl", safeSql));
+            return DBHelper.GetScalar("SELECT COUNT(*) FROM SSF_Member WHERE FUrl = @FUrl", new SqlParameter("@FUrl", fUrl));
         }
 
         /// <summary>

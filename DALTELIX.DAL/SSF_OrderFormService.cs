@@ -1855,15 +1855,15 @@ namespace DALTELIX.DAL
          /// <summary>
         /// 更新单据状态
         /// </summary>
-        /// <param name="sSF_OrderForm"></param>
+        /// <param name="id"></param>
         /// <returns></returns>
-         public static bool ModifySSF_OrderFormReturnPrimary(string sSF_OrderForm)
+         public static bool ModifySSF_OrderFormReturnPrimary(string id)
          {
              string safeSql = "UPDATE SSF_OrderForm SET ZFState = 0, EndState = 0, FHState = 0 WHERE Id = @Id";
              try
              {
                  SqlParameter[] values = new SqlParameter[]{
-                        new SqlParameter("@Id",Convert.ToInt32(sSF_OrderForm))
+                        new SqlParameter("@Id",Convert.ToInt32(id))
                                     };
                  DBHelper.ExecuteCommand(safeSql, values);
                  return true;

@@ -247,8 +247,7 @@ namespace DALTELIX.DAL
         {
             // Reads the highest OrderId so the caller can place a new key after it.
             string sql = @"select top 1 OrderId from SSF_SearchKey order by OrderId desc ";
-            int dr = DBHelper.GetScalar(sql);
-            return dr;
+            return DBHelper.GetScalar(sql);
         }
         #endregion
     }

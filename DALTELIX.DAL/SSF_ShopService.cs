@@ -438,40 +438,39 @@ namespace DALTELIX.DAL
                 DataTable dt = DBHelper.GetDataSet(sql, new SqlParameter("@FormId", FormId));
                 if (dt.Rows.Count > 0)
                 {
-                    // The variable is named after the cart type but holds an order.
-                    SSF_OrderForm sSF_ShopCart = new SSF_OrderForm();
+                    SSF_OrderForm sSF_OrderForm = new SSF_OrderForm();
 
                     // FormId is expected to pick out one order. If several rows match, the last
                     // one fills the object.
                     foreach (DataRow row in dt.Rows)
                     {
 
-                        if (row["Id"] != System.DBNull.Value && row["Id"].ToString() != "") sSF_ShopCart.Id = (long)row["Id"];
-                        if (row["FormId"] != System.DBNull.Value && row["FormId"].ToString() != "") sSF_ShopCart.FormId = (string)row["FormId"];
-                        if (row["State"] != System.DBNull.Value && row["State"].ToString() != "") sSF_ShopCart.State = (int)row["State"];
-                        if (row["UserId"] != System.DBNull.Value && row["UserId"].ToString() != "") sSF_ShopCart.UserId = (string)row["UserId"];
-                        if (row["PayType"] != System.DBNull.Value && row["PayType"].ToString() != "") sSF_ShopCart.PayType = (int)row["PayType"];
-                        if (row["PostType"] != System.DBNull.Value && row["PostType"].ToString() != "") sSF_ShopCart.PostType = (int)row["PostType"];
-                        if (row["ProPrice"] != System.DBNull.Value && row["ProPrice"].ToString() != "") sSF_ShopCart.ProPrice = (decimal)row["ProPrice"];
-                        if (row["PostPrice"] != System.DBNull.Value && row["PostPrice"].ToString() != "") sSF_ShopCart.PostPrice = (decimal)row["PostPrice"];
-                        if (row["Price"] != System.DBNull.Value && row["Price"].ToString() != "") sSF_ShopCart.Price = (decimal)row["Price"];
-                        if (row["GatherName"] != System.DBNull.Value && row["GatherName"].ToString() != "") sSF_ShopCart.GatherName = (string)row["GatherName"];
-                        if (row["Telphone"] != System.DBNull.Value && row["Telphone"].ToString() != "") sSF_ShopCart.Telphone = (string)row["Telphone"];
-                        if (row["Mobile"] != System.DBNull.Value && row["Mobile"].ToString() != "") sSF_ShopCart.Mobile = (string)row["Mobile"];
-                        if (row["Email"] != System.DBNull.Value && row["Email"].ToString() != "") sSF_ShopCart.Email = (string)row["Email"];
-                        if (row["Address"] != System.DBNull.Value && row["Address"].ToString() != "") sSF_ShopCart.Address = (string)row["Address"];
-                        if (row["PostCode"] != System.DBNull.Value && row["PostCode"].ToString() != "") sSF_ShopCart.PostCode = (string)row["PostCode"];
-                        if (row["Introduction"] != System.DBNull.Value && row["Introduction"].ToString() != "") sSF_ShopCart.Introduction = (string)row["Introduction"];
-                        if (row["AddDate"] != System.DBNull.Value && row["AddDate"].ToString() != "") sSF_ShopCart.AddDate = (DateTime)row["AddDate"];
-                        if (row["Junk"] != System.DBNull.Value && row["Junk"].ToString() != "") sSF_ShopCart.Junk = (int)row["Junk"];
-                        if (row["DeliveryCom"] != System.DBNull.Value && row["DeliveryCom"].ToString() != "") sSF_ShopCart.DeliveryCom = (string)row["DeliveryCom"];
-                        if (row["DeliveryNum"] != System.DBNull.Value && row["DeliveryNum"].ToString() != "") sSF_ShopCart.DeliveryNum = (string)row["DeliveryNum"];
-                        if (row["DeliveryPrice"] != System.DBNull.Value && row["DeliveryPrice"].ToString() != "") sSF_ShopCart.DeliveryPrice = (decimal)row["DeliveryPrice"];
-                        if (row["PostTime"] != System.DBNull.Value && row["PostTime"].ToString() != "") sSF_ShopCart.PostTime = (DateTime)row["PostTime"];
-                        if (row["Manager"] != System.DBNull.Value && row["Manager"].ToString() != "") sSF_ShopCart.Manager = (string)row["Manager"];
-                        if (row["UsIntroduction"] != System.DBNull.Value && row["UsIntroduction"].ToString() != "") sSF_ShopCart.UsIntroduction = (string)row["UsIntroduction"];
+                        if (row["Id"] != System.DBNull.Value && row["Id"].ToString() != "") sSF_OrderForm.Id = (long)row["Id"];
+                        if (row["FormId"] != System.DBNull.Value && row["FormId"].ToString() != "") sSF_OrderForm.FormId = (string)row["FormId"];
+                        if (row["State"] != System.DBNull.Value && row["State"].ToString() != "") sSF_OrderForm.State = (int)row["State"];
+                        if (row["UserId"] != System.DBNull.Value && row["UserId"].ToString() != "") sSF_OrderForm.UserId = (string)row["UserId"];
+                        if (row["PayType"] != System.DBNull.Value && row["PayType"].ToString() != "") sSF_OrderForm.PayType = (int)row["PayType"];
+                        if (row["PostType"] != System.DBNull.Value && row["PostType"].ToString() != "") sSF_OrderForm.PostType = (int)row["PostType"];
+                        if (row["ProPrice"] != System.DBNull.Value && row["ProPrice"].ToString() != "") sSF_OrderForm.ProPrice = (decimal)row["ProPrice"];
+                        if (row["PostPrice"] != System.DBNull.Value && row["PostPrice"].ToString() != "") sSF_OrderForm.PostPrice = (decimal)row["PostPrice"];
+                        if (row["Price"] != System.DBNull.Value && row["Price"].ToString() != "") sSF_OrderForm.Price = (decimal)row["Price"];
+                        if (row["GatherName"] != System.DBNull.Value && row["GatherName"].ToString() != "") sSF_OrderForm.GatherName = (string)row["GatherName"];
+                        if (row["Telphone"] != System.DBNull.Value && row["Telphone"].ToString() != "") sSF_OrderForm.Telphone = (string)row["Telphone"];
+                        if (row["Mobile"] != System.DBNull.Value && row["Mobile"].ToString() != "") sSF_OrderForm.Mobile = (string)row["Mobile"];
+                        if (row["Email"] != System.DBNull.Value && row["Email"].ToString() != "") sSF_OrderForm.Email = (string)row["Email"];
+                        if (row["Address"] != System.DBNull.Value && row["Address"].ToString() != "") sSF_OrderForm.Address = (string)row["Address"];
+                        if (row["PostCode"] != System.DBNull.Value && row["PostCode"].ToString() != "") sSF_OrderForm.PostCode = (string)row["PostCode"];
+                        if (row["Introduction"] != System.DBNull.Value && row["Introduction"].ToString() != "") sSF_OrderForm.Introduction = (string)row["Introduction"];
+                        if (row["AddDate"] != System.DBNull.Value && row["AddDate"].ToString() != "") sSF_OrderForm.AddDate = (DateTime)row["AddDate"];
+                        if (row["Junk"] != System.DBNull.Value && row["Junk"].ToString() != "") sSF_OrderForm.Junk = (int)row["Junk"];
+                        if (row["DeliveryCom"] != System.DBNull.Value && row["DeliveryCom"].ToString() != "") sSF_OrderForm.DeliveryCom = (string)row["DeliveryCom"];
+                        if (row["DeliveryNum"] != System.DBNull.Value && row["DeliveryNum"].ToString() != "") sSF_OrderForm.DeliveryNum = (string)row["DeliveryNum"];
+                        if (row["DeliveryPrice"] != System.DBNull.Value && row["DeliveryPrice"].ToString() != "") sSF_OrderForm.DeliveryPrice = (decimal)row["DeliveryPrice"];
+                        if (row["PostTime"] != System.DBNull.Value && row["PostTime"].ToString() != "") sSF_OrderForm.PostTime = (DateTime)row["PostTime"];
+                        if (row["Manager"] != System.DBNull.Value && row["Manager"].ToString() != "") sSF_OrderForm.Manager = (string)row["Manager"];
+                        if (row["UsIntroduction"] != System.DBNull.Value && row["UsIntroduction"].ToString() != "") sSF_OrderForm.UsIntroduction = (string)row["UsIntroduction"];
                     }
-                    return sSF_ShopCart;
+                    return sSF_OrderForm;
                 }
                 else
                     return null;

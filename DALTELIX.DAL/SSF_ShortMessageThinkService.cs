@@ -248,7 +248,7 @@ namespace DALTELIX.DAL
         {
             // This is the number of rows before the requested page; page 3 gives 14 × 2 = 28.
             // Pages is expected to be 1 or more.
-            int XsuscPage = 14 * (Pages - 1);
+            int PagesStart = 14 * (Pages - 1);
             string safeSql = "";
             // On SQL Server 2005, ROW_NUMBER is available, so the page is cut by row range.
             if (DBHelper.sqledition != "" && DBHelper.sqledition == "2005")
@@ -256,10 +256,10 @@ namespace DALTELIX.DAL
                 // This is the last row number, inclusive. Page 3 ends at row 42.
                 int PagesEnd = 14 * (Pages);//用来判断结束位置
                 // Row numbers start at 1, so page 3 covers rows 29 to 42.
-                XsuscPage = XsuscPage + 1;
+                PagesStart = PagesStart + 1;
                 safeSql = String.Format("select * from" +
                        "(select *,row_number() over(order by StarTime desc) as row_number from SSF_ShortMessageThink) as d" +
-                                       " where row_number between {0} and {1}", XsuscPage, PagesEnd);
+                                       " where row_number between {0} and {1}", PagesStart, PagesEnd);
             }
             else
             {
@@ -272,10 +272,10 @@ namespace DALTELIX.DAL
                 else
                 {
                     // This branch takes the 14 rows with Id below the smallest of the first
-                    // XsuscPage Ids, ordered by Id descending. For page 3, it skips the top 28
+                    // PagesStart Ids, ordered by Id descending. For page 3, it skips the top 28
                     // Ids. The order here is by Id, while the other branch orders by StarTime.
                     safeSql = string.Format("select top 14 * from SSF_ShortMessageThink " +
-                            "where (Id<(select Min(Id) from (select top {0} Id from SSF_ShortMessageThink order by Id desc) as A)) order by Id desc", XsuscPage);
+                            "where (Id<(select Min(Id) from (select top {0} Id from SSF_ShortMessageThink order by Id desc) as A)) order by Id desc", PagesStart);
                 }
             }
             return GetSSF_ShortMessageThinksBySql(safeSql);

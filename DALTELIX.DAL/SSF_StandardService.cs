@@ -53,13 +53,13 @@ namespace DALTELIX.DAL
         public static int DeleteSSF_StandardById(int id)
         {
             //0--有关联 1--没有关联
-            string Result = "select Id from SSF_StandardValue where StandardId = " + id;
+            string valueSql = "select Id from SSF_StandardValue where StandardId = " + id;
             List<string> idlist = new List<string>();
             string idstr = "";
-            int Rresult = 0;
+            int inUseCount = 0;
             try
             {
-                DataTable dt = DBHelper.GetDataSet(Result);
+                DataTable dt = DBHelper.GetDataSet(valueSql);
                 foreach (DataRow row in dt.Rows)
                 {
                     if (row["Id"] != DBNull.Value && row["Id"].ToString() != "") idstr = row["Id"].ToString();
@@ -79,11 +79,11 @@ namespace DALTELIX.DAL
                 // stays at 0.
                 if (!SSF_StandardValueService.GetCheckUseState(item))
                 {
-                    Rresult = Rresult + 1;
+                    inUseCount = inUseCount + 1;
                 }
             }
 
-            if (Rresult == 0)
+            if (inUseCount == 0)
             {
                 string sql = "DELETE SSF_Standard WHERE Id = @Id";
                 try
