@@ -50,9 +50,9 @@ namespace DALTELIX.BLL
             //在删除之前都判断表中有没有数据如果有则直接删除
             string orderby = DBHelper.sqledition != "" && DBHelper.sqledition == "2005" ? OB(Tname) : "Order by Id";
             string condition = oCon == "null" || oCon == "" ? "" : AjaxDelconTMBase(Tname, oCon);
-            foreach (int str in Bid)
+            foreach (int id in Bid)
             {
-                Dictionary<string, object> dic = DALAjaxLogic.AjaxDelBase(str, Tname, i, orderby, condition, pageToolCondition);
+                Dictionary<string, object> dic = DALAjaxLogic.AjaxDelBase(id, Tname, i, orderby, condition, pageToolCondition);
                 //如果是空的则说明没有数据
                 if (dic.Count > 0)
                 {
@@ -117,25 +117,22 @@ namespace DALTELIX.BLL
         /// <returns></returns>
         public static string AjaxRPEditBase(string RPparams, string Tname,int Id)
         {
-             string param=RPparams;
-             List<string> Listparam = new List<string>(param.Split(','));
+             List<string> Listparam = new List<string>(RPparams.Split(','));
              string BName = "";
              string BValue = "";
-             NewMethod(Listparam, ref BName, ref BValue);
-             string name=BName;
-             List<string> NameParam = new List<string>(name.Split(','));
-             string value = BValue;
-             List<string> ValueParam = new List<string>(value.Split(','));
+             SplitNameValuePairs(Listparam, ref BName, ref BValue);
+             List<string> NameParam = new List<string>(BName.Split(','));
+             List<string> ValueParam = new List<string>(BValue.Split(','));
            return DALAjaxLogic.AjaxRPEditBase(NameParam, ValueParam, Tname,Id);
         }
 
-        private static void NewMethod(List<string> connditon, ref string BName, ref string BValue)
+        private static void SplitNameValuePairs(List<string> pairs, ref string BName, ref string BValue)
         {
-            foreach (string hi in connditon)
+            foreach (string pair in pairs)
             {
-                if (hi != "")
+                if (pair != "")
                 {
-                    string[] kv = hi.Split(new char[] { ':' }, 2);
+                    string[] kv = pair.Split(new char[] { ':' }, 2);
                     if (kv.Length < 2)
                     {
                         throw new ArgumentException("参数格式不正确");
@@ -156,11 +153,10 @@ namespace DALTELIX.BLL
         public static List<Dictionary<string, object>> AjaxRPAddBase(string RPparams, string Tname)
         {
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
-            string param = RPparams;
-            List<string> Listparam = new List<string>(param.Split(','));
+            List<string> Listparam = new List<string>(RPparams.Split(','));
             string BName = "";
             string BValue = "";
-             NewMethod(Listparam, ref BName, ref BValue);
+             SplitNameValuePairs(Listparam, ref BName, ref BValue);
              Dictionary<string, object> dic2 = DALAjaxLogic.AjaxRPAddBase(BName, BValue, Tname);
              if (dic2.Count > 0)
              {

@@ -76,7 +76,7 @@ namespace DALTELIX.BLL
             WriteColumnName();
             foreach (SSF_Product product in productList)
             {
-                WriteUserInfo(product);
+                WriteProductRow(product);
             }
            
             // Ends the request here so no page markup is appended after the CSV. In ASP.NET this
@@ -88,7 +88,7 @@ namespace DALTELIX.BLL
         /// Writes one CSV row for a product. Fields are positional, so adding or removing a call
         /// shifts every later column.
         /// </summary>
-        private static void WriteUserInfo(SSF_Product product)
+        private static void WriteProductRow(SSF_Product product)
         {
             StringBuilder sb = new StringBuilder();
             AddComma(product.ProName, sb);//宝贝名称

@@ -108,13 +108,13 @@ namespace DALTELIX.BLL
         public static int GetPageCount(int ProCount, int PageNum)
         {
             int PageCount = 1;
-            if (Convert.ToInt32(ProCount) % Convert.ToInt32(PageNum) > 0)
+            if (ProCount % PageNum > 0)
             {
-                PageCount = Convert.ToInt32(Convert.ToInt32(ProCount) / Convert.ToInt32(PageNum)) + 1;
+                PageCount = ProCount / PageNum + 1;
             }
             else
             {
-                PageCount = Convert.ToInt32(Convert.ToInt32(ProCount) / Convert.ToInt32(PageNum));
+                PageCount = ProCount / PageNum;
             }
             if (PageCount == 0)
             {

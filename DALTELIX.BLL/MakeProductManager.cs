@@ -115,9 +115,7 @@ namespace DALTELIX.BLL
         /// </summary>
         public static string Random()
         {
-            string number = "";
-            number = DateTime.Now.ToString("yyyMMddhhmmss");
-            return number;
+            return DateTime.Now.ToString("yyyMMddhhmmss");
         }
         /// <summary>
         /// 得到最大的排序ID
@@ -136,9 +134,8 @@ namespace DALTELIX.BLL
         /// </summary>
         public static void MakeProduct(SSF_Product product, string FG)
         {
-            string sdfgs = "";
             string htmltj = MakeClassManager.GetRootId(product.ClassId.ToString());
-            string makehtml = sdfgs;
+            string makehtml = "";
             makehtml = makehtml.Replace("$Title$", product.ProName);
             makehtml = makehtml.Replace("$ProId$", product.Id.ToString());
             makehtml = makehtml.Replace("$Description$", product.Description);
@@ -149,8 +146,8 @@ namespace DALTELIX.BLL
             makehtml = makehtml.Replace("$lxlist$", GetOC(product.ClassId, product.Ocl));
             makehtml = makehtml.Replace("$MainPrice$", Convert.ToInt32(product.MainPrice).ToString());
             makehtml = makehtml.Replace("$MartPrice$", Convert.ToInt32(product.MartPrice).ToString());
-            makehtml = makehtml.Replace("$SellNum$", Convert.ToInt32(product.SellNum).ToString());
-            makehtml = makehtml.Replace("$SeeNum$", Convert.ToInt32(product.SeeNum).ToString());
+            makehtml = makehtml.Replace("$SellNum$", product.SellNum.ToString());
+            makehtml = makehtml.Replace("$SeeNum$", product.SeeNum.ToString());
             makehtml = makehtml.Replace("$Stocks$", Convert.ToInt32(product.Stocks).ToString());
             makehtml = makehtml.Replace("$ProContent$", product.ProContent);
             makehtml = makehtml.Replace("$ProNumber$", product.Number);

@@ -98,8 +98,8 @@ namespace DALTELIX.BLL
                         StreamReader streamReader = new StreamReader(fn);
                         Stream imgStream = streamReader.BaseStream;
                         System.Drawing.Image img = System.Drawing.Image.FromStream(imgStream);
-                        height = Convert.ToInt32(img.Height);
-                        width = Convert.ToInt32(img.Width);
+                        height = img.Height;
+                        width = img.Width;
                         img.Dispose(); streamReader.Dispose(); fileStream.Dispose();
                         if (width > Convert.ToInt32(pw) || (height > Convert.ToInt32(ph)))
                         {
@@ -163,8 +163,8 @@ namespace DALTELIX.BLL
                         StreamReader streamReader = new StreamReader(fn);
                         Stream imgStream = streamReader.BaseStream;
                         System.Drawing.Image img = System.Drawing.Image.FromStream(imgStream);
-                        height = Convert.ToInt32(img.Height);
-                        width = Convert.ToInt32(img.Width);
+                        height = img.Height;
+                        width = img.Width;
                         img.Dispose(); streamReader.Dispose(); fileStream.Dispose();
                         if (width > Convert.ToInt32(pw) || (height > Convert.ToInt32(ph)))
                         {
@@ -295,8 +295,8 @@ namespace DALTELIX.BLL
                         SSF_MemberDJ dj = SSF_MemberDJManager.GetSSF_MemberDJById(member.DJ);
                         if (dj.Discount != new decimal(0))
                         {
-                            decimal disc = Convert.ToDecimal(dj.Discount) / 10;
-                            return Convert.ToDecimal(price * disc);
+                            decimal disc = dj.Discount / 10;
+                            return price * disc;
                         }
                     }
                     else
@@ -306,15 +306,15 @@ namespace DALTELIX.BLL
                         {
                             if (dj.Discount != new decimal(0))
                             {
-                                decimal disc = Convert.ToDecimal(dj.Discount) / 10;
-                                return Convert.ToDecimal(price * disc);
+                                decimal disc = dj.Discount / 10;
+                                return price * disc;
                             }
                         }
                     }
                 }
 
             }
-            return Convert.ToDecimal(price);
+            return price;
         }
         #endregion
 
@@ -346,7 +346,7 @@ namespace DALTELIX.BLL
                     SSF_MemberDJ dj = member != null ? SSF_MemberDJManager.GetDJByJF(member.JF) : null;
                     if (dj != null && dj.Discount != 0)
                     {
-                        decimal disc = Convert.ToDecimal(dj.Discount/10);
+                        decimal disc = dj.Discount/10;
                         return (Convert.ToDecimal(priceBand) * disc).ToString();
                     }
                 }

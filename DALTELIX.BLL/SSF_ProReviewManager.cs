@@ -32,14 +32,14 @@ namespace DALTELIX.BLL
             LANNETRA_ProReviewService.DeleteLANNETRA_ProReviewById(id);
             // Replies are looked up by review id after the review row is gone, so this step
             // depends only on the id and not on the deleted review record.
-            GetReplay(id);
+            DeleteReplies(id);
         }
 
         /// <summary>
         /// 删除评论后级联删除对应的回复
         /// </summary>
         /// <param name="id"></param>
-        private static void GetReplay(long id)
+        private static void DeleteReplies(long id)
         {
             // The long id is narrowed with Convert.ToInt32, which throws OverflowException for ids
             // outside the int range. The "as" cast gives null if the service returns some other

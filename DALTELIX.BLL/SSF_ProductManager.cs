@@ -197,9 +197,7 @@ namespace DALTELIX.BLL
         /// <returns></returns>
         public static string Random()
         {
-            string z = "";
-            z = DateTime.Now.ToString("yyyyMMddhhmmss");
-            return z;
+            return DateTime.Now.ToString("yyyyMMddhhmmss");
         }
 
         /// <summary>
@@ -517,19 +515,19 @@ namespace DALTELIX.BLL
         /// <returns></returns>
         public static string GetString(List<string> colors)
         {
-            string openTable = "";
+            string joined = "";
             foreach (string ProColorValue in colors)
             {
-                if (openTable == "")
+                if (joined == "")
                 {
-                    openTable = ProColorValue;
+                    joined = ProColorValue;
                 }
                 else
                 {
-                    openTable = openTable + "," + ProColorValue;
+                    joined = joined + "," + ProColorValue;
                 }
             }
-            return openTable;
+            return joined;
         }
 
         /// <summary>

@@ -98,20 +98,20 @@ namespace DALTELIX.BLL
             return li;
         }
 
-        public static DateTime GetEndTime(DateTime begdate, int cyde, int cydetype)
+        public static DateTime GetEndTime(DateTime begdate, int cycle, int cycleType)
         {
             DateTime enddate = DateTime.Now;
-            if (cydetype == 1)//天
+            if (cycleType == 1)//天
             {
-                enddate = begdate.AddDays(cyde);
+                enddate = begdate.AddDays(cycle);
             }
-            else if (cydetype == 2)//小时
+            else if (cycleType == 2)//小时
             {
-                enddate = begdate.AddHours(cyde);
+                enddate = begdate.AddHours(cycle);
             }
             else//分
             {
-                enddate = begdate.AddMinutes(cyde);
+                enddate = begdate.AddMinutes(cycle);
             }
             return enddate;
         }

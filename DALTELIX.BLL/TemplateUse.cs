@@ -179,8 +179,7 @@ namespace DALTELIX.BLL
         #region 根据分类条件，得到品牌
         public static IList<SSF_Brand> GetAllSSF_BrandByClass(string BrandIdList)
         {
-            IList<SSF_Brand> ssfbrands = MakeClassService.GetAllSSF_BrandByClass(BrandIdList);
-            return ssfbrands;
+            return MakeClassService.GetAllSSF_BrandByClass(BrandIdList);
         }
         #endregion
 
@@ -448,11 +447,11 @@ namespace DALTELIX.BLL
                                 checkproSql + checkproPricebandSql + " and (ClassId in (" + CId + ") " + sbld.ToString() +
                                 ") " + brandwhere + " " + pricebandRequirement + ") as a ";
 
-            int ibs = DBHelper.GetScalar(sqlCount);
+            int recordCount = DBHelper.GetScalar(sqlCount);
 
-            // The count is stored as at least 1, while ibs itself (possibly 0) drives the page
-            // count.
-            proCounts = (ibs == 0 ? 1 : ibs);
+            // The count is stored as at least 1, while recordCount itself (possibly 0) drives the
+            // page count.
+            proCounts = (recordCount == 0 ? 1 : recordCount);
 
             #endregion  //得到符合的产品数量
 
@@ -465,7 +464,7 @@ namespace DALTELIX.BLL
             string standSql;
             #region 设定页数
             //总页数
-            int pageCount = GetTotalPage(ibs, showCnt);
+            int pageCount = GetTotalPage(recordCount, showCnt);
 
             // Clamps pageIndex into 0..pageCount-1. For example, 25 records at 10 per page allow
             // 0..2, so 7 becomes 2.
@@ -678,7 +677,7 @@ namespace DALTELIX.BLL
         {
             List<SSF_ProReview> ssfProReviews = (SSF_ProReviewManager.GetAllSSF_ProReviewByProNumber(SSF_ProductManager.GetSSF_ProductById(proid).Number)) as List<SSF_ProReview>;
             int grade = 0;
-            int shaceghis = 0;
+            int medium = 0;
             int bad = 0;
             int manyiji = 100;
             if (ssfProReviews.Count > 0)
@@ -695,7 +694,7 @@ namespace DALTELIX.BLL
                     switch (pr.Mark)
                     {
                         case 2: grade++; break;
-                        case 1: shaceghis++; break;
+                        case 1: medium++; break;
                         case 0: bad++; break;
                         default:
                             break;
@@ -710,7 +709,7 @@ namespace DALTELIX.BLL
                     // Integer arithmetic truncates the result to a multiple of 10. For example, 3
                     // marks of 2 and 1 mark of 1 give (15+3)*10/(4*5) = 9, which becomes 90.
                     // Reviews with any other Mark are ignored in both the sum and the divisor.
-                    manyiji = ((grade * 5 + shaceghis * 3 + bad * 1) * 10 / ((grade + shaceghis + bad) * 5)) * 10;
+                    manyiji = ((grade * 5 + medium * 3 + bad * 1) * 10 / ((grade + medium + bad) * 5)) * 10;
                 }
             }
             return manyiji;

@@ -52,26 +52,26 @@ namespace DALTELIX.BLL
                 IList<DALTELIX.Models.SSF_ShopCart> oshop = DAL.UniteOrderFormService.GetShopCartByFormId(osingl.FormId);
                 foreach (DALTELIX.Models.SSF_ShopCart cart in oshop)
                 {
-                    DALTELIX.Models.SSF_ShopCart ls = cart; ls.OderFormId = zsingl.FormId;
-                    SSF_ShopCartManager.ModifySSF_ShopCart(ls);
+                    cart.OderFormId = zsingl.FormId;
+                    SSF_ShopCartManager.ModifySSF_ShopCart(cart);
                 }
                 SSF_OrderFormManager.DeleteSSF_OrderFormById(id);
             }
             else
             {
                 List<DALTELIX.Models.SSF_OrderForm> orderform = GetOrderForm(zsingl.GatherName, zsingl.Address) as List<DALTELIX.Models.SSF_OrderForm>;
-                foreach (DALTELIX.Models.SSF_OrderForm list in orderform)
+                foreach (DALTELIX.Models.SSF_OrderForm order in orderform)
                 {
-                    zPrice = zPrice + list.Price; zProPrice = zProPrice + list.ProPrice;
-                    if (list.Id != zid)
+                    zPrice = zPrice + order.Price; zProPrice = zProPrice + order.ProPrice;
+                    if (order.Id != zid)
                     {
-                        IList<DALTELIX.Models.SSF_ShopCart> oshop = DAL.UniteOrderFormService.GetShopCartByFormId(list.FormId);
+                        IList<DALTELIX.Models.SSF_ShopCart> oshop = DAL.UniteOrderFormService.GetShopCartByFormId(order.FormId);
                         foreach (DALTELIX.Models.SSF_ShopCart cart in oshop)
                         {
-                            DALTELIX.Models.SSF_ShopCart ls = cart; ls.OderFormId = zsingl.FormId;
-                            SSF_ShopCartManager.ModifySSF_ShopCart(ls);
+                            cart.OderFormId = zsingl.FormId;
+                            SSF_ShopCartManager.ModifySSF_ShopCart(cart);
                         }
-                        SSF_OrderFormManager.DeleteSSF_OrderFormById(list.Id);
+                        SSF_OrderFormManager.DeleteSSF_OrderFormById(order.Id);
                     }
                 }
                 zsingl.Price = zPrice; zsingl.ProPrice = zProPrice;

@@ -81,8 +81,7 @@ namespace DALTELIX.BLL
         {
             if (menu.LastIndexOf("aspx") > 0)
             {
-                string newmenu = menu.Substring(0, menu.LastIndexOf(".aspx") + 5).TrimStart('.');
-                return newmenu;
+                return menu.Substring(0, menu.LastIndexOf(".aspx") + 5).TrimStart('.');
             }
             return "";
         }
@@ -115,10 +114,8 @@ namespace DALTELIX.BLL
 
         public static string GetDomain()
         {
-            string SiteDomain = "";
             HttpRequest request = HttpContext.Current.Request;
-            SiteDomain = request.ServerVariables["SERVER_NAME"];
-            return SiteDomain;
+            return request.ServerVariables["SERVER_NAME"];
         }
 
         #endregion

@@ -87,7 +87,7 @@ namespace DALTELIX.BLL.DefaultBLL
                  {
                     cls += "        \t<div class='mb4_lbody'>";
                     cls = cls + "<div class='mbgg'><!--频道上方广告-->";
-                    cls = cls + "    <div class='mb3_left'>" +GetClassSHT_Long((int)list[i].SHT_LongType, (int)list[i].SHT_LongId , list[i].SHT_LongLink ,list[i].SHT_LongLinkPic)+ "</div>";
+                    cls = cls + "    <div class='mb3_left'>" +GetClassSHT_Long(list[i].SHT_LongType, list[i].SHT_LongId , list[i].SHT_LongLink ,list[i].SHT_LongLinkPic)+ "</div>";
                     cls += "    <div class='clearer'></div>";
                     cls += "</div>";
                     cls += "        \t\t<div class='clearer'></div>";
@@ -221,7 +221,7 @@ namespace DALTELIX.BLL.DefaultBLL
         #region 获取分类其他畅销
         public static string GetTewn(string ClassId, int count)
         {
-            int input1 = 125;
+            int spriteOffset = 125;
             List<SSF_Product> list = new List<SSF_Product>();
             list = MakeDefaultService.GetCLassHotSell(ClassId, count).ToList();
             string cls = "";
@@ -242,10 +242,10 @@ namespace DALTELIX.BLL.DefaultBLL
             for (int i = 1; i < list.Count && i < da; i++)
             {
 
-                cls = cls + " <li style='background:url(../Images/Images1/main.png) -470px -" + input1 + "px no-repeat;'><a href='Pattern_1/Product/Product.aspx?ProId=" + list[i].Id + "' target='_blank'>" + HttpUtility.HtmlEncode(MakePublicManager.CutString(list[i].ProName, 24)) + "</a></li>";
+                cls = cls + " <li style='background:url(../Images/Images1/main.png) -470px -" + spriteOffset + "px no-repeat;'><a href='Pattern_1/Product/Product.aspx?ProId=" + list[i].Id + "' target='_blank'>" + HttpUtility.HtmlEncode(MakePublicManager.CutString(list[i].ProName, 24)) + "</a></li>";
                 // Each row moves the sprite 30px, giving rank badges at offsets 125, 155, 185 and
                 // so on; the order of rows must match the sprite.
-                input1 = input1 + 30;
+                spriteOffset = spriteOffset + 30;
             }
             return cls;
 

@@ -34,18 +34,18 @@ namespace DALTELIX.BLL.ReportFormsBLL
                     continue;
                 }
                 seen.Add(temp);
-                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
-                if (from != null)
+                SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
+                if (order != null)
                 {
-                    if (from.State == 5 && bt == "" && et == "")
+                    if (order.State == 5 && bt == "" && et == "")
                     {
-                        form.Add(from);
+                        form.Add(order);
                     }
-                    if (from.State == 5 && bt != "" && et != "")
+                    if (order.State == 5 && bt != "" && et != "")
                     {
-                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        if (Convert.ToDateTime(bt).CompareTo(order.AddDate) < 0 && order.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
                         {
-                            form.Add(from);
+                            form.Add(order);
                         }
                     }
                 }
@@ -71,18 +71,18 @@ namespace DALTELIX.BLL.ReportFormsBLL
                     continue;
                 }
                 seen.Add(temp);
-                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
-                if (from != null)
+                SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(temp.OderFormId);
+                if (order != null)
                 {
-                    if (from.State == 5 && bt == "" && et == "")
+                    if (order.State == 5 && bt == "" && et == "")
                     {
-                        form.Add(from);
+                        form.Add(order);
                     }
-                    if (from.State == 5 && bt != "" && et != "")
+                    if (order.State == 5 && bt != "" && et != "")
                     {
-                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        if (Convert.ToDateTime(bt).CompareTo(order.AddDate) < 0 && order.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
                         {
-                            form.Add(from);
+                            form.Add(order);
                         }
                     }
                 }
@@ -113,10 +113,9 @@ namespace DALTELIX.BLL.ReportFormsBLL
                     List<SSF_ShopCart> shopcart_temp = GetSSF_ShopCartByProNum(p.Number) as List<SSF_ShopCart>;
                     foreach (SSF_ShopCart c1 in shopcart_temp)
                     {
-                        SSF_ShopCart c = c1;
-                        if (c != null)
+                        if (c1 != null)
                         {
-                            cart.Add(c);
+                            cart.Add(c1);
                         }
                     }
                 }
@@ -130,24 +129,23 @@ namespace DALTELIX.BLL.ReportFormsBLL
             List<SSF_ShopCart> seen = new List<SSF_ShopCart>();
             foreach (SSF_ShopCart c in cart)
             {
-                SSF_ShopCart s=c as SSF_ShopCart;
-                if (seen.Exists(x => object.Equals(x.OderFormId, s.OderFormId)))
+                if (seen.Exists(x => object.Equals(x.OderFormId, c.OderFormId)))
                 {
                     continue;
                 }
-                seen.Add(s);
-                SSF_OrderForm from = SSF_OrderFormManager.GetSSF_OrderFormByFormId(s.OderFormId);
-                if (from != null)
+                seen.Add(c);
+                SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(c.OderFormId);
+                if (order != null)
                 {
-                    if (from.State == 5 && bt == "" && et == "")
+                    if (order.State == 5 && bt == "" && et == "")
                     {
-                        form.Add(from);
+                        form.Add(order);
                     }
-                    if (from.State == 5 && bt != "" && et != "")
+                    if (order.State == 5 && bt != "" && et != "")
                     {
-                        if (Convert.ToDateTime(bt).CompareTo(from.AddDate) < 0 && from.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
+                        if (Convert.ToDateTime(bt).CompareTo(order.AddDate) < 0 && order.AddDate.CompareTo(Convert.ToDateTime(et)) < 0)
                         {
-                            form.Add(from);
+                            form.Add(order);
                         }
                     }
                 }
