@@ -267,8 +267,8 @@ namespace DALTELIX.ManageTemplate
             if (Nav != "-10-1")
             {
                 SSF_ProClass p = new SSF_ProClass();
-                SSF_ProClass brand = new SSF_ProClass();
-                DefaultHtml = DefaultHtml.Replace(Nav, MakeProClass.GetSecondProClass(Nav, p, brand));
+                SSF_ProClass currentProClass = new SSF_ProClass();
+                DefaultHtml = DefaultHtml.Replace(Nav, MakeProClass.GetSecondProClass(Nav, p, currentProClass));
             }
             return DefaultHtml;
         }
@@ -991,7 +991,7 @@ namespace DALTELIX.ManageTemplate
             SSF_Config Config = BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
             StringBuilder CBuilder = new StringBuilder();
             List<SSF_ProClass> List = new List<SSF_ProClass>();
-            List = BLL.SSF_ProClassManager.GetFirSSF_ProClass(Convert.ToInt32(ClassId)).ToList<SSF_ProClass>();
+            List = BLL.SSF_ProClassManager.GetFirSSF_ProClass(ClassId).ToList<SSF_ProClass>();
             if (List != null)
             {
                 // A class with no children is shown as an empty div with class wxgflys in place of

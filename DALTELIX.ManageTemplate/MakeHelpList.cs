@@ -125,20 +125,20 @@ namespace DALTELIX.ManageTemplate
                         // throws here, since only the type list is null-checked.
                         if (stHelps.Count > 0)
                         {
-                            foreach (var ITitlemItem in stHelps)
+                            foreach (var helpItem in stHelps)
                             {
                                 moduleStr1SB.Append(Title1Model);
-                                moduleStr1SB = moduleStr1SB.Replace("$HelpTypeListItem$", ITitlemItem.Title);
+                                moduleStr1SB = moduleStr1SB.Replace("$HelpTypeListItem$", helpItem.Title);
                                 // IsHtml 0 links to the dynamic page with helpId in the query
                                 // string; any other value links to a static Help_{Id}.html, e.g.
                                 // Id 7 gives Help_7.html.
                                 if (SConfig.IsHtml == 0)
                                 {
-                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help.aspx?helpId=" + ITitlemItem.Id);
+                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help.aspx?helpId=" + helpItem.Id);
                                 }
                                 else
                                 {
-                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help_" + ITitlemItem.Id + ".html");
+                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help_" + helpItem.Id + ".html");
                                 }
                             }
 
@@ -204,17 +204,17 @@ namespace DALTELIX.ManageTemplate
                         List<SSF_Help> stHelps = SSF_HelpManager.GetHelpByType(item.Id) as List<SSF_Help>;
                         if (stHelps.Count > 0)
                         {
-                            foreach (var ITitlemItem in stHelps)
+                            foreach (var helpItem in stHelps)
                             {
                                 moduleStr1SB.Append(Title1Model);
-                                moduleStr1SB = moduleStr1SB.Replace("$HelpTypeListItem$", ITitlemItem.Title);
+                                moduleStr1SB = moduleStr1SB.Replace("$HelpTypeListItem$", helpItem.Title);
                                 if (SConfig.IsHtml == 0)
                                 {
-                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help.aspx?helpId=" + ITitlemItem.Id);
+                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help.aspx?helpId=" + helpItem.Id);
                                 }
                                 else
                                 {
-                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help_" + ITitlemItem.Id + ".html");
+                                    moduleStr1SB = moduleStr1SB.Replace("$HelpNav$", "../../Pattern_1/Help/Help_" + helpItem.Id + ".html");
                                 }
                             }
 

@@ -66,8 +66,8 @@ namespace DALTELIX.ManageTemplate
             // the same desc code: 1 sales, 2 price high to low, 3 price low to high, 4 views, 5
             // date ascending, and anything else date descending.
             temp = GebrandIdrderBy(temp, brandId, desc);
-            temp = GetPageIndexOnbrandIdp(temp, desc, pageIndex, brandId);
-            // GetPageIndexOnbrandIdp fills the top pager block and GetPageIndex fills the bottom
+            temp = GetPageIndexOnTop(temp, desc, pageIndex, brandId);
+            // GetPageIndexOnTop fills the top pager block and GetPageIndex fills the bottom
             // one. Each reloads the product list and clamps pageIndex on its own.
             temp = GetPageIndex(temp, desc, pageIndex, brandId);
        
@@ -195,7 +195,7 @@ namespace DALTELIX.ManageTemplate
         /// <summary>
         /// 下顶部分页
         /// </summary>
-        private static string GetPageIndexOnbrandIdp(string ProBrandHtml, int desc, int pageIndex, int brandId)
+        private static string GetPageIndexOnTop(string ProBrandHtml, int desc, int pageIndex, int brandId)
         {
 
             string pageIndexstar = "<!--$pageIndex1_star$-->";
@@ -209,43 +209,43 @@ namespace DALTELIX.ManageTemplate
                 int allCount = list_pro.Count;
                 // There are 20 products per page, matching the slicing in GetProList and
                 // GetProList1.
-                int brandIdtalPage = MakePublic.GetTotalPage(allCount, 20);
+                int totalPage = MakePublic.GetTotalPage(allCount, 20);
                 // Clamps pageIndex into 0 to totalPage-1. When there are no products and the total
                 // page count is 0, the else branch sets pageIndex to -1.
                 if (pageIndex < 0)
                 {
                     pageIndex = 0;
                 }
-                else if (pageIndex >= brandIdtalPage)
+                else if (pageIndex >= totalPage)
                 {
-                    pageIndex = brandIdtalPage - 1;
+                    pageIndex = totalPage - 1;
                 }
-                string deconfigolder = "";
+                string descFolder = "";
                 switch (desc)
                 {
                     case 1:
-                        deconfigolder = "SellNumDesc";//销售榜
+                        descFolder = "SellNumDesc";//销售榜
                         break;
 
                     case 2:
-                        deconfigolder = "PriceDesc";//最高价
+                        descFolder = "PriceDesc";//最高价
                         break;
                     case 3:
-                        deconfigolder = "PriceAsc";//最低价
+                        descFolder = "PriceAsc";//最低价
                         break;
                     case 4:
-                        deconfigolder = "SeeNumDesc";//人气榜
+                        descFolder = "SeeNumDesc";//人气榜
                         break;
 
                     case 5:
-                        deconfigolder = "DateAsc";//新品榜
+                        descFolder = "DateAsc";//新品榜
                         break;
                     default:
-                        deconfigolder = "DateDesc";//最新上架
+                        descFolder = "DateDesc";//最新上架
                         break;
                 }
 
-                str1 = SetUpDownPage(desc, pageIndex, str1, brandIdtalPage, deconfigolder, brandId);
+                str1 = SetUpDownPage(desc, pageIndex, str1, totalPage, descFolder, brandId);
                 ProBrandHtml = ProBrandHtml.Replace(str, str1);
             }
             return ProBrandHtml;
@@ -264,39 +264,39 @@ namespace DALTELIX.ManageTemplate
             string str1 = str;
             List<DALTELIX.Models.SSF_Product> list_pro = GetSearchProList(desc, brandId);
             int allCount = list_pro.Count;
-            int brandIdtalPage = MakePublic.GetTotalPage(allCount, 20);
+            int totalPage = MakePublic.GetTotalPage(allCount, 20);
             if (pageIndex < 0)
             {
                 pageIndex = 0;
             }
-            else if (pageIndex >= brandIdtalPage)
+            else if (pageIndex >= totalPage)
             {
-                pageIndex = brandIdtalPage - 1;
+                pageIndex = totalPage - 1;
             }
-            string deconfigolder = "";
+            string descFolder = "";
             switch (desc)
             {
                 case 1:
-                    deconfigolder = "SellNumDesc";//销售榜
+                    descFolder = "SellNumDesc";//销售榜
                     break;
 
                 case 2:
-                    deconfigolder = "PriceDesc";//最高价
+                    descFolder = "PriceDesc";//最高价
                     break;
                 case 3:
-                    deconfigolder = "PriceAsc";//最低价
+                    descFolder = "PriceAsc";//最低价
                     break;
                 case 4:
-                    deconfigolder = "SeeNumDesc";//人气榜
+                    descFolder = "SeeNumDesc";//人气榜
                     break;
             
               
                 default:
-                    deconfigolder = "DateDesc";//最新上架
+                    descFolder = "DateDesc";//最新上架
                     break;
             }
 
-            str1 = SetUpDownPage(desc, pageIndex, str1, brandIdtalPage, deconfigolder, brandId);
+            str1 = SetUpDownPage(desc, pageIndex, str1, totalPage, descFolder, brandId);
           
             string star = "<!--$Index_star$-->";
             string end = "<!--$Index_end$-->";
@@ -309,7 +309,7 @@ namespace DALTELIX.ManageTemplate
             {
                 // str3 is reset before each call, so the plain number row and the <select> option
                 // row each start from an empty builder.
-                GetRowIndex(desc, pageIndex, ref str1, brandIdtalPage, deconfigolder, model_str1, ref str3, brandId);
+                GetRowIndex(desc, pageIndex, ref str1, totalPage, descFolder, model_str1, ref str3, brandId);
             }
 
 
@@ -320,7 +320,7 @@ namespace DALTELIX.ManageTemplate
              str3 = string.Empty;
             if (model_str1 != "-10-1")
             {
-                GetRowIndex(desc, pageIndex, ref str1, brandIdtalPage, deconfigolder, model_str1, ref str3, brandId);
+                GetRowIndex(desc, pageIndex, ref str1, totalPage, descFolder, model_str1, ref str3, brandId);
             }
 
 
@@ -336,13 +336,13 @@ namespace DALTELIX.ManageTemplate
         /// <summary>
         /// 获取页码行
         /// </summary>
-        public static void GetRowIndex(int desc, int pageIndex, ref string str, int brandIdtalPage, string deconfigolder, string model_str1, ref string str3, int brandId)
+        public static void GetRowIndex(int desc, int pageIndex, ref string str, int totalPage, string descFolder, string model_str1, ref string str3, int brandId)
         {
             StringBuilder str2 = new StringBuilder(str3);
             DALTELIX.Models.SSF_Config model_SSF_Config = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
-            if (brandIdtalPage != 0)
+            if (totalPage != 0)
             {
-                for (int i = 0; i < brandIdtalPage; i++)
+                for (int i = 0; i < totalPage; i++)
                 {
                     str2.Append(model_str1);
                     if (model_SSF_Config.IsHtml == 0)
@@ -380,7 +380,7 @@ namespace DALTELIX.ManageTemplate
             str = str.Replace(model_str1, str2.ToString());
             // $TotalPage$ is filled after the rows, and it also covers any occurrence outside the
             // row template.
-            str = str.Replace("$TotalPage$", brandIdtalPage.ToString());
+            str = str.Replace("$TotalPage$", totalPage.ToString());
         }
 
 
@@ -388,14 +388,14 @@ namespace DALTELIX.ManageTemplate
         /// <summary>
         /// 处理上下页
         /// </summary>
-        private static string SetUpDownPage(int desc, int pageIndex, string str, int brandIdtalPage, string deconfigolder, int brandId)
+        private static string SetUpDownPage(int desc, int pageIndex, string str, int totalPage, string descFolder, int brandId)
         {
             DALTELIX.Models.SSF_Config model_SSF_Config = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
             if (model_SSF_Config.IsHtml == 0)
             {
                 str = str.Replace("$firstPage$", "/Pattern_1/Class/ProBrand.aspx?desc=" + desc + "&pageIndex=0&brandId=" + brandId.ToString());
                 // With totalPage 0, the last-page link points to pageIndex -1.
-                str = str.Replace("$lastPage$", "/Pattern_1/Class/ProBrand.aspx?desc=" + desc + "&pageIndex=" + (brandIdtalPage - 1).ToString() + "&brandId=" + brandId.ToString());
+                str = str.Replace("$lastPage$", "/Pattern_1/Class/ProBrand.aspx?desc=" + desc + "&pageIndex=" + (totalPage - 1).ToString() + "&brandId=" + brandId.ToString());
                 if ((pageIndex - 1) < 0)
                 {
 
@@ -410,7 +410,7 @@ namespace DALTELIX.ManageTemplate
 
                 }
 
-                if ((pageIndex + 1) >= brandIdtalPage)
+                if ((pageIndex + 1) >= totalPage)
                 {
 
 
@@ -441,7 +441,7 @@ namespace DALTELIX.ManageTemplate
 
                 }
 
-                if ((pageIndex + 1) >= brandIdtalPage)
+                if ((pageIndex + 1) >= totalPage)
                 {
 
 
@@ -457,7 +457,7 @@ namespace DALTELIX.ManageTemplate
                 }
 
                 str = str.Replace("$firstPage$", "/Pattern_1/Class/ProBrand_"+desc+"_0_" + brandId.ToString() + ".html");
-                str = str.Replace("$lastPage$", "/Pattern_1/Class/ProBrand_" + desc + "_" + (brandIdtalPage - 1).ToString() + "_" + brandId.ToString() + ".html");
+                str = str.Replace("$lastPage$", "/Pattern_1/Class/ProBrand_" + desc + "_" + (totalPage - 1).ToString() + "_" + brandId.ToString() + ".html");
 
             }
             return str;
@@ -535,19 +535,19 @@ namespace DALTELIX.ManageTemplate
                 else
                 {
                     List<DALTELIX.Models.SSF_Product> list_pro = new List<DALTELIX.Models.SSF_Product>();
-                    int brandIdtalPage = MakePublic.GetTotalPage(list_pro1.Count, 20);
+                    int totalPage = MakePublic.GetTotalPage(list_pro1.Count, 20);
                     // If pageIndex is clamped to totalPage-1 while totalPage is 0, it would be -1.
                     // The check after it resets that case to 0.
                     if (pageIndex < 0)
                     {
                         pageIndex = 0;
                     }
-                    else if (pageIndex >= brandIdtalPage)
+                    else if (pageIndex >= totalPage)
                     {
 
-                        pageIndex = brandIdtalPage - 1;
+                        pageIndex = totalPage - 1;
                     }
-                    if (brandIdtalPage <= 0)
+                    if (totalPage <= 0)
                     {
 
                         pageIndex = 0;
@@ -643,17 +643,17 @@ namespace DALTELIX.ManageTemplate
                 else
                 {
                     List<DALTELIX.Models.SSF_Product> list_pro = new List<DALTELIX.Models.SSF_Product>();
-                    int brandIdtalPage = MakePublic.GetTotalPage(list_pro1.Count, 20);
+                    int totalPage = MakePublic.GetTotalPage(list_pro1.Count, 20);
                     if (pageIndex < 0)
                     {
                         pageIndex = 0;
                     }
-                    else if (pageIndex >= brandIdtalPage)
+                    else if (pageIndex >= totalPage)
                     {
 
-                        pageIndex = brandIdtalPage - 1;
+                        pageIndex = totalPage - 1;
                     }
-                    if (brandIdtalPage <= 0)
+                    if (totalPage <= 0)
                     {
 
                         pageIndex = 0;

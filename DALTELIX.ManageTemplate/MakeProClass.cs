@@ -863,8 +863,7 @@ namespace DALTELIX.ManageTemplate
             }
             str = str.Replace("$TotalPages$", totalPage.ToString());
             // Pages are 0-based in links and 1-based on screen.
-            int page = (pageIndex + 1);
-            str = str.Replace("$pageIndex$", page.ToString());
+            str = str.Replace("$pageIndex$", (pageIndex + 1).ToString());
             return str;
         }
         /// <summary>
@@ -1325,18 +1324,18 @@ namespace DALTELIX.ManageTemplate
             // page takes 20 to the end of uslist. Start and End are always computed from uslist's
             // count.
             List<SSF_Product> slist = new List<SSF_Product>();
-            int Strat = 0;
+            int Start = 0;
             int End = 0;
             if (pageIndex == 0)
             {
                 if (uslist.Count > showCnt)
                 {
-                    Strat = 0;
+                    Start = 0;
                     End = showCnt;
                 }
                 else
                 {
-                    Strat = 0;
+                    Start = 0;
                     End = uslist.Count;
                 }
             }
@@ -1344,12 +1343,12 @@ namespace DALTELIX.ManageTemplate
             {
                 if (totalPage > pageIndex && totalPage > (pageIndex + 1))
                 {
-                    Strat = showCnt * pageIndex;
+                    Start = showCnt * pageIndex;
                     End = (showCnt * (pageIndex + 1));
                 }
                 else
                 {
-                    Strat = showCnt * pageIndex;
+                    Start = showCnt * pageIndex;
                     End = uslist.Count;
                 }
             }
@@ -1357,7 +1356,7 @@ namespace DALTELIX.ManageTemplate
             // class-filtered list is.
             if (otherClasList != "")
             {
-                for (int i = Strat; i < End && i < olist.Count; i++)
+                for (int i = Start; i < End && i < olist.Count; i++)
                 {
                     SSF_Product s = olist[i];
                     slist.Add(s);
@@ -1367,7 +1366,7 @@ namespace DALTELIX.ManageTemplate
             {
                 if (uslist.Count > 0)
                 {
-                    for (int i = Strat; i < End; i++)
+                    for (int i = Start; i < End; i++)
                     {
                         SSF_Product s = uslist[i];
                         slist.Add(s);
@@ -1754,37 +1753,37 @@ namespace DALTELIX.ManageTemplate
                     // The bands are chained from each stored boundary. For example, boundaries 100
                     // and 300 give links "0-100" and "100-300", and the last boundary then opens
                     // "300-以上".
-                    StringBuilder nextpricwband = new StringBuilder("0");
+                    StringBuilder nextPriceBand = new StringBuilder("0");
                     if (priceband.Count > 0)
                     {
                         foreach (SSF_PriceBand pb in priceband)
                         {
-                            nextpricwband.Append("-" + pb.PriceBand);
+                            nextPriceBand.Append("-" + pb.PriceBand);
                             sb.Append(model_str1);
                             if (model.IsHtml == 0)
                             {
                                 sb = sb.Replace("$PriceBandNav$", "/Pattern_1/Class/"
                                    + "Class.aspx?classId=" + proClass.Id.ToString() + "&pageIndex=0"
-                                   + "&priceBand=" + nextpricwband.ToString()
+                                   + "&priceBand=" + nextPriceBand.ToString()
                                    + "&brandId=" + proBrand.Id.ToString() + "&otherproClass=" + otherproClass);
                             }
                             else
                             {
                                 sb = sb.Replace("$PriceBandNav$", "/Pattern_1/Class/"
                                     + proClass.Id.ToString() + "/SellNumDesc/Class_" + proClass.Id.ToString() + "_"
-                                    + proBrand.Id.ToString() + "_" + nextpricwband.ToString()
+                                    + proBrand.Id.ToString() + "_" + nextPriceBand.ToString()
                                     + "_1_0_" + otherproClass + ".html");
                             }
-                            if (Priceband == nextpricwband.ToString())
+                            if (Priceband == nextPriceBand.ToString())
                             {
-                                sb = sb.Replace("$PriceBand$", "<span class=redbold>" + nextpricwband.ToString() + "</span>");
+                                sb = sb.Replace("$PriceBand$", "<span class=redbold>" + nextPriceBand.ToString() + "</span>");
                             }
                             else
                             {
-                                sb = sb.Replace("$PriceBand$", nextpricwband.ToString());
+                                sb = sb.Replace("$PriceBand$", nextPriceBand.ToString());
                             }
 
-                            nextpricwband = new StringBuilder(pb.PriceBand.ToString());
+                            nextPriceBand = new StringBuilder(pb.PriceBand.ToString());
                         }
                     }
                     // The open-ended band is always appended, even when the class has no stored
@@ -1794,23 +1793,23 @@ namespace DALTELIX.ManageTemplate
                     {
                         sb = sb.Replace("$PriceBandNav$", "/Pattern_1/Class/"
                            + "Class.aspx?classId=" + proClass.Id + "&pageIndex=0&priceBand="
-                           + nextpricwband.ToString() + "-以上&brandId="
+                           + nextPriceBand.ToString() + "-以上&brandId="
                            + proBrand.Id + "&otherproClass=" + otherproClass);
                     }
                     else
                     {
                         sb = sb.Replace("$PriceBandNav$", "/Pattern_1/Class/"
                             + proClass.Id.ToString() + "/SellNumDesc/Class_" + proClass.Id.ToString()
-                            + "_" + proBrand.Id + "_" + nextpricwband.ToString()
+                            + "_" + proBrand.Id + "_" + nextPriceBand.ToString()
                             + "-以上_1_0_" + otherproClass + ".html");
                     }
-                    if (Priceband == nextpricwband.ToString() + "-以上")
+                    if (Priceband == nextPriceBand.ToString() + "-以上")
                     {
-                        sb = sb.Replace("$PriceBand$", "<span class=redbold>" + nextpricwband.ToString() + "以上</span>");
+                        sb = sb.Replace("$PriceBand$", "<span class=redbold>" + nextPriceBand.ToString() + "以上</span>");
                     }
                     else
                     {
-                        sb = sb.Replace("$PriceBand$", nextpricwband.ToString() + "以上");
+                        sb = sb.Replace("$PriceBand$", nextPriceBand.ToString() + "以上");
                     }
                     str = str.Replace(model_str1, sb.ToString());
                 }

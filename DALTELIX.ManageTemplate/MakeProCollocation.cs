@@ -86,7 +86,7 @@ namespace DALTELIX.ManageTemplate
             string strSql = "select * from ProductView where DPNumber!='' and DPPrice!=''";
             List<SSF_Product> products = SSF_ProductManager.GetSSF_ProductsBySql(strSql).ToList<SSF_Product>();
 
-            int PPPPP = 0;
+            int productIndex = 0;
             foreach (var item in products)
             {
                 string newDPproList = strDProList;
@@ -173,30 +173,30 @@ namespace DALTELIX.ManageTemplate
 
                 if (config.IsHtml == 0)
                 {
-                    // PPPPP tracks the loop position, so products[PPPPP] is the same object as
-                    // item.
-                    newDPproList = newDPproList.Replace("$proNav$", "/Pattern_1/Product/Product.aspx?proId=" + products[PPPPP].Id);
+                    // productIndex tracks the loop position, so products[productIndex] is the same
+                    // object as item.
+                    newDPproList = newDPproList.Replace("$proNav$", "/Pattern_1/Product/Product.aspx?proId=" + products[productIndex].Id);
                 }
                 else
                 {
-                    newDPproList = newDPproList.Replace("$proNav$", "/Pattern_1/Product/Product_" + products[PPPPP].Id + ".html");
+                    newDPproList = newDPproList.Replace("$proNav$", "/Pattern_1/Product/Product_" + products[productIndex].Id + ".html");
                 }
-                newDPproList = newDPproList.Replace("$proImg$", MakeAllClass.MakeImage(products[PPPPP].SmallPic));
-                newDPproList = newDPproList.Replace("$proName$", products[PPPPP].ProName);
-                newDPproList = newDPproList.Replace("$proMarkPrice$", products[PPPPP].MartPrice.ToString());
-                newDPproList = newDPproList.Replace("$proMainPrice$", products[PPPPP].MainPrice.ToString());
+                newDPproList = newDPproList.Replace("$proImg$", MakeAllClass.MakeImage(products[productIndex].SmallPic));
+                newDPproList = newDPproList.Replace("$proName$", products[productIndex].ProName);
+                newDPproList = newDPproList.Replace("$proMarkPrice$", products[productIndex].MartPrice.ToString());
+                newDPproList = newDPproList.Replace("$proMainPrice$", products[productIndex].MainPrice.ToString());
                 newDPproList = newDPproList.Replace("$DPTotlePrice$", dpproPrice.ToString());
                 newDPproList = newDPproList.Replace("$DPYJTotalPrice$", totalMainPrice.ToString());
                 newDPproList = newDPproList.Replace("$AllNumber$", tstrAllNumber);
-                newDPproList = newDPproList.Replace("$proNumber$", products[PPPPP].Number);
-                newDPproList = newDPproList.Replace("$DPNumber$", products[PPPPP].DPNumber);
+                newDPproList = newDPproList.Replace("$proNumber$", products[productIndex].Number);
+                newDPproList = newDPproList.Replace("$DPNumber$", products[productIndex].DPNumber);
                 // The suffix makes each bundle's element id unique, for example AllNumber0,
                 // AllNumber1.
-                newDPproList = newDPproList.Replace("$numpro$", "AllNumber" + PPPPP);
+                newDPproList = newDPproList.Replace("$numpro$", "AllNumber" + productIndex);
                 StrDPProList += newDPproList;
 
 
-                PPPPP++;
+                productIndex++;
             }
             // The single template block is replaced by all bundles joined together; with no
             // qualifying products, the block becomes empty.

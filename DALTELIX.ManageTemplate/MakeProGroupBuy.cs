@@ -157,7 +157,7 @@ namespace DALTELIX.ManageTemplate
                         // copy's placeholders, since earlier copies are already filled.
                         stb = stb.Replace("$sellNum$", Convert.ToString(sellNum));
                         // MaxCount is shown as a whole number next to $sellNum$.
-                        stb = stb.Replace("$MaxContNum$", Convert.ToInt32(sgbs.MaxCount).ToString());
+                        stb = stb.Replace("$MaxContNum$", sgbs.MaxCount.ToString());
 
                         stb = stb.Replace("$ProId$", osp.Id.ToString());//当前ID
                         // An empty GBTitle falls back to the product name. Only "" triggers the
@@ -180,7 +180,7 @@ namespace DALTELIX.ManageTemplate
                         // The countdown parts come from a TimeSpan. Days is not capped, while
                         // Hours, Minutes and Seconds stay within one unit (for example Hours 0 to
                         // 23). After EndDate has passed, all parts come out negative.
-                        TimeSpan staff = Convert.ToDateTime(sgbs.EndDate) - DateTime.Now;//获取结束时间于当前时间的差
+                        TimeSpan staff = sgbs.EndDate - DateTime.Now;//获取结束时间于当前时间的差
                         stb = stb.Replace("$tian$", staff.Days.ToString());//天
                         stb = stb.Replace("$xiaoshi$", staff.Hours.ToString());//小时
                         stb = stb.Replace("$Fen$", staff.Minutes.ToString());//分
@@ -212,12 +212,12 @@ namespace DALTELIX.ManageTemplate
                         // MainPrice of 100, jieshengde1 is 80 and goes to $jieSheng$. jieshengde2
                         // is 20 and goes to $jieshengzong$. Both are shown with two decimals.
                         decimal yw1 = (sgbs.Discount / 10);//折扣律
-                        decimal jieshengde1 = Convert.ToDecimal(osp.MainPrice) * Convert.ToDecimal(yw1);//可以节省
+                        decimal jieshengde1 = osp.MainPrice * yw1;//可以节省
                         string jieshengde = jieshengde1.ToString();
                         decimal jieshengde2 = osp.MainPrice - jieshengde1;
-                        stb = stb.Replace("$jieshengzong$", Convert.ToDecimal(jieshengde2).ToString("0.00"));//节省总金额
+                        stb = stb.Replace("$jieshengzong$", jieshengde2.ToString("0.00"));//节省总金额
 
-                        stb = stb.Replace("$jieSheng$", Convert.ToDecimal(jieshengde1).ToString("0.00"));//节省的金额
+                        stb = stb.Replace("$jieSheng$", jieshengde1.ToString("0.00"));//节省的金额
                         // IsHtml 0 sends links to the dynamic .aspx product page; any other value
                         // sends them to the static Product_{id}.html file. This mirrors the
                         // $IsHtml$ choice in GetProGroupBuyHtml.
@@ -374,10 +374,10 @@ namespace DALTELIX.ManageTemplate
 
 
                     decimal yw1 = (sgbs.Discount / 10);//折扣律
-                    decimal jieshengde1 = Convert.ToDecimal(osp.MainPrice) * Convert.ToDecimal(yw1);//可以节省
+                    decimal jieshengde1 = osp.MainPrice * yw1;//可以节省
                     // Only the discounted amount is shown here. A factor of 0.8 on a MainPrice of
                     // 50 gives 40.00. No remaining-saving total is filled for this block.
-                    stb = stb.Replace("$NestjieSheng$", Convert.ToDecimal(jieshengde1).ToString("0.00"));//节省的金额
+                    stb = stb.Replace("$NestjieSheng$", jieshengde1.ToString("0.00"));//节省的金额
                     if (os2.IsHtml==0)
                     {
                         stb = stb.Replace("$NestProNav$", "/Pattern_1/Product/Product.aspx?proId=" + osp.Id.ToString());//产品导航连接
@@ -484,10 +484,10 @@ namespace DALTELIX.ManageTemplate
 
 
                     decimal yw1 = (sgbs.Discount / 10);//折扣律
-                    decimal jieshengde1 = Convert.ToDecimal(osp.MainPrice) * Convert.ToDecimal(yw1);//可以节省
+                    decimal jieshengde1 = osp.MainPrice * yw1;//可以节省
                     // Same ten-point discount as above: a factor of 0.9 on a MainPrice of 200
                     // gives 180.00.
-                    stb = stb.Replace("$EndjieSheng$", Convert.ToDecimal(jieshengde1).ToString("0.00"));//节省的金额
+                    stb = stb.Replace("$EndjieSheng$", jieshengde1.ToString("0.00"));//节省的金额
 
 
                     if (os2.IsHtml==0)

@@ -230,29 +230,29 @@ namespace DALTELIX.ManageTemplate
             {
                 pageIndex = totalPage - 1;
             }
-            string desconfigolder = "";
+            string descFolder = "";
             switch (desc)
             {
                 case 1:
-                    desconfigolder = "SellNumDesc";
+                    descFolder = "SellNumDesc";
                     break;
                 case 2:
-                    desconfigolder = "PriceDesc";
+                    descFolder = "PriceDesc";
                     break;
                 case 3:
-                    desconfigolder = "PriceAsc";
+                    descFolder = "PriceAsc";
                     break;
                 case 4:
-                    desconfigolder = "SeeNumDesc";
+                    descFolder = "SeeNumDesc";
                     break;
                 case 5:
-                    desconfigolder = "DateAsc";
+                    descFolder = "DateAsc";
                     break;
                 default:
-                    desconfigolder = "DateDesc";
+                    descFolder = "DateDesc";
                     break;
             }
-            tempStr = SetUpDownPage(desc,pageIndex, tempStr, totalPage, desconfigolder, To);
+            tempStr = SetUpDownPage(desc,pageIndex, tempStr, totalPage, descFolder, To);
             // The whole marked region is swapped for its filled copy. Any identical text elsewhere
             // in the page is replaced as well.
             ProRecommendHtml = ProRecommendHtml.Replace(configStr, tempStr);
@@ -280,38 +280,38 @@ namespace DALTELIX.ManageTemplate
             {
                 pageIndex = totalPage - 1;
             }
-            string desconfigolder = "";
+            string descFolder = "";
             switch (desc)
             {
                 case 1:
-                    desconfigolder = "SellNumDesc";
+                    descFolder = "SellNumDesc";
                     break;
                 case 2:
-                    desconfigolder = "PriceDesc";
+                    descFolder = "PriceDesc";
                     break;
                 case 3:
-                    desconfigolder = "PriceAsc";
+                    descFolder = "PriceAsc";
                     break;
                 case 4:
-                    desconfigolder = "SeeNumDesc";
+                    descFolder = "SeeNumDesc";
                     break;
                 default:
-                    desconfigolder = "DateDesc";
+                    descFolder = "DateDesc";
                     break;
             }
-            tempStr = SetUpDownPage(desc,pageIndex, tempStr, totalPage, desconfigolder, To);
+            tempStr = SetUpDownPage(desc,pageIndex, tempStr, totalPage, descFolder, To);
             // The number list and the drop-down list are both built from copies of the same pager
             // region. Each call rewrites its own sub-template inside tempStr.
             configStar = "<!--$Index_star$-->";
             configEnd = "<!--$Index_end$-->";
             string model_str1 = MakePublic.GetStr(configStr, configStar, configEnd);
             string ProList = string.Empty;
-            GetRowIndex(desc, pageIndex, ref tempStr, totalPage, desconfigolder, model_str1, ref ProList,To);
+            GetRowIndex(desc, pageIndex, ref tempStr, totalPage, descFolder, model_str1, ref ProList,To);
             configStar = "<!--$selectIndex_star$-->";
             configEnd = "<!--$selectIndex_end$-->";
             model_str1 = MakePublic.GetStr(configStr, configStar, configEnd);
             ProList = string.Empty;
-            GetRowIndex(desc, pageIndex, ref tempStr, totalPage, desconfigolder, model_str1, ref ProList,To);
+            GetRowIndex(desc, pageIndex, ref tempStr, totalPage, descFolder, model_str1, ref ProList,To);
             ProRecommendHtml = ProRecommendHtml.Replace(configStr, tempStr);
             return ProRecommendHtml;
         }
@@ -320,7 +320,7 @@ namespace DALTELIX.ManageTemplate
         /// the whole builder. Earlier copies are already resolved, so only the new copy changes.
         /// That is why the replaces must follow each Append.
         /// </summary>
-        public static void GetRowIndex(int desc, int pageIndex, ref string str, int totalPage, string deconfigolder, string model_str1, ref string str3,int To)
+        public static void GetRowIndex(int desc, int pageIndex, ref string str, int totalPage, string descFolder, string model_str1, ref string str3,int To)
         {
             StringBuilder tempStr = new StringBuilder(str3);
             if (totalPage != 0)
@@ -377,7 +377,7 @@ namespace DALTELIX.ManageTemplate
         /// void links and are greyed out at either end. For example, with 5 pages on page 4, next
         /// is disabled and last points to page 4.
         /// </summary>
-        private static string SetUpDownPage(int desc,int pageIndex, string str, int totalPage, string deconfigolder, int To)
+        private static string SetUpDownPage(int desc,int pageIndex, string str, int totalPage, string descFolder, int To)
         {
             if (config.IsHtml == 0)
             {

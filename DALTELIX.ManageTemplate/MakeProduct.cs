@@ -431,19 +431,19 @@ namespace DALTELIX.ManageTemplate
                 if (HttpContext.Current.Request.Cookies["Login"] != null)
                 {
                     string UserName = HttpContext.Current.Request.Cookies["Login"].Values[0].ToString();
-                    SSF_Member MembDEJ = SSF_MemberManager.GetSSF_MemberByUserId(UserName);
+                    SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(UserName);
                     if (SSF_MemberManager.GetMemberDJByUserId(UserName) != null)
                     {
                         if (product.MemberPriceOrDiscount == 0)
                         {
                             SSF_MemberDJ row = null;
-                            if (MembDEJ.DJ != 0)
+                            if (member.DJ != 0)
                             {
-                                row = SSF_MemberDJManager.GetSSF_MemberDJById(MembDEJ.DJ);
+                                row = SSF_MemberDJManager.GetSSF_MemberDJById(member.DJ);
                             }
                             else
                             {
-                                row = SSF_MemberDJManager.GetDJByJF(MembDEJ.JF);
+                                row = SSF_MemberDJManager.GetDJByJF(member.JF);
                             }
                             List<SSF_ProStandardValue> list = SSF_ProStandardValueManager.GetAllSSF_ProStandardValuesByProId(product.Id);
                             if (list.Count > 0)
@@ -535,18 +535,18 @@ namespace DALTELIX.ManageTemplate
                             }
                         }
                     }
-                    if (MembDEJ != null)
+                    if (member != null)
                     {
                         if (product.MemberPriceOrDiscount == 0)
                         {
                             SSF_MemberDJ row = null;
-                            if (MembDEJ.DJ != 0)
+                            if (member.DJ != 0)
                             {
-                                row = SSF_MemberDJManager.GetSSF_MemberDJById(MembDEJ.DJ);
+                                row = SSF_MemberDJManager.GetSSF_MemberDJById(member.DJ);
                             }
                             else
                             {
-                                row = SSF_MemberDJManager.GetDJByJF(MembDEJ.JF);
+                                row = SSF_MemberDJManager.GetDJByJF(member.JF);
                             }
                             if (row != null)
                             {
@@ -569,13 +569,13 @@ namespace DALTELIX.ManageTemplate
                         else
                         {
                             SSF_MemberDJ row = null;
-                            if (MembDEJ.DJ != 0)
+                            if (member.DJ != 0)
                             {
-                                row = SSF_MemberDJManager.GetSSF_MemberDJById(MembDEJ.DJ);
+                                row = SSF_MemberDJManager.GetSSF_MemberDJById(member.DJ);
                             }
                             else
                             {
-                                row = SSF_MemberDJManager.GetDJByJF(MembDEJ.JF);
+                                row = SSF_MemberDJManager.GetDJByJF(member.JF);
                             }
                             if (row != null)
                             {
@@ -757,17 +757,17 @@ namespace DALTELIX.ManageTemplate
                         }
                     }
                 }
-                int tuanPrice = 0;
+                int tuanPercent = 0;
 
                 if (proGroupBuyInfo[0].BuyCount != 0 && proGroupBuyInfo[0].MaxCount / proGroupBuyInfo[0].BuyCount != 0)
                 {
-                    tuanPrice = (memberList.Count * 100) / (proGroupBuyInfo[0].MaxCount / proGroupBuyInfo[0].BuyCount);
+                    tuanPercent = (memberList.Count * 100) / (proGroupBuyInfo[0].MaxCount / proGroupBuyInfo[0].BuyCount);
                 }
                 strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCnt$", memberList.Count.ToString());
-                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntL$", tuanPrice.ToString());
-                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntLA$", ((tuanPrice - 10)).ToString());
-                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntW$", ((263 - tuanPrice)).ToString());
-                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntWA$", ((451 - tuanPrice)).ToString());
+                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntL$", tuanPercent.ToString());
+                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntLA$", ((tuanPercent - 10)).ToString());
+                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntW$", ((263 - tuanPercent)).ToString());
+                strGroupHtml = strGroupHtml.Replace("$NowGroupBuyUserCntWA$", ((451 - tuanPercent)).ToString());
                 strGroupHtml = strGroupHtml.Replace("$GroupProName$", product.ProName);
                 strGroupHtml = strGroupHtml.Replace("$NowGroupBuyPrice$", prePriceModel.Price.ToString());
                 if (currentPriceModel.MinCount != 0)
@@ -825,9 +825,9 @@ namespace DALTELIX.ManageTemplate
             if (sSF_GroupBuy != null && sSF_GroupBuy.Id != 0)
             {
                 decimal TuanGoudigit = sSF_GroupBuy.Discount / 10;
-                decimal tuangouTotalPrice = Convert.ToDecimal(product.MainPrice) * Convert.ToDecimal(TuanGoudigit);
+                decimal tuangouTotalPrice = product.MainPrice * TuanGoudigit;
                 htmlPageStr = htmlPageStr.Replace("$CurrentName$", list[7].AttributeName);
-                htmlPageStr = htmlPageStr.Replace("$zongJia$", Convert.ToDecimal(tuangouTotalPrice).ToString("0.00"));
+                htmlPageStr = htmlPageStr.Replace("$zongJia$", tuangouTotalPrice.ToString("0.00"));
                 htmlPageStr = htmlPageStr.Replace("$CurrentPriceName$", list[0].AttributeName);
                 htmlPageStr = htmlPageStr.Replace("$CurrentPrice$", product.MainPrice.ToString("0.00"));
                 if (sSF_GroupBuy.BegDate.CompareTo(System.DateTime.Now) > 0 && sSF_GroupBuy.EndDate.CompareTo(System.DateTime.Now) > 0)

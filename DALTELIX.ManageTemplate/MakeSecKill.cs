@@ -149,12 +149,12 @@ namespace DALTELIX.ManageTemplate
                     // The countdown is measured from the server clock at render time. On static
                     // pages it therefore reflects when the page was generated, and it goes
                     // negative once the sale has ended.
-                    TimeSpan CompareTime = Convert.ToDateTime(xpro.CxEndDate) - DateTime.Now;
+                    TimeSpan CompareTime = xpro.CxEndDate - DateTime.Now;
                     // $xiaoshi$ holds total hours, with days folded in: 2 days and 5 hours gives
                     // 53. $tian$ still shows the day count separately.
-                    int mySec = (CompareTime.Days * 24) + CompareTime.Hours;
+                    int totalHours = (CompareTime.Days * 24) + CompareTime.Hours;
                     str = str.Replace("$tian$", CompareTime.Days.ToString());
-                    str = str.Replace("$xiaoshi$", mySec.ToString());
+                    str = str.Replace("$xiaoshi$", totalHours.ToString());
                     str = str.Replace("$Fen$", CompareTime.Minutes.ToString());
                     str = str.Replace("$miao$", CompareTime.Seconds.ToString());
                     str = str.Replace("$jianshu$", m.ToString());

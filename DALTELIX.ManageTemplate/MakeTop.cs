@@ -234,25 +234,25 @@ namespace DALTELIX.ManageTemplate
         private static string GetShopCartInfo(string TopHtml)
         {
             HttpCookie xCookies = HttpContext.Current.Request.Cookies["login"];
-            HttpCookie LoingCookie = HttpContext.Current.Request.Cookies["NoLogin"];
+            HttpCookie noLoginCookie = HttpContext.Current.Request.Cookies["NoLogin"];
             string user = "";
-            string todayCount = "0";
+            string cartCount = "0";
             if (xCookies != null)
             {
                 // The login cookie takes precedence over the NoLogin cookie. The cart is looked up
                 // by whichever user value is found first.
                 user = xCookies.Values["UserId"].ToString();
             }
-            else if (LoingCookie != null)
+            else if (noLoginCookie != null)
             {
                 user = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();
             }
             // With no cookie, the count stays "0" and no lookup is made.
             if (user != "")
             {
-                todayCount = SSF_ShopManager.GetSSF_ShopCartsCount(user);
+                cartCount = SSF_ShopManager.GetSSF_ShopCartsCount(user);
             }
-            TopHtml = TopHtml.Replace("$shopCartProCount$", todayCount.ToString());
+            TopHtml = TopHtml.Replace("$shopCartProCount$", cartCount.ToString());
             return TopHtml;
         }
 

@@ -2032,16 +2032,12 @@ namespace DALTELIX.PageClass
 
             string dataRow = "<div class=\"lb_x\" style=\"height:auto;\" info=\"{4}\"><div class=\"class_down1\" style=\"cursor:pointer;\" title=\"单击修改\">{0}</div><div style=\"cursor:pointer;\"  title=\"单击修改\" class=\"class_down2\"><img src=\"{2}\"></div><div class=\"class_down3\">{1}&nbsp;</div><div class=\"class_down2\"  MyName=\"orderIMAGE\"><img style=\"cursor:pointer;\" title=\"单击向上\" alt=\"Up\" info=\"{3}\" idnum=\"{4}\" src=\"../images/add_class_19.gif\"/> <img style=\"cursor:pointer;\" info=\"{3}\" idnum=\"{4}\" title=\"单击向下\" alt=\"down\" src=\"../images/add_class_22.gif\"  /></div><div class=\"class_down4\"><a href=\"javascript:void(0);\" class=\"blue\">添加属性值</a> &nbsp;&nbsp;&nbsp;<a href=\"javascript:void(0);\" class=\"blue\">编辑</a> &nbsp;&nbsp;&nbsp;<a href=\"javascript:void(0);\" class=\"blue\">删除</a> </div></div>";
 
-            string response;
-
-            response = string.Format(dataRow
+            return string.Format(dataRow
             , bto.Name
             , values
             , bto.IsMoreChois ? "../images/add_class_more.gif" : "../images/baz.gif"
             , bto.OrderId
             , bto.TempId);
-
-            return response;
 
 
         }
@@ -2091,11 +2087,7 @@ namespace DALTELIX.PageClass
 
             string dataRow = "<div class=\"lb_x\" style=\"height:auto;\" info=\"{2}\"><div class=\"class_down1\" style=\"cursor:pointer;\" title=\"单击修改\">{0}</div><div class=\"class_down2\">{1}</div><div class=\"class_down3\">&nbsp;</div><div class=\"class_down2\"  MyName=\"orderIMAGE\"><img style=\"cursor:pointer;\" title=\"单击向上\" alt=\"Up\" info=\"{3}\" idnum=\"{2}\" src=\"../images/add_class_19.gif\"/> <img style=\"cursor:pointer;\" info=\"{3}\" idnum=\"{2}\" title=\"单击向下\" alt=\"down\" src=\"../images/add_class_22.gif\"  /></div><div class=\"class_down4\"><a href=\"javascript:void(0);\" class=\"blue\">添加规格值</a> &nbsp;&nbsp;&nbsp;<a href=\"javascript:void(0);\" class=\"blue\">编辑</a> &nbsp;&nbsp;&nbsp;<a href=\"javascript:void(0);\" class=\"blue\">删除</a> </div></div>";
 
-            string response;
-
-            response = string.Format(dataRow, bto.Name, bto.IsMoreChois ? "文字" : "图片", bto.OrderId, bto.TempId);
-
-            return response;
+            return string.Format(dataRow, bto.Name, bto.IsMoreChois ? "文字" : "图片", bto.OrderId, bto.TempId);
 
 
         }

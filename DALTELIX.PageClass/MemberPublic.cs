@@ -53,8 +53,7 @@ namespace DALTELIX.PageClass
             // throws. Example: "12.5" shows "12.50".
             if (sum != "")
             {
-                decimal s = Convert.ToDecimal(sum);
-                return s.ToString("0.00");
+                return Convert.ToDecimal(sum).ToString("0.00");
             }          
             else
                 return "0.00";
@@ -153,8 +152,7 @@ namespace DALTELIX.PageClass
         public string GetSexN(int s)
         { 
            // Any value other than 0 or 1 shows as "女".
-           string sex=s==0?"保密":s==1?"男":"女";
-            return sex;
+           return s==0?"保密":s==1?"男":"女";
         }
 
         public void MeListOurput(System.Web.UI.WebControls.Repeater repeaterName)

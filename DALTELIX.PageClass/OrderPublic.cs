@@ -8,10 +8,10 @@ namespace DALTELIX.PageClass
     /// </summary>
     public class OrderPublic : System.Web.UI.Page
     {
-        public string GetPayM(string fromid)
+        public string GetPayM(string formId)
         {
             // An unknown order id gives "" rather than throwing.
-            DALTELIX.Models.SSF_OrderForm SSF_OrderFormTmpModel = DALTELIX.BLL.SSF_OrderFormManager.GetSSF_OrderFormByFormId(fromid);
+            DALTELIX.Models.SSF_OrderForm SSF_OrderFormTmpModel = DALTELIX.BLL.SSF_OrderFormManager.GetSSF_OrderFormByFormId(formId);
             if (SSF_OrderFormTmpModel != null)
             {
                 return SSF_OrderFormTmpModel.Price.ToString();

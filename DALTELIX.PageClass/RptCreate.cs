@@ -24,14 +24,14 @@ namespace DALTELIX.PageClass
         /// bindcolumns needs at least two entries (label text, parent id) and childBindColumn two
         /// (text field, value field) for the dropdown modes.
         /// </summary>
-        public RptCreate(ListItemType type, IList<string> headernames,IList<string> bindcolumns,IList<int> percentageofwidth,string reptypo, IList<string> childBindColumn)
+        public RptCreate(ListItemType type, IList<string> headernames,IList<string> bindcolumns,IList<int> percentageofwidth,string reptype, IList<string> childBindColumn)
         {
            this.templateType = type;
 
             this.headerNames = headernames;
             this.bindColumns = bindcolumns;
             this.percentageOfWidth = percentageofwidth;
-            this.reptype = reptypo;
+            this.reptype = reptype;
             this.childBindColumns = childBindColumn;
         }
         /// <summary>

@@ -20,9 +20,9 @@ namespace DALTELIX.PageClass
             else
                 return "未审核";
         }
-        public string GetReplay(string repaly)
+        public string GetReplay(string reply)
         {
-            if (repaly == "1")
+            if (reply == "1")
             {
                 return "是";
             }

@@ -326,14 +326,14 @@ namespace DALTELIX.TemplateCommon
             tcValue.INeedValue.Type = SSF_ShowPriceTypeManager.GetSSF_ShowPriceTypeById(1);
             tcValue.INeedValue.DefAttribute = SSF_AttributeManager.GetSSF_Attributedef() as List<SSF_Attribute>;
             tcValue.INeedValue.Set = SSF_SetManager.GetSSF_SetById(1);
-            SSF_Brand sser = SSF_BrandManager.GetSSF_BrandById(brandId);
+            SSF_Brand brand = SSF_BrandManager.GetSSF_BrandById(brandId);
             tcValue.INeedValue.Prolist = TemplateUse.GetProStandatChooies(
                 TemplateUse.GetAllSSF_Products(
                     proClass,
                     priceBand,
                     otherproClass,
                     desc,
-                    sser,
+                    brand,
                     pageIndex,
                     productCount));
 
@@ -383,14 +383,14 @@ namespace DALTELIX.TemplateCommon
         {
             SSF_GetClassProductListValue tcValue = new SSF_GetClassProductListValue();
 
-            int productCount = 0;
+            int inlin = 0;
 
             tcValue.INeedValue.Prolist =
                     TemplateUse.GetProStandatChooies(
                      SSF_ProductService.GetSSF_NewProductsListBySql(
-                      desc, To, pageIndex + 1, out productCount));
-            tcValue.INeedValue.Inlin = productCount;
-            if (productCount == 3)
+                      desc, To, pageIndex + 1, out inlin));
+            tcValue.INeedValue.Inlin = inlin;
+            if (inlin == 3)
             {
                 tcValue.INeedValue.Num = "";
                 tcValue.INeedValue.Isdisplay = "";
@@ -399,7 +399,7 @@ namespace DALTELIX.TemplateCommon
                 tcValue.INeedValue.ClassNum = "2";
 
             }
-            else if (productCount == 1)
+            else if (inlin == 1)
             {
                 tcValue.INeedValue.Num = "2";
                 tcValue.INeedValue.Isdisplay = "";
@@ -407,7 +407,7 @@ namespace DALTELIX.TemplateCommon
                 tcValue.INeedValue.Isshow = "1";
                 tcValue.INeedValue.ClassNum = "1";
             }
-            else if (productCount == 4)
+            else if (inlin == 4)
             {
                 tcValue.INeedValue.Num = "4";
                 tcValue.INeedValue.Isdisplay = "";
@@ -626,7 +626,7 @@ namespace DALTELIX.TemplateCommon
         {
 
             SSF_GetProClassListValue tcValue = new SSF_GetProClassListValue();
-            tcValue.INeedValue = SSF_ProClassManager.GetFirSSF_ProClass(Convert.ToInt32(ClassId)) as List<SSF_ProClass>;
+            tcValue.INeedValue = SSF_ProClassManager.GetFirSSF_ProClass(ClassId) as List<SSF_ProClass>;
 
             return tcValue;
         }
@@ -1032,8 +1032,7 @@ namespace DALTELIX.TemplateCommon
             tcValue.INeedValue.Allpages = allpagesList;
             tcValue.INeedValue.ClassId = classId;
             tcValue.INeedValue.PriceBand = priceBand;
-            int tempp = pageIndex + 1;
-            tcValue.INeedValue.PageIndex = tempp;
+            tcValue.INeedValue.PageIndex = pageIndex + 1;
             tcValue.INeedValue.OtherproClass = otherproClass;
             if (config.IsHtml == 1)
             {

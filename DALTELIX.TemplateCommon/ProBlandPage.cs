@@ -205,8 +205,7 @@ namespace DALTELIX.TemplateCommon
             model.INeedValue.Allpages = Page;
             // Converts back to the one-based number the template shows and compares with
             // TotalPages entries.
-            int pageCurrent = pageIndex + 1;
-            model.INeedValue.PageIndex = pageCurrent;
+            model.INeedValue.PageIndex = pageIndex + 1;
             //生成html格式
             if (IsHtml == "False")
             {

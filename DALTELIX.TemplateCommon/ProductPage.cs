@@ -48,9 +48,9 @@ namespace DALTELIX.TemplateCommon
             if (groupbuy != null && groupbuy.Id != 0)
             {
                 decimal discount = groupbuy.Discount / 10;
-                decimal zongjia = Convert.ToDecimal(product.MainPrice) * Convert.ToDecimal(discount);
+                decimal zongjia = product.MainPrice * discount;
                 valueObj.INeedValue.CurrentName = attrs[7].AttributeName;
-                valueObj.INeedValue.ZongJia = Convert.ToDecimal(zongjia).ToString("0.00");
+                valueObj.INeedValue.ZongJia = zongjia.ToString("0.00");
                 valueObj.INeedValue.CurrentPriceName = attrs[0].AttributeName;
                 valueObj.INeedValue.CurrentPrice = product.MainPrice.ToString();
                 //全套商品与参考价属性值替换
@@ -61,7 +61,7 @@ namespace DALTELIX.TemplateCommon
                     string DStandarId = "";
                     for (int i = 0; i < prosList.Count; i++)
                     {
-                        changePrices += prosList[i].StandardValueId + ":" + Convert.ToDecimal(zongjia) + ";";//价格
+                        changePrices += prosList[i].StandardValueId + ":" + zongjia + ";";//价格
                         changePricesS += prosList[i].StandardValueId + ":" + product.MainPrice + ";";//原价
                         DStandarId += prosList[i].StandardValueId + ":" + product.Number + ";";
                     }
@@ -487,8 +487,7 @@ namespace DALTELIX.TemplateCommon
         public static SSF_TempleteGeValue GetAttribute(int AttributeId)
         {
             SSF_GetAttributeValues valueObj = new SSF_GetAttributeValues();
-            SSF_Attribute at = SSF_AttributeManager.GetSSF_AttributeById(AttributeId);
-            valueObj.INeedValue = at;
+            valueObj.INeedValue = SSF_AttributeManager.GetSSF_AttributeById(AttributeId);
             return valueObj;
         }
         /// <summary>

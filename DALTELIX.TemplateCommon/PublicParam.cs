@@ -1248,9 +1248,7 @@ namespace DALTELIX.TemplateCommon
             templeteGeValue.INeedValue.Allpages = list1;
 
             //后台循环
-            int PageIndex = pageIndex + 1;
-
-            templeteGeValue.INeedValue.PageIndex = PageIndex;
+            templeteGeValue.INeedValue.PageIndex = pageIndex + 1;
 
             //分页链接
 

@@ -101,13 +101,13 @@ namespace DALTELIX.TemplateCommon
         /// 得到结束时间
         /// </summary>
         /// <param name="bd"></param>
-        /// <param name="cyte"></param>
+        /// <param name="cycle"></param>
         /// <param name="ct"></param>
         /// <returns></returns>
-        public static SSF_TempleteGeValue GetEndTime(DateTime bd, int cyte, int ct)
+        public static SSF_TempleteGeValue GetEndTime(DateTime bd, int cycle, int ct)
         {
             SSF_GetValue value = new SSF_GetValue();
-            value.INeedValue = SSF_TimeToBuyManager.GetEndTime(bd, cyte, ct).ToString();
+            value.INeedValue = SSF_TimeToBuyManager.GetEndTime(bd, cycle, ct).ToString();
             return value;
         }
         /// <summary>
