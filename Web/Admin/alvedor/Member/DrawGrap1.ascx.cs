@@ -263,7 +263,7 @@ public partial class Admin_alvedor_Member_DrawGrap1 : System.Web.UI.UserControl
         {
             // Each slice takes its value from ScaleData, with a white border and no displacement
             // from the centre.
-            PieItem CupCakes = graphPane.AddPieSlice(ScaleData[i], Colors[i], Color.White, 45.0F, 0.0, NameList[i]);
+            PieItem slice = graphPane.AddPieSlice(ScaleData[i], Colors[i], Color.White, 45.0F, 0.0, NameList[i]);
         }
     }
     /// <summary>

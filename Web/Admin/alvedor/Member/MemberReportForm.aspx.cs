@@ -184,8 +184,7 @@ public partial class Admin_alvedor_Member_MemberReportForm : System.Web.UI.Page
     public int GetAllMemberCount()
     {
         // Counts every member and ignores the date range.
-        int count = SSF_MemberManager.GetAllSSF_Members().Count;
-        return count;
+        return SSF_MemberManager.GetAllSSF_Members().Count;
     }
     //根据积分获取等级名称
     public string GetDJByJF(string userid, int ists)

@@ -74,12 +74,12 @@ public partial class Admin_alvedor_Order_OrderComTempleteAdd : System.Web.UI.Pag
     protected void Button1_Click(object sender, EventArgs e)
     {
 
-        string Myst = fudBG.PostedFile.FileName;
-        int sep = Myst.LastIndexOfAny(new char[] { '\\', '/' });
-        int i = Myst.Length - sep - 1;
-        Myst = Myst.Substring(sep + 1, i);
+        string filename = fudBG.PostedFile.FileName;
+        int sep = filename.LastIndexOfAny(new char[] { '\\', '/' });
+        int i = filename.Length - sep - 1;
+        filename = filename.Substring(sep + 1, i);
         string path = Server.MapPath("..\\OdMessage\\");
-        string exn = Path.GetExtension(Myst);
+        string exn = Path.GetExtension(filename);
         string a = System.Configuration.ConfigurationManager.AppSettings["conns"];
         int tp = (this.fudBG.PostedFile.ContentLength) / 1024;
 
@@ -87,8 +87,8 @@ public partial class Admin_alvedor_Order_OrderComTempleteAdd : System.Web.UI.Pag
         {
             if (tp < Convert.ToInt32(a))
             {
-                fudBG.PostedFile.SaveAs(path + Myst);
-                HiddenField1.Value = "../OdMessage/" + Myst;
+                fudBG.PostedFile.SaveAs(path + filename);
+                HiddenField1.Value = "../OdMessage/" + filename;
                 Stream FileContent = fudBG.PostedFile.InputStream;
                 System.Drawing.Image img = System.Drawing.Image.FromStream(FileContent);
                 ClientScript.RegisterStartupScript(ClientScript.GetType(), "myscript", "<script>MyFun('" + img.Width + "','" + img.Height + "');</script>");

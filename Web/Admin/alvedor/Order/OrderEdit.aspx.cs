@@ -410,7 +410,7 @@ public class Admin_alvedor_Order_OrderEdit : System.Web.UI.Page
         }
         if (orderForm.PostPrice != 0.00M)
         {
-            PostPriceTime = Convert.ToDecimal(orderForm.PostPrice);
+            PostPriceTime = orderForm.PostPrice;
         }
         if (fud.Text != "")
         {

@@ -379,12 +379,12 @@ public partial class Aadmin_Index_Content_ProAdd : System.Web.UI.Page
                 if (tj.Split(';')[i] != "")
                 {
                     string standar = tj.Split(';')[i];
-                    SSF_ProStandardValue sppsr = new SSF_ProStandardValue();
-                    sppsr.SNember = standar.Split(':')[0];
-                    sppsr.StandardValueId = standar.Split(':')[1];
-                    sppsr.ProId = newpro.Id;
-                    sppsr.BPrice = Convert.ToDecimal(standar.Split(':')[2]);
-                    sppsr.SPrice = Convert.ToDecimal(standar.Split(':')[3]);
+                    SSF_ProStandardValue value = new SSF_ProStandardValue();
+                    value.SNember = standar.Split(':')[0];
+                    value.StandardValueId = standar.Split(':')[1];
+                    value.ProId = newpro.Id;
+                    value.BPrice = Convert.ToDecimal(standar.Split(':')[2]);
+                    value.SPrice = Convert.ToDecimal(standar.Split(':')[3]);
                     if (price.Split(',')[i] != "undefined")
                     {
                         if (price.Split(',')[i] != "")
@@ -403,23 +403,23 @@ public partial class Aadmin_Index_Content_ProAdd : System.Web.UI.Page
                             {
                                 prices = prices.Substring(0, prices.Length - 1);
                                 lvid = lvid.Substring(0, lvid.Length - 1);
-                                sppsr.MPList = prices + ";" + lvid;
+                                value.MPList = prices + ";" + lvid;
                             }
                         }
                         else
                         {
-                            sppsr.MPList = "";
+                            value.MPList = "";
                         }
                     }
                     else
                     {
-                        sppsr.MPList = "";
+                        value.MPList = "";
                     }
-                    sppsr.Stock = Convert.ToInt32(standar.Split(':')[5]);
-                    sppsr.OWeight = Convert.ToDecimal(standar.Split(':')[4]);
-                    pronum = pronum + sppsr.Stock;
-                    sppsr.StandardValueId = sppsr.StandardValueId != "" ? sppsr.StandardValueId : "";
-                    SSF_ProStandardValueManager.AddSSF_ProStandardValue(sppsr);
+                    value.Stock = Convert.ToInt32(standar.Split(':')[5]);
+                    value.OWeight = Convert.ToDecimal(standar.Split(':')[4]);
+                    pronum = pronum + value.Stock;
+                    value.StandardValueId = value.StandardValueId != "" ? value.StandardValueId : "";
+                    SSF_ProStandardValueManager.AddSSF_ProStandardValue(value);
                 }
             }
         }

@@ -134,21 +134,21 @@ public class Admin_alvedor_Product_ProEdit : System.Web.UI.Page
 
         switch (pro.MemberPriceOrDiscount)
         {
-            case 1:
+            case (int)PriceProType.Discount:
                 rdoUses.Checked = false;
                 rdoUnUses.Checked = true;
 
                 rbtnReWK.Checked = true;
                 rbtnRePrice.Checked = false;
                 break;
-            case 2:
+            case (int)PriceProType.Price:
                 rdoUses.Checked = false;
                 rdoUnUses.Checked = true;
 
                 rbtnReWK.Checked = false;
                 rbtnRePrice.Checked = true;
                 break;
-            case 0:
+            case (int)PriceProType.NoUseSpecial:
                 rdoUses.Checked = true;
                 rdoUnUses.Checked = false;
                 break;
@@ -362,12 +362,12 @@ public class Admin_alvedor_Product_ProEdit : System.Web.UI.Page
                 txtDisCount.Text = hySJinfo.Discount.ToString();
                 txtMemberPrice.Text = hySJinfo.MemberPrice.ToString();
             }
-            if (product.MemberPriceOrDiscount == 1)
+            if (product.MemberPriceOrDiscount == (int)PriceProType.Discount)
             {
                 txtDisCount.Enabled = true;
                 txtMemberPrice.Enabled = false;
             }
-            else if (product.MemberPriceOrDiscount == 2)
+            else if (product.MemberPriceOrDiscount == (int)PriceProType.Price)
             {
                 txtDisCount.Enabled = false;
                 txtMemberPrice.Enabled = true;
@@ -675,16 +675,16 @@ public class Admin_alvedor_Product_ProEdit : System.Web.UI.Page
         {
             if (rbtnReWK.Checked)
             {
-                newpro.MemberPriceOrDiscount = 1;
+                newpro.MemberPriceOrDiscount = (int)PriceProType.Discount;
             }
             else
             {
-                newpro.MemberPriceOrDiscount = 2;
+                newpro.MemberPriceOrDiscount = (int)PriceProType.Price;
             }
         }
         else
         {
-            newpro.MemberPriceOrDiscount = 0;//不使用自定义
+            newpro.MemberPriceOrDiscount = (int)PriceProType.NoUseSpecial;//不使用自定义
         }
         newpro.TagId = GetTagIdList();//商品标签
         return newpro;

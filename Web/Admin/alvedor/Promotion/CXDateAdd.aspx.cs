@@ -34,13 +34,13 @@ public partial class Admin_alvedor_Promotion_CXDateAdd : System.Web.UI.Page
 
     protected void GetProClass(int id, int CurID)
     {
-        SSF_Product prepoo = SSF_ProductManager.GetSSF_ProductById(id);
+        SSF_Product product = SSF_ProductManager.GetSSF_ProductById(id);
         // An empty category is used when no product is found, so no tree entry is preselected
         // unless a category Id matches its default Id.
         SSF_ProClass CurProClass = new SSF_ProClass();
-        if (prepoo != null)
+        if (product != null)
         {
-            CurProClass = SSF_ProClassManager.GetSSF_ProClassById(prepoo.ClassId);
+            CurProClass = SSF_ProClassManager.GetSSF_ProClassById(product.ClassId);
         }
         // Top-level categories are those with Begl equal to 0; deeper levels are loaded by
         // GetAllSelectItem.

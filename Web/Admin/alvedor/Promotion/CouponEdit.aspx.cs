@@ -112,7 +112,7 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
 
             if (IsOut.SelectedValue == "2")
             {
-                CreatCouponByCount((int)coupon.CouponCount, couponid);
+                CreatCouponByCount(coupon.CouponCount, couponid);
             }
             else
             {

@@ -118,7 +118,7 @@ public class Admin_alvedor_Promotion_DPSellPro : System.Web.UI.Page, System.Web.
         // An empty selection maps to a very large number so the check below fails and the click
         // does nothing.
         int n = (ddlp.SelectedValue == "" ? 9999999 : System.Convert.ToInt32(ddlp.SelectedValue));
-        if ((n < System.Convert.ToInt32(ddlp.Items.Count)) && (!lblpc.Text.Equals("0")))
+        if ((n < ddlp.Items.Count) && (!lblpc.Text.Equals("0")))
         {
             GetDPSellProList(ddlp.Items.Count);
             getFooter(ddlp.Items.Count);
@@ -138,7 +138,7 @@ public class Admin_alvedor_Promotion_DPSellPro : System.Web.UI.Page, System.Web.
     {
 
         int n = (ddlp.SelectedValue == "" ? 9999999 : System.Convert.ToInt32(ddlp.SelectedValue));
-        if ((n < System.Convert.ToInt32(ddlp.Items.Count)) && (!lblpc.Text.Equals("0")))
+        if ((n < ddlp.Items.Count) && (!lblpc.Text.Equals("0")))
         {
             // lblp still holds the current page here, because only getFooter rewrites it. Both
             // calls therefore read the same value, e.g. page 3 loads page 4.

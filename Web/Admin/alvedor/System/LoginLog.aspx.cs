@@ -166,7 +166,7 @@ public class Admin_alvedor_System_LoginLog : System.Web.UI.Page, System.Web.Sess
     /// </summary>
     protected void hlla_Click(object sender, EventArgs e)
     {
-        if (Convert.ToInt32(this.ddlp.SelectedValue == "" ? "9999999" : this.ddlp.SelectedValue) < Convert.ToInt32(this.ddlp.Items.Count) && !this.lblpc.Text.Equals("0"))
+        if (Convert.ToInt32(this.ddlp.SelectedValue == "" ? "9999999" : this.ddlp.SelectedValue) < this.ddlp.Items.Count && !this.lblpc.Text.Equals("0"))
         {
             string userid = UserId.Text.Trim();
             string bt = SearchTimeP.Text.Trim();
@@ -197,7 +197,7 @@ public class Admin_alvedor_System_LoginLog : System.Web.UI.Page, System.Web.Sess
     /// </summary>
     protected void hln_Click(object sender, EventArgs e)
     {
-        if (Convert.ToInt32(this.ddlp.SelectedValue == "" ? "9999999" : this.ddlp.SelectedValue) < Convert.ToInt32(this.ddlp.Items.Count) && !this.lblpc.Text.Equals("0"))
+        if (Convert.ToInt32(this.ddlp.SelectedValue == "" ? "9999999" : this.ddlp.SelectedValue) < this.ddlp.Items.Count && !this.lblpc.Text.Equals("0"))
         {
             string userid = UserId.Text.Trim();
             string bt = SearchTimeP.Text.Trim();

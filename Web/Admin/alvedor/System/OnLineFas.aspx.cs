@@ -91,16 +91,16 @@ public class Admin_alvedor_System_OnLineFas : System.Web.UI.Page
     {
         cblSearchList.Items.Clear();
         //获取所有满足条件 有邮件的会员
-        IList<SSF_Member> SC9 = SSF_MemberManager.GetAllSSF_MembersHaveEmail(Condition);
-        if (SC9 != null)
+        IList<SSF_Member> list = SSF_MemberManager.GetAllSSF_MembersHaveEmail(Condition);
+        if (list != null)
         {
-            for (int i = 0; i < SC9.Count; i++)
+            for (int i = 0; i < list.Count; i++)
             {
-                ListItem LE9 = new ListItem();
-                LE9.Text = SC9[i].UserId.ToString()  + ":" + SC9[i].Email.ToString() + ";";
-                LE9.Value = SC9[i].Email;
-                LE9.Selected = true;
-                cblSearchList.Items.Add(LE9);
+                ListItem it = new ListItem();
+                it.Text = list[i].UserId.ToString()  + ":" + list[i].Email.ToString() + ";";
+                it.Value = list[i].Email;
+                it.Selected = true;
+                cblSearchList.Items.Add(it);
             }
         }
     }
@@ -132,11 +132,11 @@ public class Admin_alvedor_System_OnLineFas : System.Web.UI.Page
 
     protected void btnAddList_Click(object sender, EventArgs e)
     {
-        ListItem LE9 = new ListItem();
-        LE9.Text = "自定号码:" + txtAddNumber.Text.ToString() + ";";
-        LE9.Value = txtAddNumber.Text.ToString();
-        LE9.Selected = true;
-        cblSearchList.Items.Add(LE9);
+        ListItem it = new ListItem();
+        it.Text = "自定号码:" + txtAddNumber.Text.ToString() + ";";
+        it.Value = txtAddNumber.Text.ToString();
+        it.Selected = true;
+        cblSearchList.Items.Add(it);
         txtAddNumber.Text = "";
     }
 

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using DALTELIX.Model;
 using DALTELIX.BLL;
 
 public partial class Admin_alvedor_System_ShortMessage : System.Web.UI.Page

@@ -61,9 +61,9 @@ public partial class Aadmin_System_Content_SysMessage : System.Web.UI.Page
         info.Flowmeter = Flowmeter.Text.Trim();
 
         // A result above zero counts as success; zero or negative shows the failure image.
-        int Rer = DALTELIX.BLL.SSF_ConfigManager.ModifySSF_Config(info);
+        int result = DALTELIX.BLL.SSF_ConfigManager.ModifySSF_Config(info);
 
-        if (Rer > 0)
+        if (result > 0)
         {
             // The trailing comma is part of the value the page reads back after postback.
             hfMessage.Value = "images/success.gif,";
