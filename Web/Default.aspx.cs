@@ -22,9 +22,9 @@ public partial class _Default : System.Web.UI.Page
             if (p.Scf != null)
             {
                p. FG = p.Scf.Model.ToString().Trim();
-               System.Collections.Generic.List<string> IconType;
-               string FGIdle = PublicMethodClass.GetModelBorder(p.FG, 1, out IconType);
-                string Html = NVelocityEncapsulation.writerThisPage(FGIdle, MakePageRoot.GetDefaultVelocityContext(p, IconType)) + CopyrightUpdate.PageASK;
+               System.Collections.Generic.List<string> blocks;
+               string template = PublicMethodClass.GetModelBorder(p.FG, (int)PublicMethodClass.PageType.IndexPage, out blocks);
+                string Html = NVelocityEncapsulation.writerThisPage(template, MakePageRoot.GetDefaultVelocityContext(p, blocks)) + CopyrightUpdate.PageASK;
                 Response.Write(Html);
             }
             else

@@ -104,8 +104,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
         // path such as "/HTMLModel" + MUrl. If MUrl is "/blue", the path is "/HTMLModel/blue".
         SSF_Config ConfigModel = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
         SSF_ModelType ModelType = DALTELIX.BLL.SSF_ModelTypeManager.GetSSF_ModelTypeById(ConfigModel.Model);
-        string url = "/HTMLModel" + ModelType.MUrl ;
-        return url;
+        return "/HTMLModel" + ModelType.MUrl ;
     }
 
     #region ÏîÍ×²àÖá

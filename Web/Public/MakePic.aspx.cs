@@ -78,13 +78,13 @@ public partial class Public_MakePic : System.Web.UI.Page
             ig.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             ig.Clear(System.Drawing.Color.White);
 
-            int MaxWidth = Convert.ToInt32(TargetWidth);
-            int MaxHeight = Convert.ToInt32(TargetHeight);
-            int SourceWidth = Convert.ToInt32(TargetWidth);
-            int SourceHeight = Convert.ToInt32(TargetHeight);
-            MaxHeight = Convert.ToInt32(SourceImage.Height);
-            MaxWidth = Convert.ToInt32(SourceImage.Width);
-            if (MaxWidth > Convert.ToInt32(TargetWidth) || MaxHeight > Convert.ToInt32(TargetHeight))
+            int MaxWidth = TargetWidth;
+            int MaxHeight = TargetHeight;
+            int SourceWidth = TargetWidth;
+            int SourceHeight = TargetHeight;
+            MaxHeight = SourceImage.Height;
+            MaxWidth = SourceImage.Width;
+            if (MaxWidth > TargetWidth || MaxHeight > TargetHeight)
             {
                 if (MaxWidth > MaxHeight * (Convert.ToDouble(TargetWidth) / Convert.ToDouble(TargetHeight)))
                 {
@@ -116,13 +116,13 @@ public partial class Public_MakePic : System.Web.UI.Page
 
             //设置jpg图片的质量等级
 
-            long[] qy = new long[1];
-            qy[0] = 100;//设置为0可以大幅度改变图片大小
+            long[] quality = new long[1];
+            quality[0] = 100;//设置为0可以大幅度改变图片大小
 
 
-            System.Drawing.Imaging.EncoderParameter eqy = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
+            System.Drawing.Imaging.EncoderParameter qualityParam = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
 
-            eps.Param[0] = eqy;
+            eps.Param[0] = qualityParam;
 
             System.Drawing.Imaging.ImageCodecInfo[] ici = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders();
 

@@ -99,18 +99,18 @@ public partial class Setup_ok : System.Web.UI.Page
             {
                 doc.DocumentElement.AppendChild(doc.CreateElement("appSettings"));
             }
-            bool Existkey = true;
+            bool missingKey = true;
 
             foreach (XmlNode xn in doc.SelectNodes("/configuration/appSettings/add"))
             {
                 if (xn.Attributes["key"].Value == appSettingsAddkey)
                 {
-                    Existkey = false;
+                    missingKey = false;
                     xn.Attributes["value"].Value = keyvalue;
                     break;
                 }
             }
-            if (Existkey)
+            if (missingKey)
             {
                 XmlNode xn = doc.CreateElement("add");
                 XmlAttribute attr = doc.CreateAttribute("key");

@@ -32,10 +32,10 @@ public class TrustLogon_AlipayLogon : System.Web.UI.Page
 
         ////////////////////////////////////////////请求参数////////////////////////////////////////////
 
-        TrustLogon.AlipayUserService gwh = new TrustLogon.AlipayUserService(partner, return_url, _default_view, key, input_charset, sign_type);
+        TrustLogon.AlipayUserService userService = new TrustLogon.AlipayUserService(partner, return_url, _default_view, key, input_charset, sign_type);
 
         //构造请求表单并输出，页面加载后自动提交
-        String sHtmlText = gwh.Build_Form();
+        String sHtmlText = userService.Build_Form();
         // The script runs as soon as the browser parses it, so it must come after the form markup;
         // it looks the form up by the name alipaysubmit, which must match the form name Build_Form
         // emits.

@@ -34,16 +34,16 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
              {
                  string openid=Request.QueryString["user_id"];
 
-                 SSF_Member sSSF_Member = new SSF_Member();
-                 sSSF_Member.UserId = openid;
-                 sSSF_Member.RegIp = GetRealIP.GetIP();
-                 sSSF_Member.LogonType = 2;//2为支付宝登录
+                 SSF_Member newMember = new SSF_Member();
+                 newMember.UserId = openid;
+                 newMember.RegIp = GetRealIP.GetIP();
+                 newMember.LogonType = 2;//2为支付宝登录
                  SSF_Set sset = SSF_SetManager.GetSSF_SetById(1);
                  if (sset != null && sset.Id != 0 && sset.IsRegStocks == 1)
                  {
-                     sSSF_Member.JF = Convert.ToInt64(sset.RegStocks);
+                     newMember.JF = Convert.ToInt64(sset.RegStocks);
                  }
-                 SSF_Member r = SSF_MemberManager.GetSSF_MemberByUserId(openid) ?? SSF_MemberManager.AddSSF_Member(sSSF_Member);
+                 SSF_Member r = SSF_MemberManager.GetSSF_MemberByUserId(openid) ?? SSF_MemberManager.AddSSF_Member(newMember);
                  if (r != null)
                  {
                      SSF_LoginLog openid_Login = new SSF_LoginLog();
@@ -86,8 +86,8 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
                      SSF_Config c = SSF_ConfigManager.GetSSF_ConfigById(1);
                      Response.Write("<script>alert('登录成功!');window.opener.location.reload();window.close();</script>");
                  }
-                 sSSF_Member.LogonType = 2;//2为支付宝登录
-                 GetValueNewMethod(openid, sSSF_Member);
+                 newMember.LogonType = 2;//2为支付宝登录
+                 LoginMember(openid, newMember);
              }
              else
              {
@@ -100,7 +100,7 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
         }   
     }
 
-    private static void GetValueNewMethod(string user_id, SSF_Member member)
+    private static void LoginMember(string user_id, SSF_Member member)
     {
         SSF_Set sset = SSF_SetManager.GetSSF_SetById(1);
         if (sset != null && sset.Id != 0 && sset.IsRegStocks == 1)
@@ -113,19 +113,19 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
         {
             SSF_MemberManager.AddSSF_Member(member);
         }
-        SSF_LoginLog qq_Login = new SSF_LoginLog();
-        qq_Login.UserId = user_id;
+        SSF_LoginLog loginLog = new SSF_LoginLog();
+        loginLog.UserId = user_id;
         try
         {
-            qq_Login.LiginIp = GetRealIP.GetIP();
+            loginLog.LiginIp = GetRealIP.GetIP();
         }
         catch
         {
-            qq_Login.LiginIp = "127.0.0.1";
+            loginLog.LiginIp = "127.0.0.1";
         }
-        qq_Login.LoginTime = DateTime.Now;
-        qq_Login.Type = 1;
-        SSF_LoginLogManager.AddSSF_LoginLog(qq_Login);
+        loginLog.LoginTime = DateTime.Now;
+        loginLog.Type = 1;
+        SSF_LoginLogManager.AddSSF_LoginLog(loginLog);
         //重新构建Cookie
         HttpCookie cookie = new HttpCookie("Login");
         cookie.Values.Add("UserId", user_id);

@@ -199,7 +199,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                     if (gropBuy != null && gropBuy.Discount != 0)
                     {
                         decimal rate = gropBuy.Discount / 10;
-                        decimal pricetg = Convert.ToDecimal(pro.MainPrice) * Convert.ToDecimal(rate);
+                        decimal pricetg = pro.MainPrice * rate;
                         cart.UnitPrice = pricetg;
                         cart.TotalPrice = pricetg;
                     }

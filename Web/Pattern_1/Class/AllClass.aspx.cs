@@ -32,7 +32,7 @@ public partial class Pattern_1_Class_AllClass : System.Web.UI.Page
             // GetAllClassVelocityContext receives it; swapping them would pass the empty list.
             Response.Write(
                              NVelocityEncapsulation.writerThisPage(
-                             PublicMethodClass.GetModelBorder(t.Scf.Model.ToString().Trim(), 4, out l),
+                             PublicMethodClass.GetModelBorder(t.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.AllClassPage, out l),
                              MakePageRoot.GetAllClassVelocityContext(t, l))
                              + CopyrightUpdate.PageASK);
        

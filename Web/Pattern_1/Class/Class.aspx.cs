@@ -33,7 +33,7 @@ public partial class Pattern_1_Class_Class : System.Web.UI.Page
         sp.ShowCnt = 40;
         // Convert.ToInt32 returns 0 when ClassId is absent, but throws on non-numeric text.
         sp.ProClass = SSF_ProClassManager.GetSSF_ProClassById(Convert.ToInt32(Request["ClassId"]));
-        List<string> fileNews = new List<string>();
-        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(sp.Scf.Model.ToString().Trim(),2,out fileNews), MakePageRoot.GetProClassVelocityContext(sp,fileNews))+CopyrightUpdate.PageASK);
+        List<string> blocks = new List<string>();
+        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(sp.Scf.Model.ToString().Trim(),(int)PublicMethodClass.PageType.ClassPage,out blocks), MakePageRoot.GetProClassVelocityContext(sp,blocks))+CopyrightUpdate.PageASK);
     }
 }

@@ -38,11 +38,11 @@ public class Pattern_1_Class_CxActivity : System.Web.UI.Page, System.Web.Session
                 Response.Redirect("/Close.aspx");
             }
             par.FG = par.Scf.Model.ToString();
-            List<string> lstContent;
-            // The template is looked up from the configured model, trimmed, with 9 as the page
-            // selector; lstContent receives the content list used by the velocity context.
-            string pageName = PublicMethodClass.GetModelBorder(par.Scf.Model.ToString().Trim(), 9, out lstContent);
-            Response.Write(NVelocityEncapsulation.writerThisPage(pageName, MakePageRoot.GetCxActivityVelocityContext(par, lstContent)) + CopyrightUpdate.PageASK);
+            List<string> blocks;
+            // The template is looked up from the configured model, trimmed, for the promotions page;
+            // blocks receives the template's blocks, used by the velocity context.
+            string template = PublicMethodClass.GetModelBorder(par.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.CxActivityPage, out blocks);
+            Response.Write(NVelocityEncapsulation.writerThisPage(template, MakePageRoot.GetCxActivityVelocityContext(par, blocks)) + CopyrightUpdate.PageASK);
         }
     }
 

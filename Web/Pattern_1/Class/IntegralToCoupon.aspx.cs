@@ -37,10 +37,10 @@ public class Pattern_1_Class_IntegralToCoupon : System.Web.UI.Page
             List<string> ls = new List<string>();
 
 
-            // The layout value and 13 select the template; GetModelBorder fills ls through its out
+            // The layout value and the page type select the template; GetModelBorder fills ls through its out
             // parameter, and that list is handed to the context builder, so the template must be
             // resolved before the context.
-            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SP.Scf.Model.ToString().Trim(), 13, out ls), MakePageRoot.GetIntegralToCouponVelocityContext(SP, ls)) + CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SP.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.IntegralToCouponPage, out ls), MakePageRoot.GetIntegralToCouponVelocityContext(SP, ls)) + CopyrightUpdate.PageASK);
         }
     }
 

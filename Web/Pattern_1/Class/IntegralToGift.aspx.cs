@@ -32,10 +32,10 @@ public class Pattern_1_Class_IntegralToGift : System.Web.UI.Page, IRequiresSessi
                 Response.Redirect("/Close.aspx");
 
             tempPara.FG = tempPara.Scf.Model.ToString();
-            List<string> lmembershipType = new List<string>();
-            // GetModelBorder fills lmembershipType through its out parameter; it must run before
+            List<string> blocks = new List<string>();
+            // GetModelBorder fills blocks through its out parameter; it must run before
             // the context is built, which C# guarantees by evaluating arguments left to right.
-            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tempPara.Scf.Model.ToString().Trim(), 14, out lmembershipType), DALTELIX.CreateTemplate.MakePageRoot.GetIntegralToGiftVelocityContext(tempPara, lmembershipType)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tempPara.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.IntegralToGiftPage, out blocks), DALTELIX.CreateTemplate.MakePageRoot.GetIntegralToGiftVelocityContext(tempPara, blocks)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 
         }
     }

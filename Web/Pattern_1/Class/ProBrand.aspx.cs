@@ -122,12 +122,12 @@ namespace ASP {
 
                 // Filled by GetModelBorder through its out parameter, then handed to the Velocity
                 // context along with param.
-                List<string> ltHref = new List<string>();
+                List<string> blocks = new List<string>();
                 // Writes the page straight to the response. The template comes from the configured
-                // Model with section 17, and PageASK is appended after the rendered output.
-                Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(), 17, out ltHref),
+                // Model for the brand page, and PageASK is appended after the rendered output.
+                Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProBlandPage, out blocks),
                                      DALTELIX.CreateTemplate.MakePageRoot.GetProBrandVelocityContext(param,
-                                                                                                                ltHref)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
+                                                                                                                blocks)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 
             }
         }

@@ -44,11 +44,11 @@ public class Pattern_1_Class_ProCollocation : System.Web.UI.Page, System.Web.Ses
             }
             smPara.FG = smPara.Scf.Model.ToString();
             List<string> templetList = new List<string>();
-            // The layout for template number 18 is chosen by the configured model; GetModelBorder
+            // The layout for the collocation page is chosen by the configured model; GetModelBorder
             // fills templetList, and that list must be filled before the velocity context is built
             // from it.
             Response.Write(NVelocityEncapsulation.writerThisPage(
-                PublicMethodClass.GetModelBorder(smPara.Scf.Model.ToString().Trim(), 18, out templetList),
+                PublicMethodClass.GetModelBorder(smPara.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProCollocationPage, out templetList),
                  MakePageRoot.GetProCollocationVelocityContext(smPara, templetList))
                  + CopyrightUpdate.PageASK);
         }

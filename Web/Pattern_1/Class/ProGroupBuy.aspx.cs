@@ -26,6 +26,6 @@ public partial class Pattern_1_Class_ProGroupBuy : System.Web.UI.Page
         }
         ttpm.FG = ttpm.Scf.Model.ToString();
         List<string> li = new List<string>();
-        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(ttpm.Scf.Model.ToString().Trim(), 20, out li), DALTELIX.CreateTemplate.MakePageRoot.GetProGroupBuyVelocityContext(ttpm, li)) + CopyrightUpdate.PageASK);
+        Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(ttpm.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProGroupBuyPage, out li), DALTELIX.CreateTemplate.MakePageRoot.GetProGroupBuyVelocityContext(ttpm, li)) + CopyrightUpdate.PageASK);
     }
 }

@@ -85,7 +85,7 @@ public class Pattern_1_Class_ProRecommend : System.Web.UI.Page, System.Web.Sessi
             List<string> htmlBorder = new List<string>();
             // Newlines are stripped from the rendered template before the shared footer is
             // appended, so the footer keeps its own line breaks.
-            this.Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mode.Scf.Model.ToString().Trim(), 21, out htmlBorder), MakePageRoot.GetProRecommendVelocityContext(mode, htmlBorder)).Replace("\n", "") + DALTELIX.WEB.CopyrightUpdate.PageASK);
+            this.Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mode.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProRecommendPage, out htmlBorder), MakePageRoot.GetProRecommendVelocityContext(mode, htmlBorder)).Replace("\n", "") + DALTELIX.WEB.CopyrightUpdate.PageASK);
         }
     }
 }

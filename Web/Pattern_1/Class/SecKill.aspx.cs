@@ -38,10 +38,10 @@ public class Pattern_1_Class_SecKill : System.Web.UI.Page
             tp.FG = tp.Scf.Model.ToString();
             // Passed as an out argument, so GetModelBorder replaces this list; the list it returns
             // goes to the sec-kill context builder.
-            List<string> strLKType = new List<string>();
+            List<string> blocks = new List<string>();
             // The layout template is chosen by the configured Model value; the footer notice is
             // appended after the rendered page.
-            this.Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), 22, out strLKType), MakePageRoot.GetSecKillVelocityContext(tp, strLKType))
+            this.Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.SecKillPage, out blocks), MakePageRoot.GetSecKillVelocityContext(tp, blocks))
                 + DALTELIX.WEB.CopyrightUpdate.PageASK);
         }
     }

@@ -48,7 +48,7 @@ public partial class Pattern_1_Help_FinePSW : System.Web.UI.Page
         List<string> WriterList = new List<string>();
 
         //解析标签写入的HTML
-        string writerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out WriterList, (cf.Model).ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string writerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out WriterList, (cf.Model).ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         //判断头部之中否存在container
         if (writerHTML.IndexOf("container\">") == -1)
@@ -84,7 +84,7 @@ public partial class Pattern_1_Help_FinePSW : System.Web.UI.Page
         List<String> WriterList = new List<string>();
 
         //解析标签写入的HTML
-        string writerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out WriterList, (cf.Model).ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string writerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out WriterList, (cf.Model).ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         return writerHTML.Replace("</from>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl()); ;
 

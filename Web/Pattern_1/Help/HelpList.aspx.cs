@@ -35,7 +35,7 @@ public partial class Pattern_1_Help_HelpList : System.Web.UI.Page
 			tp.FG = tp.Scf.Model.ToString();
 			List<string> li = new List<string>();
 			// li is filled by GetModelBorder and passed on to build the template context.
-			string border = PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), 12, out li);
+			string border = PublicMethodClass.GetModelBorder(tp.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.HelpListPage, out li);
 			Response.Write(NVelocityEncapsulation.writerThisPage(border, MakePageRoot.GetHelpListVelocityContext(tp, li)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
 		}
 	}

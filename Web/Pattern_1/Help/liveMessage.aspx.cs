@@ -78,9 +78,9 @@ public partial class Pattern_1_Help_liveMessage : System.Web.UI.Page
     }
     public string GetHeader()
     {
-        List<string> summaryList = new List<string>();
+        List<string> blocks = new List<string>();
 
-        string headerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out summaryList, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string headerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (headerHTML.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -99,7 +99,7 @@ public partial class Pattern_1_Help_liveMessage : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> footerList = new List<string>();
-        string footerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out footerList, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string footerHTML = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out footerList, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return footerHTML.Replace("</from>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

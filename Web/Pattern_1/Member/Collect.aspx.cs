@@ -58,8 +58,8 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
     /// <returns></returns>
     public string GetHeader()
     {
-        List<string> itemListTitle = new List<string>();
-        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle,cf.Model.ToString(),1), PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
+        List<string> blocks = new List<string>();
+        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks,cf.Model.ToString(),(int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
         if (strPattern.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -89,8 +89,8 @@ public class Pattern_1_Member_Collect : System.Web.UI.Page
     /// <returns></returns>
     public string GetBottom()
     {
-        List<string> itemListTitle = new List<string>();
-        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out itemListTitle, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string strPattern = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return strPattern.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
     }

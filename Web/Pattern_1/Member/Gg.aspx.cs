@@ -44,12 +44,12 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
     public string GetHeader()
     {
 
-        List<string> gg=new List<string> ();
-        string aa = PublicMethodClass.RHFSHead(out gg, cf.Model.ToString(), 1);
+        List<string> blocks=new List<string> ();
+        string template = PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head);
 
         NVelocity.VelocityContext c = new NVelocity.VelocityContext();
         //写入html代码
-        string r = NVelocityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getHeader(c, cf));
+        string r = NVelocityEncapsulation.writerThisPage(template, PublicVelocityContextClass.getHeader(c, cf));
         if (r.IndexOf("container\">") == -1)
         {
            return  CheckHeader();
@@ -72,12 +72,12 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
     public string GetBottom()
     {
 
-        List<string> gg= new List<string> ();
-        string aa = PublicMethodClass.RHFSHead(out gg, cf.Model.ToString(), 2);
+        List<string> blocks= new List<string> ();
+        string template = PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot);
 
         NVelocity.VelocityContext c = new NVelocity.VelocityContext();
         //写入html代码
-        string r = NVelocityEncapsulation.writerThisPage(aa, PublicVelocityContextClass.getFooter(c, cf));
+        string r = NVelocityEncapsulation.writerThisPage(template, PublicVelocityContextClass.getFooter(c, cf));
         return r.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()
@@ -136,8 +136,8 @@ public partial class Pattern_1_Member_Gg : System.Web.UI.Page
             lp = (HyperLink)e.Item.FindControl("hlp");
             ln = (HyperLink)e.Item.FindControl("hln");
             lla = (HyperLink)e.Item.FindControl("hlla");
-            int intPageCount = Convert.ToInt32(ps().PageCount);
-            int intCurrPageIndex = Convert.ToInt32(ps().CurrentPageIndex);
+            int intPageCount = ps().PageCount;
+            int intCurrPageIndex = ps().CurrentPageIndex;
             if (intCurrPageIndex <= 0)
             {
                 lfir.Enabled = false;

@@ -66,7 +66,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     public String GetHeader()
     {
         List<string> templetlist = new List<string>();
-        string headercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string headercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (headercontent.IndexOf("container\">") == -1)
             return CheckHeader();
         else return headercontent.Substring(headercontent.IndexOf("container\">") + "container\">".Length);
@@ -80,7 +80,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     public String GetBottom()
     {
         List<string> templetlist = new List<string>();
-        string footercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string footercontent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out templetlist, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return footercontent.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()
@@ -108,33 +108,33 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     /// </summary>
     protected void SetTrustLogon()
     {
-        SSF_TrustLogon trustlogon4 = SSF_TrustLogonManager.GetSSF_TrustLogonById(1);
-        this.HiddenField4.Value = trustlogon4.IsUse.ToString();
+        SSF_TrustLogon taobao = SSF_TrustLogonManager.GetSSF_TrustLogonById(1);
+        this.HiddenField4.Value = taobao.IsUse.ToString();
         this.HiddenField6.Value = TBLogon.Identifyparams();
-        SSF_TrustLogon trustlogon5 = SSF_TrustLogonManager.GetSSF_TrustLogonById(2);
-        this.HiddenField5.Value = trustlogon5.IsUse.ToString();
-        SSF_TrustLogon trustlogon0 = SSF_TrustLogonManager.GetSSF_TrustLogonById(3);
-        if (trustlogon0.IsUse != 0)
+        SSF_TrustLogon alipay = SSF_TrustLogonManager.GetSSF_TrustLogonById(2);
+        this.HiddenField5.Value = alipay.IsUse.ToString();
+        SSF_TrustLogon qq = SSF_TrustLogonManager.GetSSF_TrustLogonById(3);
+        if (qq.IsUse != 0)
         {
-            this.HiddenField1.Value = trustlogon0.OnLineId;
+            this.HiddenField1.Value = qq.OnLineId;
             this.HiddenField2.Value = SSF_ConfigManager.GetSSF_ConfigDM();
-            Session["KEY"] = trustlogon0.OnLineKey;
+            Session["KEY"] = qq.OnLineKey;
         }
         else
         {
             this.HiddenField3.Value = "0";
         }
-        SSF_TrustLogon trustlogon1 = SSF_TrustLogonManager.GetSSF_TrustLogonById(4);
-        this.HiddenField7.Value = trustlogon1.IsUse.ToString();
-        this.HiddenField9.Value = trustlogon1.OnLineId;
+        SSF_TrustLogon renren = SSF_TrustLogonManager.GetSSF_TrustLogonById(4);
+        this.HiddenField7.Value = renren.IsUse.ToString();
+        this.HiddenField9.Value = renren.OnLineId;
         this.HiddenField8.Value = "/TrustLogon/Ren/Default.aspx";
 
-        SSF_TrustLogon trustlogonQ = SSF_TrustLogonManager.GetSSF_TrustLogonById(5);
-        q1.Value = trustlogonQ.IsUse.ToString();
-        q2.Value = trustlogonQ.OnLineId;
+        SSF_TrustLogon sina = SSF_TrustLogonManager.GetSSF_TrustLogonById(5);
+        q1.Value = sina.IsUse.ToString();
+        q2.Value = sina.OnLineId;
         q3.Value = "";
-        SSF_TrustLogon trustlogonA = SSF_TrustLogonManager.GetSSF_TrustLogonById(6);
-        a1.Value = trustlogonA.IsUse.ToString();
+        SSF_TrustLogon baidu = SSF_TrustLogonManager.GetSSF_TrustLogonById(6);
+        a1.Value = baidu.IsUse.ToString();
         SSF_TrustLogon msn = SSF_TrustLogonManager.GetSSF_TrustLogonById(7);
         msn1.Value = msn.IsUse.ToString();
     }

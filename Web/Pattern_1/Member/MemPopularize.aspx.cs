@@ -52,9 +52,9 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
 
     public string GetHeader()
     {
-        System.Collections.Generic.List<string> NoReplacelist = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> blocks = new System.Collections.Generic.List<string>();
         NVelocity.VelocityContext context = PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf);
-        string str = PublicMethodClass.RHFSHead(out NoReplacelist, cf.Model.ToString(), 1);
+        string str = PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head);
 
         str = NVelocityEncapsulation.writerThisPage(str, context);
 
@@ -75,9 +75,9 @@ public class Pattern_1_Member_MemPopularize : System.Web.UI.Page
 
     public string GetBottom()
     {
-        System.Collections.Generic.List<string> NoReplacelist = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> blocks = new System.Collections.Generic.List<string>();
         NVelocity.VelocityContext context = PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf);
-        string str = PublicMethodClass.RHFSHead(out NoReplacelist, cf.Model.ToString(),2);
+        string str = PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(),(int)NVelocityTemptype.Foot);
 
         str = NVelocityEncapsulation.writerThisPage(str, context);
 

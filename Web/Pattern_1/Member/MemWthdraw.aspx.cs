@@ -70,7 +70,7 @@ public class Pattern_1_Member_MemWthdraw : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> fcList = new List<string>();
-        string headerHtml = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fcList, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string headerHtml = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fcList, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (headerHtml.IndexOf("container\">") == -1)
         {
@@ -89,7 +89,7 @@ public class Pattern_1_Member_MemWthdraw : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> fcList = new List<string>();
-        string FooterHtml=NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fcList, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string FooterHtml=NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fcList, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return FooterHtml.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     //获取跳转首页的链接

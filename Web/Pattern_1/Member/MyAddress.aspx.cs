@@ -49,7 +49,7 @@ public partial class Pattern_1_Member_MyAddress : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> head = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out head,cf.Model.ToString(),1), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out head,cf.Model.ToString(),(int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
         if (str.IndexOf("container\">") == -1)
         {
           return CheckHeader();
@@ -68,7 +68,7 @@ public partial class Pattern_1_Member_MyAddress : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> head = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out head,cf.Model.ToString(),2), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out head,cf.Model.ToString(),(int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
         return str.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

@@ -53,15 +53,15 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
         int CouId = Convert.ToInt32(Request["Id"].ToString());
 
          SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(UserId);
-         long IsJf = Convert.ToInt64(SSF_MemUseJfManager.GetJfsByUserId(UserId));
-        List<SSF_JFConpon> IntegherList = SSF_JFConponManager.GetSSF_JFConponByCouponId(CouId);
+         long usedJf = Convert.ToInt64(SSF_MemUseJfManager.GetJfsByUserId(UserId));
+        List<SSF_JFConpon> jfCoupons = SSF_JFConponManager.GetSSF_JFConponByCouponId(CouId);
 
         SSF_CoupQ cou = SSF_CouponManager.GetSSF_CouponById(CouId);
-        if (IntegherList.Count > 0)
+        if (jfCoupons.Count > 0)
         {
             if (member != null)
             {
-                foreach (SSF_JFConpon jf in IntegherList)
+                foreach (SSF_JFConpon jf in jfCoupons)
                 {
 
                     if (jf.BegDate.CompareTo(System.DateTime.Now) < 0)
@@ -72,8 +72,8 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
                             {
                                 if (cou.EndDate.CompareTo(System.DateTime.Now) > 0)
                                 {
-                                    long smt = Convert.ToInt64(IntegherList[0].Jf);
-                                    if (member.JF - IsJf >= smt)
+                                    long needJf = Convert.ToInt64(jfCoupons[0].Jf);
+                                    if (member.JF - usedJf >= needJf)
                                     {
 
 
@@ -91,9 +91,9 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
                                             {
                                                 SSF_MemUseJf useTable = new SSF_MemUseJf();
                                                 useTable.UserId = UserId;
-                                                useTable.UseJf = int.Parse(smt.ToString());
+                                                useTable.UseJf = int.Parse(needJf.ToString());
                                                 SSF_MemUseJfManager.AddSSF_MemUseJf(useTable);
-                                                SSF_IntegralManager.AddIntegral(UserId, System.Convert.ToInt32(smt), 1, "积分兑换优惠券（" + cou.CouponName + "）");
+                                                SSF_IntegralManager.AddIntegral(UserId, System.Convert.ToInt32(needJf), 1, "积分兑换优惠券（" + cou.CouponName + "）");
                                                 Response.Redirect("MyCoupon.aspx");
 
                                                 
@@ -136,7 +136,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     {
         List<string> datalist = new List<string>();
         string PageContent = NVelocityEncapsulation.writerThisPage(
-                                PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), 1),
+                                PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), (int)NVelocityTemptype.Head),
                                 PublicVelocityContextClass.getHeader(new VelocityContext(), cf)
                 );
         if (PageContent.IndexOf("container\">") == -1)
@@ -157,7 +157,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> datalist = new List<string>();
-        string PageContent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string PageContent = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out datalist, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return PageContent.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     public string GetDefaltNav()

@@ -53,7 +53,7 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
     public string GetHeader()
     {
         List<string> fil = new List<string>();
-        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (a.IndexOf("container\">") == -1)
         {
@@ -72,7 +72,7 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
     {
 
         List<string> fil = new List<string>();
-        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string a = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fil, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         return a.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
@@ -103,10 +103,10 @@ public class Pattern_1_Member_MyGift : System.Web.UI.Page, System.Web.SessionSta
 
         HttpCookie cookie = Request.Cookies["login"];
         string userid = cookie.Values["UserId"].ToString();
-        List<SSF_MemberChange> smt = SSF_MemberChangeManager.GetSSF_MemberChangeByUserId(userid, 0, 5) as List<SSF_MemberChange>;
-        if (smt.Count > 0)
+        List<SSF_MemberChange> changes = SSF_MemberChangeManager.GetSSF_MemberChangeByUserId(userid, 0, 5) as List<SSF_MemberChange>;
+        if (changes.Count > 0)
         {
-            Repeater1.DataSource = smt;
+            Repeater1.DataSource = changes;
             Repeater1.DataBind();
         }
         else

@@ -55,14 +55,14 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
     /// <returns></returns>
     public string GetHeader()
     {
-        List<string> HButton = new List<string>();
-        string HFSting = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HButton, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string headerHtml = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
-        if (HFSting.IndexOf("container\">") == -1)
+        if (headerHtml.IndexOf("container\">") == -1)
         {
             return CheckHeader();
         }
-        return HFSting.Substring(HFSting.IndexOf("container\">") + "container\">".Length);
+        return headerHtml.Substring(headerHtml.IndexOf("container\">") + "container\">".Length);
     }
 
     protected string CheckHeader()
@@ -78,10 +78,10 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
     /// <returns></returns>
     public string GetBottom()
     {
-        List<string> BButton = new List<string>();
-        string BFstring = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out BButton, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string footerHtml = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
-        return BFstring.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
+        return footerHtml.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 
     /// <summary>
@@ -105,8 +105,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
     {
 
         SSF_ModelType ssf_modeltype = SSF_ModelTypeManager.GetSSF_ModelTypeById(cf.Model);
-        string Path = ssf_modeltype.MUrl;
-        return "/HTMLModel" + Path;
+        return "/HTMLModel" + ssf_modeltype.MUrl;
     }
     /// <summary>
     /// 页面标题
@@ -150,23 +149,23 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
         GetMessage();
 
     }
-    protected void InCollect(string pronumber)
+    protected void InCollect(string proid)
     {
         //验证是否已经登陆
         HttpCookie cookie = Request.Cookies["login"];
         string UserId = cookie.Values["UserId"].ToString(); //用户Id 
 
-        List<SSF_GroupBuy> ssf_groupbuylist = SSF_GroupBuyManager.GetSSF_GroupBuyByProId(Convert.ToInt32(pronumber));
+        List<SSF_GroupBuy> ssf_groupbuylist = SSF_GroupBuyManager.GetSSF_GroupBuyByProId(Convert.ToInt32(proid));
         if (ssf_groupbuylist.Count != 0)
         {
-            SSF_Product _ssf_product = SSF_ProductManager.GetSSF_ProductById(int.Parse(pronumber));
+            SSF_Product _ssf_product = SSF_ProductManager.GetSSF_ProductById(int.Parse(proid));
             if (_ssf_product.Id == 0)
             {
                 Response.Write("<script>alert('该商品不存在！');</script>");
                 return;
             }
             //判断是否添加该商品
-            if (SSF_GroupMemberManager.GetSSF_GroupMemberByUserIdProId(UserId, pronumber, _ssf_product.MainPrice, 2).Count > 0)
+            if (SSF_GroupMemberManager.GetSSF_GroupMemberByUserIdProId(UserId, proid, _ssf_product.MainPrice, 2).Count > 0)
             {
                 //存在
                 Response.Write("<script>alert('您已经添加该商品！');</script>");
@@ -176,7 +175,7 @@ public partial class Pattern_1_Member_MyGroupPro : System.Web.UI.Page
             {
                 //执行添加操作
                 SSF_GroupMember _ssf_groupmember = new SSF_GroupMember();
-                _ssf_groupmember.ProId = Convert.ToInt32(pronumber);
+                _ssf_groupmember.ProId = Convert.ToInt32(proid);
                 _ssf_groupmember.MemId = UserId;
                 _ssf_groupmember.Gcount = 1;
                 _ssf_groupmember.GUnitPrice = _ssf_product.MainPrice;

@@ -40,8 +40,8 @@ public partial class Pattern_1_Member_MyJFJL : System.Web.UI.Page
 
     public string GetHeader()
     {
-        List<string> lsCss = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lsCss, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(),cf));
+        List<string> blocks = new List<string>();
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(),cf));
         if (str.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -58,8 +58,8 @@ public partial class Pattern_1_Member_MyJFJL : System.Web.UI.Page
 
     public string GetBottom()
     {
-        List<string> lsCss = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lsCss, cf.Model.ToString(), 2), PublicVelocityContextClass .getFooter(new NVelocity.VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass .getFooter(new NVelocity.VelocityContext(), cf));
         return str.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

@@ -19,7 +19,7 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
         if (this.Page.IsPostBack == false)
         {
             DALTELIX.Models.SSF_Config configmodel1 = new DALTELIX.Models.SSF_Config();
-            configmodel1 = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(Convert.ToInt32(1));
+            configmodel1 = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
             if (configmodel1.IsClose == 1)
             {
                 Response.Redirect("/Close.aspx");
@@ -40,8 +40,8 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
 
     public string GetHeader()
     {
-        List<string> alModel = new List<string>();
-        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (html.IndexOf("container\">") == -1) return CheckHeader();
         return html.Substring(html.IndexOf("container\">") + "container\">".Length);
     }
@@ -53,8 +53,8 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
     }
     public string GetBottom()
     {
-        List<string> alModel = new List<string>();
-        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out alModel, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return html.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 
@@ -85,13 +85,10 @@ public partial class Pattern_1_Member_MyLevel : System.Web.UI.Page
         HttpCookie Cookies = Request.Cookies["login"];
         string UserId = Cookies.Values["UserId"].ToString();
         SSF_Member Member = DALTELIX.BLL.SSF_MemberManager.GetSSF_MemberByUserId(UserId);
-        string CName = DALTELIX.BLL.Pattern_Member.MemberManager.GetMemberDJByUserId(UserId) == null ? "注册会员" : DALTELIX.BLL.Pattern_Member.MemberManager.GetMemberDJByUserId(UserId).DJName;
-        DJ.Text = CName;
-        string LastJFText = DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF) == null ? "已经是最高级别" : "(还差" + (DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF).DJJF - Member.JF) + "积分升级到" + DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF).DJName + ")";
-        LastJF.Text = LastJFText;
+        DJ.Text = DALTELIX.BLL.Pattern_Member.MemberManager.GetMemberDJByUserId(UserId) == null ? "注册会员" : DALTELIX.BLL.Pattern_Member.MemberManager.GetMemberDJByUserId(UserId).DJName;
+        LastJF.Text = DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF) == null ? "已经是最高级别" : "(还差" + (DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF).DJJF - Member.JF) + "积分升级到" + DALTELIX.BLL.SSF_MemberDJManager.GetLastDJByJF(Member.JF).DJName + ")";
         JF.Text = DALTELIX.BLL.Pattern_Member.MemberManager.GetSSF_MemberByUserId(UserId).JF.ToString();
-        var dt1 = DALTELIX.BLL.SSF_MemberDJManager.GetAllSSF_MemberDJs();
-        reptMemDj.DataSource = dt1;
+        reptMemDj.DataSource = DALTELIX.BLL.SSF_MemberDJManager.GetAllSSF_MemberDJs();
         reptMemDj.DataBind();
 
     }

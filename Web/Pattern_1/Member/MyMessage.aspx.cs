@@ -45,8 +45,8 @@ public partial class Pattern_1_Member_MyMessage : System.Web.UI.Page
 
     public string GetHeader()
     {
-        List<string> ids = new List<string>();
-        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 1),
+        List<string> blocks = new List<string>();
+        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head),
             PublicVelocityContextClass.getHeader(new VelocityContext(),cf));
         if (returnStr.IndexOf("container\">") == -1)
         {
@@ -65,8 +65,8 @@ public partial class Pattern_1_Member_MyMessage : System.Web.UI.Page
 
     public string GetBottom()
     {
-        List<string> ids = new List<string>();
-        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out ids, cf.Model.ToString(), 2),
+        List<string> blocks = new List<string>();
+        string returnStr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot),
              PublicVelocityContextClass.getFooter(new VelocityContext(),cf));
 
         return returnStr.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());

@@ -65,7 +65,7 @@ public class Pattern_1_Member_MyTCZQ : System.Web.UI.Page, System.Web.SessionSta
     public string GetHeader()
     {
         List<string> HeaderFooterArray = new List<string>();
-        string pageString = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HeaderFooterArray, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
+        string pageString = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HeaderFooterArray, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         if (pageString.IndexOf("container\">") == -1)
         {
             return this.CheckHeader();
@@ -90,7 +90,7 @@ public class Pattern_1_Member_MyTCZQ : System.Web.UI.Page, System.Web.SessionSta
     public string GetBottom()
     {
         List<string> HeaderFooterArray = new List<string>();
-        string pageString = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HeaderFooterArray, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
+        string pageString = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out HeaderFooterArray, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         return pageString.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 

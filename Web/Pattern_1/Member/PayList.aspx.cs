@@ -58,7 +58,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
     public string GetHeader()
     {
         List<string> list = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
 
         if (str.IndexOf("container\">") == -1)
         {
@@ -85,7 +85,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
     public string GetBottom()
     {
         List<string> list = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return str.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 
@@ -188,7 +188,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
         {
             //声明控件
             HyperLink HyperLink1 = (HyperLink)e.Item.FindControl("HyperLink1");
-            HiddenField id = (HiddenField)e.Item.FindControl("HiddenField1");
+            HiddenField price = (HiddenField)e.Item.FindControl("HiddenField1");
             HiddenField orderid = (HiddenField)e.Item.FindControl("HiddenField2");
             HiddenField paytype = (HiddenField)e.Item.FindControl("HiddenField3");
             HiddenField payok = (HiddenField)e.Item.FindControl("HiddenField4");
@@ -196,7 +196,7 @@ public class Pattern_1_Member_PayList : Page, System.Web.SessionState.IRequiresS
             
             
             string p_type = paytype.Value;
-            string p_price = id.Value;
+            string p_price = price.Value;
             string p_orderid = orderid.Value;
             string p_ifpayok = payok.Value;
 

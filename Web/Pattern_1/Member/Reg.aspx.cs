@@ -50,8 +50,8 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
     public string GetHeader()
     {
         var list = new List<string>();
-        var _head = PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1);
-        var str = NVelocityEncapsulation.writerThisPage(_head, PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
+        var template = PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Head);
+        var str = NVelocityEncapsulation.writerThisPage(template, PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         // A header template must contain container">, the opening of the page's content container.
         // Only the text after that marker is kept. For example, <head>…<div class="container">Menu
         // gives Menu.
@@ -69,8 +69,8 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
     public string GetBottom()
     {
         var list = new List<string>();
-        var _head = PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2);
-        var str = NVelocityEncapsulation.writerThisPage(_head, PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
+        var template = PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Foot);
+        var str = NVelocityEncapsulation.writerThisPage(template, PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         // The footer template is a full page. Its closing form, body and html tags are removed
         // because this page writes its own. $path becomes the model's folder, e.g. /HTMLModel plus
         // MUrl.

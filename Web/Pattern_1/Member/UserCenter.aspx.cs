@@ -185,7 +185,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
     public string GetHeader()
     {
         List<string> tag = new List<string>();
-        string strHeader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string strHeader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (strHeader.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -208,7 +208,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
     public string GetBottom()
     {
         List<string> tag = new List<string>();
-        string strFooter = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        string strFooter = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out tag, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return strFooter.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     /// <summary>
@@ -309,8 +309,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
         sql += " group by a.Id,a.FormId, a.State, a.UserId, a.PayType, a.PostType, a.ProPrice, a.PostPrice, a.Price, a.GatherName,";
         sql += "a.Telphone, a.Mobile, a.Email, a.Address, a.PostCode, a.Introduction, a.AddDate, a.Junk, a.DeliveryCom, ";
         sql += "a.DeliveryNum, a.DeliveryPrice, a.PostTime, a.Manager,a.UsIntroduction, a.CompanyId,a.Ip,a.IsUseInvoice,a.InvoicesRise,a.ImpostMoney ";
-        List<SSF_OrderForm> list = SSF_OrderFormManager.GetSSF_OrderFormsBySql(sql) as List<SSF_OrderForm>;
-        return list;
+        return SSF_OrderFormManager.GetSSF_OrderFormsBySql(sql) as List<SSF_OrderForm>;
     }
     protected void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
     {

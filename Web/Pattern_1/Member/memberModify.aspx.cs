@@ -53,7 +53,7 @@ public partial class Pattern_1_Member_memberModify : System.Web.UI.Page, IRequir
     public string GetHeader()
     {
         List<String> lis = new List<String>();
-        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lis, cf.Model.ToString(), 1),
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lis, cf.Model.ToString(), (int)NVelocityTemptype.Head),
             PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (html.IndexOf("container\">") == -1)
             return CheckHeader();
@@ -79,7 +79,7 @@ public partial class Pattern_1_Member_memberModify : System.Web.UI.Page, IRequir
     public string GetBottom()
     {
         List<String> lis = new List<String>();
-        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lis, cf.Model.ToString(), 2),
+        string html = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out lis, cf.Model.ToString(), (int)NVelocityTemptype.Foot),
             PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         return html.Replace("</div></form>", "").Replace("</body>", "")

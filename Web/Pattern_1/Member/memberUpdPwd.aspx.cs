@@ -30,7 +30,7 @@ public partial class Pattern_1_Member_memberUpdPwd : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> filelist = new List<string>();
-        var Header = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out filelist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        var Header = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out filelist, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (Header.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -52,7 +52,7 @@ public partial class Pattern_1_Member_memberUpdPwd : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> filelist = new List<string>();
-        var Bottom = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out filelist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        var Bottom = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out filelist, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return Bottom.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
     #endregion

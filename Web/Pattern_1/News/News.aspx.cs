@@ -65,7 +65,7 @@ public partial class Pattern_1_News_News : System.Web.UI.Page
             {
                 // GetModelBorder fills BorderList, which the velocity context needs, so it must
                 // run before GetNewsVelocityContext in this argument list.
-                Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(TemPR.Scf.Model.ToString().Trim(), 15, out BorderList), MakePageRoot.GetNewsVelocityContext(TemPR, BorderList, Convert.ToInt32(Request.QueryString["Id"]))) + CopyrightUpdate.PageASK);
+                Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(TemPR.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.NewsPage, out BorderList), MakePageRoot.GetNewsVelocityContext(TemPR, BorderList, Convert.ToInt32(Request.QueryString["Id"]))) + CopyrightUpdate.PageASK);
             }
             else { Response.Write("<script>alert('你要查找的新闻不存在或已删除!');history.back();</script>"); }
         }

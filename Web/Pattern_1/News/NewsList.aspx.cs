@@ -99,7 +99,7 @@ public partial class Pattern_1_News_NewsList : System.Web.UI.Page
             //声明一个列表
             List<string> list = new List<string>();
             //取到新闻标签：获取列表中的新闻标签，并且获取头部文件的标签 : 得到一个页面标签模版   参数列表的记数
-            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SSF_TempleteParamter1.Scf.Model.ToString().Trim(), 16
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(SSF_TempleteParamter1.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.NewsListPage
              , out list)
                 , MakePageRoot.GetNewsVelocityContext(SSF_TempleteParamter1, list
                 , 0)) + CopyrightUpdate.PageASK);

@@ -39,22 +39,22 @@ public partial class Pattern_1_Product_Compare : System.Web.UI.Page
             if(listproduct.Count>0)
             {
                 string proId = listproduct[0];//产品id
-                bool isopen = true;
+                bool allExist = true;
                 for (int i = 0; i < listproduct.Count; i++)
                 {
                     // Empty slots are skipped; the first id with no matching product stops the
                     // loop and fails the whole page.
                     if (listproduct[i] != "" && !ExistProduct(listproduct[i]))
                     {
-                        isopen = false;
+                        allExist = false;
                         break;
                     }
                 }
-                if (isopen)
+                if (allExist)
                 {
                     templeteParamter.ProIdList = listproduct;
                     var listPath = new List<string>();
-                    Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(templeteParamter.Scf.Model.ToString().Trim(), 19, out listPath),
+                    Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(templeteParamter.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProductComparePage, out listPath),
                                               DALTELIX.CreateTemplate.MakePageRoot.GetProductCompareVelocityContext(templeteParamter, listPath)) + DALTELIX.WEB.CopyrightUpdate.PageASK);
                 }
                 else
@@ -67,10 +67,10 @@ public partial class Pattern_1_Product_Compare : System.Web.UI.Page
     /// <summary>
     /// True only when the lookup by integer id returns a product.
     /// </summary>
-    private bool ExistProduct(string proida)
+    private bool ExistProduct(string proId)
     {
         SSF_Product proModel = new SSF_Product();
-        proModel = SSF_ProductManager.GetSSF_ProductById(Convert.ToInt32(proida));
+        proModel = SSF_ProductManager.GetSSF_ProductById(Convert.ToInt32(proId));
         if (proModel != null)
             return true;
         return false;

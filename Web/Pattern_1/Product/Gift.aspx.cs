@@ -66,17 +66,17 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     protected void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
     {
         DALTELIX.Models.SSF_Config cf = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
-        int a = int.Parse(((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl);
-        DALTELIX.Models.SSF_Product list = DALTELIX.BLL.SSF_ProductManager.GetSSF_ProductById(a);
+        int proId = int.Parse(((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl);
+        DALTELIX.Models.SSF_Product product = DALTELIX.BLL.SSF_ProductManager.GetSSF_ProductById(proId);
         if (cf.IsHtml == 0)
         {
-            ((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl = "/Pattern_1/Product/Product.aspx?proId=" + list.Id.ToString();
-            ((HyperLink)e.Item.FindControl("HyperLink2")).NavigateUrl = "/Pattern_1/Product/Product.aspx?proId=" + list.Id.ToString();
+            ((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl = "/Pattern_1/Product/Product.aspx?proId=" + product.Id.ToString();
+            ((HyperLink)e.Item.FindControl("HyperLink2")).NavigateUrl = "/Pattern_1/Product/Product.aspx?proId=" + product.Id.ToString();
         }
         else
         {
-            ((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl = "../../Pattern_1/Product/Product_" + list.Id.ToString() + ".html";
-            ((HyperLink)e.Item.FindControl("HyperLink2")).NavigateUrl = "../../Pattern_1/Product/Product_" + list.Id.ToString() + ".html";
+            ((HyperLink)e.Item.FindControl("HyperLink1")).NavigateUrl = "../../Pattern_1/Product/Product_" + product.Id.ToString() + ".html";
+            ((HyperLink)e.Item.FindControl("HyperLink2")).NavigateUrl = "../../Pattern_1/Product/Product_" + product.Id.ToString() + ".html";
         }
     }
 
@@ -86,7 +86,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> list = new List<string>();
-        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
+        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), this.cf));
         if (content.IndexOf("container\">") != -1)
         {
             return content.Substring(content.IndexOf("container\">") + "container\">".Length);
@@ -110,7 +110,7 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> list = new List<string>();
-        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
+        string content = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out list, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), this.cf));
         return content.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "")
             .Replace("$path", GetUrl());
     }
@@ -174,23 +174,23 @@ public partial class Pattern_1_Product_Gift : System.Web.UI.Page
                 MemUseJf.UseJf = giftes.NeedJf;
                 DALTELIX.BLL.SSF_MemUseJfManager.AddSSF_MemUseJf(MemUseJf);
 
-                SSF_ShopCart SSSshopcart = new SSF_ShopCart();
-                SSSshopcart.UserId = userId;
-                SSSshopcart.ProNumber = giftId.ToString();
-                SSSshopcart.ProCount = 1;
-                SSSshopcart.State = 0;
-                SSSshopcart.OderFormId = "0";
-                SSSshopcart.JF = 0;
-                SSSshopcart.AddDate = DateTime.Now;
-                SSSshopcart.IsGift = 1;
+                SSF_ShopCart shopcart = new SSF_ShopCart();
+                shopcart.UserId = userId;
+                shopcart.ProNumber = giftId.ToString();
+                shopcart.ProCount = 1;
+                shopcart.State = 0;
+                shopcart.OderFormId = "0";
+                shopcart.JF = 0;
+                shopcart.AddDate = DateTime.Now;
+                shopcart.IsGift = 1;
 
-                DALTELIX.Models.SSF_ShopCart shopcartLst = DALTELIX.BLL.SSF_ShopCartManager.AddSSF_ShopCart(SSSshopcart);
+                DALTELIX.Models.SSF_ShopCart shopcartLst = DALTELIX.BLL.SSF_ShopCartManager.AddSSF_ShopCart(shopcart);
                 //记录会员购买礼品的商品Id
                 SSF_MemberChange mcShopCart = new SSF_MemberChange();
                 mcShopCart.ChangeDate = DateTime.Now;
                 mcShopCart.ChangeType = 0;
                 mcShopCart.MemberId = userId;
-                mcShopCart.ChangeId = int.Parse(SSSshopcart.ProNumber);
+                mcShopCart.ChangeId = int.Parse(shopcart.ProNumber);
                 //记录会员购买礼品换购表
                 DALTELIX.BLL.SSF_MemberChangeManager.AddSSF_MemberChange(mcShopCart);
 

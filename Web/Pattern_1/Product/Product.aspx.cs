@@ -64,7 +64,7 @@ public partial class  Pattern_1_Product_Product : System.Web.UI.Page
 
                 List<string> lo = new List<string>();
                 Response.Write(NVelocityEncapsulation.
-                               writerThisPage(PublicMethodClass.GetModelBorder(templete.Scf.Model.ToString().Trim(), 3, out lo),
+                               writerThisPage(PublicMethodClass.GetModelBorder(templete.Scf.Model.ToString().Trim(), (int)PublicMethodClass.PageType.ProductPage, out lo),
                                MakePageRoot.GetProductVelocityContext(templete, lo)) + CopyrightUpdate.PageASK);
             }
             else

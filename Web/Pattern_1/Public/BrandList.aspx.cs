@@ -30,10 +30,10 @@ public class Pattern_1_Public_BrandList : System.Web.UI.Page
             // Redirect ends the response here, so a closed site never reaches the render step.
             if (mpg.Scf.IsClose == 1) Response.Redirect("/Close.aspx");
             mpg.FG = mpg.Scf.Model.ToString();
-            List<string> ptypebody = new List<string>();
-            // GetModelBorder fills ptypebody through its out parameter, and that list is passed on
+            List<string> blocks = new List<string>();
+            // GetModelBorder fills blocks through its out parameter, and that list is passed on
             // to build the velocity context.
-            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mpg.Scf.Model.ToString().Trim(),5,out ptypebody), MakePageRoot.GetBlandListVelocityContext(mpg, ptypebody)) + CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(mpg.Scf.Model.ToString().Trim(),(int)PublicMethodClass.PageType.BlandListPage,out blocks), MakePageRoot.GetBlandListVelocityContext(mpg, blocks)) + CopyrightUpdate.PageASK);
         }
     }
 

@@ -28,14 +28,14 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
                 Response.Redirect("/Close.aspx");
             }
            
-            int kk = 0;
+            int bulletinId = 0;
             if (Request["Id"] != null)
             {
-                 // A missing Id leaves kk at 0 and the lookup runs with 0; a non-numeric Id makes
+                 // A missing Id leaves bulletinId at 0 and the lookup runs with 0; a non-numeric Id makes
                  // int.Parse throw.
-                 kk = int.Parse(Request["Id"]);
+                 bulletinId = int.Parse(Request["Id"]);
             }
-            SSF_Bulletin bulletin = DALTELIX.BLL.SSF_BulletinManager.GetSSF_BulletinById(kk);
+            SSF_Bulletin bulletin = DALTELIX.BLL.SSF_BulletinManager.GetSSF_BulletinById(bulletinId);
 
             if (bulletin == null)
             {
@@ -57,20 +57,20 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
           }
 
 
-            List<DALTELIX.Models.SSF_Bulletin> aaa = DALTELIX.BLL.SSF_BulletinManager.GetAllSSF_BulletinByDefault("").ToList<SSF_Bulletin>();
+            List<DALTELIX.Models.SSF_Bulletin> bulletins = DALTELIX.BLL.SSF_BulletinManager.GetAllSSF_BulletinByDefault("").ToList<SSF_Bulletin>();
 
-            List<SSF_Bulletin> aaa1 = new List<SSF_Bulletin>();
+            List<SSF_Bulletin> latest = new List<SSF_Bulletin>();
 
 
             // Copies at most the first fifteen notices in the order the manager returns them; the
             // Count check stops early when fewer exist, so an empty list binds an empty repeater.
             for (int i = 0; i <15; i++)
             {
-                if (aaa.Count == i)
+                if (bulletins.Count == i)
                 {
                     break;
                 }
-                aaa1.Add(aaa[i]);
+                latest.Add(bulletins[i]);
 
             
             }
@@ -78,7 +78,7 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
 
 
 
-                Repeater2.DataSource = aaa1;
+                Repeater2.DataSource = latest;
                 Repeater2.DataBind();
 
             System.Web.UI.ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", DALTELIX.WEB.CopyrightUpdate.PageASK, false);
@@ -90,8 +90,8 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
 
     public string GetHeader()
     {
-        List<string> strid = new List<string>();
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 1),
+        List<string> blocks = new List<string>();
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head),
               PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         if (str.IndexOf("container\">") == -1)
         {
@@ -114,8 +114,8 @@ public partial class Pattern_1_Public_CommGG : System.Web.UI.Page
     }
     public string GetBottom()
     {
-        List<string> strid = new List<string>();//其它内容构建bottom
-        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out strid, cf.Model.ToString(), 2),
+        List<string> blocks = new List<string>();//其它内容构建bottom
+        string str = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot),
                 PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         // The footer template is a full page tail; the closing form, body and html tags are
         // stripped so the page's own markup closes them, and $path is pointed at the current

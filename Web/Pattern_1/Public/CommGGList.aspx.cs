@@ -94,7 +94,7 @@ public class Pattern_1_Public_CommGGList : System.Web.UI.Page
     public string GetHeader()
     {
         List<string> headers = new List<string>();
-        string allHeader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out headers, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
+        string allHeader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out headers, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         // The header template must contain the container marker. Only the text after it is output,
         // with the marker itself removed.
         if (allHeader.IndexOf("container\">") == -1)
@@ -119,7 +119,7 @@ public class Pattern_1_Public_CommGGList : System.Web.UI.Page
     public string GetBottom()
     {
         List<string> footers = new List<string>();
-        string allFooter = PublicMethodClass.RHFSHead(out footers, cf.Model.ToString(), 2);
+        string allFooter = PublicMethodClass.RHFSHead(out footers, cf.Model.ToString(), (int)NVelocityTemptype.Foot);
         allFooter = NVelocityEncapsulation.writerThisPage(allFooter, PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         // The page supplies its own closing form, body and html tags, so these are removed from
         // the template. $path becomes the model's template folder.

@@ -20,7 +20,7 @@ public partial class Pattern_1_Public_FriendLink : System.Web.UI.Page
            
             List<string> s = new List<string>();
             // GetModelBorder fills s, which is then passed into the velocity context.
-            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(),10,out s), DALTELIX.CreateTemplate.MakePageRoot.GetFriengLinkVelocityContext(param,s))+DALTELIX.WEB.CopyrightUpdate.PageASK);
+            Response.Write(NVelocityEncapsulation.writerThisPage(PublicMethodClass.GetModelBorder(param.Scf.Model.ToString().Trim(),(int)PublicMethodClass.PageType.FriendLinkPage,out s), DALTELIX.CreateTemplate.MakePageRoot.GetFriengLinkVelocityContext(param,s))+DALTELIX.WEB.CopyrightUpdate.PageASK);
         }
 
     }

@@ -61,9 +61,9 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
     /// <returns></returns>
     public string GetHeader()
     {
-        List<string> replace = new List<string>();
+        List<string> blocks = new List<string>();
         //生成前台代码
-        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
+        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new NVelocity.VelocityContext(), cf));
         if (sr.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -73,9 +73,9 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
 
     protected string CheckHeader()
     {
-        string bcakUrl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
+        string backUrl = Request.UrlReferrer == null ? "/Default.aspx" : Request.UrlReferrer.ToString();
 
-        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href='" + HttpUtility.JavaScriptStringEncode(bcakUrl) + "';</script>");
+        Response.Write("<script>alert('您的头部模板不符合模板规范,请修正!');location.href='" + HttpUtility.JavaScriptStringEncode(backUrl) + "';</script>");
         return "";
     }
 
@@ -85,9 +85,9 @@ public partial class Pattern_1_Member_DdL :System.Web.UI.Page,System.Web.Session
     /// <returns></returns>
     public string GetBottom()
     {
-        List<string> replace = new List<string>();
+        List<string> blocks = new List<string>();
         //生成前台代码
-        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out replace, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
+        string sr = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new NVelocity.VelocityContext(), cf));
         //去除底部模版格式
         return sr.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }

@@ -201,8 +201,8 @@ using DALTELIX.CreateTemplate;
        
         public string GetHeader()
         {
-            List<string> content = new List<string>();
-            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+            List<string> blocks = new List<string>();
+            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
             if (strOutput.IndexOf("container\">") == -1)
             {
                 return CheckHeader();
@@ -220,8 +220,8 @@ using DALTELIX.CreateTemplate;
         }
         public string GetBottom()
         {
-            List<string> content = new List<string>();
-            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out content, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+            List<string> blocks = new List<string>();
+            string strOutput = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
             return strOutput.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
         }
         
@@ -506,8 +506,8 @@ using DALTELIX.CreateTemplate;
             sm = SSF_MemberManager.GetSSF_MemberByUserId(UserId.Trim());
             if (sm != null)
             {
-                List<SSF_ReceiveAddress> adderess = SSF_ReceiveAddressManager.GetSSF_ReceiveAddressByUserId(sm.UserId);
-                if (adderess == null)
+                List<SSF_ReceiveAddress> addresses = SSF_ReceiveAddressManager.GetSSF_ReceiveAddressByUserId(sm.UserId);
+                if (addresses == null)
                 {
                     this.RadioButtonList1.Visible = false;
                 }
@@ -713,20 +713,20 @@ using DALTELIX.CreateTemplate;
             {
                 string postType = "";
                 SSF_PostAreaMoney pam = SSF_PostAreaMoneyManager.GetSSF_PostAreaMoneyById(amId);
-                int postTypeId = pam.PostAreaId;
-                SSF_PostArea pa = SSF_PostAreaManager.GetSSF_PostAreaById(postTypeId);
-                int strPostTypeId = pa.TypeId;
-                decimal pinPostPrice = GetPostPrice(strPostTypeId, GetKg());
-                postType = SSF_PostTypeManager.GetSSF_PostTypeById(strPostTypeId).TypeName + "<span class=font_2>(邮费" + pinPostPrice.ToString(".00") + "元)</span>";
+                int postAreaId = pam.PostAreaId;
+                SSF_PostArea pa = SSF_PostAreaManager.GetSSF_PostAreaById(postAreaId);
+                int postTypeId = pa.TypeId;
+                decimal pinPostPrice = GetPostPrice(postTypeId, GetKg());
+                postType = SSF_PostTypeManager.GetSSF_PostTypeById(postTypeId).TypeName + "<span class=font_2>(邮费" + pinPostPrice.ToString(".00") + "元)</span>";
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (Convert.ToInt32(list[i].Id) == strPostTypeId)
+                    if (list[i].Id == postTypeId)
                     {
                         list.Remove(list[i]);
                     }
                 }
                 SSF_PostType ptModel = new SSF_PostType();
-                ptModel.Id = strPostTypeId;
+                ptModel.Id = postTypeId;
                 ptModel.TypeName = postType;
                 list.Add(ptModel);
             }
@@ -848,7 +848,7 @@ using DALTELIX.CreateTemplate;
                 }
                 else if (GreaterThan != 0)
                 {
-                    int sion = 0;
+                    int partCount = 0;
                     int Money = 0;
                     decimal Price2 = balance / GreaterThan;
                     string[] str = (Price2.ToString()).Split('.');
@@ -856,10 +856,10 @@ using DALTELIX.CreateTemplate;
                     {
                         if (s != "")
                         {
-                            sion += 1;
+                            partCount += 1;
                         }
                     }
-                    if (sion > 1)
+                    if (partCount > 1)
                     {
                         if (str[0].ToString() != "")
                         {
@@ -1206,7 +1206,7 @@ using DALTELIX.CreateTemplate;
         {
             SSF_MailBox smodel = SSF_MailBoxManager.GetSSF_MailBoxById(1);
             SSF_Member m = SSF_MemberManager.GetSSF_MemberByUserId(userid);
-            Email objMeail = new Email();
+            Email objMail = new Email();
             string To = useremail;
             string Subject = smodel.FromTitle;
             string Body = smodel.FromContent;
@@ -1221,7 +1221,7 @@ using DALTELIX.CreateTemplate;
              Body = Body.Replace("$OrderId$", orderId);
             try
             {
-                objMeail.Send(To, Subject, Body);
+                objMail.Send(To, Subject, Body);
             }
             catch (Exception Exc)
             {
@@ -1299,7 +1299,7 @@ using DALTELIX.CreateTemplate;
         /// 获取会员优惠
         /// </summary>
         /// <returns>会员优惠</returns>
-        public string GetMemberPrice(string sdu)
+        public string GetMemberPrice(string standardValue)
         {
             if (Request.Cookies["Login"] != null)
             {
@@ -1309,7 +1309,7 @@ using DALTELIX.CreateTemplate;
                     SSF_MemberDJ mdj = MemberManager.GetMemberDJByUserId(Request.Cookies["Login"].Values[0]);
                     if (mdj != null)
                     {
-                        if (sdu != "")
+                        if (standardValue != "")
                         {
                             return mdj.DJName + "&nbsp;指定价格";
                         }
@@ -1326,7 +1326,7 @@ using DALTELIX.CreateTemplate;
                 else
                 {
                     SSF_MemberDJ sdj = SSF_MemberDJManager.GetSSF_MemberDJById(m.DJ);
-                    if (sdu != "")
+                    if (standardValue != "")
                     {
                         return sdj.DJName + "&nbsp;指定价格";
                     }
@@ -1426,10 +1426,10 @@ using DALTELIX.CreateTemplate;
                                     }
                                     if (cqModel.CouMode == 2)
                                     {
-                                        youhuiquan.Value = Convert.ToDecimal(AllPrice - AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1)).ToString();
+                                        youhuiquan.Value = (AllPrice - AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1)).ToString();
                                         AllPrice = AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1);
                                     }
-                                    SSF_CouponList clModel = SSF_CouponListManager.GetSSF_CouponListById(Convert.ToInt32(clModel2.Id));
+                                    SSF_CouponList clModel = SSF_CouponListManager.GetSSF_CouponListById(clModel2.Id);
                                     if (clModel != null && clModel.Id != 0 && cqModel.IsRepeatUse != 1)
                                     {
                                         hidlist.Value = clModel.Id.ToString();
@@ -1468,51 +1468,51 @@ using DALTELIX.CreateTemplate;
                                                 }
                                                 if (cqModel.CouMode == 2)
                                                 {
-                                                    youhuiquan.Value = Convert.ToDecimal(AllPrice - AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1)).ToString();
+                                                    youhuiquan.Value = (AllPrice - AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1)).ToString();
                                                     AllPrice = AllPrice * cqModel.ReplaceMoney * Convert.ToDecimal(0.1);
                                                 }
-                                                SSF_CouponList clModel2 = SSF_CouponListManager.GetSSF_CouponListById(Convert.ToInt32(clModel.Id));
+                                                SSF_CouponList clModel2 = SSF_CouponListManager.GetSSF_CouponListById(clModel.Id);
                                                 if (clModel2 != null && clModel2.Id != 0 && cqModel.IsRepeatUse != 1)
                                                 {
                                                     hidlist.Value = clModel2.Id.ToString();
                                                 }
-                                                System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('优惠券使用成功！');</script>", false);
+                                                System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('优惠券使用成功！');</script>", false);
                                                 ViewState["CouponAccount"] = Account;
                                             }
                                             else
                                             {
-                                                System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('订单金额满"+cqModel.LowestMoney+"元才可以使用此优惠券！');</script>", false);
+                                                System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('订单金额满"+cqModel.LowestMoney+"元才可以使用此优惠券！');</script>", false);
                                                 return;
                                             }
                                         }
                                         else
                                         {
-                                            System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('您的优惠劵不能重复使用！');</script>", false);
+                                            System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('您的优惠劵不能重复使用！');</script>", false);
                                             return;
                                         }
                                     }
                                     else
                                     {
-                                        System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券已到期！');</script>", false);
+                                        System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券已到期！');</script>", false);
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券已到期！');</script>", false);
+                                    System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券已到期！');</script>", false);
                                     return;
                                 }
 
                             }
                             else
                             {
-                                System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('此优惠已被删除！');</script>", false);
+                                System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('此优惠已被删除！');</script>", false);
                                 return;
                             }
                         }
                         else
                         {
-                            System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券不存在或者已使用！');</script>", false);
+                            System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "", "<script>alert('此优惠券不存在或者已使用！');</script>", false);
                             return;
                         }
                     }
@@ -1676,7 +1676,7 @@ using DALTELIX.CreateTemplate;
                 model.PostPrice = postcost;
                 if (resflag)
                 {
-                    int My = 0;
+                    int prepaid = 0;
                     if (Request.Cookies["Login"] != null)
                     {
                         SSF_Member m = MemberManager.GetSSF_MemberByUserId(Request.Cookies["Login"].Values[0]);
@@ -1696,7 +1696,7 @@ using DALTELIX.CreateTemplate;
                             {
                                 m.MyCount = m.MyCount - Convert.ToDecimal(Label2.Text);
                             }
-                            My = 1;
+                            prepaid = 1;
                             SSF_MemberManager.ModifySSF_Member(m);//更新会员预存款
                             AddPayOnline(model.FormId, model.UserId, model.Price, 7);
                             model.ZFState = 1;
@@ -1738,10 +1738,10 @@ using DALTELIX.CreateTemplate;
                             }
                         }
                     }
-                    if (My == 1)
+                    if (prepaid == 1)
                     {
                         SSF_OrderOperator so2 = new SSF_OrderOperator();
-                        so2.OperatorName = "会员：" + Request.Cookies["login"].Value.Replace("UserId=", "").ToString();
+                        so2.OperatorName = "会员：" + Request.Cookies["login"].Value.Replace("UserId=", "");
                         so2.OperatorCount = "买家支付成功";
                         so2.OperatorTime = System.DateTime.Now;
                         so2.OrderId = model.FormId;
@@ -1829,7 +1829,7 @@ using DALTELIX.CreateTemplate;
                                 }
                             }
                         }
-                        if (My != 1)
+                        if (prepaid != 1)
                         {
                             AddPayOnline(order.FormId, order.UserId, order.Price, order.PayType);
                         }
@@ -1862,7 +1862,7 @@ using DALTELIX.CreateTemplate;
                 }
                 else
                 {
-                    System.Web.UI.ScriptManager.RegisterStartupScript((Control)UpdatePanel2, this.GetType(), "onclick", "<script>alert('您的订单地址电话等没填写完整！不能下订单！');closezhiezhao();</script>", false);
+                    System.Web.UI.ScriptManager.RegisterStartupScript(UpdatePanel2, this.GetType(), "onclick", "<script>alert('您的订单地址电话等没填写完整！不能下订单！');closezhiezhao();</script>", false);
                     return;
                 }
             }

@@ -47,7 +47,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
     #region 初始化页面
     private void InitPage(DALTELIX.Models.SSF_OrderForm order)
     {
-        decimal proTlePrice = new decimal(0);
+        decimal proTotalPrice = new decimal(0);
         decimal proTruePrice = new decimal(0);//产品实际价格
         string gifts = "";
         IList<SSF_ShopCart> car = SSF_ShopCartManager.GetAllSSF_ShopCartsListByOrder(order.FormId);
@@ -70,7 +70,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
                 }
                 else
                 {
-                    proTlePrice += sc.TotalPrice;
+                    proTotalPrice += sc.TotalPrice;
 
                     if (sc.ProNumber.IndexOf(',') > 0)
                     {
@@ -228,37 +228,37 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
         lblEmail.Text = order.Email;
 
 
-        string Title = "";
+        string discounts = "";
 
         if (order.YHType != "")
         {
             if (order.YHMoney != new decimal(0.00))
             {
-                Title += "-促销优惠（" + order.YHMoney + "元）";
+                discounts += "-促销优惠（" + order.YHMoney + "元）";
             }
             if (order.JMoney != new decimal(0.00))
             {
-                Title += "-优惠券优惠（" + order.JMoney + "元）";
+                discounts += "-优惠券优惠（" + order.JMoney + "元）";
             }
         }
 
-        if (proTruePrice > proTlePrice + order.YHMoney + order.JMoney)
+        if (proTruePrice > proTotalPrice + order.YHMoney + order.JMoney)
         { 
             if (order.ProGroupBuySecKillState == 1)
             {
-                Title += "-团购优惠（" + (proTruePrice - proTlePrice) + "元）";
+                discounts += "-团购优惠（" + (proTruePrice - proTotalPrice) + "元）";
             }
             else if (order.ProGroupBuySecKillState == 2)
             {
-                Title += "-秒杀优惠（" + (proTruePrice - proTlePrice) + "元）";
+                discounts += "-秒杀优惠（" + (proTruePrice - proTotalPrice) + "元）";
             }
             else
             {
-                Title += "-会员优惠（" + (proTruePrice - proTlePrice) + "元）";
+                discounts += "-会员优惠（" + (proTruePrice - proTotalPrice) + "元）";
             }
         }
 
-        Label23.Text = Title;
+        Label23.Text = discounts;
 
         if (order.DeliveryCom != "" && order.DeliveryNum != "")
         {
@@ -354,9 +354,9 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
     /// <returns></returns>
     public string GetHeader()
     {
-        List<string> LabelDesc = new List<string>();
+        List<string> blocks = new List<string>();
 
-        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (result.IndexOf("container\">") != -1)
         {
             return result.Substring(result.IndexOf("container\">") + "container\">".Length);
@@ -379,8 +379,8 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
     /// <returns></returns>
     public string GetBottom()
     {
-        List<string> LabelDesc = new List<string>();
-        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out LabelDesc, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string result = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
 
         //防止底部页面里面的HTML元素覆盖掉原始的终始标签
         return result.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
@@ -593,7 +593,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
             if (b == true)
             {
                 DALTELIX.Models.SSF_OrderOperator m = new SSF_OrderOperator();
-                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "").ToString();
+                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "");
                 m.OperatorCount = "买家申请退款";
                 m.OperatorTime = System.DateTime.Now;
                 m.OrderId = order.FormId;
@@ -623,7 +623,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
             if (b == true)
             {
                 DALTELIX.Models.SSF_OrderOperator m = new SSF_OrderOperator();
-                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "").ToString();
+                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "");
                 m.OperatorCount = "买家申请退货";
                 m.OperatorTime = System.DateTime.Now;
                 m.OrderId = order.FormId;
@@ -648,7 +648,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
             if (b == true)
             {
                 DALTELIX.Models.SSF_OrderOperator m = new SSF_OrderOperator();
-                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "").ToString();
+                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "");
                 m.OperatorCount = "买家取消订单";
                 m.OperatorTime = System.DateTime.Now;
                 m.OrderId = order.FormId;
@@ -673,7 +673,7 @@ public partial class Pattern_1_Shop_OrderFormShow : System.Web.UI.Page, IRequire
             if (b == true)
             {
                 DALTELIX.Models.SSF_OrderOperator m = new SSF_OrderOperator();
-                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "").ToString();
+                m.OperatorName = "会员:" + Request.Cookies["login"].Value.Replace("UserId=", "");
                 m.OperatorCount = "买家确认收货";
                 m.OperatorTime = System.DateTime.Now;
                 m.OrderId = order.FormId;

@@ -56,9 +56,9 @@ public partial class Pattern_1_Shop_OrderOk : System.Web.UI.Page
     /// <returns></returns>
     public String GetHeader()
     {
-        List<String> regexlist = new List<string>();
+        List<String> blocks = new List<string>();
         VelocityContext vc = new VelocityContext();
-        String Messageheader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(vc, cf));
+        String Messageheader = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(vc, cf));
         if (Messageheader.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -77,9 +77,9 @@ public partial class Pattern_1_Shop_OrderOk : System.Web.UI.Page
     /// <returns></returns>
     public String GetBottom()
     {
-        List<String> regexlist = new List<string>();
+        List<String> blocks = new List<string>();
         VelocityContext vcFooter = new VelocityContext();
-        string Messagebottom = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out regexlist, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(vcFooter, cf));
+        string Messagebottom = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(vcFooter, cf));
         return Messagebottom.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
 
     }

@@ -61,8 +61,8 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
     }
     public string GetHeader()
     {
-        List<string> fsIds = new List<string>();
-        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 1), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Head), PublicVelocityContextClass.getHeader(new VelocityContext(), cf));
         if (htmlCode.IndexOf("container\">") == -1)
         {
             return CheckHeader();
@@ -78,8 +78,8 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
 
     public string GetBottom()
     {
-        List<string> fsIds = new List<string>();
-        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out fsIds, cf.Model.ToString(), 2), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
+        List<string> blocks = new List<string>();
+        string htmlCode = NVelocityEncapsulation.writerThisPage(PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString(), (int)NVelocityTemptype.Foot), PublicVelocityContextClass.getFooter(new VelocityContext(), cf));
         return htmlCode.Replace("</div></form>", "").Replace("</body>", "").Replace("</html>", "").Replace("$path", GetUrl());
     }
 
@@ -140,11 +140,11 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
 
                 SSF_MemberDJ memberDj = null;
 
-                SSF_TimeToBuy listucP = DALTELIX.BLL.SSF_TimeToBuyManager.GetSSF_TimeToBuyByPId(ssfPro.Id);
-                if (listucP != null && listucP.Id != 0)
+                SSF_TimeToBuy timeToBuy = DALTELIX.BLL.SSF_TimeToBuyManager.GetSSF_TimeToBuyByPId(ssfPro.Id);
+                if (timeToBuy != null && timeToBuy.Id != 0)
                 {
-                    ssfShop.UnitPrice = listucP.Price;
-                    ssfShop.TotalPrice = listucP.Price;
+                    ssfShop.UnitPrice = timeToBuy.Price;
+                    ssfShop.TotalPrice = timeToBuy.Price;
                 }
                 else
                 {
@@ -263,7 +263,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                     {
                         decimal discount = ssfGB.Discount / 10;
                         decimal ssfPros = 0;
-                        ssfPros = Convert.ToDecimal(ssfPro.MainPrice) * Convert.ToDecimal(discount);
+                        ssfPros = ssfPro.MainPrice * discount;
                         ssfShop.UnitPrice = ssfPros;
                         ssfShop.TotalPrice = ssfPros;
                     }
@@ -630,7 +630,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
             TextBox tb1 = (TextBox)e.Item.FindControl("TextBox1");
             if (DALTELIX.CreateTemplate.MakePublic.IsNumberic(tb1.Text))
             {
-                int cProId = int.Parse(tb1.Text);
+                int count = int.Parse(tb1.Text);
                 long cShopId = Convert.ToInt64(e.CommandArgument.ToString());
                 SSF_ShopCart ssfShopcart = new SSF_ShopCart();
                 ssfShopcart = SSF_ShopCartManager.GetSSF_ShopCartById(cShopId);
@@ -648,7 +648,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                         {
                             SSF_ProStandardValue proSV = DALTELIX.BLL.SSF_ProductManager.CurrentProStandardValue(pRcAdd, ssfShopcart.ProStandardValue);
 
-                            if (pRcAdd.Stocks < cProId)
+                            if (pRcAdd.Stocks < count)
                             {
                                 if (DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1).IsHtml == 0)
                                 {
@@ -665,7 +665,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                             SSF_Product pRcAdd = SSF_ProductManager.GetSSF_ProductByNumber(li2);
                             if (pRcAdd != null && pRcAdd.Id != 0)
                             {
-                                if (pRcAdd.Stocks < cProId)
+                                if (pRcAdd.Stocks < count)
                                 {
                                     ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "", "<script>alert('该商品库存不足！');</script>", false);
                                     return;
@@ -675,12 +675,12 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                     }
                     SSF_ShopCart ssfSCNew = ssfShopcart;
                     ssfSCNew.Id = cShopId;
-                    ssfSCNew.ProCount = cProId;
-                    ssfSCNew.TotalPrice = ssfShopcart.UnitPrice * cProId;
-                    ssfSCNew.TotalWeight = ssfShopcart.UnitWeight * cProId;
+                    ssfSCNew.ProCount = count;
+                    ssfSCNew.TotalPrice = ssfShopcart.UnitPrice * count;
+                    ssfSCNew.TotalWeight = ssfShopcart.UnitWeight * count;
                     if (ssfShopcart.ProNumber.LastIndexOf(",") < 0)
                     {
-                        ssfSCNew.JF = SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber).JFNum * cProId;
+                        ssfSCNew.JF = SSF_ProductManager.GetSSF_ProductByNumber(ssfShopcart.ProNumber).JFNum * count;
                     }
                     else
                     {
@@ -689,7 +689,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                             SSF_Product pJF = SSF_ProductManager.GetSSF_ProductByNumber(proNum);
                             if (pJF != null)
                             {
-                                ssfSCNew.JF = ssfShopcart.JF + pJF.JFNum * cProId;
+                                ssfSCNew.JF = ssfShopcart.JF + pJF.JFNum * count;
                             }
                         }
                     }
@@ -749,9 +749,9 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
         for (int i = 0; i < Repeater1.Items.Count; i++)
         {
             CheckBox cb = (CheckBox)Repeater1.Items[i].FindControl("CheckBox1");
-            HiddenField hfAPI_ADS = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
-            long Number = long.Parse(hfAPI_ADS.Value);
-            SSF_ShopCart ssfShopCart = SSF_ShopCartManager.GetSSF_ShopCartById(Number);
+            HiddenField hfId = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
+            long cartId = long.Parse(hfId.Value);
+            SSF_ShopCart ssfShopCart = SSF_ShopCartManager.GetSSF_ShopCartById(cartId);
             string UserId = GetUser();
             if (cb.Checked == true)
             {
@@ -803,17 +803,17 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
         for (int i = 0; i < Repeater1.Items.Count; i++)
         {
             CheckBox cb = (CheckBox)Repeater1.Items[i].FindControl("CheckBox1");
-            HiddenField hfAPI_ADS = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
-            long Number = long.Parse(hfAPI_ADS.Value);
-            SSF_ShopCart ssfShopCart = SSF_ShopCartManager.GetSSF_ShopCartById(Number);
+            HiddenField hfId = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
+            long cartId = long.Parse(hfId.Value);
+            SSF_ShopCart ssfShopCart = SSF_ShopCartManager.GetSSF_ShopCartById(cartId);
             string UserId = GetUser();
             if (cb.Checked == false)
             {
-                HiddenField hfAPI = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
-                long AD_APIId = long.Parse(hfAPI.Value);
+                HiddenField hfCartId = (HiddenField)Repeater1.Items[i].FindControl("HiddenField3");
+                long deleteId = long.Parse(hfCartId.Value);
                 try
                 {
-                    SSF_ShopCartManager.DeleteSSF_ShopCartById(AD_APIId);
+                    SSF_ShopCartManager.DeleteSSF_ShopCartById(deleteId);
                 }
                 catch (Exception)
                 {

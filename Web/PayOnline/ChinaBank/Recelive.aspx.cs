@@ -143,12 +143,12 @@ public partial class PayOnline_ChinaBank_Recelive : System.Web.UI.Page, System.W
         return Request.Cookies["NoLogin"].Values[0].ToString();
     }
 
-    private static void UpdatePayOnline(SSF_PayOnline payonline, decimal strPrice)
+    private static void UpdatePayOnline(SSF_PayOnline payonline, decimal price)
     {
         if (payonline != null)
         {
             payonline.PayOk = 1;
-            payonline.PayPrice = strPrice;
+            payonline.PayPrice = price;
             payonline.AddDate = DateTime.Now;
             SSF_PayOnlineManager.ModifySSF_PayOnline(payonline);
         }

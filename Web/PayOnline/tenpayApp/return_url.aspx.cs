@@ -30,7 +30,7 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
         if (resHandler.isTenpaySign())
         {
             string spbillNo = resHandler.getParameter("sp_billno"); //获取订单号
-            decimal strPrice = Convert.ToDecimal(resHandler.getParameter("total_fee")) / 100; //支付金额
+            decimal price = Convert.ToDecimal(resHandler.getParameter("total_fee")) / 100; //支付金额
             string result = resHandler.getParameter("pay_result");
             if ("0".Equals(result))
             {
@@ -39,13 +39,13 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                 SSF_PayOnline payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(strFormId);
                 if (form != null && form.Id != 0)
                 {
-                    if (form.ZFState != 1 && strPrice >= form.Price)
+                    if (form.ZFState != 1 && price >= form.Price)
                     {
                         form.ZFState = 1;
                         form.State = 1;
                         if (SSF_OrderFormManager.ModifySSF_OrderForm(form))
                         {
-                            UpdatePayOnline(payOnline, strPrice);
+                            UpdatePayOnline(payOnline, price);
                             send(form.Price);   //赠送优惠劵礼品
                         }
                         SSF_OrderOperator orderOperator = new SSF_OrderOperator();
@@ -65,15 +65,15 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                         payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(strFormId);
                         if (payOnline != null && payOnline.PayOk != 1)
                         {
-                            UpdatePayOnline(payOnline, strPrice);
+                            UpdatePayOnline(payOnline, price);
 
                             SSF_Member member = SSF_MemberManager.GetSSF_MemberByUserId(payOnline.UserId.ToString());
                             if (member != null)
                             {
-                                member.MyCount += strPrice;
+                                member.MyCount += price;
 
                                 SSF_MemberManager.ModifySSF_Member(member);
-                                SSF_FinancingManager.AddFinancing(member.UserId, strPrice, 2, "客户用财付通充值");
+                                SSF_FinancingManager.AddFinancing(member.UserId, price, 2, "客户用财付通充值");
                             }
                         }
                     }
@@ -85,16 +85,16 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
                     textNeed.Add(SSF_ShortMessageManager.GetOnlySSF_ShortMessages("" + 6));
                     textNeed.Add(payOnline.FormId);
                     textNeed.Add(payOnline.PayPrice.ToString());
-                    string setValue = ShortInterFace.getSend(ShortInterFace.PValueList(ShortInterFace.getContentValue(textNeed, 6), payOnline.UserId.ToString()));
+                    string sendResult = ShortInterFace.getSend(ShortInterFace.PValueList(ShortInterFace.getContentValue(textNeed, 6), payOnline.UserId.ToString()));
                     //插入数据库待发短信记录
                     SSF_ShortMessageThink shortthink = new SSF_ShortMessageThink();
-                    shortthink.SetState = ShortInterFace.stateValue(setValue);
+                    shortthink.SetState = ShortInterFace.stateValue(sendResult);
                     shortthink.MemberUid = payOnline.UserId.ToString();
                     shortthink.ShortContent = ShortInterFace.contentIm;
                     shortthink.StarTime = DateTime.Now;
                     SSF_ShortMessageThinkManager.AddSSF_ShortMessageThink(shortthink);
                 }
-                Response.Write("<script>alert('支付成功!订单号：" + strFormId + " 金额：" + strPrice + "');location.href='http://" + config.Domain + "';</script>");
+                Response.Write("<script>alert('支付成功!订单号：" + strFormId + " 金额：" + price + "');location.href='http://" + config.Domain + "';</script>");
             }
             else
             {
@@ -108,12 +108,12 @@ public partial class PayOnline_tenpayApp_return_url : System.Web.UI.Page
     }
 
     //更新支付记录
-    private static void UpdatePayOnline(SSF_PayOnline payonline, decimal strPrice)
+    private static void UpdatePayOnline(SSF_PayOnline payonline, decimal price)
     {
         if (payonline != null)
         {
             payonline.PayOk = 1;
-            payonline.PayPrice = strPrice;
+            payonline.PayPrice = price;
             payonline.AddDate = DateTime.Now;
             SSF_PayOnlineManager.ModifySSF_PayOnline(payonline);
         }

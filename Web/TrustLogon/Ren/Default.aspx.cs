@@ -61,7 +61,7 @@ public partial class TrustLogon_Ren_Default : System.Web.UI.Page
 
                 SSF_MemberModel.UserId = name;
                 SSF_MemberModel.RegIp = GetRealIP.GetIP();
-                SSF_MemberModel.LogonType = Convert.ToByte(2);
+                SSF_MemberModel.LogonType = 2;
 
                 SSF_Set SSF_SetModel = SSF_SetManager.GetSSF_SetById(1);
                 if (SSF_SetModel != null)
@@ -122,7 +122,7 @@ public partial class TrustLogon_Ren_Default : System.Web.UI.Page
             SSF_LoginLogModel.LiginIp = "127.0.0.1";
         }
         SSF_LoginLogModel.LoginTime = DateTime.Now;
-        SSF_LoginLogModel.Type = (byte)1;
+        SSF_LoginLogModel.Type = 1;
 
         SSF_LoginLogManager.AddSSF_LoginLog(SSF_LoginLogModel);
 

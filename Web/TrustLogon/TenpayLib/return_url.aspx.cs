@@ -52,8 +52,8 @@ namespace tenpay_share
                 {
                     member.JF = Convert.ToInt64(set.RegStocks);
                 }
-                DALTELIX.Models.SSF_Member RetuenMember = DALTELIX.BLL.SSF_MemberManager.GetSSF_MemberByUserId(userid) ?? DALTELIX.BLL.SSF_MemberManager.AddSSF_Member(member);
-                if (RetuenMember != null)
+                DALTELIX.Models.SSF_Member savedMember = DALTELIX.BLL.SSF_MemberManager.GetSSF_MemberByUserId(userid) ?? DALTELIX.BLL.SSF_MemberManager.AddSSF_Member(member);
+                if (savedMember != null)
                 {
                     DALTELIX.Models.SSF_LoginLog log = new DALTELIX.Models.SSF_LoginLog();
                     log.UserId = userid;

@@ -45,12 +45,12 @@ public class TrustLogon_baidu_Default : System.Web.UI.Page
                     client = apiClient;
                     apiClient.UserService.Format = RestFormat.xml;
                     IUsersService user = apiClient.UserService;
-                    string Tixt = null;
-                    Tixt = user.GetLoggedInUser();
-                    if (!string.IsNullOrEmpty(Tixt) && Tixt.Contains("</passport_users_getLoggedInUser_response>"))
+                    string userXml = null;
+                    userXml = user.GetLoggedInUser();
+                    if (!string.IsNullOrEmpty(userXml) && userXml.Contains("</passport_users_getLoggedInUser_response>"))
                     {
 
-                        string tt1 = Tixt.Substring(87).Replace("</passport_users_getLoggedInUser_response>", "");
+                        string tt1 = userXml.Substring(87).Replace("</passport_users_getLoggedInUser_response>", "");
 
                         tt1 = tt1.Replace("</uid>", ",");
 

@@ -117,8 +117,8 @@ public class TrustLogon_blog_Default : System.Web.UI.Page, System.Web.SessionSta
         HttpContext.Current.Response.AppendCookie(Login);
         if(HttpContext.Current.Request.Cookies["NoLogin"]!=null)
         {
-            string reg = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();
-            List<SSF_ShopCart> list = SSF_ShopCartManager.GetAllSSF_ShopCartsByUserId(reg) as List<SSF_ShopCart>;
+            string noLoginId = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();
+            List<SSF_ShopCart> list = SSF_ShopCartManager.GetAllSSF_ShopCartsByUserId(noLoginId) as List<SSF_ShopCart>;
             if (list != null)
             {
                 for (int i = 0; i < list.Count; i++)

@@ -97,9 +97,9 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         //velocity引擎上下文
         VelocityContext context = new VelocityContext();
 
-        List<string> isexist = new List<string>();
+        List<string> blocks = new List<string>();
         #region 判断是否存在文件夹
-        string vm = PublicMethodClass.RHFSHead(out isexist,cf.Model.ToString(),1);
+        string vm = PublicMethodClass.RHFSHead(out blocks,cf.Model.ToString(),(int)NVelocityTemptype.Head);
         #endregion
 
         //头文件的替换
@@ -129,9 +129,9 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
         //velocity引擎上下文
         VelocityContext context = new VelocityContext();
 
-        List<string> isexist = new List<string>();
+        List<string> blocks = new List<string>();
         #region 判断是否存在文件夹
-        string vm = PublicMethodClass.RHFSHead(out isexist, cf.Model.ToString() ,2);
+        string vm = PublicMethodClass.RHFSHead(out blocks, cf.Model.ToString() ,(int)NVelocityTemptype.Foot);
         #endregion
 
         //尾文件的替换    
@@ -151,8 +151,7 @@ public class HTMLModel_White_Aspx_Search : System.Web.UI.Page
     public string GetUrl()
     {
         SSF_ModelType modelType = SSF_ModelTypeManager.GetSSF_ModelTypeById(cf.Model);
-        string filepath = "/" + "HTMLModel" + modelType.MUrl;
-        return filepath;
+        return "/" + "HTMLModel" + modelType.MUrl;
     }
     #endregion
 

@@ -58,8 +58,8 @@ public class Pattern_1_Help_HelpMenu : System.Web.UI.UserControl
         {
             Repeater objRepeater2 = (Repeater)e.Item.FindControl("Repeater2");
             Label lb = (Label)e.Item.FindControl("Label1");
-            // Label1 arrives holding the category id as text; the id is read before line 64
-            // overwrites the label with the category name, so that overwrite must stay last.
+            // Label1 arrives holding the category id as text; the id is read before the label is
+            // overwritten below with the category name, so that overwrite must stay last.
             SSF_HelpType t = SSF_HelpTypeManager.GetSSF_HelpTypeById(Convert.ToInt32(lb.Text));
             if (objRepeater2 != null)
             {

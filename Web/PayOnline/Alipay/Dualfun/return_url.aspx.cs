@@ -132,9 +132,9 @@ public partial class PayOnline_Alipay_Dualfun_return_url : System.Web.UI.Page
                     strList.Add(SSF_ShortMessageManager.GetOnlySSF_ShortMessages(6 + ""));
                     strList.Add(polineModel.FormId);
                     strList.Add(polineModel.PayPrice.ToString());
-                    string url = ShortInterFace.getSend(ShortInterFace.PValueList(ShortInterFace.getContentValue(strList, 6), polineModel.UserId.ToString()));
+                    string sendResult = ShortInterFace.getSend(ShortInterFace.PValueList(ShortInterFace.getContentValue(strList, 6), polineModel.UserId.ToString()));
                     SSF_ShortMessageThink model1 = new SSF_ShortMessageThink();
-                    model1.SetState = ShortInterFace.stateValue(url);
+                    model1.SetState = ShortInterFace.stateValue(sendResult);
                     model1.MemberUid = polineModel.UserId.ToString();
                     model1.ShortContent = ShortInterFace.contentIm;
                     model1.StarTime = System.DateTime.Now;

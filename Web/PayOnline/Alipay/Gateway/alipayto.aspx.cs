@@ -55,22 +55,22 @@ public class alipayto : System.Web.UI.Page
     {
         //必填参数//
         GatewayConfig C = new GatewayConfig();
-        string ParnerID = C.Partner;
-        string ParnerKey = C.Key;
+        string PartnerID = C.Partner;
+        string PartnerKey = C.Key;
         string Sellemail = C.Seller_email;
         string Inputcharset = C.Input_charset;
 
-        string returnUrl = C.Notify_url;
-        string showUrl = C.Return_url;
-        string ShowSite = C.Show_url;
+        string notifyUrl = C.Notify_url;
+        string returnUrl = C.Return_url;
+        string showUrl = C.Show_url;
         string signType = C.Sign_type;
         //业务数据
-        SSF_Config SONF = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
+        SSF_Config config = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
 
         string out_trade_no = Request.QueryString["out_trade_no"].ToString();
-        string subject = SONF.AllTitle; //商品在支付宝的标题
+        string subject = config.AllTitle; //商品在支付宝的标题
 
-        string body = SONF.AllTitle; //商品在支付宝的描述
+        string body = config.AllTitle; //商品在支付宝的描述
 
         string total_fee = Request.QueryString["Price"].ToString();
 
@@ -234,7 +234,7 @@ public class alipayto : System.Web.UI.Page
         //构造请求数据
         SortedDictionary<string, string> sPara = new SortedDictionary<string, string>();
         sPara.Add("payment_type", "1");
-        sPara.Add("show_url", ShowSite);
+        sPara.Add("show_url", showUrl);
         sPara.Add("out_trade_no", out_trade_no);
         sPara.Add("subject", subject);
         sPara.Add("body", body);

@@ -19,7 +19,7 @@ public class PayOnline_tenpayApp_tenpay_med_Default : Page, IRequiresSessionStat
         string sp_billno = Request["orderForm"];
         DALTELIX.Models.SSF_Config m = DALTELIX.BLL.SSF_ConfigManager.GetSSF_ConfigById(1);
 
-        string transaction_id = "http://" + m.Domain + "/PayOnline/tenpayApp/tenpay_med/return_url.aspx";
+        string returnUrl = "http://" + m.Domain + "/PayOnline/tenpayApp/tenpay_med/return_url.aspx";
         string show_url = "http://" + m.Domain + "/PayOnline/tenpayApp/tenpay_med/show_url.aspx";
 
         //创建MediPayRequest对象
@@ -45,7 +45,7 @@ public class PayOnline_tenpayApp_tenpay_med_Default : Page, IRequiresSessionStat
         reqHandler.setParameter("chnid", chnid);
         reqHandler.setParameter("seller", seller);
         reqHandler.setParameter("mch_vno", sp_billno);
-        reqHandler.setParameter("mch_returl", transaction_id);
+        reqHandler.setParameter("mch_returl", returnUrl);
         reqHandler.setParameter("show_url", show_url);
         reqHandler.setParameter("mch_name", sp_billno);
         reqHandler.setParameter("mch_price", total_fee);

@@ -14,7 +14,7 @@ using tenpaymed;
 
 public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.Page
 {
-    const string Config = "财付通在线支付";	
+    const string PayTypeName = "财付通在线支付";	
     private static readonly object PayLock = new object();
     #region Web 窗体设计器生成的代码
     override protected void OnInit(EventArgs e)
@@ -44,7 +44,7 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
 
         // 创建PayResponseHandler实例
         SSF_PayType p = new SSF_PayType();
-        p = DALTELIX.BLL.SSF_PayTypeManager.GetSSF_PayTypeByName(Config);
+        p = DALTELIX.BLL.SSF_PayTypeManager.GetSSF_PayTypeByName(PayTypeName);
         string key = p.OnLineKey;
         MediPayResponse resHandler = new MediPayResponse(Context);
         resHandler.setKey(key);
@@ -116,11 +116,11 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
         #endregion
     }
     //改变在线支付状态
-    private void UpdatePayOnline(SSF_PayOnline payonline,decimal strPrice)
+    private void UpdatePayOnline(SSF_PayOnline payonline,decimal price)
     {
         if (payonline != null) {
             payonline.PayOk = 1;
-            payonline.PayPrice = strPrice;
+            payonline.PayPrice = price;
             payonline.AddDate = DateTime.Now;
             SSF_PayOnlineManager.ModifySSF_PayOnline(payonline);
         }
@@ -134,11 +134,11 @@ public partial class PayOnline_tenpayApp_tenpay_med_return_url : System.Web.UI.P
         HttpCookie mycookies = Request.Cookies["Login"];
         if (Request.Cookies["Login"] == null && Request.Cookies["NoLogin"] == null)
         {
-            string orderNum = Guid.NewGuid().ToString("N");
+            string noLoginId = Guid.NewGuid().ToString("N");
             HttpCookie cookies = new HttpCookie("NoLogin");
-            cookies.Values.Add("NoLoginId", orderNum);
+            cookies.Values.Add("NoLoginId", noLoginId);
             Response.AppendCookie(cookies);
-            return orderNum;
+            return noLoginId;
         }
         else if (Request.Cookies["Login"] != null)
         {
