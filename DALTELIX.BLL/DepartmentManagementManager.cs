@@ -76,14 +76,13 @@ namespace DALTELIX.BLL
         }
 
         /// <summary>
-        /// 根据ID获取单个部门管理对象
+        /// 根据部门名称获取单个部门管理对象
         /// </summary>
-        /// <param name="DepartmentManagementid"></param>
+        /// <param name="departmentName"></param>
         /// <returns></returns>
-        public static DepartmentManagement GetSSF_DepartmentManagementmtid(string DepartmentManagementid)
+        public static DepartmentManagement GetSSF_DepartmentManagementByName(string departmentName)
         {
-            // Takes the id as a string, unlike GetSSF_DepartmentManagementId, which takes an int.
-            return DepartmentManagementService.GetSSF_DepartmentManagementmtid(DepartmentManagementid);
+            return DepartmentManagementService.GetSSF_DepartmentManagementByName(departmentName);
         }
 
         /// <summary>

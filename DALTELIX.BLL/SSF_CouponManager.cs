@@ -14,7 +14,7 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 新增卡券记录
         /// </summary>
-        public static SSF_CoupQ AddSSF_Coupon(SSF_CoupQ sSF_Coupon)
+        public static SSF_Coupon AddSSF_Coupon(SSF_Coupon sSF_Coupon)
         {
             return SSF_CouponService.AddSSF_Coupon(sSF_Coupon);
         }
@@ -22,7 +22,7 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 删除卡券记录
         /// </summary>
-        public static void DeleteSSF_Coupon(SSF_CoupQ sSF_Coupon)
+        public static void DeleteSSF_Coupon(SSF_Coupon sSF_Coupon)
         {
             SSF_CouponService.DeleteSSF_Coupon(sSF_Coupon);
         }
@@ -40,7 +40,7 @@ namespace DALTELIX.BLL
         /// </summary>
         /// <param name="sSF_Coupon">方法的参数</param>
         /// <returns></returns>
-        public static int ModifySSF_Coupon(SSF_CoupQ sSF_Coupon)
+        public static int ModifySSF_Coupon(SSF_Coupon sSF_Coupon)
         {
             // Returns the data layer's count unchanged; unlike ModifySSF_TrustLogon, it is not
             // turned into a bool.
@@ -51,7 +51,7 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 查询全部卡券记录
         /// </summary>
-        public static IList<SSF_CoupQ> GetAllSSF_Coupons()
+        public static IList<SSF_Coupon> GetAllSSF_Coupons()
         {
             return SSF_CouponService.GetAllSSF_Coupons();
         }
@@ -59,7 +59,7 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 通过ID查询卡券记录
         /// </summary>
-        public static SSF_CoupQ GetSSF_CouponById(int id)
+        public static SSF_Coupon GetSSF_CouponById(int id)
         {
             return SSF_CouponService.GetSSF_CouponById(id);
         }
@@ -67,7 +67,7 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 通过ID查询卡券记录(LANNETRA_CouponManager 调用的名字)
         /// </summary>
-        public static SSF_CoupQ GetLANNETRA_CouponById(int id)
+        public static SSF_Coupon GetLANNETRA_CouponById(int id)
         {
             return SSF_CouponService.GetSSF_CouponById(id);
         }
@@ -115,7 +115,7 @@ namespace DALTELIX.BLL
         /// 按页查询卡券信息
         /// </summary>
         /// <returns></returns>
-        public static IList<SSF_CoupQ> GetAllSSF_CouponsByPage(int currentpage)
+        public static IList<SSF_Coupon> GetAllSSF_CouponsByPage(int currentpage)
         {
             // Paged in the data layer, unlike GetCouponList, which pages in memory; the two may
             // use different page sizes.

@@ -66,15 +66,15 @@ namespace DALTELIX.BLL
             return DALTELIX.DAL.SSF_MemberChangeService.GetSSF_MemberChangeByUserId(userId, type, type2);
         }
 
-        public static IList<DALTELIX.Models.SSF_CoupQ> GetSSF_MyCouponByUserId(string UserId, decimal money)
+        public static IList<DALTELIX.Models.SSF_Coupon> GetSSF_MyCouponByUserId(string UserId, decimal money)
         {
-            List<DALTELIX.Models.SSF_CoupQ> coups = new List<DALTELIX.Models.SSF_CoupQ>();
+            List<DALTELIX.Models.SSF_Coupon> coups = new List<DALTELIX.Models.SSF_Coupon>();
             DataTable dt = DALTELIX.DAL.SSF_MemberChangeService.GetSSF_MyCouponByUserId(UserId, money);
             if (dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    DALTELIX.Models.SSF_CoupQ t = new DALTELIX.Models.SSF_CoupQ();
+                    DALTELIX.Models.SSF_Coupon t = new DALTELIX.Models.SSF_Coupon();
                     if (dr["Id"] != System.DBNull.Value) t.Id = Convert.ToInt32(dr["Id"]);
                     if (dr["CouponName"] != System.DBNull.Value) t.CouponName = dr["CouponName"].ToString();
                     coups.Add(t);

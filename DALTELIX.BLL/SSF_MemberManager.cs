@@ -292,11 +292,11 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 判断Url的可用性  true,可以  false.不可以
         /// </summary>
-        /// <param name="safeSql"></param>
+        /// <param name="fUrl"></param>
         /// <returns></returns>
-        public static bool GetFUrlByUrl(string safeSql)
+        public static bool GetFUrlByUrl(string fUrl)
         {
-            if (SSF_MemberService.GetFUrlByUrl(safeSql) == 0)
+            if (SSF_MemberService.GetFUrlByUrl(fUrl) == 0)
             {
                 return true;
 

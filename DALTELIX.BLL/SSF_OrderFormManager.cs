@@ -658,11 +658,11 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 修改订单中的标记与退货数量
         /// </summary>
-        /// <param name="sSF_OrderForm"></param>
+        /// <param name="id"></param>
         /// <returns></returns>
-        public static bool ModifySSF_OrderFormReturnPrimary(string sSF_OrderForm)
+        public static bool ModifySSF_OrderFormReturnPrimary(string id)
         {
-            return SSF_OrderFormService.ModifySSF_OrderFormReturnPrimary(sSF_OrderForm);
+            return SSF_OrderFormService.ModifySSF_OrderFormReturnPrimary(id);
         }
 
         #region 条件获取订单

@@ -64,9 +64,9 @@ namespace DALTELIX.BLL
         /// <summary>
         /// 根据商品编号加载购物车
         /// </summary>
-        public static List<SSF_ShopCart> GetAllSSF_ShopCartsPageNumber(string pageNumber)
+        public static List<SSF_ShopCart> GetAllSSF_ShopCartsByProNumber(string proNumber)
         {
-            return SSF_ShopCartService.GetAllSSF_ShopCartsPageNumber(pageNumber);
+            return SSF_ShopCartService.GetAllSSF_ShopCartsByProNumber(proNumber);
         }
 
         /// <summary>

@@ -41,9 +41,9 @@ namespace DALTELIX.BLL
         {
             return MakeDefaultService.GetBulletinList();
         }
-        public static IList<DALTELIX.Models.SSF_Bulletin> GetBulletinListdj(string ubv)
+        public static IList<DALTELIX.Models.SSF_Bulletin> GetBulletinListdj(string memberLevelId)
         {
-            return MakeDefaultService.GetBulletinListdj(ubv);
+            return MakeDefaultService.GetBulletinListdj(memberLevelId);
         }
         /// <summary>
         /// Returns true when the trimmed a equals any '|' segment of b. The segments themselves are

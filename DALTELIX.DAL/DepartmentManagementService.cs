@@ -127,7 +127,7 @@ namespace DALTELIX.DAL
         /// <summary>
         /// 根据部门名称查出部门的信息。
         /// </summary>
-        public static DepartmentManagement GetSSF_DepartmentManagementmtid(string departmentName)
+        public static DepartmentManagement GetSSF_DepartmentManagementByName(string departmentName)
         {
             string sql = "SELECT * FROM SSF_DepartmentManagement WHERE DepartmentName = @DepartmentName";
             try

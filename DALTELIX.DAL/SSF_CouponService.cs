@@ -15,11 +15,11 @@ namespace DALTELIX.DAL
 	public static class SSF_CouponService
 	{
 		/// <summary>
-		/// 添加实体模型SSF_CoupQ
+		/// 添加实体模型SSF_Coupon
 		/// </summary>
-		/// <param name="sSF_Coupon">实体模型SSF_CoupQ</param>
-		/// <returns>返回实体对象SSF_CoupQ</returns>
-		public static SSF_CoupQ AddSSF_Coupon(SSF_CoupQ sSF_Coupon)
+		/// <param name="sSF_Coupon">实体模型SSF_Coupon</param>
+		/// <returns>返回实体对象SSF_Coupon</returns>
+		public static SSF_Coupon AddSSF_Coupon(SSF_Coupon sSF_Coupon)
 		{
 			string safeSql = @"INSERT SSF_Coupon (CouponName, CouPic,CouMode, CouType, BegDate, EndDate, IsRepeatUse, CouponCount, LowestMoney, ReplaceMoney, AddDate)VALUES (@CouponName, @CouPic,@CouMode, @CouType, @BegDate, @EndDate, @IsRepeatUse, @CouponCount, @LowestMoney, @ReplaceMoney, @AddDate)";
 			safeSql += " ; SELECT @@IDENTITY";
@@ -52,16 +52,16 @@ namespace DALTELIX.DAL
 		}
 
 		/// <summary>
-        /// 删除实体模型SSF_CoupQ
+        /// 删除实体模型SSF_Coupon
 		/// </summary>
-		/// <param name="sSF_Coupon">实体模型SSF_CoupQ</param>
-        public static void DeleteSSF_Coupon(SSF_CoupQ sSF_Coupon)
+		/// <param name="sSF_Coupon">实体模型SSF_Coupon</param>
+        public static void DeleteSSF_Coupon(SSF_Coupon sSF_Coupon)
 		{
             SSF_CouponService.DeleteSSF_CouponById(sSF_Coupon.Id);
 		}
 
 		/// <summary>
-		/// 根据Id删除实体模型SSF_CoupQ
+		/// 根据Id删除实体模型SSF_Coupon
 		/// </summary>
 		/// <param name="id">实体Id</param>
 		public static void DeleteSSF_CouponById(int id)
@@ -82,10 +82,10 @@ namespace DALTELIX.DAL
 		}
 
 		/// <summary>
-        /// 更新实体模型SSF_CoupQ
+        /// 更新实体模型SSF_Coupon
 		/// </summary>
-        /// <param name="sSF_Coupon">实体模型SSF_CoupQ</param>
-        public static int ModifySSF_Coupon(SSF_CoupQ sSF_Coupon)
+        /// <param name="sSF_Coupon">实体模型SSF_Coupon</param>
+        public static int ModifySSF_Coupon(SSF_Coupon sSF_Coupon)
 		{
             string safeSql = @"UPDATE SSF_Coupon SET CouponName = @CouponName, CouMode = @CouMode, CouType = @CouType, BegDate = @BegDate, EndDate = @EndDate, IsRepeatUse = @IsRepeatUse, CouponCount = @CouponCount, LowestMoney = @LowestMoney, ReplaceMoney = @ReplaceMoney, AddDate = @AddDate, CouPic = @CouPic WHERE Id = @Id";
 			try
@@ -114,29 +114,29 @@ namespace DALTELIX.DAL
 		}
 
 		/// <summary>
-        /// 得到所有的SSF_CoupQ实体列表
+        /// 得到所有的SSF_Coupon实体列表
 		/// </summary>
 		/// <returns></returns>
-        public static IList<SSF_CoupQ> GetAllSSF_Coupons()
+        public static IList<SSF_Coupon> GetAllSSF_Coupons()
 		{
 			string safeSql = "SELECT * FROM SSF_Coupon order by AddDate desc";
 			return GetSSF_CouponsBySql(safeSql);
 		}
 
         /// <summary>
-        /// 得到所有的SSF_CoupQ实体列表——只取部分列，为提高查询效率。
+        /// 得到所有的SSF_Coupon实体列表——只取部分列，为提高查询效率。
         /// </summary>
         /// <returns></returns>
-        public static IList<SSF_CoupQ> GetAllSSF_CouponsDefault()
+        public static IList<SSF_Coupon> GetAllSSF_CouponsDefault()
         {
             string safeSql = "SELECT CouponName,BegDate,EndDate FROM SSF_Coupon order by AddDate desc";
-            IList<SSF_CoupQ> sSF_CoupList = new List<SSF_CoupQ>();
+            IList<SSF_Coupon> sSF_CoupList = new List<SSF_Coupon>();
             try
             {
                 DataTable dt = DBHelper.GetDataSet(safeSql);
                 foreach (DataRow dr in dt.Rows)
                 {
-                        SSF_CoupQ model = new SSF_CoupQ();
+                        SSF_Coupon model = new SSF_Coupon();
                     if (dr["CouponName"] != DBNull.Value) model.CouponName = (string)dr["CouponName"];
                     if (dr["BegDate"] != DBNull.Value) model.BegDate = (DateTime)dr["BegDate"];
                     if (dr["EndDate"] != DBNull.Value) model.EndDate = (DateTime)dr["EndDate"];
@@ -163,11 +163,11 @@ namespace DALTELIX.DAL
         }
 
 		/// <summary>
-        /// 根据条件Id查询SSF_CoupQ
+        /// 根据条件Id查询SSF_Coupon
 		/// </summary>
 		/// <param name="id">条件Id</param>
-        /// <returns>SSF_CoupQ实体</returns>
-        public static SSF_CoupQ GetSSF_CouponById(int id)
+        /// <returns>SSF_Coupon实体</returns>
+        public static SSF_Coupon GetSSF_CouponById(int id)
 		{
 			string safeSql = "SELECT * FROM SSF_Coupon WHERE Id = @Id";
 			try
@@ -176,7 +176,7 @@ namespace DALTELIX.DAL
 								   safeSql,
 								   new SqlParameter("@Id", id)
 								   );
-				SSF_CoupQ model = new SSF_CoupQ();
+				SSF_Coupon model = new SSF_Coupon();
 				foreach (DataRow dr in dt.Rows)
 				{
                     if (dr["Id"] != DBNull.Value) model.Id = (int)dr["Id"];
@@ -202,19 +202,19 @@ namespace DALTELIX.DAL
 		}
 
 		/// <summary>
-        /// 不安全的Sql执行得到SSF_CoupQ泛型实体列表
+        /// 不安全的Sql执行得到SSF_Coupon泛型实体列表
 		/// </summary>
 		/// <param name="safeSql">Sql查询参数</param>
-        /// <returns>SSF_CoupQ泛型实体列表</returns>
-        public static IList<SSF_CoupQ> GetSSF_CouponsBySql(string safeSql)
+        /// <returns>SSF_Coupon泛型实体列表</returns>
+        public static IList<SSF_Coupon> GetSSF_CouponsBySql(string safeSql)
 		{
-            IList<SSF_CoupQ> sSF_CoupList = new List<SSF_CoupQ>();
+            IList<SSF_Coupon> sSF_CoupList = new List<SSF_Coupon>();
 			try
 			{
 				DataTable dt = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow dr in dt.Rows)
 				{
-                    SSF_CoupQ model = new SSF_CoupQ();
+                    SSF_Coupon model = new SSF_Coupon();
                     if (dr["Id"] != DBNull.Value) model.Id = (int)dr["Id"];
                     if (dr["CouponName"] != DBNull.Value) model.CouponName = (string)dr["CouponName"];
                     if (dr["CouMode"] != DBNull.Value) model.CouMode = (int)dr["CouMode"];
@@ -239,20 +239,20 @@ namespace DALTELIX.DAL
 		}
 
 		/// <summary>
-        /// 安全的Sql查询得到SSF_CoupQ类型的泛型实体列表
+        /// 安全的Sql查询得到SSF_Coupon类型的泛型实体列表
 		/// </summary>
 		/// <param name="sql">SqlSQL查询语句</param>
 		/// <param name="values">Sql参数信息</param>
 		/// <returns></returns>
-        public static IList<SSF_CoupQ> GetSSF_CouponsBySql(string sql, params SqlParameter[] values)
+        public static IList<SSF_Coupon> GetSSF_CouponsBySql(string sql, params SqlParameter[] values)
 		{
-            IList<SSF_CoupQ> sSF_CoupList = new List<SSF_CoupQ>();
+            IList<SSF_Coupon> sSF_CoupList = new List<SSF_Coupon>();
 			try
 			{
 				DataTable dt = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow dr in dt.Rows)
 				{
-                    SSF_CoupQ model = new SSF_CoupQ();
+                    SSF_Coupon model = new SSF_Coupon();
                     if (dr["Id"] != DBNull.Value) model.Id = (int)dr["Id"];
                     if (dr["CouponName"] != DBNull.Value) model.CouponName = (string)dr["CouponName"];
                     if (dr["CouMode"] != DBNull.Value) model.CouMode = (int)dr["CouMode"];
@@ -283,7 +283,7 @@ namespace DALTELIX.DAL
         /// </summary>
         /// <param name="currentpage"></param>
         /// <returns></returns>
-        public static IList<SSF_CoupQ> GetAllSSF_CouponsByPage(int currentpage)
+        public static IList<SSF_Coupon> GetAllSSF_CouponsByPage(int currentpage)
         {
             int before = (currentpage - 1) * 30;
             string safeSql = "";

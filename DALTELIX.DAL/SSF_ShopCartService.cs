@@ -128,7 +128,7 @@ namespace DALTELIX.DAL
             return GetSSF_ShopCartsBySql(safeSql, new SqlParameter("@OderFormId", formid ?? string.Empty));
         }
 
-        public static List<SSF_ShopCart> GetAllSSF_ShopCartsPageNumber(string proNumber)
+        public static List<SSF_ShopCart> GetAllSSF_ShopCartsByProNumber(string proNumber)
         {
                string safeSql = "SELECT * FROM SSF_ShopCart where ProNumber=@ProNumber";
                 return new List<SSF_ShopCart>(GetSSF_ShopCartsBySql(safeSql, new SqlParameter("@ProNumber", proNumber ?? string.Empty)));

@@ -1441,7 +1441,7 @@ namespace DALTELIX.ManageTemplate
             if (coupon != "-10-1")
             {
                 //coupon列表
-                List<SSF_CoupQ> list = BLL.SSF_CouponManager.GetAllSSF_Coupons().ToList();
+                List<SSF_Coupon> list = BLL.SSF_CouponManager.GetAllSSF_Coupons().ToList();
                 // Only the first 2 coupons are checked, and those outside their date window are
                 // skipped. Each one that is shown repeats the whole marked block.
                 for (int i = 0; i < 2; i++)

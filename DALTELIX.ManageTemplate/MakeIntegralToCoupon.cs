@@ -84,10 +84,10 @@ namespace DALTELIX.ManageTemplate
             // case the page is returned without a coupon list.
             if (html != "-10-1")
             {
-                List<SSF_CoupQ> listCoupon = SSF_CouponManager.GetAllSSF_Coupons().ToList();
+                List<SSF_Coupon> listCoupon = SSF_CouponManager.GetAllSSF_Coupons().ToList();
                 if (listCoupon.Count > 0)
                 {
-                    foreach (SSF_CoupQ item in listCoupon)
+                    foreach (SSF_Coupon item in listCoupon)
                     {
                         // Each coupon appends a fresh copy of the block. Replace then runs over
                         // the whole builder, which only fills the new copy because earlier copies

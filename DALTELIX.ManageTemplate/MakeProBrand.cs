@@ -65,7 +65,7 @@ namespace DALTELIX.ManageTemplate
             // The sort links must be filled before the pager and product blocks. All of them read
             // the same desc code: 1 sales, 2 price high to low, 3 price low to high, 4 views, 5
             // date ascending, and anything else date descending.
-            temp = GebrandIdrderBy(temp, brandId, desc);
+            temp = GetOrderBy(temp, brandId, desc);
             temp = GetPageIndexOnTop(temp, desc, pageIndex, brandId);
             // GetPageIndexOnTop fills the top pager block and GetPageIndex fills the bottom
             // one. Each reloads the product list and clamps pageIndex on its own.
@@ -89,7 +89,7 @@ namespace DALTELIX.ManageTemplate
         /// <summary>
         /// 按条件排序
         /// </summary>
-        public static string GebrandIdrderBy(string ProBrandHtml,int brandId, int desc)
+        public static string GetOrderBy(string ProBrandHtml,int brandId, int desc)
         {
             DALTELIX.Models.SSF_Config model_SSF_Config = SSF_ConfigManager.GetSSF_ConfigByIdDefault(1);
             // For desc 4 the switch fills the $OrderBy...$ placeholders with the unselected links

@@ -123,7 +123,7 @@ namespace DALTELIX.ManageTemplate
                         SSF_Product osp = SSF_ProductManager.GetSSF_ProductById(sgbs.ProId);
                         string ProNum = osp.Number;
                         //所有订单
-                        List<SSF_ShopCart> AllSSF_ShopCarts = SSF_ShopCartManager.GetAllSSF_ShopCartsPageNumber(ProNum);
+                        List<SSF_ShopCart> AllSSF_ShopCarts = SSF_ShopCartManager.GetAllSSF_ShopCartsByProNumber(ProNum);
                         // Units sold are totalled from the carts of orders placed inside the
                         // deal's date window. They are shown as $sellNum$.
                         int sellNum = 0;

@@ -120,7 +120,7 @@ namespace DALTELIX.ManageTemplate
                     // so the cost grows with the number of matching orders.
                     string pronum = xpro.Number;
                     int m = 0;
-                    List<SSF_ShopCart> slist1 = SSF_ShopCartManager.GetAllSSF_ShopCartsPageNumber(pronum);
+                    List<SSF_ShopCart> slist1 = SSF_ShopCartManager.GetAllSSF_ShopCartsByProNumber(pronum);
 
                     foreach (SSF_ShopCart cd1 in slist1)
                     {

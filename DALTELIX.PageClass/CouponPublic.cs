@@ -4,7 +4,7 @@ using DALTELIX.DAL;
 using DALTELIX.Models;
 using DALTELIX.BLL;
 using LANNETRA_CouponManager = DALTELIX.BLL.SSF_CouponManager;
-using LANNETRA_CoupQ = DALTELIX.Models.SSF_CoupQ;
+using LANNETRA_Coupon = DALTELIX.Models.SSF_Coupon;
 using LANNETRA_MemberDJ = DALTELIX.Models.SSF_MemberDJ;
 using LANNETRA_MemberDJManager = DALTELIX.BLL.SSF_MemberDJManager;
 using System.Web;
@@ -99,7 +99,7 @@ namespace DALTELIX.PageClass
             if (id != "")
             {
                 int i = Convert.ToInt32(id);
-                LANNETRA_CoupQ model = LANNETRA_CouponManager.GetLANNETRA_CouponById(i);
+                LANNETRA_Coupon model = LANNETRA_CouponManager.GetLANNETRA_CouponById(i);
                 if (model != null)
                 {
                     return model.CouponName;

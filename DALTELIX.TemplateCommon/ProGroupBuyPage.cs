@@ -86,7 +86,7 @@ namespace DALTELIX.TemplateCommon
                 {
                     SSF_Product product = SSF_ProductManager.GetSSF_ProductById(proid);
                     string purnumber = product.Number;
-                    List<SSF_ShopCart> arr = SSF_ShopCartManager.GetAllSSF_ShopCartsPageNumber(purnumber);
+                    List<SSF_ShopCart> arr = SSF_ShopCartManager.GetAllSSF_ShopCartsByProNumber(purnumber);
                     foreach (SSF_ShopCart msg in arr)
                     {
                         string _num = msg.OderFormId;

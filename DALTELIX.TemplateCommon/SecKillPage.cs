@@ -49,7 +49,7 @@ namespace DALTELIX.TemplateCommon
             SSF_GetValue value = new SSF_GetValue();
             SSF_Product product = SSF_ProductManager.GetSSF_ProductById(SSF_TimeToBuyManager.GetSSF_TimeToBuyById(Convert.ToInt32(number)).ProId);
             int count = 0;
-            List<SSF_ShopCart> arr = SSF_ShopCartManager.GetAllSSF_ShopCartsPageNumber(product.Number);
+            List<SSF_ShopCart> arr = SSF_ShopCartManager.GetAllSSF_ShopCartsByProNumber(product.Number);
             foreach (SSF_ShopCart msg in arr)
             {
                 string _num = msg.OderFormId;

@@ -27,22 +27,22 @@ namespace DALTELIX.BLL.DefaultBLL
         {
             return MakeDefaultService.GetBulletinList();
         }
-        public static IList<SSF_Bulletin> GetBulletinListdj(string udv)
+        public static IList<SSF_Bulletin> GetBulletinListdj(string memberLevelId)
         {
              List<SSF_Bulletin> list_r = new List<SSF_Bulletin>();
             // The 'as' cast gives null when the service returns an IList that is not a List, and
             // the loop would then throw.
-            List<SSF_Bulletin> list =MakeDefaultService.GetBulletinListdj(udv) as List<SSF_Bulletin>;
+            List<SSF_Bulletin> list =MakeDefaultService.GetBulletinListdj(memberLevelId) as List<SSF_Bulletin>;
             foreach (SSF_Bulletin item in list)
             {
                 // "0" or empty means no level list: the bulletin is for every member; otherwise it is
-                // kept only when udv appears exactly among the '|' separated levels.
+                // kept only when memberLevelId appears exactly among the '|' separated levels.
                 if (item.UserDjList != "0" && item.UserDjList != "")
                 {
                     string[] ss = item.UserDjList.Split('|');
                     foreach (string s in ss)
                     {
-                        if (s==udv)
+                        if (s==memberLevelId)
                         {
                             list_r.Add(item);
                             break;

@@ -17,7 +17,7 @@ namespace DALTELIX.BLL.ZiXunBLL
         /// <returns>咨询列表</returns>
         public static IList<SSF_Consultation> GetConsultations(string number)
         {
-            return ZiXunSerivice.GetConsultation(number);
+            return ZiXunService.GetConsultation(number);
         }
         /// <summary>
         /// 根据产品编号得到评论数
@@ -28,7 +28,7 @@ namespace DALTELIX.BLL.ZiXunBLL
         {
             // Counts by loading every review. The cast gives null unless the service returns a
             // List<SSF_ProReview>.
-            List<SSF_ProReview> lst_rev = ZiXunSerivice.GetProReviewByProNumber(number) as List<SSF_ProReview>;
+            List<SSF_ProReview> lst_rev = ZiXunService.GetProReviewByProNumber(number) as List<SSF_ProReview>;
             return lst_rev.Count;
         }
         /// <summary>

@@ -69,7 +69,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
            }
            else if (SetModel.QQModle == 3)//×óÏÂ½Ç
            {
-               Response.Write("document.write(\'" + ModleTree() + "\');");
+               Response.Write("document.write(\'" + ModleThree() + "\');");
            }
            else if (SetModel.QQModle == 4)//×óÉÏ¶¥²¿
            {
@@ -190,7 +190,7 @@ public class OnLineQQ_ModleOne : System.Web.UI.Page, IRequiresSessionState
     /// Unlike the other layouts, this one shows only a linked status image per contact, with no
     /// name. It uses getzximg3, so QQ gets icon style 47 instead of 45.
     /// </summary>
-    protected string ModleTree()
+    protected string ModleThree()
     {
         object zxnamelist = DALTELIX.BLL.SSF_ConUManager.GetAllSSF_ConUs();
         List<SSF_ConU> ConUModel = zxnamelist as List<SSF_ConU>;

@@ -56,7 +56,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
          long usedJf = Convert.ToInt64(SSF_MemUseJfManager.GetJfsByUserId(UserId));
         List<SSF_JFConpon> jfCoupons = SSF_JFConponManager.GetSSF_JFConponByCouponId(CouId);
 
-        SSF_CoupQ cou = SSF_CouponManager.GetSSF_CouponById(CouId);
+        SSF_Coupon cou = SSF_CouponManager.GetSSF_CouponById(CouId);
         if (jfCoupons.Count > 0)
         {
             if (member != null)
@@ -218,7 +218,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetPic(string id)
     {
         SSF_CouponList cou = SSF_CouponListManager.GetSSF_CouponListById(Int32.Parse(id));
-        SSF_CoupQ Mycou = SSF_CouponManager.GetSSF_CouponById(cou.CouponId);
+        SSF_Coupon Mycou = SSF_CouponManager.GetSSF_CouponById(cou.CouponId);
         return MakePublicManager.GetBigPicOk(Mycou.CouPic,"75","75",Mycou.CouponName,Mycou.Id.ToString());
     }
     /// <summary>
@@ -228,7 +228,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetName(string Id)
     {
         SSF_CouponList list = SSF_CouponListManager.GetSSF_CouponListById(Int32.Parse(Id));
-        SSF_CoupQ cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
+        SSF_Coupon cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
         return cou.CouponName;
     }
     /// <summary>
@@ -239,7 +239,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     public string GetJf(string id)
     {
         SSF_CouponList list = SSF_CouponListManager.GetSSF_CouponListById(Int32.Parse(id));
-        SSF_CoupQ cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
+        SSF_Coupon cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
         List<SSF_JFConpon> jf = SSF_JFConponManager.GetSSF_JFConponByCouponId(cou.Id);
         if (jf.Count > 0)
         {
@@ -274,7 +274,7 @@ public partial class Pattern_1_Member_MyCoupon : System.Web.UI.Page
     {
 
         SSF_CouponList list = SSF_CouponListManager.GetSSF_CouponListById(Int32.Parse(id));
-        SSF_CoupQ cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
+        SSF_Coupon cou = SSF_CouponManager.GetSSF_CouponById(list.CouponId);
         if (cou.BegDate.CompareTo(System.DateTime.Now) < 0)
         {
             if (cou.EndDate.CompareTo(System.DateTime.Now) < 0)

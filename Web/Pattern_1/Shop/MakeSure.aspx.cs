@@ -1413,7 +1413,7 @@ using DALTELIX.CreateTemplate;
                         if (RadioButtonList2.SelectedValue != "0" && RadioButtonList2.SelectedValue != "")
                         {
                             SSF_CouponList clModel2 = SSF_CouponListManager.GetSSF_CouponListById(Convert.ToInt32(RadioButtonList2.SelectedValue));
-                            SSF_CoupQ cqModel = SSF_CouponManager.GetSSF_CouponById(clModel2.CouponId);
+                            SSF_Coupon cqModel = SSF_CouponManager.GetSSF_CouponById(clModel2.CouponId);
                             if (cqModel != null && cqModel.Id != 0)
                             {
                                 if (cqModel.LowestMoney < Convert.ToDecimal(lblPayment.Text))
@@ -1449,7 +1449,7 @@ using DALTELIX.CreateTemplate;
                         SSF_CouponList clModel = SSF_CouponListManager.GetSSF_CouponListByByAccount(Account);
                         if (clModel != null && clModel.Password == Password)
                         {
-                            SSF_CoupQ cqModel = SSF_CouponManager.GetSSF_CouponById(clModel.CouponId);
+                            SSF_Coupon cqModel = SSF_CouponManager.GetSSF_CouponById(clModel.CouponId);
                             if (cqModel != null && cqModel.Id != 0)
                             {
                                 DateTime begTime = cqModel.BegDate;

@@ -41,7 +41,7 @@
         <table>
             <tr><td>收货人：<asp:Label ID="lblShouHuoPeople" runat="server"></asp:Label></td><td>电话：<asp:Label ID="lblDianHua" runat="server"></asp:Label></td><td>手机：<asp:Label ID="lblShouJi" runat="server"></asp:Label></td></tr>
             <tr><td colspan="2">地址：<asp:Label ID="Address" runat="server"></asp:Label></td><td>邮编：<asp:Label ID="lblyoubian" runat="server"></asp:Label></td></tr>
-            <tr><td colspan="3">配送方式：<%= HttpUtility.HtmlEncode(sots()) %></td></tr>
+            <tr><td colspan="3">配送方式：<%= HttpUtility.HtmlEncode(GetPostTypeName()) %></td></tr>
         </table>
         <input type="button" value="打印" onclick="window.print();" />
     </form>

@@ -114,7 +114,7 @@ public partial class Admin_alvedor_Order_ShopOrderPrint : System.Web.UI.Page
             }
         }
     }
-    public string sots()
+    public string GetPostTypeName()
     {
         string str = "";
         SSF_OrderForm of = SSF_OrderFormManager.GetSSF_OrderFormByFormId(Request.QueryString["Id"]);

@@ -38,7 +38,7 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
         if (Request["Id"] != null && Request.QueryString["Id"] != "")
         {
             int couponid = Convert.ToInt32(Request.QueryString["Id"]);
-            SSF_CoupQ coupon = SSF_CouponManager.GetSSF_CouponById(couponid);
+            SSF_Coupon coupon = SSF_CouponManager.GetSSF_CouponById(couponid);
             CouponName.Text = coupon.CouponName;
             SearchTimeP.Text = coupon.BegDate.ToString();
             SearchTimeN.Text = coupon.EndDate.ToString();
@@ -87,7 +87,7 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
     protected void imgUpdate_Click(object sender, ImageClickEventArgs e)
     {
         int couponid=Convert.ToInt32(Request.QueryString["Id"]);
-        SSF_CoupQ coupon = SSF_CouponManager.GetSSF_CouponById(couponid);
+        SSF_Coupon coupon = SSF_CouponManager.GetSSF_CouponById(couponid);
         coupon.BegDate = Convert.ToDateTime(SearchTimeP.Text.Trim());
         coupon.EndDate = Convert.ToDateTime(SearchTimeN.Text.Trim());
         coupon.CouponName = CouponName.Text.Trim();

@@ -179,7 +179,7 @@ public class Admin_alvedor_Promotion_CouponList : CouponPublic, System.Web.Sessi
 
     private void outYHQ(List<SSF_CouponList> outCou, int id)
     {
-        SSF_CoupQ ssfcp = SSF_CouponManager.GetSSF_CouponById(id);
+        SSF_Coupon ssfcp = SSF_CouponManager.GetSSF_CouponById(id);
         rptCl.DataSource = outCou;
         rptCl.DataBind();
         StringWriter oStringWriter = new System.IO.StringWriter();

@@ -205,7 +205,7 @@ public class Admin_alvedor_System_DepartmentManagementAdd : System.Web.UI.Page, 
         stringList = GetCheckBox(Repeater31, stringList);
         stringList = GetCheckBox(Repeater35, stringList);
         stringList = GetCheckBox(Repeater36, stringList);
-        if (DepartmentManagementManager.GetSSF_DepartmentManagementmtid(DepartmentNameId.Text.Trim()) == null)
+        if (DepartmentManagementManager.GetSSF_DepartmentManagementByName(DepartmentNameId.Text.Trim()) == null)
         {
             DepartmentManagement departmentManagement = new DepartmentManagement();
             departmentManagement.DepartmentName = DepartmentNameId.Text.Trim();

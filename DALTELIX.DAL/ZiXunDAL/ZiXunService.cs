@@ -11,7 +11,7 @@ namespace DALTELIX.DAL.ZiXunDAL
     /// <summary>
     /// 资讯数据访问类
     /// </summary>
-    public static class ZiXunSerivice
+    public static class ZiXunService
     {
 
     

@@ -6,7 +6,7 @@ namespace DALTELIX.Models
     /// 优惠券类(表SSF_Coupon)
     /// </summary>
     [Serializable]
-    public class SSF_CoupQ
+    public class SSF_Coupon
     {
         private int id;
 
