@@ -84,7 +84,6 @@ public static class PublicVelocityContextClass
                 vcp = getFooter(vcp, templeteParamter.Scf);
                 break;
             default:
-                vcp = vcp;
                 break;
         }
 
