@@ -42,7 +42,7 @@ public partial class Admin_Login :  System.Web.UI.Page, System.Web.SessionState.
         {
             if (AdminId.Text.Trim() != "" && Password.Text.Trim() != "")
             {
-                if (Request.Cookies["CheckCode"].Value == Code.Text.Trim())
+                if (Request.Cookies["CheckCode"].Value == DALTELIX.WEB.CookieSign.Sign(Code.Text.Trim()))
                 {
                     SSF_Admin user = SSF_AdminManager.AdminLogin(AdminId.Text.Trim(), Password.Text.Trim());
                     if (user != null)

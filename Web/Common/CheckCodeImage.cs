@@ -8,7 +8,7 @@ namespace DALTELIX.WEB
 {
     /// <summary>
     /// 验证码图片(Pattern_1/Member/Code.aspx、Pattern_1/Product/Code.aspx、Admin/Code.aspx、Pattern_1/CheckNumber.aspx):
-    /// 随机生成四位数字,写入 Cookie "CheckCode"(登录、留言等表单以 Request.Cookies["CheckCode"].Value 与输入比较),并画成 PNG 输出
+    /// 随机生成四位数字,把它的签名写入 Cookie "CheckCode"(登录、留言等表单以 Request.Cookies["CheckCode"].Value 与输入的签名 CookieSign.Sign 比较),并画成 PNG 输出
     /// </summary>
     public class CheckCodeImage : System.Web.UI.Page
     {
@@ -16,7 +16,7 @@ namespace DALTELIX.WEB
         {
             Random random = new Random();
             string code = random.Next(0, 10000).ToString("0000");
-            Response.Cookies.Add(new HttpCookie("CheckCode", code));
+            Response.Cookies.Add(new HttpCookie("CheckCode", CookieSign.Sign(code)));
 
             using (Bitmap image = new Bitmap(60, 22))
             using (Graphics g = Graphics.FromImage(image))

@@ -63,6 +63,7 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
                      HttpCookie cookie = new HttpCookie("Login");
                      cookie.Values.Add("UserId", openid);
                      HttpContext.Current.Response.AppendCookie(cookie);
+                     HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(openid)));
                      if (HttpContext.Current.Request.Cookies["NoLogin"] != null)
                      {
                          string UserId = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();
@@ -130,6 +131,7 @@ public partial class TrustLogon_return_url : System.Web.UI.Page
         HttpCookie cookie = new HttpCookie("Login");
         cookie.Values.Add("UserId", user_id);
         HttpContext.Current.Response.AppendCookie(cookie);
+        HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(user_id)));
         if (HttpContext.Current.Request.Cookies["NoLogin"] != null)
         {
             string UserId = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();

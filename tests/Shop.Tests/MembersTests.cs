@@ -76,7 +76,7 @@ namespace Shop.Tests
         {
             var b = new Browser();
             b.Get(Dir + "Reg.aspx");
-            b.SetCookie("CheckCode", "2468");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("2468"));
             Click(b, "ImageButton1", new[] { "AuthCode", "2468" }.Concat(nameValues).ToArray());
             return b;
         }
@@ -150,11 +150,11 @@ namespace Shop.Tests
 
         // ---- Sign in and sign out ----
 
-        static Browser SignIn(string userId, string password, string code = "1357")
+        static Browser SignIn(string userId, string password, string code = "1357", string codeCookie = null)
         {
             var b = new Browser();
             b.Get(Dir + "Login.aspx");
-            b.SetCookie("CheckCode", "1357");
+            b.SetCookie("CheckCode", codeCookie ?? DALTELIX.WEB.CookieSign.Sign("1357"));
             b.PostBack("Login", "UserId", userId, "PassWord", password, "Code", code);
             return b;
         }
@@ -180,6 +180,7 @@ namespace Shop.Tests
             string userId = AddMember();
             Assert.Contains("账号或密码错误！", SignIn(userId, "654321").Html);
             Assert.Contains("验证码错误！", SignIn(userId, "123456", "0000").Html);
+            Assert.Contains("验证码错误！", SignIn(userId, "123456", "1357", "1357").Html);   // a code cookie the site did not sign
             Execute("update SSF_Member set Pass = 0 where UserId = @u", "@u", userId);
             var b = SignIn(userId, "123456");
             Assert.Contains("您为通过审核或者已经账户已经被禁用", b.Html);
@@ -192,7 +193,7 @@ namespace Shop.Tests
         {
             var b = new Browser();
             b.Get("/Pattern_1/Help/FinePSW.aspx");
-            b.SetCookie("CheckCode", "8642");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("8642"));
             b.PostBack("btmSubmit", "UserId", userId, "UserEmail", email, "Code", "8642");
             return b;
         }

@@ -27,10 +27,10 @@ namespace Shop.Tests
             return b.SetCookie("Admin", "AdminId=" + adminId);
         }
 
-        /// <summary>A browser signed in as the member (the cookie Login.aspx sets).</summary>
+        /// <summary>A browser signed in as the member (the cookies Login.aspx sets: Login and its LoginSign).</summary>
         public static Browser Member(string userId)
         {
-            return new Browser().SetCookie("Login", "UserId=" + userId);
+            return new Browser().SetCookie("Login", "UserId=" + userId).SetCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(userId));
         }
 
         public static string Unique(string prefix)

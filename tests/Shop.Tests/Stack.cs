@@ -17,8 +17,9 @@ namespace Shop.Tests
 
         public Stack()
         {
-            // Read the "conn" setting before System.Web's configuration loads: under Mono, AppSettings reads null after that.
+            // Read the "conn" and "CookieKey" settings before System.Web's configuration loads: under Mono, AppSettings reads null after that.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DALTELIX.DAL.DBHelper).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DALTELIX.WEB.CookieSign).TypeHandle);
             // SHOP_RUNNING=1: use the site that run.sh already serves (while developing) instead of starting one.
             if (Environment.GetEnvironmentVariable("SHOP_RUNNING") != null) return;
             var info = new ProcessStartInfo("bash", "run.sh")

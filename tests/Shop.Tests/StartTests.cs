@@ -60,9 +60,8 @@ namespace Shop.Tests
             Assert.DoesNotContain("btnLogin", b.Html);
 
             // A posted login with the right name, password and code is refused the same way: no Admin cookie.
-            b.Get("/Admin/Code.aspx");
-            string code = b.Cookies.GetCookies(new Uri(Browser.Site + "/Admin/"))["CheckCode"].Value;
-            b.Post("/Admin/Login.aspx", "AdminId=admin&Password=admin888&Code=" + code + "&btnLogin=x");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("1357"));
+            b.Post("/Admin/Login.aspx", "AdminId=admin&Password=admin888&Code=1357&btnLogin=x");
             Assert.Contains("您所使用的域名未得到官方认证", b.Html);
             Assert.Null(b.Cookies.GetCookies(new Uri(Browser.Site + "/Admin/"))["Admin"]);
         }
@@ -136,25 +135,29 @@ namespace Shop.Tests
             Assert.Contains("<a href=/Pattern_1/Help/FinePSW.aspx>找回密码</a>", visitor.Html);
             Assert.DoesNotContain("LoginOut.aspx", visitor.Html);
 
-            var member = new Browser().SetCookie("Login", "UserId=member1");
+            var member = Pages.Member("member1");
             member.Get("/Pattern_1/Member/TopUser.aspx");
             Assert.Contains("欢迎您<a href=/Pattern_1/Member/UserCenter.aspx>member1</a>", member.Html);
             Assert.Contains("<a href=/Pattern_1/Member/LoginOut.aspx>", member.Html);
             Assert.DoesNotContain("Login.aspx>用户登录", member.Html);
+
+            var unsigned = new Browser().SetCookie("Login", "UserId=member1");   // a Login cookie that the site did not sign
+            unsigned.Get("/Pattern_1/Member/TopUser.aspx");
+            Assert.Contains("用户登录", unsigned.Html);
         }
 
         [Fact]
         public void TopUserBarTreatsEmptyAndNoLoginCookiesAsVisitorsAndEncodesTheName()
         {
-            foreach (var value in new[] { "UserId=", "UserId=NoLogin8f3a" })
+            foreach (var value in new[] { "", "NoLogin8f3a" })
             {
-                var b = new Browser().SetCookie("Login", value);
+                var b = Pages.Member(value);
                 b.Get("/Pattern_1/Member/TopUser.aspx");
                 Assert.Contains("用户登录", b.Html);
                 Assert.DoesNotContain("LoginOut.aspx", b.Html);
             }
 
-            var odd = new Browser().SetCookie("Login", "UserId=<b>x");
+            var odd = Pages.Member("<b>x");
             odd.Get("/Pattern_1/Member/TopUser.aspx");
             Assert.Contains("UserCenter.aspx>&lt;b&gt;x</a>", odd.Html);
         }

@@ -153,7 +153,7 @@ namespace Shop.Tests
                 b.Get("/Default.aspx?ReUserId=" + referrer);
                 b.Get(Dir + "Reg.aspx");
                 Assert.Contains("value=\"" + referrer + "\"", b.Html);
-                b.SetCookie("CheckCode", "2468");
+                b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("2468"));
                 Click(b, "ImageButton1", "AuthCode", "2468", "UserId", friend, "PassWord", "abc123", "PwdTwo", "abc123", "Email", friend + "@localhost");
                 Assert.EndsWith(Dir + "UserCenter.aspx", b.Url);
                 Assert.Equal(25, Count("select JF from SSF_Member where UserId = @u", referrer));

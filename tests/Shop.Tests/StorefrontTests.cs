@@ -232,7 +232,7 @@ namespace Shop.Tests
         {
             var b = new Browser();
             b.Get("/Pattern_1/Product/fbzx.aspx?proId=5");
-            b.SetCookie("CheckCode", "1357");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("1357"));
             b.PostBack(null, "__EVENTTARGET", "LinkButton1", "zxcon", question, "Code", code);
             return b;
         }
@@ -383,7 +383,7 @@ namespace Shop.Tests
             var b = Member("member1");
             b.Get("/Pattern_1/Help/liveMessage.aspx");
             Assert.Contains("value=\"member1\"", b.Html);
-            b.SetCookie("CheckCode", "1357");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("1357"));
             b.PostBack("btnSubmit", "TextBox1", subject, "TextBox3", "什么时候发货？", "Email", "m@localhost", "Phone", "123", "TextBox4", "1357");
             Assert.Equal("留言成功，请等待管理员回复！", Alert(b.Html));
             Assert.Equal("member1", Scalar("select UserName from SSF_Message where Subject = @s", "@s", subject));
@@ -406,7 +406,7 @@ namespace Shop.Tests
             string subject = Unique("留言");
             b = Member("member1");
             b.Get("/Pattern_1/Help/liveMessage.aspx");
-            b.SetCookie("CheckCode", "1357");
+            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("1357"));
             b.PostBack("btnSubmit", "TextBox1", subject, "TextBox3", "内容", "TextBox4", "2468");
             Assert.Equal("验证码错误！", Alert(b.Html));
             Assert.Null(Scalar("select Id from SSF_Message where Subject = @s", "@s", subject));

@@ -170,7 +170,7 @@ public partial class Pattern_1_Help_FinePSW : System.Web.UI.Page
     protected void btmSubmit_Click(object sender, EventArgs e)
     {
         HttpCookie checkCookie = Request.Cookies["CheckCode"];
-        if (checkCookie != null && checkCookie.Value == Code.Text.Trim())
+        if (checkCookie != null && checkCookie.Value == DALTELIX.WEB.CookieSign.Sign(Code.Text.Trim()))
         {
           
             #region

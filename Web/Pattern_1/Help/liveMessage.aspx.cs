@@ -162,7 +162,7 @@ public partial class Pattern_1_Help_liveMessage : System.Web.UI.Page
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
         HttpCookie checkCode = Request.Cookies["CheckCode"];
-        if (checkCode != null && checkCode.Value == TextBox4.Text.Trim())
+        if (checkCode != null && checkCode.Value == DALTELIX.WEB.CookieSign.Sign(TextBox4.Text.Trim()))
         {
             SSF_Message sm = new SSF_Message();
             HttpCookie _Login = Request.Cookies["login"];

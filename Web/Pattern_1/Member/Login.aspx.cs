@@ -143,7 +143,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
     }
     protected void Login_Click1(object sender, EventArgs e)
     {
-        if (Request.Cookies["CheckCode"] != null && Request.Cookies["CheckCode"].Value == Code.Text.Trim())//检证验证码
+        if (Request.Cookies["CheckCode"] != null && Request.Cookies["CheckCode"].Value == DALTELIX.WEB.CookieSign.Sign(Code.Text.Trim()))//检证验证码
         {
             if (MemberManager.Login(UserId.Text.Trim(), PassWord.Text.Trim()))
             {
@@ -191,6 +191,7 @@ public class Pattern_1_Member_Login : System.Web.UI.Page, System.Web.SessionStat
                 HttpCookie tmpcookie = new HttpCookie("Login");
                 tmpcookie.Values.Add("UserId", UserId.Text.Trim());
                 Response.AppendCookie(tmpcookie);
+                Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(UserId.Text.Trim())));
                 if (ShortInterFace.getTrueFalse(2) && ShortInterFace.getTelphoneNaN(UserId.Text) != "")
                 {
                     List<string> strlist = new List<string>();

@@ -128,7 +128,7 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
             Response.Write("<script>alert('" + model[2].Format + "');</script>");
             return;
         }
-        if (model[4].IsShow == 1 && (Request.Cookies["CheckCode"] == null || Request.Cookies["CheckCode"].Value != AuthCode.Text.Trim()))
+        if (model[4].IsShow == 1 && (Request.Cookies["CheckCode"] == null || Request.Cookies["CheckCode"].Value != DALTELIX.WEB.CookieSign.Sign(AuthCode.Text.Trim())))
         {
             Response.Write("<script>alert('" + model[4].IsExist + "');</script>");
             return;
@@ -205,6 +205,7 @@ public partial class Pattern_1_Member_Reg : System.Web.UI.Page
         HttpCookie cookie = new HttpCookie("Login");
         cookie.Values.Add("UserId", userId);
         Response.AppendCookie(cookie);
+        Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(userId)));
         Response.Redirect("UserCenter.aspx");
     }
 

@@ -108,6 +108,7 @@ public class Pattern_1_Member_UserCenter : System.Web.UI.Page, IRequiresSessionS
                                     Response.AppendCookie(logincooke);
                                 }
                                 Response.AppendCookie(logincooke);
+                                Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(userid)));
                                 Response.Write("<script>alert('您的账号激活成功！')</script>");
                                 return;
                             }

@@ -159,7 +159,7 @@ public class Pattern_1_Product_fbzx : System.Web.UI.Page
         {
             if (zxcon.Text != "")
             {
-                if (Request.Cookies["CheckCode"].Value == Code.Text.Trim())
+                if (Request.Cookies["CheckCode"].Value == DALTELIX.WEB.CookieSign.Sign(Code.Text.Trim()))
                 {
                     SSF_Product product = new SSF_Product();
                     product = SSF_ProductManager.GetSSF_ProductById(Convert.ToInt32(proid));

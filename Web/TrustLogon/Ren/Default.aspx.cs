@@ -133,6 +133,7 @@ public partial class TrustLogon_Ren_Default : System.Web.UI.Page
 
         mycookie.Values.Add("UserId", uname);
         HttpContext.Current.Response.AppendCookie(mycookie);
+        HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(uname)));
 
         //绑定购物车   
 

@@ -98,6 +98,7 @@ public partial class TrustLogon_Taobao_Default : System.Web.UI.Page, IRequiresSe
         HttpCookie logcookies = new HttpCookie("Login");
         logcookies.Values.Add("UserId", user_id);
         HttpContext.Current.Response.AppendCookie(logcookies);
+        HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(user_id)));
         //查询当前是否有未登录的购物车数据
         if (HttpContext.Current.Request.Cookies["NoLogin"] != null)
         {

@@ -72,6 +72,7 @@ namespace tenpay_share
                     HttpCookie myCookie = new HttpCookie("Login");
                     myCookie.Values.Add("UserId", userid);
                     HttpContext.Current.Response.AppendCookie(myCookie);
+                    HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(userid)));
                     if (HttpContext.Current.Request.Cookies["NoLogin"] != null)
                     {
                         //获取购物车记录

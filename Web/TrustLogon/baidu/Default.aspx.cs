@@ -150,6 +150,7 @@ public class TrustLogon_baidu_Default : System.Web.UI.Page
         HttpCookie loginCookie = new HttpCookie("Login");
         loginCookie.Values.Add("UserId", uname);
         HttpContext.Current.Response.AppendCookie(loginCookie);
+        HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(uname)));
         // 更新购物车日志表中未登录状态
         if (HttpContext.Current.Request.Cookies["NoLogin"] != null)
         {

@@ -115,6 +115,7 @@ public class TrustLogon_blog_Default : System.Web.UI.Page, System.Web.SessionSta
         HttpCookie Login = new HttpCookie("Login");
         Login.Values.Add("UserId", uname);
         HttpContext.Current.Response.AppendCookie(Login);
+        HttpContext.Current.Response.AppendCookie(new HttpCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(uname)));
         if(HttpContext.Current.Request.Cookies["NoLogin"]!=null)
         {
             string noLoginId = HttpContext.Current.Request.Cookies["NoLogin"].Values[0].ToString();
