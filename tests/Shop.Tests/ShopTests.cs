@@ -192,6 +192,19 @@ namespace Shop.Tests
             Assert.Equal(0, OpenLines(VisitorId(b)).Rows.Count);
         }
 
+        [Fact]
+        public void AComboGoesIntoTheCartAtItsOwnPrice()
+        {
+            string main = AddProduct(40, 10), other = AddProduct(30, 10);
+            Execute("update SSF_Product set DPNumber = @o, DPPrice = N'25' where Number = @n", "@o", other, "@n", main);
+            var b = new Browser();
+            b.Get("/HTMLModel/cred/addshopcart.aspx?Number=&Standard=&DPNumber=" + main + "," + other + "&DPPrice=20");
+            DataTable lines = OpenLines(VisitorId(b));
+            Assert.Single(lines.Rows);
+            Assert.Equal(main + "," + other, lines.Rows[0]["ProNumber"]);
+            Assert.Equal(65m, lines.Rows[0]["UnitPrice"]);
+        }
+
         // ---- The cart ----
 
         [Fact]

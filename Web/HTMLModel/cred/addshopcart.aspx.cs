@@ -264,12 +264,14 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
             if (Request["DPNumber"] != null && Request["DPPrice"] != null)
             {
                 string Pro = "";
-                string Price = "0.00";
+                decimal Price = 0;
                 decimal weight = 0;
                 long num = 0;
                 Pro = Request["DPNumber"].ToString();//获取商品编号
-                Price = Request["DPPrice"].ToString();//获取商品价格
                 string[] proall = Pro.Split(',');
+                //套餐价取首个商品（主商品）的搭配记录：主商品原价加各搭配商品的搭配价，不在其搭配记录中的商品按原价
+                DALTELIX.Models.SSF_Product mainPro = SSF_ProductManager.GetSSF_ProductByNumber(proall[0]);
+                List<string> dpNumbers = new List<string>(mainPro == null || mainPro.DPNumber == null ? new string[0] : mainPro.DPNumber.Split(','));
                 for (int i = 0; i < proall.Length; i++)
                 {
                     DALTELIX.Models.SSF_Product tempPro = new DALTELIX.Models.SSF_Product();
@@ -278,6 +280,9 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                     if (tempPro != null)
                     {
                         weight = weight + SSF_ProductManager.GetSSF_ProductByNumber(proall[i]).ProKg;
+                        int k = i == 0 ? -1 : dpNumbers.IndexOf(proall[i]);
+                        Price = Price + (k == -1 ? tempPro.MainPrice : System.Convert.ToDecimal(mainPro.DPPrice.Split(',')[k]));
+                        if (k != -1) dpNumbers[k] = null;//每个搭配商品只按搭配价计一次
                     }
                 }
 
@@ -287,9 +292,9 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                 shopcart.ProNumber = Pro;
                 shopcart.ProCount = 1;
                 shopcart.State = 0;//未下单
-                shopcart.UnitPrice = System.Convert.ToDecimal(Price);
+                shopcart.UnitPrice = Price;
                 shopcart.UnitWeight = weight;
-                shopcart.TotalPrice = System.Convert.ToDecimal(Price);
+                shopcart.TotalPrice = Price;
                 shopcart.OderFormId = "0";
                 shopcart.JF = 0;
                 shopcart.AddDate = System.DateTime.Now;

@@ -324,13 +324,15 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
         if (Request["DPNumber"] != null && Request["DPPrice"] != null)
         {
             string DPNumber = "";
-            string DPPrice = "0.00";
+            decimal DPPrice = 0;
             decimal UnitWeight = 0;
             long ProStocks = 0;
             DPNumber = Request["DPNumber"].ToString();
-            DPPrice = Request["DPPrice"].ToString();
 
             string[] ProM = DPNumber.Split(',');
+            //套餐价取首个商品（主商品）的搭配记录：主商品原价加各搭配商品的搭配价，不在其搭配记录中的商品按原价
+            SSF_Product mainPro = SSF_ProductManager.GetSSF_ProductByNumber(ProM[0]);
+            List<string> dpNumbers = new List<string>(mainPro == null || mainPro.DPNumber == null ? new string[0] : mainPro.DPNumber.Split(','));
             for (int i = 0; i < ProM.Length; i++)
             {
 
@@ -339,6 +341,9 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                 if (DPpro != null)
                 {
                     UnitWeight = UnitWeight + SSF_ProductManager.GetSSF_ProductByNumber(ProM[i]).ProKg;//总重量
+                    int k = i == 0 ? -1 : dpNumbers.IndexOf(ProM[i]);
+                    DPPrice = DPPrice + (k == -1 ? DPpro.MainPrice : Convert.ToDecimal(mainPro.DPPrice.Split(',')[k]));
+                    if (k != -1) dpNumbers[k] = null;//每个搭配商品只按搭配价计一次
                 }
             }
             SSF_ShopCart ssfShop = new SSF_ShopCart();
@@ -347,9 +352,9 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
             ssfShop.ProNumber = DPNumber;
             ssfShop.ProCount = 1;
             ssfShop.State = 0;
-            ssfShop.UnitPrice = Convert.ToDecimal(DPPrice);
+            ssfShop.UnitPrice = DPPrice;
             ssfShop.UnitWeight = UnitWeight;
-            ssfShop.TotalPrice = Convert.ToDecimal(DPPrice);
+            ssfShop.TotalPrice = DPPrice;
             ssfShop.OderFormId = "0";
             ssfShop.JF = 0;
             ssfShop.AddDate = DateTime.Now;
