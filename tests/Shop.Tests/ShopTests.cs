@@ -419,6 +419,22 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void ThePayPagesAskForTheOrdersTotalWhenItChangedAfterTheLinkWasMade()
+        {
+            string userId = AddMember(AddLevel());
+            var b = Member(userId);
+            string formId = PlaceOrder(b, userId, "1");
+            string link = HttpUtility.HtmlDecode(Regex.Match(b.Html, "id=\"HyperLink1\" href=\"([^\"]*)\"").Groups[1].Value);
+            Execute("update SSF_OrderForm set Price = 40.00 where FormId = @f", "@f", formId);
+            b.Get(link);
+            Assert.Equal("40.00", Span(b.Html, "TxtTotal_fee"));
+            b.PostBack("BtnAlipay");
+            Assert.Equal("40.00", Browser.FormFields(b.Html)["total_fee"]);
+            b.Get("/PayOnline/ChinaBank/Send.aspx?v_amount=48.00&v_oid=" + formId);
+            Assert.Equal("40.00", Browser.FormFields(b.Html)["v_amount"]);
+        }
+
+        [Fact]
         public void TenpayGetsTheOrderAndOnlyASignedPaidAnswerMarksItPaid()
         {
             string userId = AddMember(AddLevel());

@@ -47,14 +47,16 @@ public class PayOnline_tenpayApp_Default : System.Web.UI.Page
         PayRequestHandler payRequestHandler = new PayRequestHandler(this.Context);
         payRequestHandler.setKey(key);//设置密钥
         payRequestHandler.init();//初始化
+        SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(order_no);//金额取订单记录，无订单时取充值的支付记录
+        SSF_PayOnline payOnline = SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(order_no);
         string total_fee = "1";
-        if (Request["orderAmount"] == null)
+        if (order == null && payOnline.Id == 0)
         {
             total_fee = "1";
         }
         else 
         {
-            total_fee = ((long)Math.Round(Convert.ToDouble(Request["orderAmount"].ToString()) * 100)).ToString();
+            total_fee = ((long)Math.Round(Convert.ToDouble(order != null ? order.Price : payOnline.PayPrice) * 100)).ToString();
         }
 
         //参数设置

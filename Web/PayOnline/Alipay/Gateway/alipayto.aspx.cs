@@ -49,7 +49,8 @@ public class alipayto : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         TxtSubject.Text = Request.QueryString["out_trade_no"].ToString();
-        TxtTotal_fee.Text = Request.QueryString["Price"].ToString();
+        SSF_OrderForm order = SSF_OrderFormManager.GetSSF_OrderFormByFormId(TxtSubject.Text);//付款金额取订单记录，无订单时取充值的支付记录
+        TxtTotal_fee.Text = (order != null ? order.Price : SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(TxtSubject.Text).PayPrice).ToString();
     }
     protected void BtnAlipay_Click(object sender, EventArgs e)
     {
@@ -72,7 +73,7 @@ public class alipayto : System.Web.UI.Page
 
         string body = config.AllTitle; //商品在支付宝的描述
 
-        string total_fee = Request.QueryString["Price"].ToString();
+        string total_fee = TxtTotal_fee.Text; //Page_Load 按订单号从记录中取得的金额
 
         string paymethod = "";
         string defaultbank = "";

@@ -31,14 +31,16 @@ public class PayOnline_tenpayApp_tenpay_med_Default : Page, IRequiresSessionStat
         //初始化
         reqHandler.init();
 
+        DALTELIX.Models.SSF_OrderForm order = DALTELIX.BLL.SSF_OrderFormManager.GetSSF_OrderFormByFormId(sp_billno);//金额取订单记录，无订单时取充值的支付记录
+        DALTELIX.Models.SSF_PayOnline payOnline = DALTELIX.BLL.SSF_PayOnlineManager.GetSSF_PayOnlineByFormId(sp_billno);
         string total_fee = "1";
-        if (Request["orderAmount"] == null)
+        if (order == null && payOnline.Id == 0)
         {
             total_fee = "1"; //支付费用
         }
         else
         {
-            total_fee = (Convert.ToDouble(Request["orderAmount"].ToString()) * 100).ToString();
+            total_fee = (Convert.ToDouble(order != null ? order.Price : payOnline.PayPrice) * 100).ToString();
         }     
         
         //设置支付参数
