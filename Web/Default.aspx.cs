@@ -58,7 +58,7 @@ public partial class _Default : System.Web.UI.Page
     }
     protected void UpdateModel()
     {
-        if (Request.QueryString["Model"] != null && Request.QueryString["Model"].ToString() != "")
+        if (Request.Cookies["Admin"] != null && Request.QueryString["Model"] != null && Request.QueryString["Model"].ToString() != "")
         {
             int Model = Convert.ToInt32(Request.QueryString["Model"].ToString());
             SSF_Config Scf = SSF_ConfigManager.GetSSF_ConfigById(1);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using DALTELIX.Models;
 using NVelocity;
 using Xunit;
+using static Shop.Tests.Pages;
 
 namespace Shop.Tests
 {
@@ -34,6 +35,9 @@ namespace Shop.Tests
             Assert.Contains("Class.aspx?ClassId=1\">服装</a>", b.Html);
             Assert.Contains("纯棉T恤", b.Html);
             Assert.Contains("商城开业", b.Html);
+
+            b.Get("/Default.aspx?Model=2");   // a visitor's Model leaves the shop's template set as it is
+            Assert.Equal(1, Scalar("select Model from SSF_Config where Id = 1"));
         }
     }
 }
