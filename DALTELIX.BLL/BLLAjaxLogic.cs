@@ -138,7 +138,7 @@ namespace DALTELIX.BLL
                         throw new ArgumentException("参数格式不正确");
                     }
                     BName += kv[0] + ",";
-                    BValue += "'" + kv[1].Replace("'", "''") + "',";
+                    BValue += kv[1] + ",";
                 }
             }
             BName = BName.Substring(0, BName.Length - 1);

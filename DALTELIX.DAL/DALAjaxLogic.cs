@@ -141,16 +141,17 @@ namespace DALTELIX.DAL
         public static Dictionary<string, object> AjaxRPAddBase(string BName, string BValue, string Tname)
         {
             Dictionary<string, object> attr = new Dictionary<string, object>();
-            if (!IsSafeName(Tname))
+            if (!IsSafeName(Tname) || !BName.Split(',').All(IsSafeName))
             {
                 attr.Add("conMes", false);
                 return attr;
             }
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
-            string sql = "insert into " + thisName + " ("+BName+") values("+BValue+")";
+            SqlParameter[] values = BValue.Split(',').Select((v, i) => new SqlParameter("@v" + i, v)).ToArray();
+            string sql = "insert into " + thisName + " ("+BName+") values("+string.Join(",", values.Select(v => v.ParameterName))+")";
            
 
-            if (DBHelper.ExecuteCommand(sql) == 1)//添加成功
+            if (DBHelper.ExecuteCommand(sql, values) == 1)//添加成功
             {
                 attr = getNewRPBase( thisName);
                 if (attr.Count == 0)
@@ -174,16 +175,16 @@ namespace DALTELIX.DAL
         /// <returns></returns>
         public static string AjaxRPEditBase(List<string>BName,List<string>BValue, string Tname,int Id)
         {
-            if (!IsSafeName(Tname)) return "0";
+            if (!IsSafeName(Tname) || !BName.All(IsSafeName)) return "0";
             string thisName = Tname.Substring(0, 1) == "T" ? "SSF_" + Tname.Substring(1) : Tname.Substring(1);
             string values = "";
             for (int i = 0; i < BName.Count; i++)
             {
-                values += BName[i] + "=" + BValue[i] + ",";
+                values += BName[i] + "=@v" + i + ",";
             }
             values = values.Substring(0, values.Length - 1);
             string sql = "update  " + thisName + " set " + values + " where Id="+Id;
-            return DBHelper.ExecuteCommand(sql).ToString() ;
+            return DBHelper.ExecuteCommand(sql, BValue.Select((v, i) => new SqlParameter("@v" + i, v)).ToArray()).ToString() ;
         }
         /// <summary>
         /// 添加后返回一条数据主要是返回的ID
