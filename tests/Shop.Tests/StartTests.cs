@@ -60,8 +60,11 @@ namespace Shop.Tests
             Assert.DoesNotContain("btnLogin", b.Html);
 
             // A posted login with the right name, password and code is refused the same way: no Admin cookie.
-            b.SetCookie("CheckCode", DALTELIX.WEB.CookieSign.Sign("1357"));
-            b.Post("/Admin/Login.aspx", "AdminId=admin&Password=admin888&Code=1357&btnLogin=x");
+            // The picture's cookie holds the signature of its code, which only the site can make: the test finds the code by it.
+            b.Get("/Admin/Code.aspx");
+            string signed = b.Cookies.GetCookies(new Uri(Browser.Site + "/Admin/"))["CheckCode"].Value;
+            string code = System.Linq.Enumerable.Single(System.Linq.Enumerable.Range(0, 10000), i => DALTELIX.WEB.CookieSign.Sign(i.ToString("0000")) == signed).ToString("0000");
+            b.Post("/Admin/Login.aspx", "AdminId=admin&Password=admin888&Code=" + code + "&btnLogin=x");
             Assert.Contains("您所使用的域名未得到官方认证", b.Html);
             Assert.Null(b.Cookies.GetCookies(new Uri(Browser.Site + "/Admin/"))["Admin"]);
         }
