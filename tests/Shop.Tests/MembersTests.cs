@@ -480,6 +480,12 @@ namespace Shop.Tests
             b.Get(Dir + "FinancingList.aspx");
             Assert.Contains(remark, b.Html);
             Assert.Contains("增加", b.Html);
+            string other = AddMember();   // another member signed in on the same browser can't delete the row
+            b.SetCookie("Login", "UserId=" + other).SetCookie("LoginSign", DALTELIX.WEB.CookieSign.Sign(other));
+            ClickLink(b, "LinkButton1");
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from SSF_Financing where UserId = @u", new SqlParameter("@u", userId))));
+            b = Member(userId);
+            b.Get(Dir + "FinancingList.aspx");
             ClickLink(b, "LinkButton1");
             Assert.Equal(0, Convert.ToInt32(Scalar("select count(*) from SSF_Financing where UserId = @u", new SqlParameter("@u", userId))));
         }

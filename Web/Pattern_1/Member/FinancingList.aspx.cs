@@ -152,7 +152,16 @@ public class Pattern_1_Member_FinancingList : System.Web.UI.Page, System.Web.Ses
         if (e.CommandName == "del")
         {
             int Financing_Id = Convert.ToInt32(e.CommandArgument.ToString());
-            SSF_FinancingManager.DeleteSSF_FinancingById(Financing_Id);
+            HttpCookie member = Request.Cookies["login"];
+            if (member == null)
+            {
+                Response.Redirect("/Pattern_1/Member/Login.aspx");
+            }
+            //只删除当前会员自己的记录
+            if (SSF_FinancingManager.GetSSF_FinancingById(Financing_Id).UserId == member.Values["UserId"])
+            {
+                SSF_FinancingManager.DeleteSSF_FinancingById(Financing_Id);
+            }
         }
         GetMessage();
     }
