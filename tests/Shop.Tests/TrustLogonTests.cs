@@ -9,7 +9,8 @@ namespace Shop.Tests
 {
     /// <summary>
     /// The sign-in buttons of /Pattern_1/Member/Login.aspx and the pages under /TrustLogon/
-    /// they lead to. The sign-in services are stand-ins that refuse, so every path ends in a refusal and nobody is signed in.
+    /// they lead to. The sign-in services are stand-ins that refuse, so every path ends in a refusal and nobody is signed in,
+    /// save an answer that carries the service's signature.
     /// </summary>
     [Collection("stack")]
     public class TrustLogonTests
@@ -119,6 +120,25 @@ namespace Shop.Tests
             b.Get("/TrustLogon/Taobao/Default.aspx?top_parameters=" + Uri.EscapeDataString(refused));
             Assert.Contains("alert('登录失败!')", b.Html);
             Assert.False(SignedIn(b));
+
+            // A visitor's answer signs in only with the service's signature under the App Secret.
+            var saved = DBHelper.GetDataSet("select OnLineKey, OnLineSecret from SSF_TrustLogon where Id = 1").Rows[0];
+            try
+            {
+                SetKeys(1, "tb-secret", "");
+                string visitor = Convert.ToBase64String(Encoding.UTF8.GetBytes("visitor_id=member1&visitor_nick=m&sub=false"));
+                string sign = Convert.ToBase64String(System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(visitor + "tb-secret")));
+                b.Get("/TrustLogon/Taobao/Default.aspx?top_parameters=" + Uri.EscapeDataString(visitor));
+                Assert.Contains("alert('登录失败!')", b.Html);
+                Assert.False(SignedIn(b));
+                b.Get("/TrustLogon/Taobao/Default.aspx?top_parameters=" + Uri.EscapeDataString(visitor) + "&top_sign=" + Uri.EscapeDataString(sign));
+                Assert.Contains("alert('登录成功!')", b.Html);
+                Assert.True(SignedIn(b));
+            }
+            finally
+            {
+                SetKeys(1, saved["OnLineKey"].ToString(), saved["OnLineSecret"].ToString());
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections;
 using System.Text;
+using System.Security.Cryptography;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -35,7 +36,10 @@ public partial class TrustLogon_Taobao_Default : System.Web.UI.Page, IRequiresSe
         // visitor_id=APP_1290573288062&visitor_nick=testbuyer&sub=false&modified=1290573292489&created=1290573288062       
         if (Request["top_parameters"]!=null)
         {
-            string userinfo = Encoding.Default.GetString(Convert.FromBase64String(Request["top_parameters"].ToString()));
+            //淘宝的签名 top_sign 为 top_appkey、top_parameters、top_session(没有的为空)与 App Secret 相连的 MD5 的 BASE64,不符则登录失败
+            string secret = SSF_TrustLogonManager.GetSSF_TrustLogonById(1).OnLineKey;
+            string sign = Convert.ToBase64String(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Request["top_appkey"] + Request["top_parameters"] + Request["top_session"] + secret)));
+            string userinfo = !string.IsNullOrEmpty(secret) && sign == Request["top_sign"] ? Encoding.Default.GetString(Convert.FromBase64String(Request["top_parameters"].ToString())) : "";
             userinfo = userinfo.Replace("visitor_id=", "$").Replace("&visitor_nick=", "@");
             DALTELIX.Models.SSF_Config ssfconfig = SSF_ConfigManager.GetSSF_ConfigById(1);
             if (userinfo.IndexOf('$')!=-1 && userinfo.IndexOf('@')!=-1)
