@@ -96,6 +96,10 @@ namespace DALTELIX.BLL
         public static string GetAdminMessage(string menuname)
         {
             HttpCookie cookie = HttpContext.Current.Request.Cookies["Admin"];
+            if (cookie == null)//未登录后台
+            {
+                HttpContext.Current.Response.Redirect("/Admin/Login.aspx");
+            }
             string AdminId = cookie.Values["AdminId"].ToString();
             SSF_Admin admin = SSF_AdminManager.GetSSF_AdminByAdminId(AdminId);
             string strHtml = "";

@@ -42,6 +42,9 @@ namespace Shop.Tests
             string boss = Unique("boss"), money = Unique("币");
             Assert.Equal("AdminList.aspx", Add("System/AdminAdd.aspx", "AdminId", boss, "Password", "pw", "TrueName", "经理", "JiBie", "1"));
             Listed("System/AdminList.aspx", boss, "AdminEdit.aspx?Id=", "select Id from SSF_Admin where AdminId = @t");
+            var visitor = new Browser { Referer = Admin().Referer };   // without the Admin cookie: the sign-in page
+            visitor.Get(Dir + "System/AdminList.aspx");
+            Assert.EndsWith("/Admin/Login.aspx", visitor.Url);
             Assert.Equal("CrrcyManage.aspx", Add("System/CrrcyManageAdd.aspx", "ddlCrrcy", "2", "CrrcyName", money, "CrrcySign", "$", "txtHL", "6.5"));
             Listed("System/CrrcyManage.aspx", money, "CrrcyManageEdit.aspx?id=", "select Id from SSF_CrrcyManage where CrrcyName = @t");
         }
