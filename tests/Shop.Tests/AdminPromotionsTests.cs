@@ -175,6 +175,14 @@ namespace Shop.Tests
                 "SearchTimeE", "2031-01-01 00:00:00", "BuyNumber", "2");
             Assert.Equal("images/fail.gif,", Hidden(b.Html, "hfMessage"));
             Assert.Equal(before, DBHelper.GetScalar("select count(*) from SSF_BuyRecord"));
+
+            // An empty count is refused the same way.
+            b.Get(Dir + "BuyRecordAdd.aspx");
+            Click(b, "imbSubmit", "ddlProList", "4", "ProPrice", "10", "BuyCount", "", "SearchTimeP", "2031-01-01 00:00:00",
+                "SearchTimeE", "2031-01-02 00:00:00", "BuyNumber", "2");
+            Assert.Equal(200, b.Status);
+            Assert.Equal("images/fail.gif,", Hidden(b.Html, "hfMessage"));
+            Assert.Equal(before, DBHelper.GetScalar("select count(*) from SSF_BuyRecord"));
         }
 
         // ---- Time-limited sales ----

@@ -118,6 +118,8 @@ public partial class Admin_alvedor_Promotion_BuyRecordAdd : System.Web.UI.Page
     #region 提交按钮事件
     protected void imbSubmit_Click(object sender, ImageClickEventArgs e)
     {
+        try
+        {
         int proid = Convert.ToInt32(ddlProList.SelectedValue);
         int buycount = Convert.ToInt32(BuyCount.Text.Trim());
         decimal proprice = Convert.ToDecimal(ProPrice.Text.Trim());        
@@ -126,8 +128,6 @@ public partial class Admin_alvedor_Promotion_BuyRecordAdd : System.Web.UI.Page
  
         // Records are saved one by one, so if one save fails, those already added stay stored and
         // the fail image is shown.
-        try
-        {
             for(int j=0;j<buynumber;j++)
             {
             string userid = GetRandomString(8);
