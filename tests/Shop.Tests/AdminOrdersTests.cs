@@ -456,6 +456,15 @@ namespace Shop.Tests
             Assert.Equal("0", Label(b.Html, "ProAllNum"));
             b.PostBack("btnReport", "reg", "", "SearchTimeP", "", "SearchTimeN", "", "ddan", done);
             Assert.Contains("<td class=\"formid\">" + done + "</td>", b.Html);
+
+            // Paging after a box search keeps the search: a member's 11 orders fill two pages.
+            string many = Unique("u");
+            for (int i = 0; i < 11; i++) Order(many, zf: 1, fh: 1, end: 1);
+            b.PostBack("btnReport", "reg", many, "ddan", "");
+            Assert.Equal("11", Label(b.Html, "ProAllNum"));
+            b.PostBack(null, "__EVENTTARGET", "hln", "__EVENTARGUMENT", "");
+            Assert.Equal("11", Label(b.Html, "ProAllNum"));
+            Assert.Single(Regex.Matches(b.Html, "<td class=\"formid\">"));
         }
 
         // ---- Printing an order in its three forms, with the print settings ----

@@ -101,32 +101,32 @@ public class Admin_alvedor_Order_OrderStatistics : OrderPublic
     }
 
     /// <summary>
-    /// Query-string filters win over the search boxes here, so paging after a box-only search pages
-    /// the unfiltered list.
+    /// Each filter starts from its search box and a query-string value wins over it, so paging after
+    /// a box search keeps that search.
     /// </summary>
     public void PageMethod(int page)
     {
-        string bt = "";
+        string bt = SearchTimeP.Text;
         if (Request.QueryString["bt"] != null)
         {
             bt = Request.QueryString["bt"].ToString();
         }
-        string et = "";
+        string et = SearchTimeN.Text;
         if (Request.QueryString["et"] != null)
         {
             et = Request.QueryString["et"].ToString();
         }
-        string member = "";
+        string member = reg.Text;
         if (Request.QueryString["member"] != null)
         {
             member = Request.QueryString["member"].ToString();
         }
-        string consignee = "";
+        string consignee = tname.Text;
         if (Request.QueryString["consignee"] != null)
         {
             consignee = Request.QueryString["consignee"].ToString();
         }
-        string orderNum = "";
+        string orderNum = ddan.Text;
         if (Request.QueryString["orderNum"] != null)
         {
             orderNum = Request.QueryString["orderNum"].ToString();
@@ -143,27 +143,27 @@ public class Admin_alvedor_Order_OrderStatistics : OrderPublic
         {
             page = Convert.ToInt32(Request.QueryString["page"]);
         }
-        string bt = "";
+        string bt = SearchTimeP.Text;
         if (Request.QueryString["bt"] != null)
         {
             bt= Request.QueryString["bt"].ToString();
         }
-        string et = "";
+        string et = SearchTimeN.Text;
         if (Request.QueryString["et"] != null)
         {
             et =Request.QueryString["et"].ToString();
         }
-        string member = "";
+        string member = reg.Text;
         if (Request.QueryString["member"] != null)
         {
             member = Request.QueryString["member"].ToString();
         }
-        string consignee = "";
+        string consignee = tname.Text;
         if (Request.QueryString["consignee"] != null)
         {
             consignee = Request.QueryString["consignee"].ToString();
         }
-        string orderNum = "";
+        string orderNum = ddan.Text;
         if (Request.QueryString["orderNum"] != null)
         {
             orderNum = Request.QueryString["orderNum"].ToString();
