@@ -285,6 +285,32 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void BulkEditWithNoCategoryOrBrandChosenChangesEachProductOnce()
+        {
+            int classId = AddCategory(Unique("Class"));
+            string tag = Unique("Cut");
+            int branded = (int)AddProduct(tag, classId, "Brand", AddBrand(Unique("Brand")).ToString(), "MainPrice", "100")["Id"];
+            int plain = (int)AddProduct(Unique("Cut"), classId, "MainPrice", "100")["Id"];
+            DataTable prices = DBHelper.GetDataSet("select Id, MainPrice from SSF_Product");
+            try
+            {
+                var b = Admin();
+                b.Get(Dir + "ProAllEdit.aspx");
+                b.PostBack("Button1", "titile", tag, "titile1", "New" + tag);
+                Assert.Equal("New" + tag, Row("select ProName from SSF_Product where Id=" + branded)["ProName"]);
+                b.Get(Dir + "ProAllEdit.aspx");
+                b.PostBack("Button5", "RadioButtonList2", "1", "mainprice", "10");
+                Assert.Equal(90m, Row("select MainPrice from SSF_Product where Id=" + branded)["MainPrice"]);
+                Assert.Equal(90m, Row("select MainPrice from SSF_Product where Id=" + plain)["MainPrice"]);
+            }
+            finally
+            {
+                // The cut is over the whole catalogue: the other tests get their prices back.
+                foreach (DataRow r in prices.Rows) Execute("update SSF_Product set MainPrice=@p where Id=@i", "@p", r["MainPrice"], "@i", r["Id"]);
+            }
+        }
+
+        [Fact]
         public void ProductListFiltersByNameAndCategoryAndPages()
         {
             int classId = AddCategory(Unique("Class"));

@@ -96,13 +96,13 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                 List<SSF_ProClass> ProClassList = SSF_ProClassManager.GetSSF_ProClassesListBySql("select Id,ClassName,Begl,OrderId from SSF_ProClass");
                 foreach (SSF_ProClass child in ProClassList)
                 {
-                    string sql = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "');";
+                    string sql = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "') where ClassId=" + child.Id + ";";
                     DBHelper.ExecuteCommand(sql);
                 }
                 IList<SSF_Brand> result = SSF_BrandManager.GetAllSSF_Brands();
                 foreach (SSF_Brand c in result)
                 {
-                    string sql1 = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "');";
+                    string sql1 = "update SSF_Product set ProName=REPLACE(ProName,'" + titile + "','" + titile1 + "') where BrandId=" + c.Id + " and ClassId not in (select Id from SSF_ProClass);";
                     DBHelper.ExecuteCommand(sql1);
                 }
                 hfMessage.Value = "images/success.gif,ProAllEdit.aspx";
@@ -173,13 +173,13 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                 List<SSF_ProClass> ProClassList = SSF_ProClassManager.GetSSF_ProClassesListBySql("select Id,ClassName,Begl,OrderId from SSF_ProClass");
                 foreach (SSF_ProClass child in ProClassList)
                 {
-                    string sql = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "');";
+                    string sql = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "') where ClassId=" + child.Id + ";";
                     DBHelper.ExecuteCommand(sql);
                 }
                 IList<SSF_Brand> result = SSF_BrandManager.GetAllSSF_Brands();
                 foreach (SSF_Brand c in result)
                 {
-                    string sql1 = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "');";
+                    string sql1 = "update SSF_Product set Number=REPLACE(Number,'" + num + "','" + num1 + "') where BrandId=" + c.Id + " and ClassId not in (select Id from SSF_ProClass);";
                     DBHelper.ExecuteCommand(sql1);
                 }
 
@@ -187,7 +187,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                 IList<SSF_ShopCart> dsx = SSF_ShopCartManager.GetAllSSF_ShopCartsListBySql("select * from SSF_ShopCart");
                 foreach (SSF_ShopCart s in dsx)
                 {
-                    string sql1 = "update SSF_ShopCart set ProNumber=REPLACE(ProNumber,'" + num + "','" + num1 + "');";
+                    string sql1 = "update SSF_ShopCart set ProNumber=REPLACE(ProNumber,'" + num + "','" + num1 + "') where Id=" + s.Id + ";";
                     DBHelper.ExecuteCommand(sql1);
                 }
 
@@ -259,13 +259,13 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                     List<SSF_ProClass> ProClassList = SSF_ProClassManager.GetSSF_ProClassesListBySql("select Id,ClassName,Begl,OrderId from SSF_ProClass");
                     foreach (SSF_ProClass child in ProClassList)
                     {
-                        string sql = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "');";
+                        string sql = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where ClassId=" + child.Id + ";";
                         DBHelper.ExecuteCommand(sql);
                     }
                     IList<SSF_Brand> result = SSF_BrandManager.GetAllSSF_Brands();
                     foreach (SSF_Brand c in result)
                     {
-                        string sql1 = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "');";
+                        string sql1 = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where BrandId=" + c.Id + " and ClassId not in (select Id from SSF_ProClass);";
                         DBHelper.ExecuteCommand(sql1);
                     }
                     hfMessage.Value = "images/success.gif,ProAllEdit.aspx";
@@ -616,18 +616,18 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                             sql = "update SSF_Product set MainPrice=" + p.MainPrice + " where  Id=" + p.Id + "";
                             DBHelper.GetScalar(sql);
                         }
-                        foreach (SSF_ProClass child in ProClassList)
+                    }
+                    foreach (SSF_ProClass child in ProClassList)
+                    {
+                        IList<SSF_Product> dsm2 = SSF_ProductManager.GetSSF_ProductsByYiDongClassId(child.Id);
+                        foreach (SSF_Product p in dsm2)
                         {
-                            IList<SSF_Product> dsm2 = SSF_ProductManager.GetSSF_ProductsByYiDongClassId(child.Id);
-                            foreach (SSF_Product p in dsm2)
+                            if (!bnd.Any(x => x.Id == p.BrandId))
                             {
-                                if (b.Id != p.BrandId)
-                                {
-                                    if (p.MainPrice == 0) { p.MainPrice = (p.MainPrice - Convert.ToDecimal(mainprice)) / 100; }
-                                    else { p.MainPrice = p.MainPrice - p.MainPrice * Convert.ToDecimal(mainprice) / 100; }
-                                    sql = "update SSF_Product set MainPrice=" + p.MainPrice + " where  Id=" + p.Id + "";
-                                    DBHelper.GetScalar(sql);
-                                }
+                                if (p.MainPrice == 0) { p.MainPrice = (p.MainPrice - Convert.ToDecimal(mainprice)) / 100; }
+                                else { p.MainPrice = p.MainPrice - p.MainPrice * Convert.ToDecimal(mainprice) / 100; }
+                                sql = "update SSF_Product set MainPrice=" + p.MainPrice + " where  Id=" + p.Id + "";
+                                DBHelper.GetScalar(sql);
                             }
                         }
                     }
