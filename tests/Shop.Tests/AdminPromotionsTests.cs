@@ -281,6 +281,13 @@ namespace Shop.Tests
             // Once codes exist the way they are given out is fixed.
             b.Get(Dir + edit);
             Assert.Matches("<input[^>]*name=\"IsOut\"[^>]*disabled=\"disabled\"[^>]*value=\"2\"[^>]*checked", b.Html);
+
+            // Saved again with the same count, the coupon keeps its three codes; a higher count adds only the missing ones.
+            Click(b, "imgUpdate");
+            Assert.Equal(3, DBHelper.GetScalar("select count(*) from SSF_CouponList where CouponId = " + id));
+            b.Get(Dir + edit);
+            Click(b, "imgUpdate", "CouponCount", "5");
+            Assert.Equal(5, DBHelper.GetScalar("select count(*) from SSF_CouponList where CouponId = " + id));
         }
 
         [Fact]

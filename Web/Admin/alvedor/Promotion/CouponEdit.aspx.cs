@@ -112,7 +112,8 @@ public partial class Admin_alvedor_Promotion_CouponEdit : System.Web.UI.Page
 
             if (IsOut.SelectedValue == "2")
             {
-                CreatCouponByCount(coupon.CouponCount, couponid);
+                // Only the codes still missing up to the count are added, so saving again issues no new batch.
+                CreatCouponByCount(coupon.CouponCount - SSF_CouponListManager.GetCouponListByCouId(couponid).Count, couponid);
             }
             else
             {
