@@ -83,7 +83,8 @@ namespace Shop.Tests
             Assert.Equal(12.5m, row["MyCount"]);
             Assert.Equal("新地址", row["Address"]);
 
-            Click(b, "ImageButton3", "newpwd", "654321", "TextBox1", "654321");
+            // The account box edited but not saved: the password still goes to the member shown.
+            Click(b, "ImageButton3", "UserId", user + "改", "newpwd", "654321", "TextBox1", "654321");
             Assert.Equal("images/success.gif,MemberList.aspx", Hidden(b.Html, "hs1"));
             Assert.Equal("C33367701511B4F6020EC61DED352059",
                 Scalar("select PassWord from SSF_Member where Id = @i", new SqlParameter("@i", id)));

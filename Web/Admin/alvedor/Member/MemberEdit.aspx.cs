@@ -249,7 +249,7 @@ public class Admin_alvedor_Member_MemberEdit : System.Web.UI.Page
     /// </summary>
     protected void ImageButton3_Click(object sender, ImageClickEventArgs e)
     {
-        SSF_Member Info = SSF_MemberManager.GetSSF_MemberByUserId(UserId.Text);
+        SSF_Member Info = SSF_MemberManager.GetSSF_MemberById(Convert.ToInt32(HiddenId.Value));
         Info.PassWord = FormsAuthentication.HashPasswordForStoringInConfigFile(newpwd.Text.Trim(), "MD5");
         bool ret = SSF_MemberManager.ModifySSF_Member(Info);
         if (ret)
