@@ -35,6 +35,10 @@ namespace Shop.Tests
             b.Get("/Pattern_1/Member/MyGroupPro.aspx?proid=2");
             b.Get(HttpUtility.HtmlDecode(Regex.Match(b.Html, "href='(/Pattern_1/Shop/ShopCart.aspx\\?IsTG[^']*)'").Groups[1].Value));
             Assert.Equal(159.2m, Scalar("select UnitPrice from SSF_ShopCart where UserId = @u", new SqlParameter("@u", userId)));
+            // Another product's group buy gives no discount, from either page that adds to the cart.
+            b.Get("/HTMLModel/cred/addshopcart.aspx?IsTG=1&tsid=2&Number=P0001&Standard=");
+            b.Get("/Pattern_1/Shop/ShopCart.aspx?IsTG=1&tsid=2&Number=P0005&Standard=");
+            Assert.Equal(248m, Scalar("select sum(UnitPrice) from SSF_ShopCart where UserId = @u and ProNumber <> 'P0002'", new SqlParameter("@u", userId)));
         }
 
         [Fact]

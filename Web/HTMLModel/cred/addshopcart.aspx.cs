@@ -196,7 +196,7 @@ public partial class HTMLModel_cred_addshopcart : System.Web.UI.Page
                         int tsid = Convert.ToInt32(Request["tsid"]);
                         gropBuy = SSF_GroupBuyManager.GetSSF_GroupBuyById2(tsid);
                     }
-                    if (gropBuy != null && gropBuy.Discount != 0)
+                    if (gropBuy != null && gropBuy.Discount != 0 && gropBuy.ProId == pro.Id)//只按本商品的团购折扣计价
                     {
                         decimal rate = gropBuy.Discount / 10;
                         decimal pricetg = pro.MainPrice * rate;

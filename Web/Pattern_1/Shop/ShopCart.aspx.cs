@@ -259,7 +259,7 @@ public partial class Pattern_1_Shop_ShopCart : System.Web.UI.Page
                         int tsid = Convert.ToInt32(Request["tsid"]);
                         ssfGB = SSF_GroupBuyManager.GetSSF_GroupBuyById2(tsid);
                     }
-                    if (ssfGB != null && ssfGB.Discount != 0)
+                    if (ssfGB != null && ssfGB.Discount != 0 && ssfGB.ProId == ssfPro.Id)//只按本商品的团购折扣计价
                     {
                         decimal discount = ssfGB.Discount / 10;
                         decimal ssfPros = 0;
