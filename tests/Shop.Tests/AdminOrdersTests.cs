@@ -465,6 +465,10 @@ namespace Shop.Tests
             b.PostBack(null, "__EVENTTARGET", "hln", "__EVENTARGUMENT", "");
             Assert.Equal("11", Label(b.Html, "ProAllNum"));
             Assert.Single(Regex.Matches(b.Html, "<td class=\"formid\">"));
+            // A page asked for in the address is the first load's; the paging buttons move on from it.
+            b.Get(Dir + "OrderStatistics.aspx?page=1&pageIndex=1&member=" + many);
+            b.PostBack(null, "__EVENTTARGET", "hln", "__EVENTARGUMENT", "");
+            Assert.Single(Regex.Matches(b.Html, "<td class=\"formid\">"));
         }
 
         // ---- Printing an order in its three forms, with the print settings ----

@@ -137,9 +137,9 @@ public class Admin_alvedor_Order_OrderStatistics : OrderPublic
     }
     protected void GetMember(int page)
     {
-        // A "page" query value overrides the page argument, so the paging buttons cannot move away
-        // from it while it is present.
-        if (Request.QueryString["page"] != null)
+        // A "page" query value overrides the page argument on the first load; on a postback the
+        // paging buttons' page is used.
+        if (!IsPostBack && Request.QueryString["page"] != null)
         {
             page = Convert.ToInt32(Request.QueryString["page"]);
         }
