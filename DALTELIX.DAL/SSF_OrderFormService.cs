@@ -442,6 +442,12 @@ namespace DALTELIX.DAL
                     sSF_OrderForm.ImpostMoney = (decimal)dr["ImpostMoney"];
                     if (dr["ProGroupBuySecKillState"] != DBNull.Value && dr["ProGroupBuySecKillState"].ToString() != "")
                         sSF_OrderForm.ProGroupBuySecKillState = (int)dr["ProGroupBuySecKillState"];
+                    if (dr["ZFState"] != DBNull.Value && dr["ZFState"].ToString() != "")
+                        sSF_OrderForm.ZFState = (int)dr["ZFState"];
+                    if (dr["EndState"] != DBNull.Value && dr["EndState"].ToString() != "")
+                        sSF_OrderForm.EndState = (int)dr["EndState"];
+                    if (dr["FHState"] != DBNull.Value && dr["FHState"].ToString() != "")
+                        sSF_OrderForm.FHState = (int)dr["FHState"];
                 if (dr["YHType"] != DBNull.Value && dr["YHType"].ToString() != "")
                         sSF_OrderForm.YHType = (string)dr["YHType"];
                     if (dr["YHMoney"] != DBNull.Value && dr["YHMoney"].ToString() != "")
@@ -534,6 +540,12 @@ namespace DALTELIX.DAL
                     sSF_OrderForm.ImpostMoney = (decimal)dr["ImpostMoney"];
                     if (dr["ProGroupBuySecKillState"] != DBNull.Value && dr["ProGroupBuySecKillState"].ToString() != "")
                         sSF_OrderForm.ProGroupBuySecKillState = (int)dr["ProGroupBuySecKillState"];
+                    if (dr["ZFState"] != DBNull.Value && dr["ZFState"].ToString() != "")
+                        sSF_OrderForm.ZFState = (int)dr["ZFState"];
+                    if (dr["EndState"] != DBNull.Value && dr["EndState"].ToString() != "")
+                        sSF_OrderForm.EndState = (int)dr["EndState"];
+                    if (dr["FHState"] != DBNull.Value && dr["FHState"].ToString() != "")
+                        sSF_OrderForm.FHState = (int)dr["FHState"];
                     if (dr["YHType"] != DBNull.Value && dr["YHType"].ToString() != "")
                         sSF_OrderForm.YHType = (string)dr["YHType"];
                     if (dr["YHMoney"] != DBNull.Value && dr["YHMoney"].ToString() != "")
@@ -1506,11 +1518,11 @@ namespace DALTELIX.DAL
             }
             if (type == 2)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=2) or (PayType<>" + paytypename + " and State=1)";
+                safeSql += " and ((PayType=" + paytypename + " and State=2) or (PayType<>" + paytypename + " and State=1))";
             }
             if (type == 3)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2)";
+                safeSql += " and ((PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2))";
             }
             if (type == 4)
             {
@@ -1617,11 +1629,11 @@ namespace DALTELIX.DAL
             }
             if (type == 2)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=2) or (PayType<>" + paytypename + " and State=0)";
+                safeSql += " and ((PayType=" + paytypename + " and State=2) or (PayType<>" + paytypename + " and State=0))";
             }
             if (type == 3)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2)";
+                safeSql += " and ((PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2))";
             }
             if (proGroupBuySecKillState == 6)
             {
@@ -1713,11 +1725,11 @@ namespace DALTELIX.DAL
             }
             if (type == 2)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=2) or (PayType<>"+paytypename+" and State=0)";
+                safeSql += " and ((PayType=" + paytypename + " and State=2) or (PayType<>"+paytypename+" and State=0))";
             }
             if (type == 3)
             {
-                safeSql += " and (PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2)";
+                safeSql += " and ((PayType=" + paytypename + " and State=1) or (PayType<>" + paytypename + " and State=2))";
             }
             List<SqlParameter> values = new List<SqlParameter>();
             if (userId != "")
