@@ -91,7 +91,7 @@ namespace DALTELIX.BLL.ReportFormsBLL
             {
                 foreach (SSF_OrderForm of in form)
                 {
-                    price += of.Price;
+                    price += cart.Where(x => x.OderFormId == of.FormId).Sum(x => x.TotalPrice);
                 }
             }
             return price;
@@ -154,7 +154,7 @@ namespace DALTELIX.BLL.ReportFormsBLL
             {
                 foreach (SSF_OrderForm of in form)
                 {
-                    price += of.Price;
+                    price += classid != 0 ? cart.Where(x => x.OderFormId == of.FormId).Sum(x => x.TotalPrice) : of.Price;
                 }
             }
             return price;
