@@ -496,7 +496,7 @@ namespace DALTELIX.BLL
 
             otherSql =
                 " where Id not in(select top " + (pageIndex * proClass.PCount) + " Id from (select oc=','+oc+',',Id,ProName,Number,MartPrice,OnRack,ClassId,BrandId,Ocl,SellNumF,MainPrice,SmallPic,SellNum,SeeNum,AddDate,ProSContent,OrderId from ProductView) as b" +
-                " where OnRack=1 and ClassId in (" + CId + ") " + sbld.ToString() +
+                " where OnRack=1 and (ClassId in (" + CId + ") " + sbld.ToString() + ")" +
                 " " + brandwhere + "  " + checkproSql + checkproPricebandSql + descRequirement +
                 ") ";
             standSql = descRequirement;
