@@ -12,7 +12,7 @@ namespace DALTELIX.BLL
 {
     /// <summary>
     /// Storefront helpers for the product list, breadcrumb, review and promotion pages. Several
-    /// methods build SQL text and then read or write the shared static proCounts.
+    /// methods build SQL text and then read or write the per-thread static proCounts.
     /// </summary>
     public static class TemplateUse
     {
@@ -936,16 +936,18 @@ namespace DALTELIX.BLL
             }
             List<SSF_Product> ssfpros = SSF_ProductService.GetSSF_ProductsListBySqlCx(sql);
             // The total is the count for the whole brand, ignoring the paging and sort, and it
-            // overwrites the shared proCounts.
+            // overwrites this thread's proCounts.
             proCounts = DBHelper.GetScalar("select count(Id) from ProductView where BrandId=" + brandId);
             return ssfpros;
         }
         #endregion
 
         /// <summary>
-        /// A single static value for the whole application domain. Whichever listing method ran
-        /// last sets it, starting from 1.
+        /// One value for each thread, so that a request's pager reads the count its own listing
+        /// set, not one of a request running beside it. Whichever listing method ran last on the
+        /// thread sets it; the 1 it starts from holds on the first thread only, others start at 0.
         /// </summary>
+        [ThreadStatic]
         public static int proCounts = 1;
     }
 }

@@ -86,6 +86,19 @@ namespace Shop.Tests
         }
 
         [Fact]
+        public void CategoryPagesAskedSideBySideEachPageTheirOwnProducts()
+        {
+            int two = AddClass(Unique("类"), 1), one = AddClass(Unique("类"), 1);
+            AddProduct(Unique("甲"), two, 1, 10m, DateTime.Now);
+            AddProduct(Unique("乙"), two, 1, 10m, DateTime.Now);
+            AddProduct(Unique("丙"), one, 1, 10m, DateTime.Now);
+            // Only the category of two products, one a page, has a second page, whatever the requests beside it list.
+            int wrong = Enumerable.Range(0, 200).AsParallel().WithDegreeOfParallelism(8)
+                .Count(i => new Browser().Get("/Pattern_1/Class/Class.aspx?ClassId=" + (i % 2 == 0 ? two : one)).Contains("pageIndex=1&") != (i % 2 == 0));
+            Assert.Equal(0, wrong);
+        }
+
+        [Fact]
         public void UnknownCategoryIsRefused()
         {
             var b = new Browser();
