@@ -197,7 +197,7 @@ namespace DALTELIX.BLL
         /// <returns></returns>
         public static string Random()
         {
-            return DateTime.Now.ToString("yyyyMMddhhmmss");
+            return DateTime.Now.ToString("yyyyMMddHHmmssfff");
         }
 
         /// <summary>

@@ -242,6 +242,16 @@ namespace Shop.Tests
             Assert.Equal(other[0], Row("select Pic from SSF_OtherPic where ProNumber=@n", new SqlParameter("@n", p["Number"]))["Pic"]);
             // The storefront lists the products of ProductView that are on the rack.
             Assert.Equal(1, DBHelper.GetScalar("select count(*) from ProductView where Id=" + id + " and OnRack=1"));
+            // Two forms opened within one second offer two different numbers.
+            string first, second;
+            DateTime opened;
+            do
+            {
+                opened = DateTime.Now;
+                first = Browser.FormFields(Admin().Get(Dir + "ProAdd.aspx"))["Number"];
+                second = Browser.FormFields(Admin().Get(Dir + "ProAdd.aspx"))["Number"];
+            } while (DateTime.Now.ToString("yyyyMMddHHmmss") != opened.ToString("yyyyMMddHHmmss"));
+            Assert.NotEqual(first, second);
         }
 
         [Fact]
