@@ -540,11 +540,10 @@ namespace DALTELIX.DAL
         {
             var ids = ParseClassIdList(classidlist);
             // Matches a product if its ClassId is in the list, or if its whole OtherClassId string
-            // equals one of the quoted ids. The trailing '' keeps the second IN list non-empty
-            // when no ids are given. It also means rows whose OtherClassId is an empty string are
-            // always included. For ids [3, 5] the condition is "ClassId in (3,5) or OtherClassId
-            // in ('3','5','')".
-            string sql = @"SELECT * FROM SSF_Product where ClassId in (" + JoinClassIds(ids, false) + ") or OtherClassId in (" + (ids.Count > 0 ? JoinClassIds(ids, true) + "," : "") + "'')";
+            // equals one of the quoted ids. When no ids are given the second IN list is (NULL),
+            // which matches no row, so an empty OtherClassId never matches. For ids [3, 5] the
+            // condition is "ClassId in (3,5) or OtherClassId in ('3','5')".
+            string sql = @"SELECT * FROM SSF_Product where ClassId in (" + JoinClassIds(ids, false) + ") or OtherClassId in (" + (ids.Count > 0 ? JoinClassIds(ids, true) : "NULL") + ")";
             PagedDataSource pg = new PagedDataSource();
             // The whole result set is read into memory here. Paging only picks which rows of this
             // DataSet are shown.
