@@ -259,13 +259,13 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
                     List<SSF_ProClass> ProClassList = SSF_ProClassManager.GetSSF_ProClassesListBySql("select Id,ClassName,Begl,OrderId from SSF_ProClass");
                     foreach (SSF_ProClass child in ProClassList)
                     {
-                        string sql = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where ClassId=" + child.Id + ";";
+                        string sql = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS nvarchar(max)),'" + miao + "','" + miao1 + "') where ClassId=" + child.Id + ";";
                         DBHelper.ExecuteCommand(sql);
                     }
                     IList<SSF_Brand> result = SSF_BrandManager.GetAllSSF_Brands();
                     foreach (SSF_Brand c in result)
                     {
-                        string sql1 = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where BrandId=" + c.Id + " and ClassId not in (select Id from SSF_ProClass);";
+                        string sql1 = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS nvarchar(max)),'" + miao + "','" + miao1 + "') where BrandId=" + c.Id + " and ClassId not in (select Id from SSF_ProClass);";
                         DBHelper.ExecuteCommand(sql1);
                     }
                     hfMessage.Value = "images/success.gif,ProAllEdit.aspx";
@@ -279,7 +279,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (ClassId != 0 && BrandId == 0)
         {
-            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + ";";
+            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS nvarchar(max)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
@@ -294,7 +294,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId == 0)
         {
-            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where  BrandId=" + BrandId + ";";
+            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS nvarchar(max)),'" + miao + "','" + miao1 + "') where  BrandId=" + BrandId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
@@ -309,7 +309,7 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
         }
         else if (BrandId != 0 && ClassId != 0)
         {
-            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS varchar(2000)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + " and BrandId=" + BrandId + ";";
+            string cmdText = "update SSF_Product set ProContent=REPLACE(cast(ProContent AS nvarchar(max)),'" + miao + "','" + miao1 + "') where  ClassId=" + ClassId + " and BrandId=" + BrandId + ";";
             try
             {
                 DBHelper.ExecuteCommand(cmdText);
