@@ -57,7 +57,8 @@ namespace DALTELIX.ManageTemplate
             }
             string str = MakePublic.GetModel(FG, "分类页");
             SSF_ProClass proClass = new SSF_ProClass();
-            // classId 0 stands for a root-level pseudo-class with Id 0 and parent 0.
+            // classId 0, or an id with no class (as a missing brand below), stands for a root-level
+            // pseudo-class with Id 0 and parent 0.
             if (classId == 0)
             {
                 proClass.Id = 0;
@@ -65,7 +66,7 @@ namespace DALTELIX.ManageTemplate
             }
             else
             {
-                proClass = DALTELIX.BLL.SSF_ProClassManager.GetSSF_ProClassById(classId);
+                proClass = DALTELIX.BLL.SSF_ProClassManager.GetSSF_ProClassById(classId) ?? proClass;
             }
             SSF_Brand proBrand = new SSF_Brand();
             if (DALTELIX.BLL.SSF_BrandManager.GetSSF_BrandById(brandId) == null)
