@@ -289,8 +289,8 @@ namespace Shop.Tests
             Assert.Equal(tag + "Hat", Row("select ProName from SSF_Product where Id=" + other)["ProName"]);
 
             b.Get(Dir + "ProAllEdit.aspx");
-            b.PostBack("Button5", "DropDownList1", classId.ToString(), "RadioButtonList2", "0", "mainprice", "50");
-            Assert.Equal(15m, Row("select MainPrice from SSF_Product where Id=" + id)["MainPrice"]);
+            b.PostBack("Button5", "DropDownList1", classId.ToString(), "RadioButtonList2", "0", "mainprice", "12.5");
+            Assert.Equal(11.25m, Row("select MainPrice from SSF_Product where Id=" + id)["MainPrice"]);
             Assert.Equal(10m, Row("select MainPrice from SSF_Product where Id=" + other)["MainPrice"]);
         }
 

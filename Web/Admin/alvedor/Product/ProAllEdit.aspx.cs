@@ -326,10 +326,10 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
     {
         int ClassId = Convert.ToInt32(DropDownList1.SelectedValue.ToString());
         int BrandId = Convert.ToInt32(DropDownList2.SelectedValue.ToString());
-        int main = 0;
+        decimal main = 0;
         if (this.main.Text != "")
         {
-            main= Convert.ToInt32(this.main.Text);
+            main= Convert.ToDecimal(this.main.Text);
         }
         if (ClassId == 0 && BrandId == 0)
         {
@@ -550,10 +550,10 @@ public partial class Admin_alvedor_Product_ProAllEdit : System.Web.UI.Page
     {
         int ClassId = Convert.ToInt32(DropDownList1.SelectedValue.ToString());
         int BrandId = Convert.ToInt32(DropDownList2.SelectedValue.ToString());
-        int mainprice = 0;
+        decimal mainprice = 0;
         if (this.mainprice.Text != "")
         {
-            mainprice = Convert.ToInt32(this.mainprice.Text);
+            mainprice = Convert.ToDecimal(this.mainprice.Text);
         }
         if (ClassId == 0 && BrandId == 0)
         {
