@@ -911,6 +911,18 @@ namespace DALTELIX.DAL
                         sSF_OrderForm.ImpostMoney = (decimal)dr["ImpostMoney"];
                     if (dr["ProGroupBuySecKillState"] != DBNull.Value && dr["ProGroupBuySecKillState"].ToString() != "")
                         sSF_OrderForm.ProGroupBuySecKillState = (int)dr["ProGroupBuySecKillState"];
+                    if (dr["ZFState"] != DBNull.Value && dr["ZFState"].ToString() != "")
+                        sSF_OrderForm.ZFState = (int)dr["ZFState"];
+                    if (dr["EndState"] != DBNull.Value && dr["EndState"].ToString() != "")
+                        sSF_OrderForm.EndState = (int)dr["EndState"];
+                    if (dr["FHState"] != DBNull.Value && dr["FHState"].ToString() != "")
+                        sSF_OrderForm.FHState = (int)dr["FHState"];
+                    if (dr["YHType"] != DBNull.Value && dr["YHType"].ToString() != "")
+                        sSF_OrderForm.YHType = (string)dr["YHType"];
+                    if (dr["YHMoney"] != DBNull.Value && dr["YHMoney"].ToString() != "")
+                        sSF_OrderForm.YHMoney = (decimal)dr["YHMoney"];
+                    if (dr["JMoney"] != DBNull.Value && dr["JMoney"].ToString() != "")
+                        sSF_OrderForm.JMoney = (decimal)dr["JMoney"];
                     if (dr["ProvinsId"] != DBNull.Value && dr["ProvinsId"].ToString() != "")
                         sSF_OrderForm.ProvinsId = (string)dr["ProvinsId"];
                     if (dr["CityId"] != DBNull.Value && dr["CityId"].ToString() != "")
@@ -1107,6 +1119,20 @@ namespace DALTELIX.DAL
                         sSF_OrderForm.InvoicesRise = (string)dr["InvoicesRise"];
                     if (dr["ImpostMoney"] != DBNull.Value && dr["ImpostMoney"].ToString() != "")
                         sSF_OrderForm.ImpostMoney = (decimal)dr["ImpostMoney"];
+                    if (dr["ProGroupBuySecKillState"] != DBNull.Value && dr["ProGroupBuySecKillState"].ToString() != "")
+                        sSF_OrderForm.ProGroupBuySecKillState = (int)dr["ProGroupBuySecKillState"];
+                    if (dr["ZFState"] != DBNull.Value && dr["ZFState"].ToString() != "")
+                        sSF_OrderForm.ZFState = (int)dr["ZFState"];
+                    if (dr["EndState"] != DBNull.Value && dr["EndState"].ToString() != "")
+                        sSF_OrderForm.EndState = (int)dr["EndState"];
+                    if (dr["FHState"] != DBNull.Value && dr["FHState"].ToString() != "")
+                        sSF_OrderForm.FHState = (int)dr["FHState"];
+                    if (dr["YHType"] != DBNull.Value && dr["YHType"].ToString() != "")
+                        sSF_OrderForm.YHType = (string)dr["YHType"];
+                    if (dr["YHMoney"] != DBNull.Value && dr["YHMoney"].ToString() != "")
+                        sSF_OrderForm.YHMoney = (decimal)dr["YHMoney"];
+                    if (dr["JMoney"] != DBNull.Value && dr["JMoney"].ToString() != "")
+                        sSF_OrderForm.JMoney = (decimal)dr["JMoney"];
                     if (dr["ProvinsId"] != DBNull.Value && dr["ProvinsId"].ToString() != "")
                         sSF_OrderForm.ProvinsId = (string)dr["ProvinsId"];
                     if (dr["CityId"] != DBNull.Value && dr["CityId"].ToString() != "")
