@@ -143,7 +143,7 @@ namespace DALTELIX.BLL
             myReq.Method = "HEAD";
             try
             {
-                HttpWebResponse HttpWResp = myReq.GetResponse() as HttpWebResponse;
+                using (HttpWebResponse HttpWResp = myReq.GetResponse() as HttpWebResponse)
                 // 如果请求成功
                 if ((HttpWResp.StatusCode == HttpStatusCode.OK))
                 {
@@ -156,7 +156,8 @@ namespace DALTELIX.BLL
                 // 检查异常信息
                 try
                 {
-                    result = !(((HttpWebResponse)ex.Response).StatusCode == HttpStatusCode.NotFound);
+                    using (HttpWebResponse errorResp = (HttpWebResponse)ex.Response)
+                        result = !(errorResp.StatusCode == HttpStatusCode.NotFound);
                 }
                 // 如果返回异常（页面不存在）
                 catch (Exception)
